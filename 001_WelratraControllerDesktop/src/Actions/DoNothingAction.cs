@@ -1,0 +1,14 @@
+using JetBrains.Annotations;
+using Welratra.SCLib.Interop;
+
+namespace Welratra.Controller.Desktop.Actions
+{
+    public class DoNothingAction: SCIActionSwigBase
+    {
+        [PublicAPI]
+        public override SCActionCompletionStatus perform(SCIActionContext pActionCtxt)
+        {
+            return SCActionCompletionStatus.SCACTN_STATUS_COMPLETED;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows;
+using Welratra.Controller.Desktop.AbstractUI.AsyncUI;
+using Welratra.Controller.Desktop.Logging;
+using Welratra.Controller.Desktop.UI;
+using Welratra.Controller.Desktop.UI.Wizard;
+using Welratra.Controller.Desktop.SCLib.Wrappers.Wdcr2003;
+using Welratra.SCLib.Interop;
+using Thread = System.Threading.Thread;
+
+namespace Welratra.Controller.Desktop.Actions
+{
+    /// <summary>
+    /// Action that holds the new-wizard controller it brings up through Controller.
+    /// </summary>
+    public class SummonNewWizAction : AbstractAction
+    {
+        public SCINewWizController Controller { get; set; }
+    }
+}

@@ -1,0 +1,71 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace Welratra.Controller.Desktop.Utilities
+{
+    /// <summary>
+    /// Attached property that selects all text in a TextBox on a triple click. The handlers are
+    /// removed when the box is unloaded.
+    /// </summary>
+    public class TextBoxHelper
+    {
+        public static readonly DependencyProperty TripleClickProperty = DependencyProperty.RegisterAttached("TripleClick", typeof(bool), typeof(TextBoxHelper), new PropertyMetadata(false, OnTripleClickChanged));
+        public static bool GetTripleClick(DependencyObject d)
+        {
+            var result = d.SafeGetValue<bool>(TripleClickProperty);
+            return result;
+        }
+
+        public static void SetTripleClick(DependencyObject d, bool value)
+        {
+            d.SetValue(TripleClickProperty, value);
+        }
+
+        /// <summary>
+        /// Unsubscribing first keeps each handler attached only once, even if the property changes
+        /// repeatedly. Setting the property to false still hooks the handlers, because the new
+        /// value is never checked.
+        /// </summary>
+        private static void OnTripleClickChanged(DependencyObject d, DependencyPropertyChangedEventArgs args)
+        {
+            var box = d as TextBox;
+            if (box != null)
+            {
+                box.PreviewMouseDown -= box_PreviewMouseDown;
+                box.Unloaded -= box_Unloaded;
+
+                box.PreviewMouseDown += box_PreviewMouseDown;
+                box.Unloaded += box_Unloaded;
+            }
+        }
+
+        static void box_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (sender is TextBox)
+            {
+                ((TextBox)sender).Unloaded -= box_Unloaded;
+                ((TextBox)sender).PreviewMouseDown -= box_PreviewMouseDown;
+            }
+        }
+
+        /// <summary>
+        /// ClickCount counts rapid clicks from the same button. A value of 3 is the third click in
+        /// a row.
+        /// </summary>
+        static void box_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            // we are only interested in clickCount 3 (Triple Click)
+            if (e.ClickCount == 3)
+            {
+                if (sender is TextBox)
+                {
+                    ((TextBox)sender).SelectAll();
+                }
+
+                //We dont want the the underline MouseDown to execute
+                e.Handled = true;
+            }
+        }
+    }
+}

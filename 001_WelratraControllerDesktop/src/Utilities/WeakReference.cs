@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Welratra.Controller.Desktop.Utilities
+{
+    [Serializable]
+    public class WeakReference<T> : WeakReference where T : class
+    {
+        public WeakReference(T target) :
+            base(target)
+        {
+        }
+
+        public WeakReference(T target, bool trackResurrection) :
+            base(target, trackResurrection)
+        {
+        }
+
+        /// <summary>
+        /// Needed so the serializable base can rebuild this subclass when it is deserialized.
+        /// </summary>
+        protected WeakReference(SerializationInfo info, StreamingContext context) :
+            base(info, context)
+        {
+        }
+
+        /// <summary>
+        /// Null when the target has been collected or is not a T.
+        /// </summary>
+        public new T Target
+        {
+            get
+            {
+                return base.Target as T;
+            }
+            set
+            {
+                base.Target = value;
+            }
+        }
+    }
+}
