@@ -4,9 +4,7 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Security.Cryptography;
 using System.ServiceProcess;
-using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 
@@ -136,9 +134,6 @@ namespace TalraVel
                     long startByte = 0;
                     long endByte = length - 1;
                     string rangeHeader = context.Request.Headers["Range"];
-                    // The tag changes whenever the file is written again.
-                    using (MD5 md5 = MD5.Create())
-                        response.AddHeader("ETag", "\"" + WelratraLibraryUtils.HexStringFromBytes(md5.ComputeHash(Encoding.UTF8.GetBytes(filePath))) + "-" + WelratraLibraryUtils.ToUnixTime(File.GetLastWriteTimeUtc(filePath)) + "\"");
                     response.AddHeader("Accept-Ranges", "bytes");
 
                     if (rangeHeader != null)
