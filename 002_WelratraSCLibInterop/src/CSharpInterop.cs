@@ -400,7 +400,11 @@ namespace Welratra.SCLib.Interop
         SC_NP_META_LINK_URL = 54,
 
         // this must always ALWAYS be the last item in the enum!!
-        SC_NP_META_MAX = 55
+        SC_NP_META_MAX = 55,
+        SC_NP_META_NUM_SECTIONS,
+        SC_NP_META_CURRENT_SECTION,
+        SC_NP_META_IPOD_NAME,
+        SC_NP_META_DOCK_NAME
     };
 }
 
@@ -501,7 +505,14 @@ namespace Welratra.SCLib.Interop
         /// Count of label IDs. Valid labels run from 0 through 27, and this sentinel is not a label
         /// itself.
         /// </summary>
-        SC_NP_LABELID_MAX = 28
+        SC_NP_LABELID_MAX = 28,
+        SC_NP_LABELID_SECTION_COUNT,
+        SC_NP_LABELID_SECTION,
+        SC_NP_LABELID_RHAPSODY_CHANNEL,
+        SC_NP_LABELID_PANDORA_RADIO,
+        SC_NP_LABELID_SIRIUS_INTERNET_RADIO,
+        SC_NP_LABELID_LASTFM,
+        SC_NP_LABELID_DOCKED_IPOD
     };
 }
 
@@ -609,7 +620,12 @@ namespace Welratra.SCLib.Interop
         /// <summary>
         /// unknown/unexpected type
         /// </summary>
-        SC_NP_TYPE_OTHER = 19
+        SC_NP_TYPE_OTHER = 19,
+        SC_NP_TYPE_RHAPSODY_RADIO,
+        SC_NP_TYPE_PANDORA_RADIO,
+        SC_NP_TYPE_SIRIUS_RADIO,
+        SC_NP_TYPE_LASTFM_RADIO,
+        SC_NP_TYPE_QUEUE_AUDIBLE
     };
 }
 
@@ -830,7 +846,9 @@ namespace Welratra.SCLib.Interop
         SC_ROOMID_STORE = 42,
         SC_ROOMID_STUDIO = 43,
         SC_ROOMID_WAITING_ROOM = 44,
-        SC_ROOMID_WELLNESS_ROOM = 45
+        SC_ROOMID_WELLNESS_ROOM = 45,
+        SC_ROOMID_MASTER_BEDROOM,
+        SC_ROOMID_DOCK
     };
 }
 
@@ -867,6 +885,12 @@ namespace Welratra.SCLib.Interop
         SCACTN_RUNWIZ_SOUNDBAR = 18,
         SCACTN_RUNWIZ_SETUP_UNCONFIGURED = 19,
         SCACTN_RUNWIZ_JOINANOTHERHOUSEHOLD = 20,
+        SCACTN_RUNWIZ_ONLINEUPDATE,
+        SCACTN_RUNWIZ_ONLINEUPDATE_FROM_ZONEMENU,
+        SCACTN_RUNWIZ_ONLINEUPDATE_POSTUPDATE_CHECKS,
+        SCACTN_RUNWIZ_ADDCOMPONENT,
+        SCACTN_RUNWIZ_CREATESTEREOPAIR,
+        SCACTN_RUNWIZ_SUBMITDIAGNOSTICS,
 
     };
 }

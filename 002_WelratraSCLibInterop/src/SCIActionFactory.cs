@@ -278,6 +278,29 @@ public class SCIActionFactory : SCIObj {
     if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
     return res;
   }
+  public virtual SCIAction createDisplayPlayMenuAction(string sMenuTitle, SCIEnumerator pActionDescriptorEnum) {
+    IntPtr cPtr = sclibPINVOKE.SCIActionFactory_createDisplayPlayMenuAction(swigCPtr, sMenuTitle, SCIEnumerator.getCPtr(pActionDescriptorEnum));
+    SCIAction ret = (cPtr == IntPtr.Zero) ? null : new SCIAction(cPtr, true);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  /// <summary>
+  /// The page count is passed to native code unchecked. Zero and negative values are not rejected
+  /// here.
+  /// </summary>
+  public virtual SCIAction createPopBrowseStackAction(int lNumPagesToPop) {
+    IntPtr cPtr = sclibPINVOKE.SCIActionFactory_createPopBrowseStackAction(swigCPtr, lNumPagesToPop);
+    SCIAction ret = (cPtr == IntPtr.Zero) ? null : new SCIAction(cPtr, true);
+    return ret;
+  }
+
+  public virtual SCIAction createRunWizardAction(SCRunWizardActionType type) {
+    IntPtr cPtr = sclibPINVOKE.SCIActionFactory_createRunWizardAction(swigCPtr, (int)type);
+    SCIAction ret = (cPtr == IntPtr.Zero) ? null : new SCIAction(cPtr, true);
+    return ret;
+  }
+
 }
 
 }

@@ -114,6 +114,16 @@ public class SCICustomSubWizard : SCIObj {
     return ret;
   }
 
+  public virtual string getRecommendedLabelForNextState() {
+    string ret = sclibPINVOKE.SCICustomSubWizard_getRecommendedLabelForNextState(swigCPtr);
+    return ret;
+  }
+
+  public virtual string getRecommendedLabelForPreviousState() {
+    string ret = sclibPINVOKE.SCICustomSubWizard_getRecommendedLabelForPreviousState(swigCPtr);
+    return ret;
+  }
+
 }
 
 }

@@ -56,6 +56,30 @@ public class SCIDeviceLineOut : SCIObj {
     return (cPtr == IntPtr.Zero) ? null : new SCIOpDevicePost(cPtr, true);
   }
 
+  /// <summary>
+  /// Asks whether fixed line-out is supported at all, separately from reading its current state.
+  /// </summary>
+  public virtual SCIOpRenderingControlGetSupportsOutputFixed createGetSupportsLineOutFixed() {
+    IntPtr cPtr = sclibPINVOKE.SCIDeviceLineOut_createGetSupportsLineOutFixed(swigCPtr);
+    SCIOpRenderingControlGetSupportsOutputFixed ret = (cPtr == IntPtr.Zero) ? null : new SCIOpRenderingControlGetSupportsOutputFixed(cPtr, true);
+    return ret;
+  }
+
+  public virtual SCIOpRenderingControlGetOutputFixed createGetLineOutFixed() {
+    IntPtr cPtr = sclibPINVOKE.SCIDeviceLineOut_createGetLineOutFixed(swigCPtr);
+    SCIOpRenderingControlGetOutputFixed ret = (cPtr == IntPtr.Zero) ? null : new SCIOpRenderingControlGetOutputFixed(cPtr, true);
+    return ret;
+  }
+
+  /// <summary>
+  /// True selects fixed line-out level, false variable.
+  /// </summary>
+  public virtual SCIOp createSetLineOutLevelOp(bool bFixed) {
+    IntPtr cPtr = sclibPINVOKE.SCIDeviceLineOut_createSetLineOutLevelOp(swigCPtr, bFixed);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    return ret;
+  }
+
 }
 
 }

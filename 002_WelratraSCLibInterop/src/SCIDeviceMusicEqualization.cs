@@ -325,6 +325,7 @@ public class SCIDeviceMusicEqualization : SCIObj {
   public static readonly int DEFAULT_CROSSOVER_FREQ = sclibPINVOKE.SCIDeviceMusicEqualization_DEFAULT_CROSSOVER_FREQ_get();
   public static readonly int MAX_HEIGHT_CHANNEL_LEVEL = sclibPINVOKE.SCIDeviceMusicEqualization_MAX_HEIGHT_CHANNEL_LEVEL_get();
   public static readonly int MIN_HEIGHT_CHANNEL_LEVEL = sclibPINVOKE.SCIDeviceMusicEqualization_MIN_HEIGHT_CHANNEL_LEVEL_get();
+
 }
 
 }

@@ -279,7 +279,9 @@ public enum DeviceClass {
     DC_ZONEPLAYER,
     DC_ZONEBRIDGE,
     DC_SUB_DEPRECATED,
-    DC_SECONDARY_PLAYER
+    DC_SECONDARY_PLAYER,
+    DC_DOCK,
+    DC_SUB
   }
 /// <summary>
 /// Not used by any member shown here, but the order must still match native.
@@ -296,6 +298,122 @@ public enum NetworkConnectionHealth {
     NETWORK_HEALTH_GOOD,
     NETWORK_HEALTH_EXCELLENT
   }
+  /// <summary>
+  /// Values are cast straight from native integers, so a native value outside this list arrives as
+  /// an unnamed enum value, not as DM_UNKNOWN.
+  /// </summary>
+  public enum DeviceModel {
+    DM_UNKNOWN = 0,
+    DM_ZP80 = 1,
+    DM_ZP100 = 2,
+    DM_ZP120 = 3,
+    DM_ZONEBRIDGE = 4,
+    DM_ZPS5 = 5,
+    DM_DOCK = 6,
+    DM_ZPS3 = 7,
+    DM_SUB = 8
+  }
+
+  public virtual SCIDevice.DeviceModel getDeviceModel() {
+    SCIDevice.DeviceModel ret = (SCIDevice.DeviceModel)sclibPINVOKE.SCIDevice_getDeviceModel(swigCPtr);
+    return ret;
+  }
+
+  public virtual string getMinCompatibleVersionStr() {
+    string ret = sclibPINVOKE.SCIDevice_getMinCompatibleVersionStr(swigCPtr);
+    return ret;
+  }
+
+  public virtual SCIVersionRange getCompatibleVersionRange() {
+    IntPtr cPtr = sclibPINVOKE.SCIDevice_getCompatibleVersionRange(swigCPtr);
+    SCIVersionRange ret = (cPtr == IntPtr.Zero) ? null : new SCIVersionRange(cPtr, true);
+    return ret;
+  }
+
+  /// <summary>
+  /// Native errors are queued by the binding and rethrown here after the call returns, so the check
+  /// must follow the call.
+  /// </summary>
+  public virtual void setTitle(string sName) {
+    sclibPINVOKE.SCIDevice_setTitle(swigCPtr, sName);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public virtual string getTitleForDevice() {
+    string ret = sclibPINVOKE.SCIDevice_getTitleForDevice(swigCPtr);
+    return ret;
+  }
+
+  public virtual string getTitleForAboutBox() {
+    string ret = sclibPINVOKE.SCIDevice_getTitleForAboutBox(swigCPtr);
+    return ret;
+  }
+
+  public virtual bool canCreateStereoPairWithDevice(SCIDevice pOtherDevice) {
+    // A null other device is passed to native code as a zero pointer.
+    bool ret = sclibPINVOKE.SCIDevice_canCreateStereoPairWithDevice(swigCPtr, SCIDevice.getCPtr(pOtherDevice));
+    return ret;
+  }
+
+  /// <summary>
+  /// Each create method returns a new owned operation, or null if the native side produced none.
+  /// </summary>
+  public virtual SCIOp createPauseOp() {
+    IntPtr cPtr = sclibPINVOKE.SCIDevice_createPauseOp(swigCPtr);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    return ret;
+  }
+
+  public virtual SCIOp createStopOp() {
+    IntPtr cPtr = sclibPINVOKE.SCIDevice_createStopOp(swigCPtr);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    return ret;
+  }
+
+  /// <summary>
+  /// The pending-exception check runs after the wrapper is built, so an owned operation may already
+  /// exist when the exception is thrown.
+  /// </summary>
+  public virtual SCIOp createRenameOp(string sName, string sIconURI) {
+    IntPtr cPtr = sclibPINVOKE.SCIDevice_createRenameOp(swigCPtr, sName, sIconURI);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  /// <summary>
+  /// The generated hidden name comes back through the out parameter alongside the operation.
+  /// </summary>
+  public virtual SCIOp createRenameToHiddenOp(out string psNewName) {
+    IntPtr cPtr = sclibPINVOKE.SCIDevice_createRenameToHiddenOp(swigCPtr, out psNewName);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    return ret;
+  }
+
+  public virtual SCIOpDevicePropertiesGetLEDState createGetWhiteLEDOp() {
+    IntPtr cPtr = sclibPINVOKE.SCIDevice_createGetWhiteLEDOp(swigCPtr);
+    SCIOpDevicePropertiesGetLEDState ret = (cPtr == IntPtr.Zero) ? null : new SCIOpDevicePropertiesGetLEDState(cPtr, true);
+    return ret;
+  }
+
+  public virtual SCIOp createSetWhiteLEDOp(bool bOn) {
+    IntPtr cPtr = sclibPINVOKE.SCIDevice_createSetWhiteLEDOp(swigCPtr, bOn);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    return ret;
+  }
+
+  public virtual SCIOp createSeparateStereoPairOp() {
+    IntPtr cPtr = sclibPINVOKE.SCIDevice_createSeparateStereoPairOp(swigCPtr);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    return ret;
+  }
+
+  public virtual SCIStereoPairWizard createStereoPairWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCIDevice_createStereoPairWizard(swigCPtr);
+    SCIStereoPairWizard ret = (cPtr == IntPtr.Zero) ? null : new SCIStereoPairWizard(cPtr, true);
+    return ret;
+  }
+
 }
 
 }

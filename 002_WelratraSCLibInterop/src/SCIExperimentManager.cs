@@ -1,7 +1,7 @@
 namespace Welratra.SCLib.Interop {
   using System;
   using System.Runtime.InteropServices;
-  using Welratra.SCLib.Interop.Utils.NativeObjectManager;
+  using static Welratra.SCLib.Interop.Utils.NativeObjectManager;
 
 public class SCIExperimentManager : SCIObj {
   private HandleRef swigCPtr;

@@ -449,5 +449,47 @@ public class SCILibrary : SCIObj {
   public readonly static int SC_STRID_PLAYBAR_TOOLTIP_SPEECHENCHANCEMENT = sclibPINVOKE.SCILibrary_SC_STRID_PLAYBAR_TOOLTIP_SPEECHENCHANCEMENT_get();
   public readonly static int SC_STRID_HDR_USAGE_DATA = sclibPINVOKE.SCILibrary_SC_STRID_HDR_USAGE_DATA_get();
   public readonly static int SC_STRID_NS_NFW_OPEN_SSID = sclibPINVOKE.SCILibrary_SC_STRID_NS_NFW_OPEN_SSID_get();
+  public virtual SCIActionContext createRunAsyncIOOperationAction(SCIOp pSCOp) {
+    IntPtr cPtr = sclibPINVOKE.SCILibrary_createRunAsyncIOOperationAction(swigCPtr, SCIOp.getCPtr(pSCOp));
+    SCIActionContext ret = (cPtr == IntPtr.Zero) ? null : new SCIActionContext(cPtr, true);
+    return ret;
+  }
+
+  /// <summary>
+  /// cancelItemIndex is an index into pMenuLabels; nothing here checks that it lies within the
+  /// array.
+  /// </summary>
+  public virtual SCIActionContext createDisplayMenuPopupAction(string sMenuTitle, SCIStringArray pMenuLabels, int cancelItemIndex, string sInstructions, bool bForceVerticalLayout) {
+    IntPtr cPtr = sclibPINVOKE.SCILibrary_createDisplayMenuPopupAction(swigCPtr, sMenuTitle, SCIStringArray.getCPtr(pMenuLabels), cancelItemIndex, sInstructions, bForceVerticalLayout);
+    SCIActionContext ret = (cPtr == IntPtr.Zero) ? null : new SCIActionContext(cPtr, true);
+    // The check runs after the wrapper is built, so a failing call can still leave a wrapper for
+    // the finalizer to release.
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public virtual SCIActionContext createDisplayMessagePopupAction(string sMessage, int lTimeoutInMilliseconds) {
+    IntPtr cPtr = sclibPINVOKE.SCILibrary_createDisplayMessagePopupAction(swigCPtr, sMessage, lTimeoutInMilliseconds);
+    SCIActionContext ret = (cPtr == IntPtr.Zero) ? null : new SCIActionContext(cPtr, true);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public virtual SCRoomID getDefaultRoomIDForDeviceNaming() {
+    // The native integer is cast to SCRoomID with no check that it is a defined member.
+    SCRoomID ret = (SCRoomID)sclibPINVOKE.SCILibrary_getDefaultRoomIDForDeviceNaming(swigCPtr);
+    return ret;
+  }
+
+  public virtual SCIEnumerator getDockResources() {
+    IntPtr cPtr = sclibPINVOKE.SCILibrary_getDockResources(swigCPtr);
+    SCIEnumerator ret = (cPtr == IntPtr.Zero) ? null : new SCIEnumerator(cPtr, true);
+    return ret;
+  }
+
+  public readonly static int SC_URL_SUPPORT_VER_LANG = sclibPINVOKE.SCILibrary_SC_URL_SUPPORT_VER_LANG_get();
+
+  public readonly static int SC_URL_HELP_SONOSNET = sclibPINVOKE.SCILibrary_SC_URL_HELP_SONOSNET_get();
+
 }
 }

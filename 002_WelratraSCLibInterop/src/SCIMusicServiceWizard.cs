@@ -231,7 +231,25 @@ public class SCIMusicServiceWizard : SCIWizard {
     STATE_MUSICSERVICE_CALLTOACTION_APP_LINK = 20,
     STATE_MUSICSERVICE_GET_APP_LINK_RETRY = 21,
     STATE_MUSICSERVICE_LOAD_MS_INFO = 22,
-    STATE_MUSICSERVICE_MAX = 23
+    STATE_MUSICSERVICE_MAX = 23,
+    STATE_MUSICSERVICE_GET_AUDIBLE_DATA,
+    STATE_MUSICSERVICE_TERMS,
+    STATE_MUSICSERVICE_SUBSCRIBEINTRO,
+    STATE_MUSICSERVICE_MERGE
+  }
+
+  public virtual string getServiceSubscribeText() {
+    string ret = sclibPINVOKE.SCIMusicServiceWizard_getServiceSubscribeText(swigCPtr);
+    return ret;
+  }
+
+  public virtual void setMergeFromTrial(bool bDoMerge) {
+    sclibPINVOKE.SCIMusicServiceWizard_setMergeFromTrial(swigCPtr, bDoMerge);
+  }
+
+  public virtual bool getShowLinkCode() {
+    bool ret = sclibPINVOKE.SCIMusicServiceWizard_getShowLinkCode(swigCPtr);
+    return ret;
   }
 
 }

@@ -64,6 +64,14 @@ public class SCINetstartListener : SCIObj {
     if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
   }
 
+  public virtual void onSonosnetPasswordReset() {
+    sclibPINVOKE.SCINetstartListener_onSonosnetPasswordReset(swigCPtr);
+  }
+
+  public virtual void onSonosnetOptionChange(bool newOption) {
+    sclibPINVOKE.SCINetstartListener_onSonosnetOptionChange(swigCPtr, newOption);
+  }
+
 }
 
 }

@@ -121,6 +121,28 @@ public class SCINetworkManagement : SCIObj {
     sclibPINVOKE.SCINetworkManagement_addNetworkStateToReportingData(swigCPtr, SCIPropertyBag.getCPtr(pProps), bBasicProperties);
   }
 
+  public virtual void searchForZonePlayers() {
+    sclibPINVOKE.SCINetworkManagement_searchForZonePlayers(swigCPtr);
+  }
+
+  /// <summary>
+  /// ulDataSize is passed separately from the array and is not checked against rgcData.Length here,
+  /// so it must not exceed the array length.
+  /// </summary>
+  public virtual bool setZingClientSSLCertificate(byte[] rgcData, uint ulDataSize) {
+    bool ret = sclibPINVOKE.SCINetworkManagement_setZingClientSSLCertificate(swigCPtr, rgcData, ulDataSize);
+    return ret;
+  }
+
+  /// <summary>
+  /// The same size rule applies here: ulDataSize must be no larger than rgcData.Length, and the
+  /// result reports whether the native side accepted the certificate.
+  /// </summary>
+  public virtual bool setRhapsodyClientSSLCertificate(byte[] rgcData, uint ulDataSize) {
+    bool ret = sclibPINVOKE.SCINetworkManagement_setRhapsodyClientSSLCertificate(swigCPtr, rgcData, ulDataSize);
+    return ret;
+  }
+
 }
 
 }

@@ -360,6 +360,17 @@ public class SCINowPlayingTransport : SCIObj {
     SC_PLAYPAUSE_DISPLAYSTATE_STOP = 2
   }
 
+  /// <summary>
+  /// Both strings cross into native code; a pending native exception is thrown after the wrapper is
+  /// created.
+  /// </summary>
+  public virtual SCIOp createSetNextContentOp(string sURI, string sMetaDataURI) {
+    IntPtr cPtr = sclibPINVOKE.SCINowPlayingTransport_createSetNextContentOp(swigCPtr, sURI, sMetaDataURI);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
 }
 
 }

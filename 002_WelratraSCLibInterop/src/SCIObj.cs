@@ -91,6 +91,17 @@ public class SCIObj : NativeObjectWrapper {
     return ret;
   }
 
+  /// <summary>
+  /// Typed queryInterface: an interface's name is its wrapper class's name (see
+  /// sclibPINVOKE.wrapperTypeForIfcName). A wrapper that already is a T is returned as it is.
+  /// </summary>
+  public T QueryInterface<T>() where T : SCIObj {
+    T self = this as T;
+    if (self != null)
+      return self;
+    return queryInterface(typeof(T).Name) as T;
+  }
+
   public virtual SCIObj getRootObject() {
     IntPtr cPtr = sclibPINVOKE.SCIObj_getRootObject(swigCPtr);
     // The returned wrapper does not own the root object, so disposing it never frees native

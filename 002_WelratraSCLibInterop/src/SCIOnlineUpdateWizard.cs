@@ -125,7 +125,8 @@ public class SCIOnlineUpdateWizard : SCIWizard {
     ONLINEUPDATE_FROM_ZONES_MENU_MODE = 1,
     ONLINEUPDATE_RESUME_MODE = 2,
     ONLINEUPDATE_ANONYMOUS_CR_MODE = 3,
-    ONLINEUPDATE_INTRODUCTION_ONLY_MODE = 4
+    ONLINEUPDATE_INTRODUCTION_ONLY_MODE = 4,
+    ONLINEUPDATE_POST_UPDATE_MODE
   }
 
   /// <summary>
@@ -154,7 +155,13 @@ public class SCIOnlineUpdateWizard : SCIWizard {
     STATE_ONLINEUPDATE_CONTROLLER_NEEDS_UPDATING = 17,
     STATE_ONLINEUPDATE_CONTROLLER_SELFUPDATE_SUBWIZ = 18,
     STATE_ONLINEUPDATE_NO_INLINE_SELF_UPDATE = 19,
-    STATE_ONLINEUPDATE_MAX = 20
+    STATE_ONLINEUPDATE_MAX = 20,
+    STATE_ONLINEUPDATE_POST_UPDATE_QUERY,
+    STATE_ONLINEUPDATE_POST_UPDATE_REG_USAGE_DATA_OPT_IN,
+    STATE_ONLINEUPDATE_POST_UPDATE_REG_USAGE_DATA_ASYNC_OP,
+    STATE_ONLINEUPDATE_POST_UPDATE_REG_COUNTRY_AND_POSTAL_CODE,
+    STATE_ONLINEUPDATE_POST_UPDATE_REG_COUNTRY_AND_POSTAL_CODE_ASYNC_OP,
+    STATE_ONLINEUPDATE_FROM_ZONES_MENU_START
   }
 
   public enum SCIOnlineUpdateDeviceStatusCode {
@@ -167,6 +174,87 @@ public class SCIOnlineUpdateWizard : SCIWizard {
     ONLINEUPDATE_DEVICE_STATUS_FLASHING = 2,
     ONLINEUPDATE_DEVICE_STATUS_REBOOTING = 3,
     ONLINEUPDATE_DEVICE_STATUS_UPDATED = 4
+  }
+
+  public enum SCIOnlineUpdateNextStateOption {
+    ONLINEUPDATE_NEXT_STATE_NORMAL = 0,
+    ONLINEUPDATE_NEXT_STATE_CANCEL
+  }
+
+  public virtual string getIntroTitle() {
+    string ret = sclibPINVOKE.SCIOnlineUpdateWizard_getIntroTitle(swigCPtr);
+    return ret;
+  }
+
+  public virtual string getIntroBody() {
+    string ret = sclibPINVOKE.SCIOnlineUpdateWizard_getIntroBody(swigCPtr);
+    return ret;
+  }
+
+  public virtual string getChoiceTitle() {
+    string ret = sclibPINVOKE.SCIOnlineUpdateWizard_getChoiceTitle(swigCPtr);
+    return ret;
+  }
+
+  public virtual string getChoiceBody() {
+    string ret = sclibPINVOKE.SCIOnlineUpdateWizard_getChoiceBody(swigCPtr);
+    return ret;
+  }
+
+  public virtual string getCurrentDeviceName() {
+    string ret = sclibPINVOKE.SCIOnlineUpdateWizard_getCurrentDeviceName(swigCPtr);
+    return ret;
+  }
+
+  public virtual string getCurrentDeviceID() {
+    string ret = sclibPINVOKE.SCIOnlineUpdateWizard_getCurrentDeviceID(swigCPtr);
+    return ret;
+  }
+
+  public virtual void setShareUsageData(bool bShareUsageData) {
+    sclibPINVOKE.SCIOnlineUpdateWizard_setShareUsageData(swigCPtr, bShareUsageData);
+  }
+
+  public virtual bool getShareUsageData() {
+    bool ret = sclibPINVOKE.SCIOnlineUpdateWizard_getShareUsageData(swigCPtr);
+    return ret;
+  }
+
+  /// <summary>
+  /// Exceptions that native code raises while taking the string are held back until the call
+  /// returns, and are thrown here.
+  /// </summary>
+  public virtual void setUserCountryCode(string sCountryCode) {
+    sclibPINVOKE.SCIOnlineUpdateWizard_setUserCountryCode(swigCPtr, sCountryCode);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public virtual string getUserCountryCode() {
+    string ret = sclibPINVOKE.SCIOnlineUpdateWizard_getUserCountryCode(swigCPtr);
+    return ret;
+  }
+
+  public virtual void setUserPostalCode(string sPostalCode) {
+    sclibPINVOKE.SCIOnlineUpdateWizard_setUserPostalCode(swigCPtr, sPostalCode);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public virtual string getUserPostalCode() {
+    string ret = sclibPINVOKE.SCIOnlineUpdateWizard_getUserPostalCode(swigCPtr);
+    return ret;
+  }
+
+  /// <summary>
+  /// Returns null when native code gives a zero pointer. Otherwise the caller owns the returned
+  /// input, which is freed when its wrapper is collected.
+  /// </summary>
+  public virtual SCIStringInput getUserPostalCodeInput(string sCountryCode) {
+    IntPtr cPtr = sclibPINVOKE.SCIOnlineUpdateWizard_getUserPostalCodeInput(swigCPtr, sCountryCode);
+    SCIStringInput ret = (cPtr == IntPtr.Zero) ? null : new SCIStringInput(cPtr, true);
+    // The pending check comes after the wrapper is built, so an owned input is still wrapped and
+    // released when the call throws.
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
   }
 
 }

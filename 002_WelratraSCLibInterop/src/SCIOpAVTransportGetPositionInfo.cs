@@ -80,6 +80,13 @@ public class SCIOpAVTransportGetPositionInfo : SCIOp {
     return ret;
   }
 
+  /// <summary>
+  /// The instance ID is passed to native code unchanged. Set it before calling _start.
+  /// </summary>
+  public virtual void setArgs(uint ulInstanceID) {
+    sclibPINVOKE.SCIOpAVTransportGetPositionInfo_setArgs(swigCPtr, ulInstanceID);
+  }
+
 }
 
 }

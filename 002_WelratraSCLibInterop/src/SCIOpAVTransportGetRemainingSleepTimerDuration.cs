@@ -47,5 +47,12 @@ public class SCIOpAVTransportGetRemainingSleepTimerDuration : SCIOp {
     uint ret = sclibPINVOKE.SCIOpAVTransportGetRemainingSleepTimerDuration_getCurrentSleepTimerGeneration(swigCPtr);
     return ret;
   }
+  /// <summary>
+  /// Selects the transport instance to query. Call it before _start.
+  /// </summary>
+  public virtual void setArgs(uint ulInstanceID) {
+    sclibPINVOKE.SCIOpAVTransportGetRemainingSleepTimerDuration_setArgs(swigCPtr, ulInstanceID);
+  }
+
 }
 }

@@ -45,6 +45,13 @@ public class SCIOpAudioInGetAudioInputAttributes : SCIOp {
     return ret;
   }
 
+  /// <summary>
+  /// Takes no arguments. Call it before _start so the native object is ready to run.
+  /// </summary>
+  public virtual void setArgs() {
+    sclibPINVOKE.SCIOpAudioInGetAudioInputAttributes_setArgs(swigCPtr);
+  }
+
 }
 
 }

@@ -44,6 +44,13 @@ public class SCIOpAudioInGetLineInLevel : SCIOp {
     return ret;
   }
 
+  /// <summary>
+  /// Takes no parameters. It prepares the request before _start is called.
+  /// </summary>
+  public virtual void setArgs() {
+    sclibPINVOKE.SCIOpAudioInGetLineInLevel_setArgs(swigCPtr);
+  }
+
 }
 
 }

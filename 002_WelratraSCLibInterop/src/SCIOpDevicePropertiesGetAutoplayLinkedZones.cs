@@ -38,6 +38,13 @@ public class SCIOpDevicePropertiesGetAutoplayLinkedZones : SCIOp {
     return ret;
   }
 
+  /// <summary>
+  /// Takes no arguments. Call it before _start.
+  /// </summary>
+  public virtual void setArgs() {
+    sclibPINVOKE.SCIOpDevicePropertiesGetAutoplayLinkedZones_setArgs(swigCPtr);
+  }
+
 }
 
 }

@@ -38,6 +38,10 @@ public class SCIOpDevicePropertiesGetAutoplayRoomUUID : SCIOp {
     return ret;
   }
 
+  public virtual void setArgs() {
+    sclibPINVOKE.SCIOpDevicePropertiesGetAutoplayRoomUUID_setArgs(swigCPtr);
+  }
+
 }
 
 }

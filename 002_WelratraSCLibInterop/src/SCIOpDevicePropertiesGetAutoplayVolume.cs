@@ -54,5 +54,9 @@ namespace Welratra.SCLib.Interop {
     public virtual ushort getCurrentVolume() {
       return sclibPINVOKE.SCIOpDevicePropertiesGetAutoplayVolume_getCurrentVolume(swigCPtr);
     }
+  public virtual void setArgs() {
+    sclibPINVOKE.SCIOpDevicePropertiesGetAutoplayVolume_setArgs(swigCPtr);
+  }
+
   }
 }

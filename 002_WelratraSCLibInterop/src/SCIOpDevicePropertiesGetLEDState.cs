@@ -52,5 +52,9 @@ namespace Welratra.SCLib.Interop {
       string ret = sclibPINVOKE.SCIOpDevicePropertiesGetLEDState_getCurrentLEDState(swigCPtr);
       return ret;
     }
+  public virtual void setArgs() {
+    sclibPINVOKE.SCIOpDevicePropertiesGetLEDState_setArgs(swigCPtr);
+  }
+
   }
 }

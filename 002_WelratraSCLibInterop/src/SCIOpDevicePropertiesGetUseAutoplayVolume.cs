@@ -51,5 +51,9 @@ namespace Welratra.SCLib.Interop {
     public virtual bool getUseVolume() {
       return sclibPINVOKE.SCIOpDevicePropertiesGetUseAutoplayVolume_getUseVolume(swigCPtr);
     }
+  public virtual void setArgs() {
+    sclibPINVOKE.SCIOpDevicePropertiesGetUseAutoplayVolume_setArgs(swigCPtr);
+  }
+
   }
 }

@@ -64,5 +64,29 @@ namespace Welratra.SCLib.Interop {
       SCIOpSubmitDiagnostics ret = (cPtr == IntPtr.Zero) ? null : new SCIOpSubmitDiagnostics(cPtr, true);
       return ret;
     }
+  /// <summary>
+  /// Each created op is wrapped as owning its native object (true is passed), so the op is freed
+  /// with its wrapper. A zero pointer gives null, so callers must check for null before use.
+  /// </summary>
+  public virtual SCIOpLoadAlbumArt createLoadAlbumArtOp(string sUri, bool bVirtualUri, int maxSizeInBytes, int msTimeout) {
+    IntPtr cPtr = sclibPINVOKE.SCIOpFactory_createLoadAlbumArtOp(swigCPtr, sUri, bVirtualUri, maxSizeInBytes, msTimeout);
+    SCIOpLoadAlbumArt ret = (cPtr == IntPtr.Zero) ? null : new SCIOpLoadAlbumArt(cPtr, true);
+    // A native-side error is rethrown here as a managed exception; if that happens, the wrapper
+    // just built is dropped and left for its finalizer to free.
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  /// <summary>
+  /// The result is an SCIOpRegEmailOptIn; a zero pointer gives null, and a pending native exception
+  /// is thrown after the wrapper has been built.
+  /// </summary>
+  public virtual SCIOpRegEmailOptIn createRegisterLeadOp(string sEmail, string sLanguageCode, string sPostalCode, int iLeadSourceCode) {
+    IntPtr cPtr = sclibPINVOKE.SCIOpFactory_createRegisterLeadOp(swigCPtr, sEmail, sLanguageCode, sPostalCode, iLeadSourceCode);
+    SCIOpRegEmailOptIn ret = (cPtr == IntPtr.Zero) ? null : new SCIOpRegEmailOptIn(cPtr, true);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
   }
 }

@@ -52,5 +52,13 @@ namespace Welratra.SCLib.Interop {
     public virtual bool getCurrentFixed() {
       return sclibPINVOKE.SCIOpRenderingControlGetOutputFixed_getCurrentFixed(swigCPtr);
     }
+  /// <summary>
+  /// Call this to set the instance ID before the operation runs; it is passed through to native
+  /// code unchecked.
+  /// </summary>
+  public virtual void setArgs(uint ulInstanceID) {
+    sclibPINVOKE.SCIOpRenderingControlGetOutputFixed_setArgs(swigCPtr, ulInstanceID);
+  }
+
   }
 }

@@ -51,5 +51,13 @@ namespace Welratra.SCLib.Interop {
     public virtual bool getCurrentSupportsFixed() {
       return sclibPINVOKE.SCIOpRenderingControlGetSupportsOutputFixed_getCurrentSupportsFixed(swigCPtr);
     }
+  /// <summary>
+  /// Call this to set the instance ID before the operation runs; the value goes to native code
+  /// unchecked.
+  /// </summary>
+  public virtual void setArgs(uint ulInstanceID) {
+    sclibPINVOKE.SCIOpRenderingControlGetSupportsOutputFixed_setArgs(swigCPtr, ulInstanceID);
+  }
+
   }
 }

@@ -145,6 +145,16 @@ public class SCIPlayQueueMgr : SCIObj {
     return sclibPINVOKE.SCIPlayQueueMgr_getTrackCountTitle(swigCPtr);
   }
 
+/*Custom Code*/
+
+  public virtual SCIOp createRemoveItemOp(uint ulIdx) {
+    // Every create method returns null on a zero pointer; a returned op is owning and freed on
+    // finalization.
+    IntPtr cPtr = sclibPINVOKE.SCIPlayQueueMgr_createRemoveItemOp(swigCPtr, ulIdx);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    return ret;
+  }
+
 }
 
 }

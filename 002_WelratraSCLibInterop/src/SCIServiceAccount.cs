@@ -171,6 +171,18 @@ public class SCIServiceAccount : SCIObj {
     if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
+  /// <summary>
+  /// Marshalling the string arguments may set a pending exception, and it is checked after the
+  /// wrapper is built.
+  /// </summary>
+  public virtual SCIOp createMigrateTrialAccountOp(string sUsername, string sPassword) {
+    IntPtr cPtr = sclibPINVOKE.SCIServiceAccount_createMigrateTrialAccountOp(swigCPtr, sUsername, sPassword);
+    SCIOp ret = (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    // If this throws, the wrapper made just above is dropped and left to its finalizer to free.
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
 }
 
 }

@@ -241,7 +241,8 @@ public class SCISetupWizard : SCIWizard {
     SETUP_DEVICE_ZONEBRIDGE,
     SETUP_DEVICE_WELRATRA_DOCK,
     SETUP_DEVICE_SECONDARY_PLAYER,
-    SETUP_DEVICE_UNKNOWN
+    SETUP_DEVICE_UNKNOWN,
+    SETUP_DEVICE_SUB
   }
 
   /// <summary>
@@ -289,7 +290,8 @@ public class SCISetupWizard : SCIWizard {
     MODE_JOIN_ANOTHER_HOUSEHOLD,
     MODE_BETA_PROGRAM,
     MODE_ADD_HTSUB,
-    MODE_ADD_HTSURROUND
+    MODE_ADD_HTSURROUND,
+    MODE_ADD_COMPONENT
   }
 
   /// <summary>
@@ -405,8 +407,143 @@ public class SCISetupWizard : SCIWizard {
     /// Its value is the number of states from STATE_SETUP_INIT onward. It does not count
     /// STATE_SETUP_UNKNOWN.
     /// </summary>
-    STATE_SETUP_MAX
+    STATE_SETUP_MAX,
+    STATE_SETUP_PRELIMINARY_INSTRUCTIONS,
+    STATE_REG_START,
+    STATE_REG_REFUSAL,
+    STATE_REG_EMAIL_OPTIONS,
+    STATE_REG_COUNTRY_AND_POSTAL_CODE,
+    STATE_REG_USAGE_DATA_OPT_IN,
+    STATE_REG_USAGE_DATA_OPT_IN_REMINDER,
+    STATE_REG_SEND_DATA,
+    STATE_REG_COMPLETE,
+    STATE_REG_POST_COMPLETE,
+    STATE_REG_ERROR,
+    STATE_REG_ALREADY_REGISTERED,
+    STATE_REG_ANON_SEND_DATA,
+    STATE_REG_USAGE_DATA_START,
+    STATE_REG_EXISTING_REGISTERED_HH
   }
+
+    /// <summary>
+    /// The enum is sent as its int ordinal, so reordering RegistrationMode changes what native code
+    /// receives.
+    /// </summary>
+    public virtual void setRegistrationMode(SCISetupWizard.RegistrationMode regMode) {
+      sclibPINVOKE.SCISetupWizard_setRegistrationMode(swigCPtr, (int)regMode);
+    }
+
+    /// <summary>
+    /// As with getMode, the native int is cast without validation.
+    /// </summary>
+    public virtual SCIDevice.DeviceModel getDeviceModelFound() {
+      SCIDevice.DeviceModel ret = (SCIDevice.DeviceModel)sclibPINVOKE.SCISetupWizard_getDeviceModelFound(swigCPtr);
+      return ret;
+    }
+
+    public virtual void setSubChooseRoom(bool bChooseNow) {
+      sclibPINVOKE.SCISetupWizard_setSubChooseRoom(swigCPtr, bChooseNow);
+    }
+
+    /// <summary>
+    /// Takes both the ID and the display name of the master device.
+    /// </summary>
+    public virtual void setSubMaster(string sMasterID, string sMasterName) {
+      sclibPINVOKE.SCISetupWizard_setSubMaster(swigCPtr, sMasterID, sMasterName);
+      if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    }
+
+    /// <summary>
+    /// Index into the speaker-size choices; it is signed and passed unchecked.
+    /// </summary>
+    public virtual void setSubSpeakerSizeIndex(int lSpeakerIndex) {
+      sclibPINVOKE.SCISetupWizard_setSubSpeakerSizeIndex(swigCPtr, lSpeakerIndex);
+    }
+
+    public virtual int getSubSpeakerSizeIndex() {
+      int ret = sclibPINVOKE.SCISetupWizard_getSubSpeakerSizeIndex(swigCPtr);
+      return ret;
+    }
+
+    public virtual void setSubRemove(bool bRemove) {
+      sclibPINVOKE.SCISetupWizard_setSubRemove(swigCPtr, bRemove);
+    }
+
+    public virtual void setSubPhaseBIsLouder(bool bIsLouder) {
+      sclibPINVOKE.SCISetupWizard_setSubPhaseBIsLouder(swigCPtr, bIsLouder);
+    }
+
+    public virtual SCIStringInput getUserEmailAddressInput() {
+      IntPtr cPtr = sclibPINVOKE.SCISetupWizard_getUserEmailAddressInput(swigCPtr);
+      SCIStringInput ret = (cPtr == IntPtr.Zero) ? null : new SCIStringInput(cPtr, true);
+      return ret;
+    }
+
+    public virtual void setReceiveSoftwareUpdates(bool bReceiveSoftwareUpdates) {
+      sclibPINVOKE.SCISetupWizard_setReceiveSoftwareUpdates(swigCPtr, bReceiveSoftwareUpdates);
+    }
+
+    public virtual bool getReceiveSoftwareUpdates() {
+      bool ret = sclibPINVOKE.SCISetupWizard_getReceiveSoftwareUpdates(swigCPtr);
+      return ret;
+    }
+
+    public virtual void setReceiveProductInfo(bool bReceiveProductInfo) {
+      sclibPINVOKE.SCISetupWizard_setReceiveProductInfo(swigCPtr, bReceiveProductInfo);
+    }
+
+    public virtual bool getReceiveProductInfo() {
+      bool ret = sclibPINVOKE.SCISetupWizard_getReceiveProductInfo(swigCPtr);
+      return ret;
+    }
+
+    public virtual void setShareUsageData(bool bShareUsageData) {
+      sclibPINVOKE.SCISetupWizard_setShareUsageData(swigCPtr, bShareUsageData);
+    }
+
+    public virtual bool getShareUsageData() {
+      bool ret = sclibPINVOKE.SCISetupWizard_getShareUsageData(swigCPtr);
+      return ret;
+    }
+
+    public virtual void setUserCountryCode(string sCountryCode) {
+      sclibPINVOKE.SCISetupWizard_setUserCountryCode(swigCPtr, sCountryCode);
+      if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    }
+
+    public virtual string getUserCountryCode() {
+      string ret = sclibPINVOKE.SCISetupWizard_getUserCountryCode(swigCPtr);
+      return ret;
+    }
+
+    public virtual void setUserPostalCode(string sPostalCode) {
+      sclibPINVOKE.SCISetupWizard_setUserPostalCode(swigCPtr, sPostalCode);
+      if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    }
+
+    public virtual string getUserPostalCode() {
+      string ret = sclibPINVOKE.SCISetupWizard_getUserPostalCode(swigCPtr);
+      return ret;
+    }
+
+    /// <summary>
+    /// The country code is passed first because the postal code input depends on it; a pending
+    /// native error throws after the wrapper is built.
+    /// </summary>
+    public virtual SCIStringInput getUserPostalCodeInput(string sCountryCode) {
+      IntPtr cPtr = sclibPINVOKE.SCISetupWizard_getUserPostalCodeInput(swigCPtr, sCountryCode);
+      SCIStringInput ret = (cPtr == IntPtr.Zero) ? null : new SCIStringInput(cPtr, true);
+      if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+
+    /// <summary>
+    /// Values are sent by ordinal, so the order must match the native enum.
+    /// </summary>
+    public enum RegistrationMode {
+      REGISTER_SOFTWARE_MODE,
+      REGISTER_PRODUCT_MODE
+    }
 
 }
 

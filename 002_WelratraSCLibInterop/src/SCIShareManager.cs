@@ -77,6 +77,12 @@ public class SCIShareManager : SCIObj {
     return (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
   }
 
+    public virtual SCIBrowseDataSource getOtherShareDataSource() {
+      IntPtr cPtr = sclibPINVOKE.SCIShareManager_getOtherShareDataSource(swigCPtr);
+      SCIBrowseDataSource ret = (cPtr == IntPtr.Zero) ? null : new SCIBrowseDataSource(cPtr, true);
+      return ret;
+    }
+
 }
 
 }

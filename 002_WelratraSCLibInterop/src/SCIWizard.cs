@@ -373,6 +373,29 @@ public class SCIWizard : SCIObj {
     SETUP_WIZ_INPUT_MAX = 8
   }
 
+  /// <summary>
+  /// nextStateOption selects among several forward branches; the parameterless overload is a
+  /// separate native entry point, not this one called with a default.
+  /// </summary>
+  public virtual bool isNextStateEnabled(int nextStateOption) {
+    bool ret = sclibPINVOKE.SCIWizard_isNextStateEnabled__SWIG_1(swigCPtr, nextStateOption);
+    return ret;
+  }
+
+  public virtual bool transitionToNextState(int nextStateOption) {
+    bool ret = sclibPINVOKE.SCIWizard_transitionToNextState__SWIG_1(swigCPtr, nextStateOption);
+    return ret;
+  }
+
+  /// <summary>
+  /// Returns false when the native side rejects the insertion; lStateID names the state at which
+  /// the sub-wizard is placed.
+  /// </summary>
+  public virtual bool insertSubWizard(int lStateID, SCICustomSubWizard pSubWizard) {
+    bool ret = sclibPINVOKE.SCIWizard_insertSubWizard(swigCPtr, lStateID, SCICustomSubWizard.getCPtr(pSubWizard));
+    return ret;
+  }
+
 }
 
 }

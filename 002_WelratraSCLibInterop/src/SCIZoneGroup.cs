@@ -153,6 +153,13 @@ public class SCIZoneGroup : SCIObj {
     // offline members.
     return (cPtr == IntPtr.Zero) ? null : new SCIDevice(cPtr, true);
   }
+  public virtual SCIDevice getMasterDevice() {
+    IntPtr cPtr = sclibPINVOKE.SCIZoneGroup_getMasterDevice(swigCPtr);
+    // Each call returns a new owning SCIDevice wrapper, or null when native returns zero.
+    SCIDevice ret = (cPtr == IntPtr.Zero) ? null : new SCIDevice(cPtr, true);
+    return ret;
+  }
+
 }
 
 }

@@ -60,7 +60,8 @@ namespace Welratra.SCLib.Interop {
     ZM_STATE_EOL_NO_UPDATES,
     ZM_STATE_INCOMPATIBLE,
     ZM_STATE_GUEST_LC,
-    ZM_STATE_UPDATING
+    ZM_STATE_UPDATING,
+    ZM_STATE_ALL_ZONE_BRIDGES
   }
 
     public static SCIZoneGroupMgr getInterface(SCIHousehold pIfcHolder) {
@@ -207,5 +208,19 @@ namespace Welratra.SCLib.Interop {
     public virtual void unsubscribe(SCIEventSink pEventSink) {
       sclibPINVOKE.SCIZoneGroupMgr_unsubscribe(swigCPtr, SCIEventSink.getCPtr(pEventSink));
     }
+  public virtual bool getOlderDeviceExists() {
+    bool ret = sclibPINVOKE.SCIZoneGroupMgr_getOlderDeviceExists(swigCPtr);
+    return ret;
+  }
+
+  public virtual SCIOp createAddAndDropDevicesOp(string sGroupID, SCIStringArray pDeviceIDsToAdd, SCIStringArray pDeviceIDsToDrop) {
+    global::System.IntPtr cPtr = sclibPINVOKE.SCIZoneGroupMgr_createAddAndDropDevicesOp(swigCPtr, sGroupID, SCIStringArray.getCPtr(pDeviceIDsToAdd), SCIStringArray.getCPtr(pDeviceIDsToDrop));
+    SCIOp ret = (cPtr == global::System.IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    // Errors raised in native code are parked as a pending exception and must be rethrown here,
+    // after the call returns.
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
   }
 }

@@ -317,6 +317,9 @@ namespace Welratra.SCLib.Interop
 	RESURI_TYPE_TRACK,
 	RESURI_TYPE_IMAGE,
 	RESURI_TYPE_PLAYLIST,
+	TYPE_TRACK = RESURI_TYPE_TRACK,
+	TYPE_IMAGE = RESURI_TYPE_IMAGE,
+	TYPE_PLAYLIST = RESURI_TYPE_PLAYLIST,
 }
 
     /// <summary>
@@ -405,6 +408,7 @@ namespace Welratra.SCLib.Interop
 	SCACTN_CUSTOMCTL_OPEN_EMAIL_APP,
 	SCACTN_CUSTOMCTL_CRASH_CONTROLLER,
 	SCACTN_CUSTOMCTL_ON_DEMAND_EULA,
+	SCACTN_CUSTOMCTL_DEALERMODE,
 }
 
     /// <summary>
@@ -458,6 +462,13 @@ namespace Welratra.SCLib.Interop
 	SC_SCURICATEGORY_Settings_TV_IRRepeater,
 	SC_SCURICATEGORY_Settings_TV_Autoplay,
 	SC_SCURICATEGORY_Settings_TV_UngroupAutoplay,
+	SC_SCURICATEGORY_Settings_Docks_Naming,
+	SC_SCURICATEGORY_Settings_Docks_AutoPlayZone,
+	SC_SCURICATEGORY_Settings_Docks_IncludeGroupedZones,
+	SC_SCURICATEGORY_Settings_Docks_AutoPlayVolume,
+	SC_SCURICATEGORY_Settings_Docks_WhiteLED,
+	SC_SCURICATEGORY_Music_Pandora,
+	SC_SCURICATEGORY_Music_Pandora_AddToStation,
 }
 
     /// <summary>
@@ -532,6 +543,8 @@ namespace Welratra.SCLib.Interop
 	SC_FIXEDSCURI_AdvancedSettings_Beta,
 	SC_FIXEDSCURI_AdvancedSettings_ManageAccount,
 	SC_FIXEDSCURI_AdvancedSettings_UsageData,
+	SC_FIXEDSCURI_Services_MyMusicServices,
+	SC_FIXEDSCURI_Settings_AddWelratraComponent,
 }
 
     public enum SCGender : int {

@@ -432,6 +432,11 @@ public enum PresentationTextType {
     return ret;
   }
 
+  public virtual string getLastErrorMessage() {
+    string ret = sclibPINVOKE.SCIBrowseDataSource_getLastErrorMessage(swigCPtr);
+    return ret;
+  }
+
 }
 
 }

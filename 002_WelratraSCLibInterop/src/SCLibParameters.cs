@@ -685,6 +685,24 @@ public class SCLibParameters : NativeObjectWrapper {
     AnacapaLogDisable
   }
 
+  public bool m_bDisableSearchManager { set {
+      sclibPINVOKE.SCLibParameters_m_bDisableSearchManager_set(swigCPtr, value);
+    } 
+    get {
+      bool ret = sclibPINVOKE.SCLibParameters_m_bDisableSearchManager_get(swigCPtr);
+      return ret;
+    } 
+  }
+
+  public bool m_bEnableAudibleManager { set {
+      sclibPINVOKE.SCLibParameters_m_bEnableAudibleManager_set(swigCPtr, value);
+    } 
+    get {
+      bool ret = sclibPINVOKE.SCLibParameters_m_bEnableAudibleManager_get(swigCPtr);
+      return ret;
+    } 
+  }
+
 }
 
 }

@@ -386,6 +386,60 @@ namespace Welratra.SCLib.Interop {
       return ret;
     }
 
+  public virtual int getMaxAccounts() {
+    int ret = sclibPINVOKE.SCIServiceDescriptor_getMaxAccounts(swigCPtr);
+    return ret;
+  }
+
+  public virtual SCCredentialsType getCredentialsType() {
+    // The credentials type is cast from an integer without validation.
+    SCCredentialsType ret = (SCCredentialsType)sclibPINVOKE.SCIServiceDescriptor_getCredentialsType(swigCPtr);
+    return ret;
+  }
+
+  public virtual bool supportsTrial() {
+    bool ret = sclibPINVOKE.SCIServiceDescriptor_supportsTrial(swigCPtr);
+    return ret;
+  }
+
+  public virtual bool supportsMergableTrial() {
+    bool ret = sclibPINVOKE.SCIServiceDescriptor_supportsMergableTrial(swigCPtr);
+    return ret;
+  }
+
+  public virtual SCIOp createProvisionTrialAccountOp() {
+    global::System.IntPtr cPtr = sclibPINVOKE.SCIServiceDescriptor_createProvisionTrialAccountOp(swigCPtr);
+    SCIOp ret = (cPtr == global::System.IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    return ret;
+  }
+
+  public virtual SCIOp createProvisionCredentialedTrialAccountOp(string sUsername, string sPassword) {
+    global::System.IntPtr cPtr = sclibPINVOKE.SCIServiceDescriptor_createProvisionCredentialedTrialAccountOp(swigCPtr, sUsername, sPassword);
+    SCIOp ret = (cPtr == global::System.IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    // If this throws, the operation wrapped above is left to its finalizer.
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  /// <summary>
+  /// The token and key are passed as strings, and the same pending-exception check applies.
+  /// </summary>
+  public virtual SCIOp createAddLinkCodeAccountOp(string sAuthToken, string sAuthKey) {
+    global::System.IntPtr cPtr = sclibPINVOKE.SCIServiceDescriptor_createAddLinkCodeAccountOp(swigCPtr, sAuthToken, sAuthKey);
+    SCIOp ret = (cPtr == global::System.IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public virtual SCIActionContext createAddAccountAction(string sUsername, string sPassword) {
+    global::System.IntPtr cPtr = sclibPINVOKE.SCIServiceDescriptor_createAddAccountAction(swigCPtr, sUsername, sPassword);
+    // The action context owns its native object, and null means none was created. A pending error
+    // is rethrown before the return.
+    SCIActionContext ret = (cPtr == global::System.IntPtr.Zero) ? null : new SCIActionContext(cPtr, true);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
   }
 }
 namespace Welratra.SCLib.Interop {
@@ -510,6 +564,12 @@ namespace Welratra.SCLib.Interop {
       global::System.IntPtr cPtr = sclibPINVOKE.SCIServiceDescriptorManager_lookupServiceDescriptorByUDN(swigCPtr, sUDN);
       SCIServiceDescriptor ret = (cPtr == global::System.IntPtr.Zero) ? null : new SCIServiceDescriptor(cPtr, true);
       if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+
+    public virtual SCIAudibleManager getAudibleManager() {
+      global::System.IntPtr cPtr = sclibPINVOKE.SCIServiceDescriptorManager_getAudibleManager(swigCPtr);
+      SCIAudibleManager ret = (cPtr == global::System.IntPtr.Zero) ? null : new SCIAudibleManager(cPtr, true);
       return ret;
     }
 

@@ -548,6 +548,11 @@ public class SCIInput : SCIObj {
     return ret;
   }
 
+  public virtual string getID() {
+    string ret = sclibPINVOKE.SCIInput_getID(swigCPtr);
+    return ret;
+  }
+
 }
 
 }

@@ -3,7 +3,6 @@ namespace Welratra.SCLib.Interop {
 using System;
 using System.Runtime.InteropServices;
 
-using Utils = Welratra.SCLib.Interop.Utils;
 
 
 /// <summary>

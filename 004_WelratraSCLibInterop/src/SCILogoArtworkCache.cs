@@ -3,7 +3,6 @@ namespace Welratra.SCLib.Interop {
 using System;
 using System.Runtime.InteropServices;
 
-using Utils = Welratra.SCLib.Interop.Utils;
 
 /// <summary>
 /// Caches logo artwork fetched by URI, at either a chosen size or the default size.

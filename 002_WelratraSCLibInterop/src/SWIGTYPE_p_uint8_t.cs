@@ -1,0 +1,22 @@
+namespace Welratra.SCLib.Interop {
+
+using System;
+using System.Runtime.InteropServices;
+
+public class SWIGTYPE_p_uint8_t {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_uint8_t(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_uint8_t() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_uint8_t obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}
