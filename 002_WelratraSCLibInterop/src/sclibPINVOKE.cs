@@ -696,6 +696,54 @@ internal class sclibPINVOKE {
   [return: MarshalAs(UnmanagedType.LPWStr)]
   public static extern string SCIAUDIOINPUTRESOURCE_INTERFACE_get();
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegateSwigBase_SWIGUpcast")]
+  public static extern IntPtr SCIAbilityDelegateSwigBase_SWIGUpcast(IntPtr jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegateSwigBase_director_connect")]
+  public static extern void SCIAbilityDelegateSwigBase_director_connect(HandleRef jarg1, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_0 jarg2, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_1 jarg3, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_2 jarg4, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_3 jarg5, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_4 jarg6, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_5 jarg7, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_6 jarg8, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_7 jarg9, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_8 jarg10, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_9 jarg11, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_10 jarg12, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_11 jarg13, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_12 jarg14);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_SWIGUpcast")]
+  public static extern IntPtr SCIAbilityDelegate_SWIGUpcast(IntPtr jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_canEnablePrereq")]
+  public static extern bool SCIAbilityDelegate_canEnablePrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_canRequestPrereq")]
+  public static extern bool SCIAbilityDelegate_canRequestPrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_canSuggestPrereq")]
+  public static extern bool SCIAbilityDelegate_canSuggestPrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_enablePrereq")]
+  public static extern bool SCIAbilityDelegate_enablePrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_getIOSControlPanelSwipeDirection")]
+  public static extern int SCIAbilityDelegate_getIOSControlPanelSwipeDirection(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_initialize")]
+  public static extern void SCIAbilityDelegate_initialize(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_isAlwaysAvailable")]
+  public static extern bool SCIAbilityDelegate_isAlwaysAvailable(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_isAlwaysDisallowed")]
+  public static extern bool SCIAbilityDelegate_isAlwaysDisallowed(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_isPrereq")]
+  public static extern bool SCIAbilityDelegate_isPrereq(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_requestPrereq")]
+  public static extern bool SCIAbilityDelegate_requestPrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_requireFineLocationPermission")]
+  public static extern bool SCIAbilityDelegate_requireFineLocationPermission(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_shutdown")]
+  public static extern void SCIAbilityDelegate_shutdown(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_suggestPrereq")]
+  public static extern bool SCIAbilityDelegate_suggestPrereq(HandleRef jarg1, int jarg2);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityListener_SWIGUpcast")]
   public static extern IntPtr SCIAbilityListener_SWIGUpcast(IntPtr jarg1);
 
@@ -10128,6 +10176,27 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionCallback_sessionComplete")]
   public static extern void SCIUrlSessionCallback_sessionComplete(HandleRef jarg1, HandleRef jarg2);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProviderSwigBase_SWIGUpcast")]
+  public static extern IntPtr SCIUrlSessionProviderSwigBase_SWIGUpcast(IntPtr jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProviderSwigBase_director_connect")]
+  public static extern void SCIUrlSessionProviderSwigBase_director_connect(HandleRef jarg1, SCIUrlSessionProviderSwigBase.SwigDelegateSCIUrlSessionProviderSwigBase_0 jarg2, SCIUrlSessionProviderSwigBase.SwigDelegateSCIUrlSessionProviderSwigBase_1 jarg3, SCIUrlSessionProviderSwigBase.SwigDelegateSCIUrlSessionProviderSwigBase_2 jarg4, SCIUrlSessionProviderSwigBase.SwigDelegateSCIUrlSessionProviderSwigBase_3 jarg5);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_SWIGUpcast")]
+  public static extern IntPtr SCIUrlSessionProvider_SWIGUpcast(IntPtr jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_cancelURLConnection")]
+  public static extern void SCIUrlSessionProvider_cancelURLConnection(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_clearCache")]
+  public static extern void SCIUrlSessionProvider_clearCache(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_endURLSession")]
+  public static extern void SCIUrlSessionProvider_endURLSession(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_startURLSession")]
+  public static extern void SCIUrlSessionProvider_startURLSession(HandleRef jarg1, HandleRef jarg2);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIVALIDATESERVICECREDENTIALS_INTERFACE_get")]
   [return: MarshalAs(UnmanagedType.LPWStr)]
   public static extern string SCIVALIDATESERVICECREDENTIALS_INTERFACE_get();
@@ -12126,6 +12195,12 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCChirpMetrics")]
   public static extern void delete_SCChirpMetrics(HandleRef jarg1);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIAbilityDelegate")]
+  public static extern void delete_SCIAbilityDelegate(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIAbilityDelegateSwigBase")]
+  public static extern void delete_SCIAbilityDelegateSwigBase(HandleRef jarg1);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIAbilityListener")]
   public static extern void delete_SCIAbilityListener(HandleRef jarg1);
 
@@ -13185,6 +13260,12 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIUrlSessionCallback")]
   public static extern void delete_SCIUrlSessionCallback(HandleRef jarg1);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIUrlSessionProvider")]
+  public static extern void delete_SCIUrlSessionProvider(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIUrlSessionProviderSwigBase")]
+  public static extern void delete_SCIUrlSessionProviderSwigBase(HandleRef jarg1);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIVSResponseListener")]
   public static extern void delete_SCIVSResponseListener(HandleRef jarg1);
 
@@ -13379,6 +13460,9 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_new_DirectByteBuffer")]
   public static extern IntPtr new_DirectByteBuffer();
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIAbilityDelegateSwigBase")]
+  public static extern IntPtr new_SCIAbilityDelegateSwigBase();
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIAbilityManagerDelegateSwigBase")]
   public static extern IntPtr new_SCIAbilityManagerDelegateSwigBase();
 
@@ -13546,6 +13630,9 @@ internal class sclibPINVOKE {
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIUrbanAirshipDelegateSwigBase")]
   public static extern IntPtr new_SCIUrbanAirshipDelegateSwigBase();
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIUrlSessionProviderSwigBase")]
+  public static extern IntPtr new_SCIUrlSessionProviderSwigBase();
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIVoiceServiceDelegateSwigBase")]
   public static extern IntPtr new_SCIVoiceServiceDelegateSwigBase();
