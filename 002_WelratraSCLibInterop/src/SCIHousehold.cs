@@ -110,6 +110,142 @@ public class SCIHousehold : SCIObj {
   }
 
   /// <summary>
+  /// Makes the group the current one; the reason is kept for the library's reporting.
+  /// </summary>
+  public virtual void setCurrentZoneGroup(string sZoneGroupID, string sReason) {
+    sclibPINVOKE.SCIHousehold_setCurrentZoneGroup(swigCPtr, sZoneGroupID, sReason);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  /// <summary>
+  /// Stores the current group so that the next start selects it again.
+  /// </summary>
+  public virtual void saveCurrentZoneGroup() {
+    sclibPINVOKE.SCIHousehold_saveCurrentZoneGroup(swigCPtr);
+  }
+
+  public virtual bool isControllerUpdateAvailable() {
+    return sclibPINVOKE.SCIHousehold_isControllerUpdateAvailable(swigCPtr);
+  }
+
+  public virtual string getControllerUpdateURL() {
+    return sclibPINVOKE.SCIHousehold_getControllerUpdateURL(swigCPtr);
+  }
+
+  /// <summary>
+  /// Pauses every group of the household.
+  /// </summary>
+  public virtual SCIOp createPauseOp() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createPauseOp(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCIOp(cPtr, true);
+  }
+
+  public virtual SCIActionContext createAddCustomRadioStationAction() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createAddCustomRadioStationAction(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCIActionContext(cPtr, true);
+  }
+
+  public virtual SCIActionContext createOnlineUpdateWizardAction() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createOnlineUpdateWizardAction(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCIActionContext(cPtr, true);
+  }
+
+  /// <summary>
+  /// With false the wizard resumes an update already under way.
+  /// </summary>
+  public virtual SCIOnlineUpdateWizard createOnlineUpdateWizard(bool bStartNewUpdate) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createOnlineUpdateWizard(swigCPtr, bStartNewUpdate);
+    return (cPtr == IntPtr.Zero) ? null : new SCIOnlineUpdateWizard(cPtr, true);
+  }
+
+  public virtual SCIOnlineUpdateWizard createResumeUpdateWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createResumeUpdateWizard(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCIOnlineUpdateWizard(cPtr, true);
+  }
+
+  public virtual SCIOnlineUpdateWizard createOnlineUpdateIntroOnlyWizard(SCIPropertyBag pProperties) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createOnlineUpdateIntroOnlyWizard(swigCPtr, SCIPropertyBag.getCPtr(pProperties));
+    return (cPtr == IntPtr.Zero) ? null : new SCIOnlineUpdateWizard(cPtr, true);
+  }
+
+  public virtual SCISetupWizard createRegistrationWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createRegistrationWizard(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCISetupWizard(cPtr, true);
+  }
+
+  public virtual SCISetupWizard createAddPlayerOrSubWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createAddPlayerOrSubWizard(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCISetupWizard(cPtr, true);
+  }
+
+  public virtual SCISetupWizard createAddBoostWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createAddBoostWizard(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCISetupWizard(cPtr, true);
+  }
+
+  public virtual SCISetupWizard createChooseConfigureWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createChooseConfigureWizard(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCISetupWizard(cPtr, true);
+  }
+
+  public virtual SCISetupWizard createConfigureWelratraComponentWizard(string sDeviceUDN) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createConfigureWelratraComponentWizard(swigCPtr, sDeviceUDN);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return (cPtr == IntPtr.Zero) ? null : new SCISetupWizard(cPtr, true);
+  }
+
+  public virtual SCISetupWizard createConfigureSubWizard(string sDeviceUDN) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createConfigureSubWizard(swigCPtr, sDeviceUDN);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return (cPtr == IntPtr.Zero) ? null : new SCISetupWizard(cPtr, true);
+  }
+
+  public virtual SCISetupWizard createRecalibrateSubWizard(string sDeviceUDN) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createRecalibrateSubWizard(swigCPtr, sDeviceUDN);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return (cPtr == IntPtr.Zero) ? null : new SCISetupWizard(cPtr, true);
+  }
+
+  public virtual SCIMusicServiceWizard createMusicServiceWizard(SCIPropertyBag pProperties) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createMusicServiceWizard(swigCPtr, SCIPropertyBag.getCPtr(pProperties));
+    return (cPtr == IntPtr.Zero) ? null : new SCIMusicServiceWizard(cPtr, true);
+  }
+
+  public virtual SCIMusicServiceWizard createMusicServiceAddAccountWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createMusicServiceAddAccountWizard(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCIMusicServiceWizard(cPtr, true);
+  }
+
+  public virtual SCIMusicServiceWizard createMusicServiceAddWelratraLabsAccountWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createMusicServiceAddWelratraLabsAccountWizard(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCIMusicServiceWizard(cPtr, true);
+  }
+
+  public virtual SCIMusicServiceWizard createMusicServiceChangePasswordWizard(string sAccountUDN) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createMusicServiceChangePasswordWizard(swigCPtr, sAccountUDN);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return (cPtr == IntPtr.Zero) ? null : new SCIMusicServiceWizard(cPtr, true);
+  }
+
+  public virtual SCIMusicServiceWizard createMusicServiceChangeNicknameWizard(string sAccountUDN) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createMusicServiceChangeNicknameWizard(swigCPtr, sAccountUDN);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return (cPtr == IntPtr.Zero) ? null : new SCIMusicServiceWizard(cPtr, true);
+  }
+
+  public virtual SCIMusicServiceWizard createMusicServiceReplaceAccountWizard(string sAccountUDN) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createMusicServiceReplaceAccountWizard(swigCPtr, sAccountUDN);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return (cPtr == IntPtr.Zero) ? null : new SCIMusicServiceWizard(cPtr, true);
+  }
+
+  public virtual SCIMusicServiceWizard createMusicServiceReauthorizeAccountWizard(string sAccountUDN) {
+    IntPtr cPtr = sclibPINVOKE.SCIHousehold_createMusicServiceReauthorizeAccountWizard(swigCPtr, sAccountUDN);
+    if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();
+    return (cPtr == IntPtr.Zero) ? null : new SCIMusicServiceWizard(cPtr, true);
+  }
+
+  /// <summary>
   /// The values cross as int in declaration order, so they must match the native side's.
   /// </summary>
   public enum DevFilterOpt {

@@ -4268,17 +4268,81 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_SWIGUpcast")]
   public static extern IntPtr SCIHousehold_SWIGUpcast(IntPtr jarg1);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createAddBoostWizard")]
+  public static extern IntPtr SCIHousehold_createAddBoostWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createAddCustomRadioStationAction")]
+  public static extern IntPtr SCIHousehold_createAddCustomRadioStationAction(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createAddPlayerOrSubWizard")]
+  public static extern IntPtr SCIHousehold_createAddPlayerOrSubWizard(HandleRef jarg1);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createBrowseStackWithRoot")]
   public static extern IntPtr SCIHousehold_createBrowseStackWithRoot(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createChooseConfigureWizard")]
+  public static extern IntPtr SCIHousehold_createChooseConfigureWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createConfigureSubWizard")]
+  public static extern IntPtr SCIHousehold_createConfigureSubWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createConfigureWelratraComponentWizard")]
+  public static extern IntPtr SCIHousehold_createConfigureWelratraComponentWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createGetUsageDataShareOptionOp")]
   public static extern IntPtr SCIHousehold_createGetUsageDataShareOptionOp(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceAddAccountWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceAddAccountWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceAddWelratraLabsAccountWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceAddWelratraLabsAccountWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceChangeNicknameWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceChangePasswordWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceChangePasswordWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceReauthorizeAccountWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceReauthorizeAccountWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceReplaceAccountWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceReplaceAccountWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceWizard(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createOnlineUpdateIntroOnlyWizard")]
+  public static extern IntPtr SCIHousehold_createOnlineUpdateIntroOnlyWizard(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createOnlineUpdateWizard")]
+  public static extern IntPtr SCIHousehold_createOnlineUpdateWizard(HandleRef jarg1, bool jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createOnlineUpdateWizardAction")]
+  public static extern IntPtr SCIHousehold_createOnlineUpdateWizardAction(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createPauseOp")]
+  public static extern IntPtr SCIHousehold_createPauseOp(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createRecalibrateSubWizard")]
+  public static extern IntPtr SCIHousehold_createRecalibrateSubWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createRegistrationWizard")]
+  public static extern IntPtr SCIHousehold_createRegistrationWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createResumeUpdateWizard")]
+  public static extern IntPtr SCIHousehold_createResumeUpdateWizard(HandleRef jarg1);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createSetUsageDataShareOptionOp")]
   public static extern IntPtr SCIHousehold_createSetUsageDataShareOptionOp(HandleRef jarg1, bool jarg2);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_getAlarmManager")]
   public static extern IntPtr SCIHousehold_getAlarmManager(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_getControllerUpdateURL")]
+  [return: MarshalAs(UnmanagedType.LPWStr)]
+  public static extern string SCIHousehold_getControllerUpdateURL(HandleRef jarg1);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_getDateTimeManager")]
   public static extern IntPtr SCIHousehold_getDateTimeManager(HandleRef jarg1);
@@ -4299,8 +4363,17 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_getSurroundBalanceSoundbarWizardAction")]
   public static extern IntPtr SCIHousehold_getSurroundBalanceSoundbarWizardAction(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_isControllerUpdateAvailable")]
+  public static extern bool SCIHousehold_isControllerUpdateAvailable(HandleRef jarg1);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_lookupDevice")]
   public static extern IntPtr SCIHousehold_lookupDevice(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_saveCurrentZoneGroup")]
+  public static extern void SCIHousehold_saveCurrentZoneGroup(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_setCurrentZoneGroup")]
+  public static extern void SCIHousehold_setCurrentZoneGroup(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2, [MarshalAs(UnmanagedType.LPWStr)] string jarg3);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_subscribe")]
   public static extern void SCIHousehold_subscribe(HandleRef jarg1, HandleRef jarg2);
