@@ -6,11 +6,7 @@ StrArray* new_strarray();
 
 static Household* hh(Obj* o) { return dynamic_cast<Household*>(o); }
 static Group* grp(Obj* o) { return dynamic_cast<Group*>(o); }
-static Device* dev(Obj* o) {
-    if (Device* d = dynamic_cast<Device*>(o)) return d;
-    if (DeviceVolume* v = dynamic_cast<DeviceVolume*>(o)) return v->dev;
-    return nullptr;
-}
+static Device* dev(Obj* o) { return dynamic_cast<Device*>(o); }
 static wch* str(const std::string& s) { return ret_str(s); }
 
 Obj* Household::qi(const std::string& ifc) {
@@ -24,6 +20,7 @@ Obj* Household::qi(const std::string& ifc) {
 
 Obj* Group::qi(const std::string& ifc) {
     if (ifc == "SCIGroupVolume") return gv;
+    if (queueMgr->is(ifc)) return queueMgr;
     if (np->is(ifc)) return np;
     return Obj::qi(ifc);
 }
@@ -45,6 +42,7 @@ Obj* GroupVolume::qi(const std::string& ifc) {
 
 Obj* DeviceVolume::qi(const std::string& ifc) {
     if (ifc == "SCIDevice") return dev;
+    if (ifc == "SCIGroupVolume" && mainOf) return mainOf->gv;
     return Obj::qi(ifc);
 }
 

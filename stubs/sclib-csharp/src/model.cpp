@@ -22,12 +22,22 @@ NowPlaying::NowPlaying(Group* g) : Obj("SCINowPlaying"), group(g) {
             "SCINowPlayingBehaviors", "SCINowPlayingSleepTimer"};
 }
 
+GroupVolume::GroupVolume(Group* g) : Obj("SCIGroupVolume"), group(g) {
+    main = new DeviceVolume(nullptr);
+    main->mainOf = g;
+    keep(main);
+}
+
+Obj* new_queue_mgr(Group* g);
+
 Group::Group(const std::string& i) : Obj("SCIZoneGroup"), id(i) {
     np = new NowPlaying(this);
     gv = new GroupVolume(this);
+    queueMgr = new_queue_mgr(this);
     keep(this);
     keep(np);
     keep(gv);
+    keep(queueMgr);
 }
 
 std::string Group::title() const {

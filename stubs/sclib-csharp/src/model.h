@@ -8,8 +8,10 @@
 struct Group;
 struct Device;
 
+// A device's volume; the one with mainOf set is the group's (its members together).
 struct DeviceVolume : Obj {
     Device* dev;
+    Group* mainOf = nullptr;
     explicit DeviceVolume(Device* d) : Obj("SCIDeviceVolume"), dev(d) {}
     Obj* qi(const std::string& ifc) override;
 };
@@ -49,7 +51,8 @@ struct NowPlaying : Obj {
 
 struct GroupVolume : Obj {
     Group* group;
-    explicit GroupVolume(Group* g) : Obj("SCIGroupVolume"), group(g) {}
+    DeviceVolume* main;
+    explicit GroupVolume(Group* g);
     Obj* qi(const std::string& ifc) override;
 };
 
@@ -70,6 +73,7 @@ struct Group : Obj {
     bool alarmRunning = false, snoozeRunning = false;
     NowPlaying* np;
     GroupVolume* gv;
+    Obj* queueMgr;                    // the queue as a browse data source (SCIPlayQueueMgr)
     explicit Group(const std::string& i);
     Obj* qi(const std::string& ifc) override;
     Device* coordinator() const { return members.empty() ? nullptr : members[0]; }
