@@ -363,9 +363,13 @@ EXPORT Obj* CSharp_SCINowPlayingSleepTimer_createGetRemainingSleepTimerDurationO
     });
     return op;
 }
-EXPORT uint32_t CSharp_SCIOpAVTransportGetRemainingSleepTimerDuration_getRemainingSleepTimerDuration(Obj* self) {
+// The remaining time as H:MM:SS.
+EXPORT wch* CSharp_SCIOpAVTransportGetRemainingSleepTimerDuration_getRemainingSleepTimerDuration(Obj* self) {
     Op* op = dynamic_cast<Op*>(self);
-    return op ? (uint32_t)atol(op->out["remaining"].c_str()) : 0;
+    int r = op ? atoi(op->out["remaining"].c_str()) : 0;
+    char b[32];
+    snprintf(b, sizeof b, "%d:%02d:%02d", r / 3600, (r % 3600) / 60, r % 60);
+    return ret_str(op && !op->running ? b : "");
 }
 EXPORT uint32_t CSharp_SCIOpAVTransportGetRemainingSleepTimerDuration_getCurrentSleepTimerGeneration(Obj* self) {
     Op* op = dynamic_cast<Op*>(self);
@@ -454,36 +458,39 @@ EXPORT sbool CSharp_SCIDeviceVolume_isVolumeAdjustable(Obj* self) { return CShar
 
 static int clamp(int v) { return v < 0 ? 0 : v > 100 ? 100 : v; }
 
-EXPORT void CSharp_SCIDeviceVolume_setAbsoluteVolume(Obj* self, int volume) {
+EXPORT int CSharp_SCIDeviceVolume_setAbsoluteVolume(Obj* self, int volume) {
     DeviceVolume* v = dvol(self);
-    if (!v) return;
+    if (!v) return SC_RET_FAIL;
     volume = clamp(volume);
     if (v->dev) {
-        if (v->dev->fixedOutput || v->dev->volume == volume) return;
+        if (v->dev->fixedOutput) return SC_RET_FAIL;
+        if (v->dev->volume == volume) return SC_RET_OK;
         v->dev->volume = volume;
     } else {
         // The group's volume moves every member by the same step, as far as each can go.
         int delta = volume - group_volume(v->mainOf);
-        if (!delta) return;
+        if (!delta) return SC_RET_OK;
         for (Device* d : v->mainOf->members)
             if (!d->fixedOutput) d->volume = clamp(d->volume + delta);
     }
     volume_changed(vol_group(v), "SCIGROUPVOLUME_ONVOLUMECHANGED_EVENT");
+    return SC_RET_OK;
 }
-EXPORT void CSharp_SCIDeviceVolume_setRelativeVolume(Obj* self, int inc) {
-    CSharp_SCIDeviceVolume_setAbsoluteVolume(self, CSharp_SCIDeviceVolume_getVolume(self) + inc);
+EXPORT int CSharp_SCIDeviceVolume_setRelativeVolume(Obj* self, int inc) {
+    return CSharp_SCIDeviceVolume_setAbsoluteVolume(self, CSharp_SCIDeviceVolume_getVolume(self) + inc);
 }
-EXPORT void CSharp_SCIDeviceVolume_rampToVolume(Obj* self, int volume) { CSharp_SCIDeviceVolume_setAbsoluteVolume(self, volume); }
+EXPORT int CSharp_SCIDeviceVolume_rampToVolume(Obj* self, int volume) { return CSharp_SCIDeviceVolume_setAbsoluteVolume(self, volume); }
 EXPORT void CSharp_SCIDeviceVolume_beginContinuousVolumeAdjustments(Obj*) {}
 EXPORT void CSharp_SCIDeviceVolume_endContinuousVolumeAdjustments(Obj*) {}
-EXPORT void CSharp_SCIDeviceVolume_setMute(Obj* self, sbool mute) {
+EXPORT int CSharp_SCIDeviceVolume_setMute(Obj* self, sbool mute) {
     DeviceVolume* v = dvol(self);
-    if (!v) return;
+    if (!v) return SC_RET_FAIL;
     bool m = B(mute), changed = false;
     if (v->dev) { changed = v->dev->mute != m; v->dev->mute = m; }
     else
         for (Device* d : v->mainOf->members) { changed |= d->mute != m; d->mute = m; }
     if (changed) volume_changed(vol_group(v), "SCIGROUPVOLUME_ONMUTECHANGED_EVENT");
+    return SC_RET_OK;
 }
 
 // ---- the queue: SCIPlayQueueMgr (a browse data source of the group's queue) ----
