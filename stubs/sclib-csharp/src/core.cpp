@@ -352,9 +352,6 @@ EXPORT void CSharp_SCIStringArray_insertAt(Obj* self, uint32_t ix, const wch* va
 EXPORT void CSharp_SCIStringArray_append(Obj* self, const wch* value) {
     if (StrArray* a = sa(self)) a->v.push_back(u8(value));
 }
-EXPORT void CSharp_SCIStringArray_removeAt(Obj* self, uint32_t ix) {
-    if (StrArray* a = sa(self)) if (ix < a->v.size()) a->v.erase(a->v.begin() + ix);
-}
 EXPORT void CSharp_SCIStringArray_clear(Obj* self) {
     if (StrArray* a = sa(self)) a->v.clear();
 }
@@ -375,39 +372,63 @@ EXPORT sbool CSharp_SCIPropertyBag_doesPropExist(Obj* self, const wch* id) {
     std::string k = u8(id);
     return b && (b->s.count(k) || b->i.count(k) || b->b.count(k) || b->o.count(k));
 }
-EXPORT int CSharp_SCIPropertyBag_getIntProp(Obj* self, const wch* id) {
+template <class M> static bool find_prop(Obj* self, const wch* id, M PropBag::*m, typename M::mapped_type& v) {
     PropBag* b = pb(self);
-    auto it = b ? b->i.find(u8(id)) : std::map<std::string, int>::iterator();
-    return b && it != b->i.end() ? it->second : 0;
+    if (!b) return false;
+    auto it = (b->*m).find(u8(id));
+    if (it == (b->*m).end()) return false;
+    v = it->second;
+    return true;
+}
+EXPORT int CSharp_SCIPropertyBag_getIntProp__SWIG_0(Obj* self, const wch* id) {
+    int v = 0;
+    find_prop(self, id, &PropBag::i, v);
+    return v;
+}
+EXPORT sbool CSharp_SCIPropertyBag_getIntProp__SWIG_1(Obj* self, const wch* id, int* out) {
+    int v = 0;
+    bool ok = find_prop(self, id, &PropBag::i, v);
+    *out = v;
+    return ok;
 }
 EXPORT void CSharp_SCIPropertyBag_setIntProp(Obj* self, const wch* id, int v) {
     if (PropBag* b = pb(self)) b->i[u8(id)] = v;
 }
-EXPORT wch* CSharp_SCIPropertyBag_getStrProp(Obj* self, const wch* id) {
-    PropBag* b = pb(self);
-    if (!b) return ret_str("");
-    auto it = b->s.find(u8(id));
-    return ret_str(it != b->s.end() ? it->second : "");
+EXPORT wch* CSharp_SCIPropertyBag_getStrProp__SWIG_0(Obj* self, const wch* id) {
+    std::string v;
+    find_prop(self, id, &PropBag::s, v);
+    return ret_str(v);
+}
+EXPORT sbool CSharp_SCIPropertyBag_getStrProp__SWIG_1(Obj* self, const wch* id, wch** out) {
+    std::string v;
+    bool ok = find_prop(self, id, &PropBag::s, v);
+    *out = ret_str(v);
+    return ok;
 }
 EXPORT void CSharp_SCIPropertyBag_setStrProp(Obj* self, const wch* id, const wch* v) {
     if (PropBag* b = pb(self)) b->s[u8(id)] = u8(v);
 }
-EXPORT sbool CSharp_SCIPropertyBag_getBoolProp(Obj* self, const wch* id) {
-    PropBag* b = pb(self);
-    if (!b) return 0;
-    auto it = b->b.find(u8(id));
-    return it != b->b.end() && it->second;
+EXPORT sbool CSharp_SCIPropertyBag_getBoolProp__SWIG_0(Obj* self, const wch* id) {
+    bool v = false;
+    find_prop(self, id, &PropBag::b, v);
+    return v;
+}
+EXPORT sbool CSharp_SCIPropertyBag_getBoolProp__SWIG_1(Obj* self, const wch* id, sbool* out) {
+    bool v = false;
+    bool ok = find_prop(self, id, &PropBag::b, v);
+    *out = v;
+    return ok;
 }
 EXPORT void CSharp_SCIPropertyBag_setBoolProp(Obj* self, const wch* id, sbool v) {
     if (PropBag* b = pb(self)) b->b[u8(id)] = B(v);
 }
-EXPORT Obj* CSharp_SCIPropertyBag_getObjProp(Obj* self, const wch* id, const wch* ifc) {
-    PropBag* b = pb(self);
-    if (!b) return nullptr;
-    auto it = b->o.find(u8(id));
-    return it == b->o.end() ? nullptr : qi_owned(it->second, u8(ifc));
+// Objects, string arrays and property bags in a bag are kept by reference.
+static Obj* get_obj(Obj* self, const wch* id) {
+    Obj* v = nullptr;
+    find_prop(self, id, &PropBag::o, v);
+    return give(v);
 }
-EXPORT void CSharp_SCIPropertyBag_setObjProp(Obj* self, const wch* id, Obj* v) {
+static void set_obj(Obj* self, const wch* id, Obj* v) {
     PropBag* b = pb(self);
     if (!b) return;
     std::string k = u8(id);
@@ -415,6 +436,12 @@ EXPORT void CSharp_SCIPropertyBag_setObjProp(Obj* self, const wch* id, Obj* v) {
     if (b->o.count(k)) release(b->o[k]);
     b->o[k] = v;
 }
+EXPORT Obj* CSharp_SCIPropertyBag_getObjProp__SWIG_0(Obj* self, const wch* id) { return get_obj(self, id); }
+EXPORT void CSharp_SCIPropertyBag_setObjProp(Obj* self, const wch* id, Obj* v) { set_obj(self, id, v); }
+EXPORT Obj* CSharp_SCIPropertyBag_getStrArrayProp__SWIG_0(Obj* self, const wch* id) { return get_obj(self, id); }
+EXPORT void CSharp_SCIPropertyBag_setStrArrayProp(Obj* self, const wch* id, Obj* v) { set_obj(self, id, v); }
+EXPORT Obj* CSharp_SCIPropertyBag_getPropBagProp__SWIG_0(Obj* self, const wch* id) { return get_obj(self, id); }
+EXPORT void CSharp_SCIPropertyBag_setPropBagProp(Obj* self, const wch* id, Obj* v) { set_obj(self, id, v); }
 EXPORT sbool CSharp_SCIPropertyBag_removeProp(Obj* self, const wch* id) {
     PropBag* b = pb(self);
     if (!b) return 0;
@@ -429,9 +456,28 @@ EXPORT void CSharp_SCIPropertyBag_clear(Obj* self) {
     for (auto& p : b->o) release(p.second);
     b->s.clear(); b->i.clear(); b->b.clear(); b->o.clear();
 }
-EXPORT int CSharp_SCIPropertyBag_count(Obj* self) {
+EXPORT Obj* CSharp_SCIPropertyBag_getKeys(Obj* self) {
+    StrArray* a = new_strarray();
+    if (PropBag* b = pb(self)) {
+        for (auto& p : b->s) a->v.push_back(p.first);
+        for (auto& p : b->i) a->v.push_back(p.first);
+        for (auto& p : b->b) a->v.push_back(p.first);
+        for (auto& p : b->o) a->v.push_back(p.first);
+    }
+    return a;
+}
+EXPORT void CSharp_SCIPropertyBag_copyAllValuesTo(Obj* self, Obj* target) {
     PropBag* b = pb(self);
-    return b ? (int)(b->s.size() + b->i.size() + b->b.size() + b->o.size()) : 0;
+    PropBag* t = pb(target);
+    if (!b || !t || b == t) return;
+    for (auto& p : b->s) t->s[p.first] = p.second;
+    for (auto& p : b->i) t->i[p.first] = p.second;
+    for (auto& p : b->b) t->b[p.first] = p.second;
+    for (auto& p : b->o) {
+        addref(p.second);
+        if (t->o.count(p.first)) release(t->o[p.first]);
+        t->o[p.first] = p.second;
+    }
 }
 
 // ---- generic pieces every class shares: upcast, delete, subscribe, object_connect ----

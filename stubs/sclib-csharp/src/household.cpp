@@ -310,7 +310,7 @@ EXPORT Obj* CSharp_SCIDevice_createPauseOp(Obj* self) {
         return SC_RET_OK;
     });
 }
-EXPORT Obj* CSharp_SCIDevice_createRenameOp(Obj* self, const wch* name) {
+EXPORT Obj* CSharp_SCIDevice_createRenameOp(Obj* self, const wch* name, const wch*) {
     Device* d = dev(self);
     std::string n = u8(name);
     return make_op("SCIOp", [d, n](Op*) -> uint16_t {

@@ -264,31 +264,28 @@ EXPORT int CSharp_SCINowPlayingTransport_getTrackURI(Obj* self, wch** uri) {
     return it ? SC_RET_OK : SC_RET_FAIL;
 }
 EXPORT wch* CSharp_SCINowPlayingTransport_getAsynchronousErrorString__SWIG_1(Obj*) { return ret_str(""); }
-EXPORT wch* CSharp_SCINowPlayingTransport_getAsynchronousErrorString__SWIG_0(Obj*, int* id) {
-    *id = 0;
+EXPORT wch* CSharp_SCINowPlayingTransport_getAsynchronousErrorString__SWIG_0(Obj*, wch** id) {
+    *id = ret_str("");
     return ret_str("");
 }
 // The text for an operation's result: empty when it succeeded.
 static std::string error_text(int res) {
     return res == SC_RET_OK ? "" : "The player could not do this now (error " + std::to_string(res) + ").";
 }
-EXPORT int CSharp_SCINowPlayingTransport_getErrorStringFromOpResultAndURI__SWIG_0(Obj*, uint16_t res, const wch*, wch** s, int* id) {
+static std::string error_id(int res) { return res == SC_RET_OK ? "" : "SCERR_" + std::to_string(res); }
+EXPORT void CSharp_SCINowPlayingTransport_getErrorStringFromOpResultAndURI__SWIG_0(Obj*, uint16_t res, const wch*, wch** s, wch** id) {
     *s = ret_str(error_text(res));
-    *id = res;
-    return res == SC_RET_OK ? SC_RET_FAIL : SC_RET_OK;
+    *id = ret_str(error_id(res));
 }
-EXPORT int CSharp_SCINowPlayingTransport_getErrorStringFromOpResultAndURI__SWIG_1(Obj*, uint16_t res, const wch*, wch** s) {
+EXPORT void CSharp_SCINowPlayingTransport_getErrorStringFromOpResultAndURI__SWIG_1(Obj*, uint16_t res, const wch*, wch** s) {
     *s = ret_str(error_text(res));
-    return res == SC_RET_OK ? SC_RET_FAIL : SC_RET_OK;
 }
-EXPORT int CSharp_SCINowPlayingTransport_getErrorString__SWIG_0(Obj*, int id, wch** s, int* eid) {
+EXPORT void CSharp_SCINowPlayingTransport_getErrorString__SWIG_0(Obj*, int id, wch** s, wch** eid) {
     *s = ret_str(error_text(id));
-    *eid = id;
-    return id == SC_RET_OK ? SC_RET_FAIL : SC_RET_OK;
+    *eid = ret_str(error_id(id));
 }
-EXPORT int CSharp_SCINowPlayingTransport_getErrorString__SWIG_1(Obj*, int id, wch** s) {
+EXPORT void CSharp_SCINowPlayingTransport_getErrorString__SWIG_1(Obj*, int id, wch** s) {
     *s = ret_str(error_text(id));
-    return id == SC_RET_OK ? SC_RET_FAIL : SC_RET_OK;
 }
 
 // ---- SCINowPlayingRatings: the stand-in's sources have no ratings ----
