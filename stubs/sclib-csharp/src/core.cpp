@@ -86,6 +86,7 @@ void free_managed_str(void* p) {
 // ---- objects ----
 
 Obj::~Obj() {
+    for (auto& p : ptrFields) release(p.second);
     for (Sink* s : sinks) {
         auto& v = s->subscribedTo;
         for (size_t n = 0; n < v.size(); n++)
@@ -275,7 +276,7 @@ EXPORT void CSharp_SCIOp_reportDurationOnCompletion(Obj*, const wch*, const wch*
 
 // ---- actions ----
 
-ActionCtx::~ActionCtx() { release(bag); release(delegate); }
+ActionCtx::~ActionCtx() { release(bag); release(delegate); release(uiAction); }
 
 ActionCtx* make_action(std::function<int(ActionCtx*)> perform) {
     ActionCtx* a = new ActionCtx();
@@ -286,15 +287,53 @@ ActionCtx* make_action(std::function<int(ActionCtx*)> perform) {
     return a;
 }
 
-// SCActionCompletionStatus: completed synchronously.
-enum { SC_ACTION_COMPLETED = 0 };
-
 EXPORT int CSharp_SCIActionContext_perform(Obj* self) {
     ActionCtx* a = dynamic_cast<ActionCtx*>(self);
-    if (!a || !a->perform) return SC_ACTION_COMPLETED;
+    if (!a || !a->perform) return DONE_WITH_ACTION;
     return a->perform(a);
 }
-EXPORT void CSharp_SCIActionContext_actionHasCompleted(Obj*, Obj*) {}
+
+typedef int (*PerformFn)(void* ctx);
+typedef void (*AsyncDoneFn)(void* action, void* ctx);
+
+static void finish_ui(ActionCtx* a) {
+    std::function<void(ActionCtx*)> then;
+    then.swap(a->onDone);
+    if (then) then(a);
+}
+
+int perform_ui(ActionCtx* ctx, Obj* uiAction, std::function<void(ActionCtx*)> then) {
+    Director* d = dynamic_cast<Director*>(uiAction);
+    PerformFn perform = d ? (PerformFn)d->fn(0) : nullptr;
+    if (!perform) {
+        // The program has no action for this: the step completes with nothing answered.
+        then(ctx);
+        return DONE_WITH_ACTION;
+    }
+    addref(uiAction);
+    release(ctx->uiAction);
+    ctx->uiAction = uiAction;
+    ctx->onDone = then;
+    addref(ctx);   // the wrapper the action gets owns a reference
+    int status = perform(ctx);
+    if (status != WAIT_FOR_CALLBACK) finish_ui(ctx);
+    return status;
+}
+
+// The program's action has completed (after it asked to be waited for): the library goes on,
+// then tells the context's delegate.
+EXPORT void CSharp_SCIActionContext_actionHasCompleted(Obj* self, Obj* action) {
+    ActionCtx* a = dynamic_cast<ActionCtx*>(self);
+    if (!a) return;
+    finish_ui(a);
+    Director* d = dynamic_cast<Director*>(a->delegate);
+    AsyncDoneFn done = d ? (AsyncDoneFn)d->fn(0) : nullptr;
+    if (done) {
+        addref(action);
+        addref(a);
+        done(action, a);
+    }
+}
 EXPORT void CSharp_SCIActionContext_setDelegate(Obj* self, Obj* d) {
     if (ActionCtx* a = dynamic_cast<ActionCtx*>(self)) { addref(d); release(a->delegate); a->delegate = d; }
 }

@@ -17,7 +17,6 @@ Obj* new_strarray_obj();
 
 struct Params : Obj {
     Params() : Obj("SCLibParameters") {}
-    ~Params() { for (auto& p : ptrFields) release(p.second); }
 };
 
 EXPORT Obj* CSharp_new_SCLibParameters() { return new Params(); }
@@ -90,6 +89,7 @@ EXPORT void CSharp_SCILibrary_setActionFactory(Obj* self, Obj* factory) {
 }
 
 Director* action_factory() { return g_lib ? dynamic_cast<Director*>(g_lib->actionFactory) : nullptr; }
+
 
 EXPORT wch* CSharp_SCILibrary_getHostDeviceID(Obj*) { return ret_str(g_lib ? g_lib->hostDeviceId : ""); }
 EXPORT void CSharp_SCILibrary_setHostDeviceID(Obj*, const wch* id) { if (g_lib) g_lib->hostDeviceId = u8(id); }

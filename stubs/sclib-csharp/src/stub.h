@@ -134,6 +134,8 @@ enum { SC_RET_OK = 0, SC_RET_FAIL = 1 };
 // An action context: perform runs the action on the state.
 struct ActionCtx : Obj {
     std::function<int(ActionCtx*)> perform;
+    std::function<void(ActionCtx*)> onDone;   // runs when the program's action has completed
+    Obj* uiAction = nullptr;                  // the program's action performing for this one
     PropBag* bag = nullptr;
     Obj* delegate = nullptr;
     std::string label;
@@ -142,6 +144,13 @@ struct ActionCtx : Obj {
     ~ActionCtx();
 };
 ActionCtx* make_action(std::function<int(ActionCtx*)> perform);
+// SCActionCompletionStatus.
+enum { DONE_WITH_ACTION = 0, WAIT_FOR_CALLBACK = 1 };
+// The program's ActionFactory director (set through SCILibrary.setActionFactory).
+Director* action_factory();
+// Performs the program's action (an SCIActionSwigBase made by the factory) for ctx; then runs
+// when it has completed, with the answers the action left in ctx's property bag.
+int perform_ui(ActionCtx* ctx, Obj* uiAction, std::function<void(ActionCtx*)> then);
 
 // The library object and the parameters the program set at SCLibInit.
 struct Library;

@@ -1,0 +1,100 @@
+// Stand-in for the native controller library sclib-csharp: actions for which the library asks the
+// program to show something, through the program's ActionFactory director (the slots are the
+// factory's director delegates in order), and the library actions built on them.
+#include "model.h"
+
+// The factory's slots.
+enum {
+    F_RUN_ASYNC_OP = 1, F_MENU_POPUP = 3, F_MESSAGE_POPUP = 4, F_PUSH_SCURI = 5, F_TEXT_INPUT = 13,
+    F_DUAL_TEXT_INPUT = 14, F_CUSTOM_CONTROL = 17, F_POP_BROWSE = 23, F_OPEN_URI = 24
+};
+
+typedef void* (*FnOp)(void* op);
+typedef void* (*FnMenuPopup)(const wch* title, void* labels, int cancelIx, int destructiveIx, int preferredIx,
+                             const wch* instructions, sbool vertical, sbool infoView);
+typedef void* (*FnMessage)(const wch* msg, int timeoutMs);
+typedef void* (*FnDualText)(const wch* title, const wch* instructions, const wch* title1, const wch* init1,
+                            void* validator1, const wch* title2, const wch* init2, void* validator2);
+typedef void* (*FnTextInput)(const wch* title, const wch* instructions, const wch* init, void* validator);
+
+StrArray* new_strarray();
+
+struct W {   // a string for the duration of a call into the program
+    wch* p;
+    explicit W(const std::string& s) : p(tmp_wstr(s)) {}
+    ~W() { free_wstr(p); }
+};
+
+static Obj* from_factory(int slot, std::function<void*(void*)> call) {
+    Director* f = action_factory();
+    void* fn = f ? f->fn(slot) : nullptr;
+    return fn ? (Obj*)call(fn) : nullptr;
+}
+
+// Runs an operation with the program's progress display.
+Obj* ui_run_op(Op* op) {
+    return from_factory(F_RUN_ASYNC_OP, [op](void* fn) { addref(op); return ((FnOp)fn)(op); });
+}
+
+EXPORT Obj* CSharp_SCILibrary_createRunAsyncIOOperationAction(Obj*, Obj* op) {
+    Op* o = dynamic_cast<Op*>(op);
+    addref(o);
+    ActionCtx* a = make_action([o](ActionCtx* ctx) {
+        Obj* ui = o ? ui_run_op(o) : nullptr;
+        if (!ui) {
+            // No progress display: the operation runs on its own.
+            return (int)DONE_WITH_ACTION;
+        }
+        return perform_ui(ctx, ui, [](ActionCtx*) {});
+    });
+    a->ptrFields["op"] = o;
+    return a;
+}
+
+EXPORT Obj* CSharp_SCILibrary_createDisplayMessagePopupAction(Obj*, const wch* msg, int timeoutMs) {
+    std::string m = u8(msg);
+    return make_action([m, timeoutMs](ActionCtx* ctx) {
+        Obj* ui = from_factory(F_MESSAGE_POPUP, [&](void* fn) { W w(m); return ((FnMessage)fn)(w.p, timeoutMs); });
+        return perform_ui(ctx, ui, [](ActionCtx*) {});
+    });
+}
+
+// A menu popup: the program answers with the chosen index in the property bag.
+EXPORT Obj* CSharp_SCILibrary_createDisplayMenuPopupAction(Obj*, const wch* title, Obj* labels, int cancelIx,
+                                                           const wch* instructions, sbool vertical) {
+    std::string t = u8(title), ins = u8(instructions);
+    StrArray* l = dynamic_cast<StrArray*>(labels);
+    std::vector<std::string> items = l ? l->v : std::vector<std::string>();
+    bool v = B(vertical);
+    return make_action([t, ins, items, cancelIx, v](ActionCtx* ctx) {
+        Obj* ui = from_factory(F_MENU_POPUP, [&](void* fn) {
+            StrArray* a = new_strarray();
+            a->v = items;
+            W wt(t), wi(ins);
+            void* r = ((FnMenuPopup)fn)(wt.p, a, cancelIx, -1, -1, wi.p, v, 0);
+            return r;
+        });
+        return perform_ui(ctx, ui, [](ActionCtx*) {});
+    });
+}
+
+// Adding a radio station: the program asks for its name and address; a station with both joins
+// the household's stations.
+EXPORT Obj* CSharp_SCIHousehold_createAddCustomRadioStationAction(Obj*) {
+    return make_action([](ActionCtx* ctx) {
+        Obj* ui = from_factory(F_DUAL_TEXT_INPUT, [](void* fn) {
+            W title("Add Radio Station"), ins("Enter the station's streaming address and a name for it."),
+              t1("Streaming URL"), t2("Station Name"), empty("");
+            return ((FnDualText)fn)(title.p, ins.p, t1.p, empty.p, nullptr, t2.p, empty.p, nullptr);
+        });
+        return perform_ui(ctx, ui, [](ActionCtx* c) {
+            PropBag* b = c->bag;
+            if (!g_hh || !b || b->b[const_str("SCACTN_BOOLPROP_MENU_CANCEL")]) return;
+            std::string url = b->s[const_str("SCACTN_STRPROP_TEXT_INPUT")];
+            std::string name = b->s[const_str("SCACTN_STRPROP_TEXT_INPUT_2")];
+            if (url.empty() || name.empty()) return;
+            g_hh->settings["radio." + name] = url;
+            fire(g_hh, "SCIHOUSEHOLD_ONSEARCHABLESLISTCHANGED_EVENT");
+        });
+    });
+}
