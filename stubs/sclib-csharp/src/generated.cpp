@@ -900,13 +900,11 @@ EXPORT void* CSharp_SCIBooleanSettingsProperty_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIBooleanSettingsProperty(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIBrowseDataSource_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIBrowseDataSource(Obj* o) { release(o); }
-EXPORT void CSharp_SCIBrowseDataSource_subscribe(Obj* o, Obj* s) { subscribe(o, s); }
 EXPORT void CSharp_SCIBrowseDataSource_unsubscribe(Obj* o, Obj* s) { unsubscribe(o, s); }
 EXPORT void* CSharp_SCIBrowseGroupsInfo_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIBrowseGroupsInfo(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIBrowseItem_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIBrowseItem(Obj* o) { release(o); }
-EXPORT void CSharp_SCIBrowseItem_subscribe(Obj* o, Obj* s, sbool) { subscribe(o, s); }
 EXPORT void CSharp_SCIBrowseItem_unsubscribe(Obj* o, Obj* s) { unsubscribe(o, s); }
 EXPORT void* CSharp_SCIBrowseStackManager_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIBrowseStackManager(Obj* o) { release(o); }
@@ -1240,3 +1238,5 @@ EXPORT void CSharp_SCLibParameters_m_bDisableSearchManager_set(Obj* p, sbool v) 
 EXPORT sbool CSharp_SCLibParameters_m_bDisableSearchManager_get(Obj* p) { return (sbool)param_get_int(p, "m_bDisableSearchManager"); }
 EXPORT void CSharp_SCLibParameters_m_bEnableAudibleManager_set(Obj* p, sbool v) { param_set_int(p, "m_bEnableAudibleManager", B(v)); }
 EXPORT sbool CSharp_SCLibParameters_m_bEnableAudibleManager_get(Obj* p) { return (sbool)param_get_int(p, "m_bEnableAudibleManager"); }
+static const char* const g_fixed_uris[] = {"Root", "Root_Music", "Root_More", "MusicLibrary", "LocalMedia", "Favorites", "Notifications", "Message_Center", "HomePage", "Playlists", "MyPlaylists", "HT_Sources", "LineIn", "UniversalSearch", "RecentlyPlayed", "SearchHome", "SearchHistory", "Services", "Services_AvailMusicServices", "Services_MusicServices", "Services_MusicServiceCatalog", "Settings", "Settings_MusicLibraryManagement", "Settings_AddPlayerOrSub", "Settings_AddBoost", "Settings_ZonePlayers", "Settings_ZoneBridges", "Settings_Docks", "Settings_AirPlay", "Settings_Controller", "Settings_ParentalControls", "ParentalControls_ExplicitFilter", "Settings_DateAndTime", "Settings_Advanced", "Settings_UsageData", "Settings_OnlineUpdate", "Settings_MyWelratra", "Settings_AboutWelratra", "Settings_Alarms", "Settings_AlarmMusic", "Settings_MusicShares", "Settings_Accounts", "Settings_ConnectedPartners", "SNF_Get_Help_Email_Us", "SNF_Get_Help_FAQ", "MusicLibrary_UpdateIndex", "MusicLibrary_SchedUpdateIndex", "MusicLibrary_SchedUpdateIndexTime", "MusicLibrary_CompilationAlbums", "MusicLibrary_SortFolderBy", "DateAndTime_TimeZone", "DateAndTime_InternetTime", "DateAndTime_Date", "DateAndTime_Time", "DebugMenu", "AdvancedSettings_Registration", "AdvancedSettings_SubmitDiags", "AdvancedSettings_ResetController", "AdvancedSettings_ShowMediaServers", "AdvancedSettings_ShowUPnP", "AdvancedSettings_AutoCheck4Updates", "AdvancedSettings_WirelessChannel", "AdvancedSettings_AudioCompression", "AdvancedSettings_UpdateIndex", "AdvancedSettings_Beta", "AdvancedSettings_ManageAccount", "AdvancedSettings_UsageData"};
+const char* fixed_uri_name(int id) { return id >= 0 && id < (int)(sizeof g_fixed_uris / sizeof *g_fixed_uris) ? g_fixed_uris[id] : nullptr; }

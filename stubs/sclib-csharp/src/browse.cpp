@@ -1,0 +1,300 @@
+// Stand-in for the native controller library sclib-csharp: browsing (SCIBrowseStackManager,
+// SCIBrowseDataSource, SCIBrowseItem) over a tree made from the household: music (shares,
+// playlists, radio stations, each group's queue), settings (rooms, shares, alarms) and the alarm
+// music choices. A fixed SC URI is "sc:fixed:" and the SCFixedSCUriID member's name.
+#include "model.h"
+
+struct BItem : Obj {
+    std::string uri, title, subtitle, art;
+    bool canPush = false;
+    BItem() : Obj("SCIBrowseItem") {}
+};
+
+struct DataSource : Obj {
+    std::string uri, title, search;
+    std::vector<BItem*> items;
+    DataSource() : Obj("SCIBrowseDataSource") {}
+    ~DataSource() { clear(); }
+    void clear() { for (BItem* i : items) release(i); items.clear(); }
+};
+
+struct Stack : Obj {
+    std::vector<DataSource*> levels;
+    Stack() : Obj("SCIBrowseStackManager") {}
+    ~Stack() { for (DataSource* d : levels) release(d); }
+};
+
+// The members of SCFixedSCUriID in order (their values).
+const char* fixed_uri_name(int id);
+
+
+static std::string fixed(const char* name) { return std::string("sc:fixed:") + name; }
+
+static std::string title_of_fixed(const std::string& name) {
+    // Settings_DateAndTime -> Date And Time: the last part, split at capitals.
+    std::string part = name.substr(name.find_last_of('_') == std::string::npos ? 0 : name.find_last_of('_') + 1);
+    std::string t;
+    for (size_t i = 0; i < part.size(); i++) {
+        if (i && isupper((unsigned char)part[i]) && !isupper((unsigned char)part[i - 1])) t += ' ';
+        t += part[i];
+    }
+    return t;
+}
+
+EXPORT wch* CSharp_SCLibGetFixedSCUri(int id) {
+    const char* n = fixed_uri_name(id);
+    return ret_str(n ? fixed(n) : "");
+}
+EXPORT wch* CSharp_SCLibGetFixedSCUriTitle(int id) {
+    const char* n = fixed_uri_name(id);
+    return ret_str(n ? title_of_fixed(n) : "");
+}
+static bool starts(const std::string& s, const std::string& p) { return s.compare(0, p.size(), p) == 0; }
+EXPORT sbool CSharp_SCLibMatchesFixedSCUri(const wch* uri, int id, sbool children) {
+    const char* n = fixed_uri_name(id);
+    if (!n) return 0;
+    std::string u = u8(uri), f = fixed(n);
+    return u == f || (B(children) && starts(u, f + "_"));
+}
+EXPORT wch* CSharp_SCLibGetDeviceIDFromDeviceSettingsSCUri(const wch* uri) {
+    std::string u = u8(uri);
+    return ret_str(starts(u, "sc:room:") ? u.substr(8) : "");
+}
+
+static BItem* item(DataSource* ds, const std::string& uri, const std::string& title, const std::string& sub = "",
+                   bool canPush = false, const std::string& art = "") {
+    BItem* i = new BItem();
+    i->uri = uri; i->title = title; i->subtitle = sub; i->canPush = canPush; i->art = art;
+    ds->items.push_back(i);
+    return i;
+}
+
+static void track_items(DataSource* ds, const std::string& prefix, const std::vector<QueueItem>& tracks) {
+    for (size_t n = 0; n < tracks.size(); n++)
+        item(ds, prefix + std::to_string(n), tracks[n].title, tracks[n].artist, false, tracks[n].art);
+}
+
+static std::vector<QueueItem> playlist_tracks(const std::string& text) {
+    std::vector<QueueItem> r;
+    size_t start = 0;
+    while (start < text.size()) {
+        size_t end = text.find('\n', start);
+        std::string line = text.substr(start, end == std::string::npos ? std::string::npos : end - start);
+        QueueItem q;
+        size_t a = line.find('|'), b = a == std::string::npos ? a : line.find('|', a + 1);
+        auto trim = [](std::string s) { size_t x = s.find_first_not_of(' '), y = s.find_last_not_of(' '); return x == std::string::npos ? std::string() : s.substr(x, y - x + 1); };
+        q.title = trim(line.substr(0, a));
+        if (a != std::string::npos) q.artist = trim(line.substr(a + 1, b == std::string::npos ? std::string::npos : b - a - 1));
+        r.push_back(q);
+        if (end == std::string::npos) break;
+        start = end + 1;
+    }
+    return r;
+}
+
+static void stations(DataSource* ds) {
+    if (!g_hh) return;
+    for (auto& s : g_hh->settings)
+        if (starts(s.first, "radio.")) item(ds, "x-stand-in-radio:" + s.first.substr(6), s.first.substr(6), s.second);
+}
+
+// Fills a data source with the children of its URI, from the household as it stands.
+static void fill(DataSource* ds) {
+    ds->clear();
+    const std::string& u = ds->uri;
+    if (!g_hh) return;
+    if (u == fixed("Root")) {
+        item(ds, fixed("Root_Music"), "Music", "", true);
+        item(ds, fixed("Settings"), "Settings", "", true);
+    } else if (u == fixed("Root_Music")) {
+        item(ds, fixed("MusicLibrary"), "Music Library", "", true);
+        item(ds, fixed("Playlists"), "Playlists", "", true);
+        item(ds, "sc:radio", "Radio", "", true);
+    } else if (u == fixed("MusicLibrary") || u == fixed("Settings_MusicShares") || u == fixed("Settings_MusicLibraryManagement")) {
+        for (Share* s : g_hh->shares) item(ds, "sc:share:" + s->path, s->name, s->path);
+    } else if (u == fixed("Playlists") || u == fixed("MyPlaylists")) {
+        for (auto& p : g_hh->playlists) item(ds, "sc:playlist:" + p.first, p.first, "", true);
+    } else if (starts(u, "sc:playlist:")) {
+        for (auto& p : g_hh->playlists)
+            if ("sc:playlist:" + p.first == u) track_items(ds, u + "/", playlist_tracks(p.second));
+    } else if (u == "sc:radio") {
+        stations(ds);
+    } else if (starts(u, "sc:queue:")) {
+        if (Group* g = g_hh->group(u.substr(9))) track_items(ds, u + "/", g->queue);
+    } else if (u == fixed("Settings")) {
+        for (const char* n : {"Settings_ZonePlayers", "Settings_MusicShares", "Settings_Alarms", "Settings_DateAndTime",
+                              "Settings_Advanced", "Settings_UsageData"})
+            item(ds, fixed(n), title_of_fixed(n), "", true);
+    } else if (u == fixed("Settings_ZonePlayers")) {
+        for (Device* d : g_hh->devices) item(ds, "sc:room:" + d->id, d->name, d->model, true);
+    } else if (u == fixed("Settings_Alarms")) {
+        for (Alarm* a : g_hh->alarms) {
+            Device* d = g_hh->device(a->deviceId);
+            item(ds, "sc:alarm:" + std::to_string(a->id), a->musicTitle, d ? d->name : "");
+        }
+    } else if (starts(u, "x-stand-in-browse:alarm-music/")) {
+        for (auto& p : g_hh->playlists) item(ds, "sc:playlist:" + p.first, p.first);
+        stations(ds);
+    }
+    if (!ds->search.empty()) {
+        std::vector<BItem*> keep;
+        for (BItem* i : ds->items) {
+            std::string a = i->title + " " + i->subtitle, b = ds->search;
+            for (auto& c : a) c = tolower(c);
+            for (auto& c : b) c = tolower(c);
+            if (a.find(b) != std::string::npos) keep.push_back(i);
+            else release(i);
+        }
+        ds->items = keep;
+    }
+}
+
+static DataSource* new_source(const std::string& uri, const std::string& title) {
+    DataSource* ds = new DataSource();
+    ds->uri = uri;
+    ds->title = title;
+    fill(ds);
+    return ds;
+}
+
+static DataSource* dsrc(Obj* o) { return dynamic_cast<DataSource*>(o); }
+static BItem* bit(Obj* o) { return dynamic_cast<BItem*>(o); }
+static Stack* stk(Obj* o) { return dynamic_cast<Stack*>(o); }
+
+EXPORT Obj* CSharp_SCIHousehold_createBrowseStackWithRoot(Obj*, const wch* uri) {
+    Stack* s = new Stack();
+    std::string u = u8(uri);
+    s->levels.push_back(new_source(u, starts(u, "sc:fixed:") ? title_of_fixed(u.substr(9)) : u));
+    return s;
+}
+EXPORT Obj* CSharp_SCILibrary_createBrowseDataSource__SWIG_0(Obj*, const wch* uri, const wch* title) {
+    return new_source(u8(uri), u8(title));
+}
+EXPORT Obj* CSharp_SCILibrary_createBrowseDataSource__SWIG_2(Obj*, Obj* it) {
+    BItem* i = bit(it);
+    return i ? new_source(i->uri, i->title) : nullptr;
+}
+
+// ---- the stack ----
+
+static int push(Obj* self, const std::string& uri, const std::string& title) {
+    Stack* s = stk(self);
+    if (!s || uri.empty()) return SC_RET_FAIL;
+    std::string t = title;
+    if (t.empty() && !s->levels.empty())
+        for (BItem* i : s->levels.back()->items)
+            if (i->uri == uri) t = i->title;
+    s->levels.push_back(new_source(uri, t));
+    fire(s, "SCIBROWSESTACKMANAGER_ONBROWSEINVALIDATION_EVENT");
+    return SC_RET_OK;
+}
+EXPORT int CSharp_SCIBrowseStackManager_push__SWIG_0(Obj* self, const wch* uri) { return push(self, u8(uri), ""); }
+EXPORT int CSharp_SCIBrowseStackManager_push__SWIG_1(Obj* self, const wch* uri, const wch* title) { return push(self, u8(uri), u8(title)); }
+EXPORT sbool CSharp_SCIBrowseStackManager_pop(Obj* self) {
+    Stack* s = stk(self);
+    if (!s || s->levels.size() <= 1) return 0;
+    release(s->levels.back());
+    s->levels.pop_back();
+    fire(s, "SCIBROWSESTACKMANAGER_ONBROWSEINVALIDATION_EVENT");
+    return 1;
+}
+EXPORT int CSharp_SCIBrowseStackManager_popToSCUri(Obj* self, const wch* uri) {
+    Stack* s = stk(self);
+    std::string u = u8(uri);
+    int popped = 0;
+    while (s && s->levels.size() > 1 && s->levels.back()->uri != u) {
+        release(s->levels.back());
+        s->levels.pop_back();
+        popped++;
+    }
+    return popped;
+}
+EXPORT void CSharp_SCIBrowseStackManager_clear(Obj* self) {
+    Stack* s = stk(self);
+    while (s && s->levels.size() > 1) { release(s->levels.back()); s->levels.pop_back(); }
+}
+EXPORT Obj* CSharp_SCIBrowseStackManager_getTopDataSource(Obj* self) {
+    Stack* s = stk(self);
+    return s && !s->levels.empty() ? give(s->levels.back()) : nullptr;
+}
+EXPORT wch* CSharp_SCIBrowseStackManager_getTopUri(Obj* self) { Stack* s = stk(self); return ret_str(s && !s->levels.empty() ? s->levels.back()->uri : ""); }
+EXPORT wch* CSharp_SCIBrowseStackManager_getTopTitle(Obj* self) { Stack* s = stk(self); return ret_str(s && !s->levels.empty() ? s->levels.back()->title : ""); }
+EXPORT sbool CSharp_SCIBrowseStackManager_isTopUriASearch(Obj* self) { Stack* s = stk(self); return s && !s->levels.empty() && !s->levels.back()->search.empty(); }
+EXPORT sbool CSharp_SCIBrowseStackManager_setSearchTerm(Obj* self, const wch* term) {
+    Stack* s = stk(self);
+    if (!s || s->levels.empty()) return 0;
+    DataSource* top = s->levels.back();
+    top->search = u8(term);
+    fill(top);
+    fire(top, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT");
+    return 1;
+}
+EXPORT sbool CSharp_SCIBrowseStackManager_canPushExternalSources(Obj*) { return 0; }
+
+// ---- data sources ----
+
+// A data source tells its sinks once its items are there (after the subscription, as loading
+// completes in the library).
+EXPORT void CSharp_SCIBrowseDataSource_subscribe(Obj* self, Obj* sink) {
+    subscribe(self, sink);
+    DataSource* ds = dsrc(self);
+    if (!ds) return;
+    addref(ds);
+    post([ds]() { fire(ds, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT"); release(ds); });
+}
+EXPORT int CSharp_SCIBrowseDataSource_getNumItems(Obj* self) { return dsrc(self) ? (int)dsrc(self)->items.size() : 0; }
+EXPORT Obj* CSharp_SCIBrowseDataSource_getItemAtIndex(Obj* self, int i) {
+    DataSource* ds = dsrc(self);
+    return ds && i >= 0 && i < (int)ds->items.size() ? give(ds->items[i]) : nullptr;
+}
+EXPORT wch* CSharp_SCIBrowseDataSource_getSCUri(Obj* self) { return ret_str(dsrc(self) ? dsrc(self)->uri : ""); }
+EXPORT void CSharp_SCIBrowseDataSource_setTitle(Obj* self, const wch* t) { if (DataSource* ds = dsrc(self)) ds->title = u8(t); }
+EXPORT sbool CSharp_SCIBrowseDataSource_isValid(Obj* self) { return dsrc(self) != nullptr; }
+EXPORT sbool CSharp_SCIBrowseDataSource_isLoading(Obj*) { return 0; }
+EXPORT sbool CSharp_SCIBrowseDataSource_isEnabled(Obj*) { return 1; }
+EXPORT sbool CSharp_SCIBrowseDataSource_isReadOnly(Obj*) { return 1; }
+EXPORT sbool CSharp_SCIBrowseDataSource_isSearchResult(Obj* self) { return dsrc(self) && !dsrc(self)->search.empty(); }
+EXPORT void CSharp_SCIBrowseDataSource_refreshBrowse(Obj* self) {
+    if (DataSource* ds = dsrc(self)) { fill(ds); fire(ds, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT"); }
+}
+EXPORT void CSharp_SCIBrowseDataSource_filterItems(Obj* self, const wch* f) {
+    if (DataSource* ds = dsrc(self)) { ds->search = u8(f); fill(ds); fire(ds, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT"); }
+}
+EXPORT sbool CSharp_SCIBrowseDataSource_supportsFiltering(Obj*) { return 1; }
+// Text for the data source (SCIBrowseDataSource presentation text types): its title.
+EXPORT wch* CSharp_SCIBrowseDataSource_getPresentationText(Obj* self, int) { return ret_str(dsrc(self) ? dsrc(self)->title : ""); }
+EXPORT sbool CSharp_SCIBrowseDataSource_isPresentationTextValid(Obj* self, int) { return dsrc(self) && !dsrc(self)->title.empty(); }
+
+// ---- items ----
+
+EXPORT void CSharp_SCIBrowseItem_subscribe(Obj* self, Obj* sink, sbool notifyIfAvailable) {
+    subscribe(self, sink);
+    if (!B(notifyIfAvailable) || !bit(self)) return;
+    Obj* i = self;
+    addref(i);
+    post([i]() { fire(i, "SCIBROWSEITEM_ONITEMCHANGED_EVENT"); release(i); });
+}
+EXPORT wch* CSharp_SCIBrowseItem_getPrimaryTitle(Obj* self) { return ret_str(bit(self) ? bit(self)->title : ""); }
+EXPORT wch* CSharp_SCIBrowseItem_getPrimaryAdornedTitle(Obj* self) { return ret_str(bit(self) ? bit(self)->title : ""); }
+EXPORT wch* CSharp_SCIBrowseItem_getSecondaryTitle(Obj* self) { return ret_str(bit(self) ? bit(self)->subtitle : ""); }
+EXPORT sbool CSharp_SCIBrowseItem_isSecondaryTitleValid(Obj* self) { return bit(self) && !bit(self)->subtitle.empty(); }
+EXPORT wch* CSharp_SCIBrowseItem_getSCUri(Obj* self) { return ret_str(bit(self) ? bit(self)->uri : ""); }
+EXPORT sbool CSharp_SCIBrowseItem_canPush(Obj* self) { return bit(self) && bit(self)->canPush; }
+EXPORT sbool CSharp_SCIBrowseItem_canActOn(Obj* self) { return bit(self) && !bit(self)->canPush; }
+EXPORT sbool CSharp_SCIBrowseItem_isDataAvailable(Obj* self) { return bit(self) != nullptr; }
+EXPORT sbool CSharp_SCIBrowseItem_isLoading(Obj*) { return 0; }
+EXPORT wch* CSharp_SCIBrowseItem_getAlbumArtURL__SWIG_0(Obj* self) { return ret_str(bit(self) ? bit(self)->art : ""); }
+EXPORT wch* CSharp_SCIBrowseItem_getAlbumArtURL__SWIG_1(Obj* self, uint32_t) { return ret_str(bit(self) ? bit(self)->art : ""); }
+EXPORT int CSharp_SCIBrowseItem_getAlbumArtType__SWIG_0(Obj*) { return 0; }   // ART_URL
+EXPORT wch* CSharp_SCIBrowseItem_getBrowseItemText__SWIG_1(Obj* self, int which) {
+    BItem* i = bit(self);
+    if (!i) return ret_str("");
+    return ret_str(which == 2 || which == 5 ? i->subtitle : which == 0 || which == 1 || which == 4 ? i->title : "");
+}
+EXPORT wch* CSharp_SCIBrowseItem_getBrowseItemText__SWIG_0(Obj* self, int which, sbool) {
+    return CSharp_SCIBrowseItem_getBrowseItemText__SWIG_1(self, which);
+}
+EXPORT Obj* CSharp_SCIBrowseItem_getChildDataSource(Obj* self) {
+    BItem* i = bit(self);
+    return i && i->canPush ? new_source(i->uri, i->title) : nullptr;
+}
