@@ -1,0 +1,453 @@
+// Stand-in for the native controller library sclib-csharp: wizards (SCIWizard and the setup,
+// online update, music service, stereo pair, submit diagnostics, soundbar and language wizards).
+// Each steps through its pages as the program drives it; a page may hand over to a custom
+// sub-wizard the program makes through its SCLibCustomSubWizardCallback; completing a wizard
+// does its work on the household.
+#include "model.h"
+
+StrArray* new_strarray();
+PropBag* new_propbag();
+void topology_changed();
+
+struct Page {
+    std::string name, title, body, next = "Next", prev = "Back";
+    std::vector<std::string> choices;   // WIZ_INPUT_1 picks one
+    std::string custom;                 // a custom sub-wizard's state name
+};
+
+struct Wizard : Obj {
+    std::string evPrefix;               // e.g. SCISETUPWIZARD: its events are <prefix>_ONSTATECHANGED_EVENT
+    std::vector<Page> pages;
+    int cur = -1;                       // -1: not run yet
+    std::vector<int> history;
+    bool running = false, completed = false, canceled = false, forward = true;
+    int exitCode = 0;
+    int sel[8] = {-1, -1, -1, -1, -1, -1, -1, -1};
+    int selection = -1;
+    std::map<std::string, std::string> props;
+    std::function<void(Wizard*)> onComplete;
+    Director* sub = nullptr;            // the running custom sub-wizard
+    int subState = 0;
+    explicit Wizard(const std::string& cls) : Obj(cls) { also.insert("SCIWizard"); }
+    ~Wizard() { release(sub); }
+};
+
+static Wizard* wz(Obj* o) { return dynamic_cast<Wizard*>(o); }
+
+// Custom sub-wizard director slots (SCICustomSubWizardSwigBase) and callback slots.
+typedef int (*SubEnter)(void* parent);
+typedef void (*SubTrans)(int state);
+typedef void (*SubVoid)();
+typedef int (*SubInt)();
+typedef void* (*SubPtr)();
+typedef sbool (*SubBool)();
+typedef void (*SubEvent)(const wch* name);
+typedef sbool (*CbHas)(const wch* state);
+typedef void* (*CbCreate)(const wch* state);
+
+static int state_id(Wizard* w) {
+    if (w->completed || w->canceled) return const_int("SC_WIZSTATE_COMPLETE");
+    if (w->cur < 0) return const_int("SC_WIZSTATE_INIT");
+    if (w->sub) return w->subState;
+    return 1 + w->cur;
+}
+
+static void changed(Wizard* w) {
+    fire(w, "SCIWIZARD_ONSTATECHANGED_EVENT");
+    if (!w->evPrefix.empty()) fire_id(w, const_str((w->evPrefix + "_ONSTATECHANGED_EVENT").c_str()));
+}
+
+static void finish(Wizard* w) {
+    w->running = false;
+    w->completed = true;
+    w->exitCode = const_int("SC_WIZ_EXITCODE_DEFAULT");
+    if (w->onComplete) w->onComplete(w);
+    changed(w);
+}
+
+// Enters page n: a custom page asks the program for its sub-wizard and starts it.
+static void enter(Wizard* w, int n) {
+    w->cur = n;
+    release(w->sub);
+    w->sub = nullptr;
+    const Page& p = w->pages[n];
+    if (p.custom.empty()) return;
+    Director* cb = lib_director("m_pCustomSubWizardCallback");
+    CbHas has = cb ? (CbHas)cb->fn(0) : nullptr;
+    CbCreate create = cb ? (CbCreate)cb->fn(1) : nullptr;
+    wch* name = tmp_wstr(const_str(p.custom.c_str()));
+    if (has && create && B(has(name))) {
+        w->sub = dynamic_cast<Director*>((Obj*)create(name));
+        addref(w->sub);
+        SubEnter e = w->sub ? (SubEnter)w->sub->fn(0) : nullptr;
+        addref(w);
+        w->subState = e ? e(w) : const_int("SC_WIZSTATE_SUBWIZ_INIT");
+    }
+    free_wstr(name);
+}
+
+static bool advance(Wizard* w) {
+    if (w->cur + 1 >= (int)w->pages.size()) {
+        finish(w);
+        return true;
+    }
+    w->history.push_back(w->cur);
+    enter(w, w->cur + 1);
+    changed(w);
+    return true;
+}
+
+EXPORT void CSharp_SCIWizard_run(Obj* self) {
+    Wizard* w = wz(self);
+    if (!w || w->running) return;
+    w->running = true;
+    w->completed = w->canceled = false;
+    w->history.clear();
+    w->forward = true;
+    if (w->pages.empty()) { finish(w); return; }
+    enter(w, 0);
+    changed(w);
+}
+EXPORT sbool CSharp_SCIWizard_running(Obj* self) { return wz(self) && wz(self)->running; }
+EXPORT sbool CSharp_SCIWizard_completed(Obj* self) { return wz(self) && wz(self)->completed; }
+EXPORT sbool CSharp_SCIWizard_canceled(Obj* self) { return wz(self) && wz(self)->canceled; }
+EXPORT sbool CSharp_SCIWizard_canRun(Obj* self) { return wz(self) && !wz(self)->running; }
+static void stop(Wizard* w) {
+    if (!w || !w->running) return;
+    if (w->sub && w->sub->fn(2)) ((SubVoid)w->sub->fn(2))();
+    w->running = false;
+    w->canceled = true;
+    w->exitCode = const_int("SC_WIZ_EXITCODE_CANCELED");
+    changed(w);
+}
+EXPORT void CSharp_SCIWizard_cancel(Obj* self) { stop(wz(self)); }
+EXPORT void CSharp_SCIWizard_abort(Obj* self) { stop(wz(self)); }
+EXPORT void CSharp_SCIWizard_reset(Obj* self) {
+    if (Wizard* w = wz(self)) { w->running = w->completed = w->canceled = false; w->cur = -1; w->history.clear(); }
+}
+EXPORT int CSharp_SCIWizard_getState(Obj* self) { return wz(self) ? state_id(wz(self)) : const_int("SC_WIZSTATE_UNKNOWN"); }
+EXPORT wch* CSharp_SCIWizard_getStateStr(Obj* self) {
+    Wizard* w = wz(self);
+    return ret_str(w && w->cur >= 0 && !w->completed ? w->pages[w->cur].name : w && w->completed ? "COMPLETE" : "INIT");
+}
+EXPORT int CSharp_SCIWizard_getStateTransitionDirection(Obj* self) { return wz(self) ? (wz(self)->forward ? 1 : 2) : 0; }
+EXPORT int CSharp_SCIWizard_getExitCode(Obj* self) { return wz(self) ? wz(self)->exitCode : 0; }
+
+static const Page* page(Wizard* w) { return w && w->cur >= 0 && w->cur < (int)w->pages.size() ? &w->pages[w->cur] : nullptr; }
+
+EXPORT sbool CSharp_SCIWizard_requiresInput(Obj* self) { const Page* p = page(wz(self)); return p && !p->choices.empty(); }
+EXPORT sbool CSharp_SCIWizard_areInputsValid(Obj* self) {
+    Wizard* w = wz(self);
+    const Page* p = page(w);
+    return !p || p->choices.empty() || (w->sel[0] >= 0 && w->sel[0] < (int)p->choices.size());
+}
+EXPORT sbool CSharp_SCIWizard_isNextStateEnabled(Obj* self) {
+    Wizard* w = wz(self);
+    if (!w || !w->running) return 0;
+    if (w->sub && w->sub->fn(5)) return B(((SubBool)w->sub->fn(5))());
+    return CSharp_SCIWizard_areInputsValid(self);
+}
+EXPORT sbool CSharp_SCIWizard_isPreviousStateEnabled(Obj* self) {
+    Wizard* w = wz(self);
+    if (!w || !w->running) return 0;
+    if (w->sub && w->sub->fn(6)) return B(((SubBool)w->sub->fn(6))());
+    return 1;
+}
+EXPORT sbool CSharp_SCIWizard_previousStateWillCancel(Obj* self) { Wizard* w = wz(self); return w && w->history.empty() && !w->sub; }
+EXPORT sbool CSharp_SCIWizard_isCancelEnabled(Obj* self) {
+    Wizard* w = wz(self);
+    if (w && w->sub && w->sub->fn(7)) return B(((SubBool)w->sub->fn(7))());
+    return w && w->running;
+}
+EXPORT sbool CSharp_SCIWizard_isStateDone(Obj* self) {
+    Wizard* w = wz(self);
+    if (w && w->sub && w->sub->fn(8)) return B(((SubBool)w->sub->fn(8))());
+    return w && (w->completed || w->canceled);
+}
+EXPORT sbool CSharp_SCIWizard_isBusy(Obj*) { return 0; }
+EXPORT sbool CSharp_SCIWizard_isNested(Obj*) { return 0; }
+EXPORT sbool CSharp_SCIWizard_isPresentationRecommended(Obj* self) { return page(wz(self)) != nullptr; }
+EXPORT sbool CSharp_SCIWizard_hasPendingEvents(Obj*) { return 0; }
+
+EXPORT sbool CSharp_SCIWizard_transitionToNextState(Obj* self) {
+    Wizard* w = wz(self);
+    if (!w || !w->running || !CSharp_SCIWizard_isNextStateEnabled(self)) return 0;
+    w->forward = true;
+    if (w->sub) {
+        SubInt next = (SubInt)w->sub->fn(3);
+        int s = next ? next() : const_int("SC_WIZSTATE_SUBWIZ_COMPLETE");
+        if (s != const_int("SC_WIZSTATE_SUBWIZ_COMPLETE")) {
+            w->subState = s;
+            if (w->sub->fn(1)) ((SubTrans)w->sub->fn(1))(s);
+            changed(w);
+            return 1;
+        }
+        if (w->sub->fn(2)) ((SubVoid)w->sub->fn(2))();
+        release(w->sub);
+        w->sub = nullptr;
+    }
+    return advance(w);
+}
+EXPORT sbool CSharp_SCIWizard_transitionToPreviousState(Obj* self) {
+    Wizard* w = wz(self);
+    if (!w || !w->running) return 0;
+    w->forward = false;
+    if (w->history.empty()) { stop(w); return 1; }
+    int back = w->history.back();
+    w->history.pop_back();
+    enter(w, back);
+    changed(w);
+    return 1;
+}
+
+EXPORT wch* CSharp_SCIWizard_getRecommendedTitle(Obj* self) { const Page* p = page(wz(self)); return ret_str(p ? p->title : ""); }
+EXPORT wch* CSharp_SCIWizard_getRecommendedLabelForNextState(Obj* self) {
+    Wizard* w = wz(self);
+    const Page* p = page(w);
+    return ret_str(!p ? "" : w->cur + 1 == (int)w->pages.size() ? "Done" : p->next);
+}
+EXPORT wch* CSharp_SCIWizard_getRecommendedLabelForPreviousState(Obj* self) {
+    Wizard* w = wz(self);
+    return ret_str(w && w->history.empty() ? "Cancel" : page(w) ? page(w)->prev : "");
+}
+// SC_STRID_PRESENTATION_TITLE / BODY / ERROR, and the body's further lines (the choices).
+EXPORT wch* CSharp_SCIWizard_getRecommendedPresentationText(Obj* self, int id) {
+    Wizard* w = wz(self);
+    const Page* p = page(w);
+    if (!p) return ret_str("");
+    if (id == const_int("SC_STRID_PRESENTATION_TITLE")) return ret_str(p->title);
+    if (id == const_int("SC_STRID_PRESENTATION_BODY")) return ret_str(p->body);
+    if (id == const_int("SC_STRID_PRESENTATION_ERROR")) return ret_str(w->props["error"]);
+    return ret_str("");
+}
+EXPORT void CSharp_SCIWizard_selectInput(Obj* self, int input, int index) {
+    Wizard* w = wz(self);
+    if (!w || input < 0 || input > 7) return;
+    w->sel[input] = index;
+    fire(w, "SCIWIZARD_ONSTATETRANSITIONSENABLED_EVENT");
+}
+EXPORT int CSharp_SCIWizard_getInputIndex(Obj* self, int input) { Wizard* w = wz(self); return w && input >= 0 && input < 8 ? w->sel[input] : -1; }
+EXPORT void CSharp_SCIWizard_setSelection(Obj* self, int input) { if (Wizard* w = wz(self)) w->selection = input; }
+EXPORT int CSharp_SCIWizard_getSelection(Obj* self) { return wz(self) ? wz(self)->selection : -1; }
+EXPORT void CSharp_SCIWizard_fireStateUpdateEvent(Obj* self) { if (Wizard* w = wz(self)) fire(w, "SCIWIZARD_ONSTATEUPDATE_EVENT"); }
+EXPORT void CSharp_SCIWizard_raiseEvent(Obj* self, const wch* name) {
+    Wizard* w = wz(self);
+    if (w && w->sub && w->sub->fn(11)) ((SubEvent)w->sub->fn(11))(name);
+    else if (w) fire_id(w, u8(name));
+}
+EXPORT sbool CSharp_SCIWizard_getBoolProp(Obj* self, const wch* id) { Wizard* w = wz(self); return w && w->props[u8(id)] == "1"; }
+EXPORT void CSharp_SCIWizard_setBoolProp(Obj* self, const wch* id, sbool v) { if (Wizard* w = wz(self)) w->props[u8(id)] = B(v) ? "1" : "0"; }
+EXPORT int CSharp_SCIWizard_getIntProp(Obj* self, const wch* id) { Wizard* w = wz(self); return w ? atoi(w->props[u8(id)].c_str()) : 0; }
+EXPORT void CSharp_SCIWizard_setIntProp(Obj* self, const wch* id, int v) { if (Wizard* w = wz(self)) w->props[u8(id)] = std::to_string(v); }
+EXPORT wch* CSharp_SCIWizard_getStrProp(Obj* self, const wch* id) { Wizard* w = wz(self); return ret_str(w ? w->props[u8(id)] : ""); }
+EXPORT void CSharp_SCIWizard_setStrProp(Obj* self, const wch* id, const wch* v) { if (Wizard* w = wz(self)) w->props[u8(id)] = u8(v); }
+EXPORT void CSharp_SCIWizard_setCustomSubwizardReturnValue(Obj* self, int code) { if (Wizard* w = wz(self)) w->props["subwizardreturn"] = std::to_string(code); }
+// The components of the page: a sub-wizard's own, else a title, the body and the choices.
+EXPORT Obj* CSharp_SCIWizard_getWizardComponentsForCurrentState(Obj* self) {
+    Wizard* w = wz(self);
+    if (w && w->sub && w->sub->fn(10)) return give((Obj*)((SubPtr)w->sub->fn(10))());
+    Enumer* e = new Enumer();
+    const Page* p = page(w);
+    if (!p) return e;
+    auto add = [e](const std::string& type, const std::string& value) {
+        PropBag* b = new_propbag();
+        b->s[const_str("WIZARD_COMPONENT_KEY_TYPE")] = type;
+        b->s[const_str("WIZARD_COMPONENT_KEY_VALUE")] = value;
+        e->add(b);
+        release(b);
+    };
+    add("title", p->title);
+    add("text", p->body);
+    for (const std::string& c : p->choices) add("button", c);
+    return e;
+}
+EXPORT Obj* CSharp_SCIWizard_getWizardPageProperties(Obj* self) {
+    Wizard* w = wz(self);
+    if (w && w->sub && w->sub->fn(4)) return give((Obj*)((SubPtr)w->sub->fn(4))());
+    PropBag* b = new_propbag();
+    if (w) {
+        b->b[const_str("WIZARD_PAGE_RIGHT_BUTTON_ENABLED")] = B(CSharp_SCIWizard_isNextStateEnabled(self));
+        b->b[const_str("WIZARD_PAGE_LEFT_BUTTON_ENABLED")] = B(CSharp_SCIWizard_isPreviousStateEnabled(self));
+        b->b[const_str("WIZARD_PAGE_CANCEL_ENABLED")] = w->running;
+    }
+    return b;
+}
+
+// ---- making wizards ----
+
+static Wizard* make(const std::string& cls, const std::string& prefix, std::vector<Page> pages,
+                    std::function<void(Wizard*)> done = nullptr) {
+    Wizard* w = new Wizard(cls);
+    w->evPrefix = prefix;
+    w->pages = pages;
+    w->onComplete = done;
+    return w;
+}
+
+static std::vector<std::string> room_names(Device* except) {
+    std::vector<std::string> r;
+    if (g_hh)
+        for (Device* d : g_hh->devices)
+            if (d != except && d->visible) r.push_back(d->name);
+    return r;
+}
+
+static Wizard* setup_wizard() {
+    return make("SCISetupWizard", "SCISETUPWIZARD",
+                {{"welcome", "Welcome", "Set up your system or join one on this network.", "Next", "Back",
+                  {"Set up a new system", "Join an existing system"}},
+                 {"registration", "Registration", "Register your system to receive updates."},
+                 {"done", "Setup Complete", "Your system is ready."}},
+                [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = w->props["email"].empty() ? "1" : w->props["email"]; });
+}
+
+static Wizard* online_update_wizard() {
+    bool update = g_hh && g_hh->updateAvailable;
+    std::vector<Page> pages = {{"check", "Online Update", update ? "An update is available." : "Your system is up to date."}};
+    if (update) pages.push_back({"selfupdate", "Online Update", "Updating the controller.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_SELF_UPDATE"});
+    pages.push_back({"done", "Online Update", "Update complete."});
+    return make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
+        if (g_hh) g_hh->updateAvailable = false;
+    });
+}
+
+static Wizard* music_service_wizard(const std::string& account) {
+    return make("SCIMusicServiceWizard", "SCIMUSICSERVICEWIZARD",
+                {{"signin", "Music Service", "Sign in to your account."},
+                 {"nickname", "Music Service", "Enter a nickname for this account."},
+                 {"done", "Music Service", "The account is ready."}},
+                [account](Wizard* w) {
+                    if (!g_hh) return;
+                    std::string nick = w->props["nickname"].empty() ? (account.empty() ? "Account" : account) : w->props["nickname"];
+                    g_hh->settings["service." + (account.empty() ? nick : account)] = nick;
+                });
+}
+
+static Wizard* named(const std::string& cls, const std::string& prefix, const std::string& title) {
+    return make(cls, prefix, {{"intro", title, ""}, {"done", title, "Done."}});
+}
+
+// Household wizards.
+EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizard(Obj*, sbool) { return online_update_wizard(); }
+EXPORT Obj* CSharp_SCIHousehold_createResumeUpdateWizard(Obj*) { return online_update_wizard(); }
+EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateIntroOnlyWizard(Obj*, Obj*) {
+    return make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", {{"intro", "Online Update", "Check for updates."}});
+}
+EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*) {
+    Wizard* w = online_update_wizard();
+    ActionCtx* a = make_action([w](ActionCtx*) { CSharp_SCIWizard_run(w); return (int)DONE_WITH_ACTION; });
+    a->ptrFields["wizard"] = w;
+    return a;
+}
+EXPORT Obj* CSharp_SCIHousehold_createRegistrationWizard(Obj*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCIHousehold_createChooseConfigureWizard(Obj*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCIHousehold_createAddPlayerOrSubWizard(Obj*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCIHousehold_createAddBoostWizard(Obj*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCIHousehold_createConfigureWelratraComponentWizard(Obj*, const wch*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCIHousehold_createConfigureSubWizard(Obj*, const wch*) { return named("SCISoundbarWizard", "SCISOUNDBARWIZARD", "Sub Setup"); }
+EXPORT Obj* CSharp_SCIHousehold_createRecalibrateSubWizard(Obj*, const wch*) { return named("SCISoundbarWizard", "SCISOUNDBARWIZARD", "Sub Calibration"); }
+EXPORT Obj* CSharp_SCIHousehold_createMusicServiceWizard(Obj*, Obj*) { return music_service_wizard(""); }
+EXPORT Obj* CSharp_SCIHousehold_createMusicServiceAddAccountWizard(Obj*) { return music_service_wizard(""); }
+EXPORT Obj* CSharp_SCIHousehold_createMusicServiceAddWelratraLabsAccountWizard(Obj*) { return music_service_wizard(""); }
+EXPORT Obj* CSharp_SCIHousehold_createMusicServiceReplaceAccountWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
+EXPORT Obj* CSharp_SCIHousehold_createMusicServiceReauthorizeAccountWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
+EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangePasswordWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
+EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
+EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCISystem_createSetupWizard(Obj*) { return setup_wizard(); }
+
+// Music library setup: the program's own sub-wizard does the work.
+EXPORT Obj* CSharp_SCIHousehold_createMusicLibrarySetupWizard(Obj*) {
+    return make("SCIWizard", "", {{"library", "Music Library", "", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
+                                   {"done", "Music Library", "Your music library is set up."}});
+}
+
+// Stereo pair: the second room chosen joins the first as its pair.
+EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
+    Device* first = dynamic_cast<Device*>(self);
+    Wizard* w = make("SCIStereoPairWizard", "SCISTEREOPAIRWIZARD",
+                     {{"explain", "Create Stereo Pair", "Two matching players play left and right."},
+                      {"select", "Create Stereo Pair", "Choose the other player.", "Next", "Back", room_names(first)},
+                      {"done", "Create Stereo Pair", "The stereo pair is ready."}},
+                     [first](Wizard* w) {
+                         std::string second = w->props["seconddevice"];
+                         if (second.empty() && w->sel[0] >= 0) {
+                             std::vector<std::string> names = room_names(first);
+                             if (w->sel[0] < (int)names.size())
+                                 for (Device* d : g_hh->devices)
+                                     if (d->name == names[w->sel[0]] && d != first) second = d->id;
+                         }
+                         Device* d = g_hh ? g_hh->device(second) : nullptr;
+                         if (!d || !first || d == first) return;
+                         g_hh->moveDevice(d, first->group);
+                         d->visible = false;
+                         first->fields["pair"] = d->id;
+                         topology_changed();
+                     });
+    return w;
+}
+EXPORT void CSharp_SCIStereoPairWizard_setSecondDeviceID(Obj* self, const wch* id) { if (Wizard* w = wz(self)) w->props["seconddevice"] = u8(id); }
+
+// Submitting diagnostics: the confirmation number comes from the household and the time.
+EXPORT Obj* CSharp_SCILibrary_createSubmitDiagsWizard(Obj*) {
+    return make("SCISubmitDiagsWizard", "SCISUBMITDIAGSWIZARD",
+                {{"intro", "Submit Diagnostics", "Send a report on your system's state."},
+                 {"done", "Submit Diagnostics", "Your report was submitted."}},
+                [](Wizard* w) {
+                    unsigned long h = 5381;
+                    for (char c : (g_hh ? g_hh->id : std::string())) h = h * 33 + (unsigned char)c;
+                    h = (h ^ (unsigned long)(g_hh ? g_hh->now() : 0)) % 10000000;
+                    w->props["confirmation"] = std::to_string(h);
+                });
+}
+
+// Language: the choice becomes the library's language.
+EXPORT Obj* CSharp_SCILibrary_createLanguageWizard(Obj*) {
+    return make("SCIWizard", "", {{"language", "Language", "Choose a language.", "Next", "Back", {"en-US"}},
+                                  {"done", "Language", "The language is set."}},
+                [](Wizard* w) { if (g_hh && w->sel[0] == 0) g_hh->settings["language"] = "en-US"; });
+}
+
+// ---- the setup, music service and online update wizards' own members: what is set reads back ----
+
+#define PROP_STR(cls, get, set, key) \
+    EXPORT wch* CSharp_##cls##_##get(Obj* self) { Wizard* w = wz(self); return ret_str(w ? w->props[key] : ""); } \
+    EXPORT void CSharp_##cls##_##set(Obj* self, const wch* v) { if (Wizard* w = wz(self)) w->props[key] = u8(v); }
+#define PROP_BOOL(cls, get, set, key) \
+    EXPORT sbool CSharp_##cls##_##get(Obj* self) { Wizard* w = wz(self); return w && w->props[key] == "1"; } \
+    EXPORT void CSharp_##cls##_##set(Obj* self, sbool v) { if (Wizard* w = wz(self)) w->props[key] = B(v) ? "1" : "0"; }
+
+PROP_STR(SCISetupWizard, getUserCountryCode, setUserCountryCode, "country")
+PROP_BOOL(SCISetupWizard, getShareUsageData, setShareUsageData, "shareusage")
+PROP_BOOL(SCIMusicServiceWizard, getShareUsage, setShareUsage, "shareusage")
+PROP_BOOL(SCIMusicServiceWizard, getRemovePromotedChoice, setRemovePromotedChoice, "removepromoted")
+PROP_BOOL(SCIMusicServiceWizard, getAgreeToTerms, setAgreeToTerms, "agree")
+PROP_BOOL(SCIMusicServiceWizard, getHasAccountChoice, setHasAccountChoice, "hasaccount")
+PROP_STR(SCIOnlineUpdateWizard, getUserCountryCode, setUserCountryCode, "country")
+PROP_STR(SCIOnlineUpdateWizard, getUserPostalCode, setUserPostalCode, "postalcode")
+PROP_BOOL(SCIOnlineUpdateWizard, getShareUsageData, setShareUsageData, "shareusage")
+PROP_BOOL(SCIOnlineUpdateWizard, canSelfUpdate, setCanSelfUpdate, "canselfupdate")
+
+EXPORT void CSharp_SCISetupWizard_setAutoplayDevice(Obj* self, const wch* id) { if (Wizard* w = wz(self)) w->props["autoplaydevice"] = u8(id); }
+EXPORT void CSharp_SCISetupWizard_setAutoplayGroupedZones(Obj* self, sbool v) { if (Wizard* w = wz(self)) w->props["autoplaygrouped"] = B(v) ? "1" : "0"; }
+EXPORT void CSharp_SCISetupWizard_setDoRegistration(Obj* self, sbool v) { if (Wizard* w = wz(self)) w->props["register"] = B(v) ? "1" : "0"; }
+EXPORT void CSharp_SCISetupWizard_setSubTryAgain(Obj* self, sbool v) { if (Wizard* w = wz(self)) w->props["subtryagain"] = B(v) ? "1" : "0"; }
+EXPORT int CSharp_SCISetupWizard_getMode(Obj* self) { Wizard* w = wz(self); return w ? atoi(w->props["mode"].c_str()) : 0; }
+EXPORT int CSharp_SCIOnlineUpdateWizard_getMode(Obj* self) { Wizard* w = wz(self); return w ? atoi(w->props["mode"].c_str()) : 0; }
+EXPORT void CSharp_SCIOnlineUpdateWizard_setMode(Obj* self, int m) { if (Wizard* w = wz(self)) w->props["mode"] = std::to_string(m); }
+EXPORT wch* CSharp_SCIOnlineUpdateWizard_getOnlineUpdateURL(Obj*) { return ret_str(g_hh ? g_hh->updateUrl : ""); }
+EXPORT sbool CSharp_SCIOnlineUpdateWizard_doesControllerNeedUpdating(Obj*) { return g_hh && g_hh->updateAvailable; }
+// The update state is kept so that a resumed update starts where this one stopped.
+EXPORT void CSharp_SCIOnlineUpdateWizard_saveUpdateState(Obj* self) {
+    Wizard* w = wz(self);
+    if (w && g_hh) g_hh->settings["updatestate"] = std::to_string(state_id(w));
+    if (w) fire_id(w, const_str("SAVE_UPDATE_STATE_EVENT"));
+}
+EXPORT wch* CSharp_SCIOnlineUpdateWizard_getIntroTitle(Obj*) { return ret_str("Online Update"); }
+EXPORT wch* CSharp_SCIOnlineUpdateWizard_getIntroBody(Obj*) {
+    return ret_str(g_hh && g_hh->updateAvailable ? "An update is available." : "Your system is up to date.");
+}
+EXPORT int CSharp_SCIOnlineUpdateWizard_getUpdateCompletedPercentage(Obj* self) {
+    Wizard* w = wz(self);
+    return !w || w->pages.empty() ? 0 : w->completed ? 100 : 100 * (w->cur < 0 ? 0 : w->cur) / (int)w->pages.size();
+}
