@@ -254,8 +254,12 @@ EXPORT sbool CSharp_SCIBrowseDataSource_isLoading(Obj*) { return 0; }
 EXPORT sbool CSharp_SCIBrowseDataSource_isEnabled(Obj*) { return 1; }
 EXPORT sbool CSharp_SCIBrowseDataSource_isReadOnly(Obj*) { return 1; }
 EXPORT sbool CSharp_SCIBrowseDataSource_isSearchResult(Obj* self) { return dsrc(self) && !dsrc(self)->search.empty(); }
-EXPORT void CSharp_SCIBrowseDataSource_refreshBrowse(Obj* self) {
-    if (DataSource* ds = dsrc(self)) { fill(ds); fire(ds, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT"); }
+EXPORT sbool CSharp_SCIBrowseDataSource_refreshBrowse(Obj* self) {
+    DataSource* ds = dsrc(self);
+    if (!ds) return 0;
+    fill(ds);
+    fire(ds, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT");
+    return 1;
 }
 EXPORT void CSharp_SCIBrowseDataSource_filterItems(Obj* self, const wch* f) {
     if (DataSource* ds = dsrc(self)) { ds->search = u8(f); fill(ds); fire(ds, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT"); }

@@ -62,7 +62,6 @@ static void pause_group(Group* g) {
 // ---- SCIHousehold ----
 
 EXPORT wch* CSharp_SCIHousehold_getID(Obj* self) { return str(hh(self) ? hh(self)->id : ""); }
-EXPORT wch* CSharp_SCIHousehold_getName(Obj* self) { return str(hh(self) ? hh(self)->name : ""); }
 
 EXPORT Obj* CSharp_SCIHousehold_getZoneGroups(Obj* self) {
     Household* h = hh(self);
@@ -72,18 +71,13 @@ EXPORT Obj* CSharp_SCIHousehold_getZoneGroups(Obj* self) {
     return e;
 }
 
-EXPORT Obj* CSharp_SCIHousehold_getCurrentZoneGroup(Obj* self) {
-    Household* h = hh(self);
-    return h ? give(h->current()) : nullptr;
-}
-
 EXPORT wch* CSharp_SCIHousehold_getCurrentZoneGroupID(Obj* self) {
     Household* h = hh(self);
     Group* g = h ? h->current() : nullptr;
     return str(g ? g->id : "");
 }
 
-EXPORT void CSharp_SCIHousehold_setCurrentZoneGroup(Obj* self, const wch* id, int /*reason*/) {
+EXPORT void CSharp_SCIHousehold_setCurrentZoneGroup(Obj* self, const wch* id, const wch* /*reason*/) {
     Household* h = hh(self);
     if (!h || !h->group(u8(id)) || h->currentGroup == u8(id)) return;
     h->currentGroup = u8(id);
@@ -95,7 +89,7 @@ EXPORT void CSharp_SCIHousehold_saveCurrentZoneGroup(Obj* self) {
     if (Household* h = hh(self)) h->settings["savedcurrent"] = h->currentGroup;
 }
 
-EXPORT Obj* CSharp_SCIHousehold_getDevices(Obj* self, int /*filter*/) {
+EXPORT Obj* CSharp_SCIHousehold_getDevices(Obj* self, int filter) {
     // The stand-in's household has no bridges or satellites: every filter gives every room.
     Household* h = hh(self);
     Enumer* e = new Enumer();

@@ -234,6 +234,8 @@ bool load_household(const std::string& path) {
             else if (k == "timeserver") g_hh->timeServer = v;
             else if (k == "usagedata") g_hh->usageData = flag(v);
             else if (k == "current") g_hh->currentGroup = v;
+            else if (k == "updateavailable") g_hh->updateAvailable = flag(v);
+            else if (k == "updateurl") g_hh->updateUrl = v;
             else g_hh->settings[k] = v;
         } else if (dev) {
             set_room(dev, k, v);

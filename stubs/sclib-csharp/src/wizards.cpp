@@ -120,7 +120,7 @@ static void stop(Wizard* w) {
     w->exitCode = const_int("SC_WIZ_EXITCODE_CANCELED");
     changed(w);
 }
-EXPORT void CSharp_SCIWizard_cancel(Obj* self) { stop(wz(self)); }
+EXPORT sbool CSharp_SCIWizard_cancel(Obj* self) { Wizard* w = wz(self); bool r = w && w->running; stop(w); return r; }
 EXPORT void CSharp_SCIWizard_abort(Obj* self) { stop(wz(self)); }
 EXPORT void CSharp_SCIWizard_reset(Obj* self) {
     if (Wizard* w = wz(self)) { w->running = w->completed = w->canceled = false; w->cur = -1; w->history.clear(); }
@@ -307,7 +307,9 @@ static Wizard* online_update_wizard() {
     if (update) pages.push_back({"selfupdate", "Online Update", "Updating the controller.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_SELF_UPDATE"});
     pages.push_back({"done", "Online Update", "Update complete."});
     return make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
-        if (g_hh) g_hh->updateAvailable = false;
+        if (!g_hh || !g_hh->updateAvailable) return;
+        g_hh->updateAvailable = false;
+        fire(g_hh, "SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT");
     });
 }
 
@@ -357,7 +359,7 @@ EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup
 EXPORT Obj* CSharp_SCISystem_createSetupWizard(Obj*) { return setup_wizard(); }
 
 // Music library setup: the program's own sub-wizard does the work.
-EXPORT Obj* CSharp_SCIHousehold_createMusicLibrarySetupWizard(Obj*) {
+Obj* CSharp_SCIHousehold_createMusicLibrarySetupWizard(Obj*) {
     return make("SCIWizard", "", {{"library", "Music Library", "", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
                                    {"done", "Music Library", "Your music library is set up."}});
 }
@@ -389,7 +391,7 @@ EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
 EXPORT void CSharp_SCIStereoPairWizard_setSecondDeviceID(Obj* self, const wch* id) { if (Wizard* w = wz(self)) w->props["seconddevice"] = u8(id); }
 
 // Submitting diagnostics: the confirmation number comes from the household and the time.
-EXPORT Obj* CSharp_SCILibrary_createSubmitDiagsWizard(Obj*) {
+Obj* CSharp_SCILibrary_createSubmitDiagsWizard(Obj*) {
     return make("SCISubmitDiagsWizard", "SCISUBMITDIAGSWIZARD",
                 {{"intro", "Submit Diagnostics", "Send a report on your system's state."},
                  {"done", "Submit Diagnostics", "Your report was submitted."}},
@@ -402,7 +404,7 @@ EXPORT Obj* CSharp_SCILibrary_createSubmitDiagsWizard(Obj*) {
 }
 
 // Language: the choice becomes the library's language.
-EXPORT Obj* CSharp_SCILibrary_createLanguageWizard(Obj*) {
+Obj* CSharp_SCILibrary_createLanguageWizard(Obj*) {
     return make("SCIWizard", "", {{"language", "Language", "Choose a language.", "Next", "Back", {"en-US"}},
                                   {"done", "Language", "The language is set."}},
                 [](Wizard* w) { if (g_hh && w->sel[0] == 0) g_hh->settings["language"] = "en-US"; });
