@@ -8,6 +8,8 @@
 StrArray* new_strarray();
 PropBag* new_propbag();
 void topology_changed();
+PropBag* add_component(Enumer* list, int type, const std::string& text, int input);
+Obj* new_sub_calibrator(Device* d);
 
 struct Page {
     std::string name, title, body, next = "Next", prev = "Back";
@@ -249,16 +251,9 @@ EXPORT Obj* CSharp_SCIWizard_getWizardComponentsForCurrentState(Obj* self) {
     Enumer* e = new Enumer();
     const Page* p = page(w);
     if (!p) return e;
-    auto add = [e](const std::string& type, const std::string& value) {
-        PropBag* b = new_propbag();
-        b->s[const_str("WIZARD_COMPONENT_KEY_TYPE")] = type;
-        b->s[const_str("WIZARD_COMPONENT_KEY_VALUE")] = value;
-        e->add(b);
-        release(b);
-    };
-    add("title", p->title);
-    add("text", p->body);
-    for (const std::string& c : p->choices) add("button", c);
+    add_component(e, 0, p->title, -1);       // WIZARD_COMPONENT_TYPE_TITLE
+    add_component(e, 1, p->body, -1);        // WIZARD_COMPONENT_TYPE_TEXT
+    for (size_t n = 0; n < p->choices.size(); n++) add_component(e, 4, p->choices[n], 0);   // a BUTTON for WIZ_INPUT_1
     return e;
 }
 EXPORT Obj* CSharp_SCIWizard_getWizardPageProperties(Obj* self) {
@@ -346,8 +341,54 @@ EXPORT Obj* CSharp_SCIHousehold_createChooseConfigureWizard(Obj*) { return setup
 EXPORT Obj* CSharp_SCIHousehold_createAddPlayerOrSubWizard(Obj*) { return setup_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createAddBoostWizard(Obj*) { return setup_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createConfigureWelratraComponentWizard(Obj*, const wch*) { return setup_wizard(); }
-EXPORT Obj* CSharp_SCIHousehold_createConfigureSubWizard(Obj*, const wch*) { return named("SCISoundbarWizard", "SCISOUNDBARWIZARD", "Sub Setup"); }
-EXPORT Obj* CSharp_SCIHousehold_createRecalibrateSubWizard(Obj*, const wch*) { return named("SCISoundbarWizard", "SCISOUNDBARWIZARD", "Sub Calibration"); }
+// The soundbar wizard sets up a home theater room's sub and surrounds; completing it applies the
+// choices to the room.
+static Wizard* soundbar_wizard(const std::string& deviceId, const std::string& title) {
+    Wizard* w = make("SCISoundbarWizard", "SCISOUNDBARWIZARD",
+                     {{"connect", title, "Connect the sub and the surrounds to power."},
+                      {"sub", title, "Set the sub's level and phase.", "Next", "Back", {"Phase A", "Phase B"}},
+                      {"done", title, "Setup is complete."}},
+                     [deviceId](Wizard* w) {
+                         Device* d = g_hh ? g_hh->device(deviceId) : nullptr;
+                         if (!d) return;
+                         if (w->props["subsetup"] == "1") { d->subPresent = true; d->subEnabled = true; }
+                         d->subPolarity = w->props["phaseb"] == "1";
+                         if (w->props["surround"] == "1") { d->surroundPresent = true; d->surroundEnabled = true; }
+                         fire(d, "SCIDEVICEMUSICEQUALIZATION_ONSUBENABLEDCHANGED_EVENT");
+                     });
+    w->props["device"] = deviceId;
+    Device* d = g_hh ? g_hh->device(deviceId) : nullptr;
+    w->ptrFields["calibrator"] = new_sub_calibrator(d);
+    return w;
+}
+EXPORT Obj* CSharp_SCIHousehold_createConfigureSubWizard(Obj*, const wch* id) { return soundbar_wizard(u8(id), "Sub Setup"); }
+EXPORT Obj* CSharp_SCIHousehold_createRecalibrateSubWizard(Obj*, const wch* id) { return soundbar_wizard(u8(id), "Sub Calibration"); }
+EXPORT Obj* CSharp_SCIHousehold_getSurroundBalanceSoundbarWizardAction(Obj*, const wch* id) {
+    std::string device = u8(id);
+    return make_action([device](ActionCtx* ctx) {
+        Wizard* w = soundbar_wizard(device, "Surround Setup");
+        w->props["surround"] = "1";
+        Director* f = action_factory();
+        typedef void* (*FnWizard)(void*);
+        Obj* ui = f && f->fn(10) ? (Obj*)((FnWizard)f->fn(10))(w) : nullptr;   // createDisplayWizardAction
+        int r = perform_ui(ctx, ui, [](ActionCtx*) {});
+        return r;
+    });
+}
+static Wizard* sbw(Obj* o) { Wizard* w = wz(o); return w && w->cls == "SCISoundbarWizard" ? w : nullptr; }
+EXPORT Obj* CSharp_SCISoundbarWizard_getSubCalibrator(Obj* self) { Wizard* w = sbw(self); return w ? give(w->ptrFields["calibrator"]) : nullptr; }
+EXPORT int CSharp_SCISoundbarWizard_getMode(Obj* self) { Wizard* w = sbw(self); return w ? atoi(w->props["mode"].c_str()) : 0; }
+EXPORT int CSharp_SCISoundbarWizard_getSelection(Obj* self) { Wizard* w = sbw(self); return w ? w->selection : -1; }
+EXPORT void CSharp_SCISoundbarWizard_setSelection(Obj* self, int v) { if (Wizard* w = sbw(self)) w->selection = v; }
+EXPORT int CSharp_SCISoundbarWizard_currentlyAttaching(Obj* self) { Wizard* w = sbw(self); return w ? atoi(w->props["attaching"].c_str()) : 0; }
+EXPORT sbool CSharp_SCISoundbarWizard_isComponentAttached(Obj* self, int c) { Wizard* w = sbw(self); return w && w->props["attached." + std::to_string(c)] == "1"; }
+EXPORT void CSharp_SCISoundbarWizard_setComponentDistance(Obj* self, int c, int d) { if (Wizard* w = sbw(self)) w->props["distance." + std::to_string(c)] = std::to_string(d); }
+EXPORT int CSharp_SCISoundbarWizard_getSoundbarSurroundSetup(Obj* self) { Wizard* w = sbw(self); return w && w->props["surround"] == "1" ? 1 : 0; }
+EXPORT int CSharp_SCISoundbarWizard_getCurrentRemoteButton(Obj* self) { Wizard* w = sbw(self); return w ? atoi(w->props["remotebutton"].c_str()) : 0; }
+EXPORT void CSharp_SCISoundbarWizard_setInputSelected(Obj* self, sbool v) { if (Wizard* w = sbw(self)) w->props["inputselected"] = B(v) ? "1" : "0"; }
+EXPORT void CSharp_SCISoundbarWizard_setSoundbarSubSetup(Obj* self, sbool v) { if (Wizard* w = sbw(self)) w->props["subsetup"] = B(v) ? "1" : "0"; }
+EXPORT void CSharp_SCISoundbarWizard_setSubPhaseBIsLouder(Obj* self, sbool v) { if (Wizard* w = sbw(self)) w->props["phaseb"] = B(v) ? "1" : "0"; }
+EXPORT void CSharp_SCISoundbarWizard_setTVBuiltInDisabled(Obj* self, sbool v) { if (Wizard* w = sbw(self)) w->props["tvbuiltindisabled"] = B(v) ? "1" : "0"; }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceWizard(Obj*, Obj*) { return music_service_wizard(""); }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceAddAccountWizard(Obj*) { return music_service_wizard(""); }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceAddWelratraLabsAccountWizard(Obj*) { return music_service_wizard(""); }

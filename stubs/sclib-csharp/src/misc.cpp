@@ -1,0 +1,256 @@
+// Stand-in for the native controller library sclib-csharp: album art and image resources (a blank
+// placeholder: the stand-in fetches nothing), text inputs and their validation, wizard page
+// components, the defaults of a custom sub-wizard, the soundbar wizard's sub calibrator and the
+// app-reporting counters.
+#include "model.h"
+
+PropBag* new_propbag();
+StrArray* new_strarray();
+
+// ---- byte buffers (DirectByteBuffer) ----
+
+struct Buf : Obj {
+    std::vector<uint8_t> data;
+    void* external = nullptr;
+    uint32_t size = 0;
+    Buf() : Obj("DirectByteBuffer") {}
+};
+static Buf* buf(Obj* o) { return dynamic_cast<Buf*>(o); }
+EXPORT Obj* CSharp_new_DirectByteBuffer() { return new Buf(); }
+EXPORT void CSharp_delete_DirectByteBuffer(Obj* o) { release(o); }
+EXPORT void* CSharp_DirectByteBuffer_buffer_get(Obj* self) {
+    Buf* b = buf(self);
+    return !b ? nullptr : b->external ? b->external : b->data.empty() ? nullptr : b->data.data();
+}
+EXPORT void CSharp_DirectByteBuffer_buffer_set(Obj* self, void* p) { if (Buf* b = buf(self)) b->external = p; }
+EXPORT uint32_t CSharp_DirectByteBuffer_bufferSize_get(Obj* self) {
+    Buf* b = buf(self);
+    return !b ? 0 : b->external ? b->size : (uint32_t)b->data.size();
+}
+EXPORT void CSharp_DirectByteBuffer_bufferSize_set(Obj* self, uint32_t n) { if (Buf* b = buf(self)) b->size = n; }
+
+// A 1x1 transparent PNG and an empty SVG: the blank placeholder for any image.
+static const uint8_t kBlankPng[] = {
+    0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0x00, 0x00, 0x0D, 0x49, 0x48, 0x44, 0x52, 0x00, 0x00, 0x00, 0x01,
+    0x00, 0x00, 0x00, 0x01, 0x08, 0x06, 0x00, 0x00, 0x00, 0x1F, 0x15, 0xC4, 0x89, 0x00, 0x00, 0x00, 0x0D, 0x49, 0x44, 0x41,
+    0x54, 0x78, 0x9C, 0x63, 0x60, 0x00, 0x02, 0x00, 0x00, 0x05, 0x00, 0x01, 0x7A, 0x5E, 0xAB, 0x3F, 0x00, 0x00, 0x00, 0x00,
+    0x49, 0x45, 0x4E, 0x44, 0xAE, 0x42, 0x60, 0x82};
+static const char kBlankSvg[] = "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"1\" height=\"1\"/>";
+
+struct ResourceHelper : Obj { ResourceHelper() : Obj("SCIResourceHelper") {} };
+static ResourceHelper* g_helper = nullptr;
+EXPORT Obj* CSharp_getSCIResourceHelper() {
+    if (!g_helper) { g_helper = new ResourceHelper(); keep(g_helper); }
+    return give(g_helper);
+}
+EXPORT Obj* CSharp_SCIResourceHelper_getPNGImageBytes(Obj*, const wch*, int) {
+    Buf* b = new Buf();
+    b->data.assign(kBlankPng, kBlankPng + sizeof kBlankPng);
+    return b;
+}
+EXPORT Obj* CSharp_SCIResourceHelper_getVectorImageBytes(Obj*, const wch*, int) {
+    Buf* b = new Buf();
+    b->data.assign(kBlankSvg, kBlankSvg + sizeof kBlankSvg - 1);
+    return b;
+}
+
+// ---- album art (SCIArtworkData): ready at once, with the placeholder's bytes ----
+
+struct Artwork : Obj {
+    std::string url;
+    bool cleared = false;
+    Artwork() : Obj("SCIArtworkData") {}
+};
+static Artwork* aw(Obj* o) { return dynamic_cast<Artwork*>(o); }
+EXPORT Obj* CSharp_SCINowPlayingSource_getAlbumArt(Obj* self, uint32_t) {
+    NowPlaying* n = dynamic_cast<NowPlaying*>(self);
+    if (!n) return nullptr;
+    Artwork* a = new Artwork();
+    wch* u = nullptr;
+    extern wch* CSharp_SCINowPlayingSource_getAlbumArtURL__SWIG_0(Obj*);
+    u = CSharp_SCINowPlayingSource_getAlbumArtURL__SWIG_0(self);
+    a->url = u8(u);
+    free_managed_str(u);
+    return a;
+}
+EXPORT sbool CSharp_SCIArtworkData_isReady(Obj* self) { return aw(self) && !aw(self)->url.empty(); }
+EXPORT sbool CSharp_SCIArtworkData_hasFailed(Obj* self) { return !aw(self) || aw(self)->url.empty(); }
+EXPORT sbool CSharp_SCIArtworkData_isStillWorking(Obj*) { return 0; }
+EXPORT wch* CSharp_SCIArtworkData_getURL(Obj* self) { return ret_str(aw(self) ? aw(self)->url : ""); }
+EXPORT int CSharp_SCIArtworkData_getType(Obj*) { return 0; }   // ART_URL
+EXPORT uint32_t CSharp_SCIArtworkData_getSizeInBytes(Obj* self) {
+    return CSharp_SCIArtworkData_isReady(self) && !aw(self)->cleared ? sizeof kBlankPng : 0;
+}
+EXPORT void CSharp_SCIArtworkData_getData(Obj* self, uint8_t* out, uint32_t size) {
+    uint32_t n = CSharp_SCIArtworkData_getSizeInBytes(self);
+    if (out) memcpy(out, kBlankPng, n < size ? n : size);
+}
+EXPORT void CSharp_SCIArtworkData_clearFileData(Obj* self) { if (Artwork* a = aw(self)) a->cleared = true; }
+
+// ---- text inputs (SCIStringInput): the value set, checked against the input's rule ----
+
+struct TextInput : Obj {
+    std::string value;
+    int maxChars = 64;
+    std::function<std::string(const std::string&)> check;   // the problem with a value, or ""
+    TextInput() : Obj("SCIStringInput") { also = {"SCIStringInputBase", "SCIInput"}; }
+};
+static TextInput* ti(Obj* o) { return dynamic_cast<TextInput*>(o); }
+enum { VALIDATION_VALID = 1, VALIDATION_INVALID = 3 };
+
+// A music share's name: not empty, not too long, none of the characters a share name can't hold.
+EXPORT Obj* CSharp_createShareNameInput() {
+    TextInput* t = new TextInput();
+    t->maxChars = 80;
+    t->check = [](const std::string& v) -> std::string {
+        if (v.empty()) return "Enter a name for the share.";
+        if (v.size() > 80) return "The name is too long.";
+        if (v.find_first_of("\\/:*?\"<>|") != std::string::npos) return "The name can't contain \\ / : * ? \" < > |";
+        return "";
+    };
+    return t;
+}
+static std::string problem(TextInput* t, const std::string& v) {
+    if (!t) return "No input.";
+    if ((int)v.size() > t->maxChars) return "The text is too long.";
+    return t->check ? t->check(v) : "";
+}
+EXPORT wch* CSharp_SCIStringInputBase_getString(Obj* self) { return ret_str(ti(self) ? ti(self)->value : ""); }
+EXPORT void CSharp_SCIStringInputBase_setString(Obj* self, const wch* v) { if (TextInput* t = ti(self)) t->value = u8(v); }
+EXPORT int CSharp_SCIStringInputBase_getMaxNumChars(Obj* self) { return ti(self) ? ti(self)->maxChars : 0; }
+EXPORT sbool CSharp_SCIStringInput_isValid__SWIG_0(Obj* self) { return ti(self) && problem(ti(self), ti(self)->value).empty(); }
+EXPORT sbool CSharp_SCIStringInput_isValid__SWIG_1(Obj* self, const wch* v) { return ti(self) && problem(ti(self), u8(v)).empty(); }
+EXPORT int CSharp_SCIStringInput_getValidationStatus(Obj* self) {
+    return CSharp_SCIStringInput_isValid__SWIG_0(self) ? VALIDATION_VALID : VALIDATION_INVALID;
+}
+EXPORT wch* CSharp_SCIStringInput_getValidationMessage(Obj* self) { return ret_str(ti(self) ? problem(ti(self), ti(self)->value) : ""); }
+
+// ---- wizard page components (SCIWizardComponentBuilder) ----
+
+struct Builder : Obj {
+    Enumer* list;
+    Builder() : Obj("SCIWizardComponentBuilder") { list = new Enumer(); }
+    ~Builder() { release(list); }
+};
+static Builder* bld(Obj* o) { return dynamic_cast<Builder*>(o); }
+// WizardComponentType values.
+enum { C_TITLE = 0, C_TEXT = 1, C_IMAGE = 2, C_BUTTON = 4, C_SPINNER = 5, C_TEXTFIELD = 7, C_CHECKBOX = 9,
+       C_PROGRESS = 10, C_MUSIC_SHARE_LIST = 24 };
+
+// Adds a component to the page: its type, its text and the wizard input it answers.
+PropBag* add_component(Enumer* list, int type, const std::string& text, int input) {
+    PropBag* b = new_propbag();
+    b->i[const_str("WIZARD_COMPONENT_KEY_TYPE")] = type;
+    if (!text.empty()) b->s[const_str("WIZARD_COMPONENT_KEY_VALUE")] = text;
+    if (input >= 0) b->i["WizInput"] = input;
+    list->add(b);
+    release(b);
+    return b;
+}
+static Obj* added(Obj* self, int type, const std::string& text, int input) {
+    Builder* b = bld(self);
+    return b ? give(add_component(b->list, type, text, input)) : nullptr;
+}
+EXPORT Obj* CSharp_createSCIWizardComponentBuilder() { return new Builder(); }
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_addTitleComponent(Obj* self, const wch* t) { return added(self, C_TITLE, u8(t), -1); }
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_addTextComponent(Obj* self, const wch* t) { return added(self, C_TEXT, u8(t), -1); }
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_addButtonComponent(Obj* self, const wch* t, int input) { return added(self, C_BUTTON, u8(t), input); }
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_addImageButtonComponent(Obj* self, const wch* t, const wch* image, int input) {
+    Obj* b = added(self, C_BUTTON, u8(t), input);
+    if (PropBag* p = dynamic_cast<PropBag*>(b)) p->s["image"] = u8(image);
+    return b;
+}
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_addTextFieldComponent(Obj* self, const wch* t, int input) { return added(self, C_TEXTFIELD, u8(t), input); }
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_addCheckboxComponent(Obj* self, const wch* t, int input) { return added(self, C_CHECKBOX, u8(t), input); }
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_addSpinnerComponent(Obj* self) { return added(self, C_SPINNER, "", -1); }
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_addProgressComponent(Obj* self, int value) {
+    Obj* b = added(self, C_PROGRESS, "", -1);
+    if (PropBag* p = dynamic_cast<PropBag*>(b)) p->i[const_str("WIZARD_COMPONENT_KEY_VALUE")] = value;
+    return b;
+}
+// The music shares of the household as a list component.
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_addMusicShareListComponent(Obj* self) {
+    Obj* b = added(self, C_MUSIC_SHARE_LIST, "", -1);
+    PropBag* p = dynamic_cast<PropBag*>(b);
+    if (p && g_hh) {
+        StrArray* names = new_strarray();
+        for (Share* s : g_hh->shares) names->v.push_back(s->path);
+        p->o["shares"] = names;
+    }
+    return b;
+}
+EXPORT Obj* CSharp_SCIWizardComponentBuilder_getEnumerator(Obj* self) {
+    Builder* b = bld(self);
+    if (!b) return nullptr;
+    Enumer* e = new Enumer();
+    for (Obj* o : b->list->items) e->add(o);
+    return e;
+}
+
+// ---- a custom sub-wizard's defaults (a program's sub-wizard calls these for what it leaves) ----
+
+EXPORT sbool CSharp_SCICustomSubWizard_canClientCancelWizard(Obj*) { return 1; }
+EXPORT sbool CSharp_SCICustomSubWizard_canClientTransitionToNextState(Obj*) { return 1; }
+EXPORT sbool CSharp_SCICustomSubWizard_canClientTransitionToPreviousState(Obj*) { return 1; }
+EXPORT int CSharp_SCICustomSubWizard_getNextStateID(Obj*) { return const_int("SC_WIZSTATE_SUBWIZ_COMPLETE"); }
+EXPORT Obj* CSharp_SCICustomSubWizard_getPropertyBag(Obj* self) {
+    if (!self) return nullptr;
+    Obj* b = self->ptrFields["bag"];
+    if (!b) { b = new_propbag(); self->ptrFields["bag"] = b; }
+    return give(b);
+}
+EXPORT wch* CSharp_SCICustomSubWizard_getRecommendedLabelForNextState(Obj*) { return ret_str("Next"); }
+EXPORT wch* CSharp_SCICustomSubWizard_getRecommendedLabelForPreviousState(Obj*) { return ret_str("Back"); }
+EXPORT sbool CSharp_SCICustomSubWizard_isStateDone(Obj*) { return 0; }
+EXPORT void CSharp_SCICustomSubWizard_raiseEvent(Obj*, const wch*) {}
+
+// ---- the sub calibrator (a sub's level and phase, set on the room) ----
+
+struct SubCal : Obj {
+    Device* dev;
+    int phase = 0;
+    bool playing = false;
+    explicit SubCal(Device* d) : Obj("SCISubCalibrator"), dev(d) {}
+};
+Obj* new_sub_calibrator(Device* d) { return new SubCal(d); }
+static SubCal* sc(Obj* o) { return dynamic_cast<SubCal*>(o); }
+EXPORT void CSharp_SCISubCalibrator_play(Obj* self) {
+    if (SubCal* s = sc(self)) { s->playing = true; fire(s, "SCISUBCALIBRATOR_ONSTATECHANGED_EVENT"); }
+}
+EXPORT void CSharp_SCISubCalibrator_stop(Obj* self) {
+    if (SubCal* s = sc(self)) { s->playing = false; fire(s, "SCISUBCALIBRATOR_ONSTATECHANGED_EVENT"); }
+}
+EXPORT void CSharp_SCISubCalibrator_setSubLevelIndex(Obj* self, int i) {
+    SubCal* s = sc(self);
+    if (s && s->dev) s->dev->subGain = i < -15 ? -15 : i > 15 ? 15 : i;
+}
+EXPORT int CSharp_SCISubCalibrator_getPhase(Obj* self) { return sc(self) ? sc(self)->phase : 0; }
+
+// ---- app reporting: views opened and interactions, counted ----
+
+struct Reporting : Obj {
+    std::map<int, int> opened;
+    int interactions = 0;
+    Reporting() : Obj("SCIAppReporting") {}
+};
+static Reporting* g_reporting = nullptr;
+EXPORT Obj* CSharp_getAppReportingInstance() {
+    if (!g_reporting) { g_reporting = new Reporting(); keep(g_reporting); }
+    return give(g_reporting);
+}
+static Reporting* rep(Obj* o) { return dynamic_cast<Reporting*>(o); }
+EXPORT void CSharp_SCIAppReporting_viewOpen__SWIG_0(Obj* self, int view) { if (Reporting* r = rep(self)) r->opened[view]++; }
+EXPORT void CSharp_SCIAppReporting_viewOpen__SWIG_1(Obj* self, int view, const wch*) { CSharp_SCIAppReporting_viewOpen__SWIG_0(self, view); }
+EXPORT void CSharp_SCIAppReporting_viewClose__SWIG_0(Obj* self, int view) {
+    if (Reporting* r = rep(self)) if (r->opened[view] > 0) r->opened[view]--;
+}
+EXPORT void CSharp_SCIAppReporting_interaction(Obj* self, int, int, int) { if (Reporting* r = rep(self)) r->interactions++; }
+EXPORT sbool CSharp_SCIAppReporting_isAppReportingEnabled(Obj*) { return g_hh && g_hh->usageData; }
+
+// ---- fixed SC URI categories: a room's settings pages ----
+
+EXPORT sbool CSharp_SCLibMatchesFixedSCUriCategory(const wch* uri, int category) {
+    std::string u = u8(uri);
+    // SC_SCURICATEGORY_Settings_Device is a room's settings page.
+    return category == 0 && u.compare(0, 8, "sc:room:") == 0;
+}
