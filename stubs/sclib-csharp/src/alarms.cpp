@@ -164,9 +164,23 @@ EXPORT int CSharp_SCIDateTimeManager_getTimeStatus(Obj*) {
     return g_hh->settings["timesource"] == "manual" ? 4 : 2;   // SCTIMESTATUS_MANUAL / INTERNET
 }
 EXPORT sbool CSharp_SCIDateTimeManager_isTimeAvailable(Obj*) { return g_hh != nullptr; }
+// The program's PlatformDateTimeProvider formats a date and time when it has that method
+// (slot 3); the formats are -1 for a part it leaves out.
+typedef wch* (*PlatformFormatFn)(void* date, int dateFormat, int timeFormat);
+static bool platform_format(SysTime* s, int df, int tf, std::string& out) {
+    Director* p = lib_director("m_pPlatformDateTimeProvider");
+    PlatformFormatFn f = p ? (PlatformFormatFn)p->fn(3) : nullptr;
+    if (!f) return false;
+    addref(s);
+    wch* r = f(s, df, tf);
+    out = u8(r);
+    if (r) free_managed_str(r);
+    return !out.empty();
+}
 EXPORT wch* CSharp_SCIDateTimeManager_getFormattedLocalDate__SWIG_0(Obj*) {
     SysTime* s = systime_of(local_now());
-    std::string r = fmt_date(s->t);
+    std::string r;
+    if (!platform_format(s, g_hh ? g_hh->dateFormat : 0, -1, r)) r = fmt_date(s->t);
     release(s);
     return ret_str(r);
 }
@@ -180,7 +194,8 @@ EXPORT wch* CSharp_SCIDateTimeManager_getFormattedLocalDate__SWIG_1(Obj*, sbool 
 }
 EXPORT wch* CSharp_SCIDateTimeManager_getFormattedLocalTime(Obj*) {
     SysTime* s = systime_of(local_now());
-    std::string r = fmt_time(s->t.tm_hour, s->t.tm_min);
+    std::string r;
+    if (!platform_format(s, -1, g_hh ? g_hh->timeFormat : 0, r)) r = fmt_time(s->t.tm_hour, s->t.tm_min);
     release(s);
     return ret_str(r);
 }

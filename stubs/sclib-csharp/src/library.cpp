@@ -38,7 +38,7 @@ Director* lib_director(const char* field) { return dynamic_cast<Director*>(lib_p
 
 // ---- init and term ----
 
-typedef void (*LogFn)(int level, const wch* msg);
+typedef void (*LogFn)(const wch* module, int level, const wch* msg);
 
 EXPORT Obj* CSharp_SCLibInit(Obj* params) {
     if (g_lib) return g_lib;
@@ -51,8 +51,10 @@ EXPORT Obj* CSharp_SCLibInit(Obj* params) {
         // No household to be had: the library runs with none (the program offers setup).
         Director* log = lib_director("m_pLoggerCB");
         if (log && log->fn(0)) {
-            wch* m = tmp_wstr("sclib-csharp stand-in: cannot read " + data_file_path());
-            ((LogFn)log->fn(0))(2, m);
+            wch* mod = tmp_wstr("sclib-csharp");
+            wch* m = tmp_wstr("stand-in: cannot read the household data file " + data_file_path());
+            ((LogFn)log->fn(0))(mod, 2, m);
+            free_wstr(mod);
             free_wstr(m);
         }
     }

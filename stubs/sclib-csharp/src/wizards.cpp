@@ -399,12 +399,6 @@ EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard(Obj*, con
 EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup_wizard(); }
 EXPORT Obj* CSharp_SCISystem_createSetupWizard(Obj*) { return setup_wizard(); }
 
-// Music library setup: the program's own sub-wizard does the work.
-Obj* CSharp_SCIHousehold_createMusicLibrarySetupWizard(Obj*) {
-    return make("SCIWizard", "", {{"library", "Music Library", "", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
-                                   {"done", "Music Library", "Your music library is set up."}});
-}
-
 // Stereo pair: the second room chosen joins the first as its pair.
 EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
     Device* first = dynamic_cast<Device*>(self);
@@ -430,26 +424,6 @@ EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
     return w;
 }
 EXPORT void CSharp_SCIStereoPairWizard_setSecondDeviceID(Obj* self, const wch* id) { if (Wizard* w = wz(self)) w->props["seconddevice"] = u8(id); }
-
-// Submitting diagnostics: the confirmation number comes from the household and the time.
-Obj* CSharp_SCILibrary_createSubmitDiagsWizard(Obj*) {
-    return make("SCISubmitDiagsWizard", "SCISUBMITDIAGSWIZARD",
-                {{"intro", "Submit Diagnostics", "Send a report on your system's state."},
-                 {"done", "Submit Diagnostics", "Your report was submitted."}},
-                [](Wizard* w) {
-                    unsigned long h = 5381;
-                    for (char c : (g_hh ? g_hh->id : std::string())) h = h * 33 + (unsigned char)c;
-                    h = (h ^ (unsigned long)(g_hh ? g_hh->now() : 0)) % 10000000;
-                    w->props["confirmation"] = std::to_string(h);
-                });
-}
-
-// Language: the choice becomes the library's language.
-Obj* CSharp_SCILibrary_createLanguageWizard(Obj*) {
-    return make("SCIWizard", "", {{"language", "Language", "Choose a language.", "Next", "Back", {"en-US"}},
-                                  {"done", "Language", "The language is set."}},
-                [](Wizard* w) { if (g_hh && w->sel[0] == 0) g_hh->settings["language"] = "en-US"; });
-}
 
 // ---- the setup, music service and online update wizards' own members: what is set reads back ----
 
