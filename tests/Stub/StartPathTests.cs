@@ -54,6 +54,11 @@ namespace Welratra.Tests.Stub
                 }
                 Assert.Equal(new[] { "Kitchen", "Den", "Porch" }, rooms);
                 Assert.Equal("Porch", household.lookupDevice("R3").getTitle());
+
+                SCIStringArray group = SCIZoneGroupMgr.getInterface(household).getZoneGroupNameForID("g1");
+                Assert.Equal(2u, group.size());
+                Assert.Equal("Kitchen", group.getAt(0));
+                Assert.Equal("Porch", group.getAt(1));
             }
             finally
             {

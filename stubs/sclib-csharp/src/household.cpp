@@ -77,7 +77,7 @@ EXPORT wch* CSharp_SCIHousehold_getCurrentZoneGroupID(Obj* self) {
     return str(g ? g->id : "");
 }
 
-EXPORT void CSharp_SCIHousehold_setCurrentZoneGroup(Obj* self, const wch* id, const wch* /*reason*/) {
+EXPORT void CSharp_SCIHousehold_setCurrentZoneGroup(Obj* self, const wch* id, const wch*) {
     Household* h = hh(self);
     if (!h || !h->group(u8(id)) || h->currentGroup == u8(id)) return;
     h->currentGroup = u8(id);
@@ -118,7 +118,6 @@ EXPORT Obj* CSharp_SCIHousehold_getAlarmManager(Obj* self) { return hh(self) ? g
 EXPORT Obj* CSharp_SCIHousehold_getDateTimeManager(Obj* self) { return hh(self) ? give(hh(self)->dateTimeMgr) : nullptr; }
 EXPORT Obj* CSharp_SCIHousehold_getShareManager(Obj* self) { return hh(self) ? give(hh(self)->shareMgr) : nullptr; }
 EXPORT Obj* CSharp_SCIHousehold_getIndexManager(Obj* self) { return hh(self) ? give(hh(self)->indexMgr) : nullptr; }
-EXPORT Obj* CSharp_SCIHousehold_queryInterface(Obj* self, const wch* ifc) { return qi_owned(self, u8(ifc)); }
 
 // ---- SCIZoneGroupMgr ----
 

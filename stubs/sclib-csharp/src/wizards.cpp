@@ -397,7 +397,6 @@ EXPORT Obj* CSharp_SCIHousehold_createMusicServiceReauthorizeAccountWizard(Obj*,
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangePasswordWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup_wizard(); }
-EXPORT Obj* CSharp_SCISystem_createSetupWizard(Obj*) { return setup_wizard(); }
 
 // Stereo pair: the second room chosen joins the first as its pair.
 EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
