@@ -102,6 +102,7 @@ bool Obj::is(const std::string& ifc) const {
 Obj* Obj::qi(const std::string& ifc) { return is(ifc) ? this : nullptr; }
 
 void obj_track(Obj* o) { g_live.insert(o); }
+int live_object_count() { return (int)g_live.size(); }
 static void track(Obj* o) { g_live.insert(o); }
 
 void addref(Obj* o) {

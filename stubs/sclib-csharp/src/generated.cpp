@@ -777,7 +777,6 @@ EXPORT wch* CSharp_SCIHOUSEHOLD_INTERFACE_get() { return ret_str(const_str("SCIH
 EXPORT wch* CSharp_SCIHOUSEHOLD_ONASSOCIATEDDEVICECHANGED_EVENT_get() { return ret_str(const_str("SCIHOUSEHOLD_ONASSOCIATEDDEVICECHANGED_EVENT")); }
 EXPORT wch* CSharp_SCIHOUSEHOLD_ONCURRENTZONEGROUPCHANGED_EVENT_get() { return ret_str(const_str("SCIHOUSEHOLD_ONCURRENTZONEGROUPCHANGED_EVENT")); }
 EXPORT wch* CSharp_SCIHOUSEHOLD_ONSEARCHABLESLISTCHANGED_EVENT_get() { return ret_str(const_str("SCIHOUSEHOLD_ONSEARCHABLESLISTCHANGED_EVENT")); }
-EXPORT wch* CSharp_SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT_get() { return ret_str(const_str("SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT")); }
 EXPORT wch* CSharp_SCIHOUSEHOLD_ONZONEGROUPSCHANGED_EVENT_get() { return ret_str(const_str("SCIHOUSEHOLD_ONZONEGROUPSCHANGED_EVENT")); }
 EXPORT wch* CSharp_SCIINDEXMANAGER_INTERFACE_get() { return ret_str(const_str("SCIINDEXMANAGER_INTERFACE")); }
 EXPORT wch* CSharp_SCIINDEXMANAGER_ONINDEXERROR_EVENT_get() { return ret_str(const_str("SCIINDEXMANAGER_ONINDEXERROR_EVENT")); }
@@ -1127,13 +1126,6 @@ EXPORT void CSharp_SCIActionDelegateSwigBase_director_connect(Obj* o, void* d0) 
 EXPORT void CSharp_SCIActionDelegateSwigBase_object_connect(Obj* o, void* gch) { if (Director* d = dynamic_cast<Director*>(o)) d->gch = gch; }
 EXPORT void* CSharp_SCIActionDescriptor_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIActionDescriptor(Obj* o) { release(o); }
-EXPORT void* CSharp_SCIActionFactory_SWIGUpcast(void* p) { return p; }
-EXPORT void CSharp_delete_SCIActionFactory(Obj* o) { release(o); }
-EXPORT void* CSharp_SCIActionFactorySwigBase_SWIGUpcast(void* p) { return p; }
-EXPORT void CSharp_delete_SCIActionFactorySwigBase(Obj* o) { release(o); }
-EXPORT Obj* CSharp_new_SCIActionFactorySwigBase() { return new_director("SCIActionFactorySwigBase"); }
-EXPORT void CSharp_SCIActionFactorySwigBase_director_connect(Obj* o, void* d0, void* d1, void* d2, void* d3, void* d4, void* d5, void* d6, void* d7, void* d8, void* d9, void* d10, void* d11, void* d12, void* d13, void* d14, void* d15, void* d16, void* d17, void* d18, void* d19, void* d20, void* d21, void* d22, void* d23, void* d24, void* d25, void* d26, void* d27) { director_connect(o, {d0, d1, d2, d3, d4, d5, d6, d7, d8, d9, d10, d11, d12, d13, d14, d15, d16, d17, d18, d19, d20, d21, d22, d23, d24, d25, d26, d27}); }
-EXPORT void CSharp_SCIActionFactorySwigBase_object_connect(Obj* o, void* gch) { if (Director* d = dynamic_cast<Director*>(o)) d->gch = gch; }
 EXPORT void* CSharp_SCIActionOnGroupDescriptor_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIActionOnGroupDescriptor(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIActionSwigBase_SWIGUpcast(void* p) { return p; }
@@ -1157,8 +1149,6 @@ EXPORT void* CSharp_SCIAppReporting_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIAppReporting(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIArray_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIArray(Obj* o) { release(o); }
-EXPORT void* CSharp_SCIArtworkCacheManager_SWIGUpcast(void* p) { return p; }
-EXPORT void CSharp_delete_SCIArtworkCacheManager(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIArtworkData_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIArtworkData(Obj* o) { release(o); }
 EXPORT void CSharp_SCIArtworkData_subscribe(Obj* o, Obj* s) { subscribe(o, s); }
@@ -1238,8 +1228,6 @@ EXPORT void* CSharp_SCIIndexManager_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIIndexManager(Obj* o) { release(o); }
 EXPORT void CSharp_SCIIndexManager_subscribe(Obj* o, Obj* s) { subscribe(o, s); }
 EXPORT void CSharp_SCIIndexManager_unsubscribe(Obj* o, Obj* s) { unsubscribe(o, s); }
-EXPORT void* CSharp_SCIInfoViewTextPaneMetadata_SWIGUpcast(void* p) { return p; }
-EXPORT void CSharp_delete_SCIInfoViewTextPaneMetadata(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIInput_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIInput(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIIntegerSettingsProperty_SWIGUpcast(void* p) { return p; }
@@ -1250,8 +1238,6 @@ EXPORT void* CSharp_SCIMusicServiceWizard_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIMusicServiceWizard(Obj* o) { release(o); }
 EXPORT void* CSharp_SCINetstartScanListEntry_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCINetstartScanListEntry(Obj* o) { release(o); }
-EXPORT void* CSharp_SCINetworkManagement_SWIGUpcast(void* p) { return p; }
-EXPORT void CSharp_delete_SCINetworkManagement(Obj* o) { release(o); }
 EXPORT void* CSharp_SCINetworkManagementDelegate_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCINetworkManagementDelegate(Obj* o) { release(o); }
 EXPORT void* CSharp_SCINetworkManagementDelegateSwigBase_SWIGUpcast(void* p) { return p; }
@@ -1425,9 +1411,6 @@ EXPORT void CSharp_delete_SCLibLogCallback(Obj* o) { release(o); }
 EXPORT Obj* CSharp_new_SCLibLogCallback() { return new_director("SCLibLogCallback"); }
 EXPORT void CSharp_SCLibLogCallback_director_connect(Obj* o, void* d0) { director_connect(o, {d0}); }
 EXPORT void CSharp_delete_SCLibParameters(Obj* o) { release(o); }
-EXPORT void CSharp_delete_SCLibTruncatedStringsCallback(Obj* o) { release(o); }
-EXPORT Obj* CSharp_new_SCLibTruncatedStringsCallback() { return new_director("SCLibTruncatedStringsCallback"); }
-EXPORT void CSharp_SCLibTruncatedStringsCallback_director_connect(Obj* o, void* d0, void* d1) { director_connect(o, {d0, d1}); }
 EXPORT void CSharp_SCLibParameters_m_sJFFSRoot_set(Obj* p, const wch* v) { param_set_str(p, "m_sJFFSRoot", v); }
 EXPORT wch* CSharp_SCLibParameters_m_sJFFSRoot_get(Obj* p) { return param_get_str(p, "m_sJFFSRoot"); }
 EXPORT void CSharp_SCLibParameters_m_sAnacapaConfFilePath_set(Obj* p, const wch* v) { param_set_str(p, "m_sAnacapaConfFilePath", v); }

@@ -226,6 +226,7 @@ EXPORT Obj* CSharp_SCIZoneGroupMgr_getZoneGroupNameForID(Obj*, const wch* groupI
 
 EXPORT wch* CSharp_SCIZoneGroup_getID(Obj* self) { return str(grp(self) ? grp(self)->id : ""); }
 EXPORT Obj* CSharp_SCIZoneGroup_getPrimaryDevice(Obj* self) { return grp(self) ? give(grp(self)->coordinator()) : nullptr; }
+EXPORT Obj* CSharp_SCIZoneGroup_getMasterDevice(Obj* self) { return CSharp_SCIZoneGroup_getPrimaryDevice(self); }
 EXPORT Obj* CSharp_SCIZoneGroup_getDevice(Obj* self, const wch* id) {
     Group* g = grp(self);
     if (g)

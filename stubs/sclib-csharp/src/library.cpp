@@ -6,10 +6,11 @@ struct Library : Obj {
     Obj* params = nullptr;
     Obj* actionFactory = nullptr;
     std::string hostDeviceId;
-    Library() : Obj("SCILibrary") { also = {"SCISystem", "SCIDebug"}; }
+    Library() : Obj("SCILibrary") { also = {"SCISystem", "SCIDebug", "SCINetworkManagement", "SCIDealerMode"}; }
 };
 
 Library* g_lib = nullptr;
+int g_generation = 0;
 void free_kept();
 Obj* new_strarray_obj();
 
@@ -42,6 +43,7 @@ typedef void (*LogFn)(const wch* module, int level, const wch* msg);
 
 EXPORT Obj* CSharp_SCLibInit(Obj* params) {
     if (g_lib) return g_lib;
+    g_generation++;
     g_lib = new Library();
     keep(g_lib);
     addref(params);

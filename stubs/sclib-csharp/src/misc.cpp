@@ -39,10 +39,8 @@ static const char kBlankSvg[] = "<svg xmlns=\"http://www.w3.org/2000/svg\" width
 
 struct ResourceHelper : Obj { ResourceHelper() : Obj("SCIResourceHelper") {} };
 static ResourceHelper* g_helper = nullptr;
-EXPORT Obj* CSharp_getSCIResourceHelper() {
-    if (!g_helper) { g_helper = new ResourceHelper(); keep(g_helper); }
-    return give(g_helper);
-}
+static int g_helperMade = 0;
+EXPORT Obj* CSharp_getSCIResourceHelper() { return give(per_library(g_helper, g_helperMade)); }
 EXPORT Obj* CSharp_SCIResourceHelper_getPNGImageBytes(Obj*, const wch*, int) {
     Buf* b = new Buf();
     b->data.assign(kBlankPng, kBlankPng + sizeof kBlankPng);
@@ -234,10 +232,8 @@ struct Reporting : Obj {
     Reporting() : Obj("SCIAppReporting") {}
 };
 static Reporting* g_reporting = nullptr;
-EXPORT Obj* CSharp_getAppReportingInstance() {
-    if (!g_reporting) { g_reporting = new Reporting(); keep(g_reporting); }
-    return give(g_reporting);
-}
+static int g_reportingMade = 0;
+EXPORT Obj* CSharp_getAppReportingInstance() { return give(per_library(g_reporting, g_reportingMade)); }
 static Reporting* rep(Obj* o) { return dynamic_cast<Reporting*>(o); }
 EXPORT void CSharp_SCIAppReporting_viewOpen__SWIG_0(Obj* self, int view) { if (Reporting* r = rep(self)) r->opened[view]++; }
 EXPORT void CSharp_SCIAppReporting_viewOpen__SWIG_1(Obj* self, int view, const wch*) { CSharp_SCIAppReporting_viewOpen__SWIG_0(self, view); }

@@ -176,6 +176,8 @@ static QueueItem item_of(const std::string& v) {
 }
 
 bool load_household(const std::string& path) {
+    // A household read again replaces the one there was; objects of the old one stay until
+    // SCLibTerm, as the program may still hold them.
     g_hh = new Household();
     std::ifstream in(path);
     if (!in) return false;

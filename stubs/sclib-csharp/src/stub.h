@@ -152,6 +152,14 @@ Director* action_factory();
 // when it has completed, with the answers the action left in ctx's property bag.
 int perform_ui(ActionCtx* ctx, Obj* uiAction, std::function<void(ActionCtx*)> then);
 
+// Counts SCLibInit calls: an object a file keeps for the library's life is made again when the
+// library it was made for has gone.
+extern int g_generation;
+template <class T> T* per_library(T*& cache, int& made) {
+    if (!cache || made != g_generation) { cache = new T(); keep(cache); made = g_generation; }
+    return cache;
+}
+
 // The library object and the parameters the program set at SCLibInit.
 struct Library;
 extern Library* g_lib;
