@@ -381,7 +381,9 @@ static std::string recurrence_text(const std::string& r, int form) {
     std::string t = it != names.end() ? it->second : r;
     return form == 1 && t.size() > 3 && it != names.end() && r != "ONCE" ? t.substr(0, 3) + "." : t;
 }
-EXPORT wch* CSharp_SCIAlarm_getRecurrenceText__SWIG_0(Obj* self) { return ret_str(al(self) ? recurrence_text(al(self)->recurrence, 0) : ""); }
+static std::string days_text(int days);
+static int days_of(const std::string& r);
+EXPORT wch* CSharp_SCIAlarm_getRecurrenceText__SWIG_0(Obj* self) { return ret_str(al(self) ? days_text(days_of(al(self)->recurrence)) : ""); }
 EXPORT wch* CSharp_SCIAlarm_getRecurrenceText__SWIG_1(Obj* self, int form) { return ret_str(al(self) ? recurrence_text(al(self)->recurrence, form) : ""); }
 
 // Saving writes the edited copy over the stored alarm of its id, or stores a new one.
@@ -478,3 +480,63 @@ EXPORT Obj* CSharp_SCIHousehold_createSetUsageDataShareOptionOp(Obj*, sbool on) 
         return SC_RET_OK;
     });
 }
+
+// ---- an alarm's recurrence (SCIRecurrence): once, or on days of the week ----
+
+// The data file's recurrence codes: ONCE, DAILY, WEEKDAYS, WEEKENDS, or ON_ and the days'
+// numbers (0 Sunday .. 6 Saturday).
+static int days_of(const std::string& r) {
+    if (r == "DAILY") return 0x7F;
+    if (r == "WEEKDAYS") return 0x3E;
+    if (r == "WEEKENDS") return 0x41;
+    int m = 0;
+    if (r.compare(0, 3, "ON_") == 0)
+        for (char c : r.substr(3))
+            if (c >= '0' && c <= '6') m |= 1 << (c - '0');
+    return m;
+}
+static std::string code_of(int days) {
+    if (days == 0) return "ONCE";
+    if (days == 0x7F) return "DAILY";
+    if (days == 0x3E) return "WEEKDAYS";
+    if (days == 0x41) return "WEEKENDS";
+    std::string r = "ON_";
+    for (int d = 0; d < 7; d++)
+        if (days & (1 << d)) r += (char)('0' + d);
+    return r;
+}
+static std::string days_text(int days) {
+    static const char* names[] = {"Sun", "Mon", "Tue", "Wed", "Thu", "Fri", "Sat"};
+    std::string c = code_of(days);
+    if (c.compare(0, 3, "ON_") != 0) return recurrence_text(c, 0);
+    std::string t;
+    for (int d = 0; d < 7; d++)
+        if (days & (1 << d)) t += (t.empty() ? "" : ", ") + std::string(names[d]);
+    return t;
+}
+
+struct Recurrence : Obj {
+    int days = 0;
+    Recurrence() : Obj("SCIRecurrence") {}
+};
+static Recurrence* rc(Obj* o) { return dynamic_cast<Recurrence*>(o); }
+static Recurrence* recurrence(const std::string& code) { Recurrence* r = new Recurrence(); r->days = days_of(code); return r; }
+
+EXPORT Obj* CSharp_SCIRecurrence_create(const wch* code) { return recurrence(u8(code)); }
+EXPORT Obj* CSharp_SCIRecurrence_clone(Obj* self) { Recurrence* r = new Recurrence(); r->days = rc(self) ? rc(self)->days : 0; return r; }
+EXPORT wch* CSharp_SCIRecurrence_getStringRepresentation(Obj* self) { return ret_str(code_of(rc(self) ? rc(self)->days : 0)); }
+EXPORT wch* CSharp_SCIRecurrence_getText(Obj* self) { return ret_str(days_text(rc(self) ? rc(self)->days : 0)); }
+EXPORT int CSharp_SCIRecurrence_getRecurrenceType(Obj* self) { return rc(self) && rc(self)->days ? 1 : 0; }
+EXPORT void CSharp_SCIRecurrence_setRecurrenceType(Obj* self, int t) { if (Recurrence* r = rc(self)) if (t == 0) r->days = 0; }
+EXPORT void CSharp_SCIRecurrence_enableForDayOfWeek(Obj* self, int day, sbool on) {
+    Recurrence* r = rc(self);
+    if (!r || day < 0 || day > 6) return;
+    r->days = B(on) ? r->days | (1 << day) : r->days & ~(1 << day);
+}
+EXPORT sbool CSharp_SCIRecurrence_isEnabledForDayOfWeek(Obj* self, int day) { return rc(self) && day >= 0 && day < 7 && (rc(self)->days & (1 << day)); }
+EXPORT void CSharp_SCIRecurrence_enableAllDays(Obj* self) { if (Recurrence* r = rc(self)) r->days = 0x7F; }
+EXPORT void CSharp_SCIRecurrence_disableAllDays(Obj* self) { if (Recurrence* r = rc(self)) r->days = 0; }
+EXPORT sbool CSharp_SCIRecurrence_allDaysEnabled(Obj* self) { return rc(self) && rc(self)->days == 0x7F; }
+EXPORT sbool CSharp_SCIRecurrence_allDaysDisabled(Obj* self) { return !rc(self) || rc(self)->days == 0; }
+EXPORT Obj* CSharp_SCIAlarm_getRecurrence(Obj* self) { return al(self) ? recurrence(al(self)->recurrence) : nullptr; }
+EXPORT void CSharp_SCIAlarm_setRecurrence(Obj* self, Obj* r) { if (Alarm* a = al(self)) if (rc(r)) a->recurrence = code_of(rc(r)->days); }

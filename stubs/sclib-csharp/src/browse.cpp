@@ -4,19 +4,7 @@
 // music choices. A fixed SC URI is "sc:fixed:" and the SCFixedSCUriID member's name.
 #include "model.h"
 
-struct BItem : Obj {
-    std::string uri, title, subtitle, art;
-    bool canPush = false;
-    BItem() : Obj("SCIBrowseItem") {}
-};
-
-struct DataSource : Obj {
-    std::string uri, title, search;
-    std::vector<BItem*> items;
-    DataSource() : Obj("SCIBrowseDataSource") {}
-    ~DataSource() { clear(); }
-    void clear() { for (BItem* i : items) release(i); items.clear(); }
-};
+void fill(DataSource* ds);
 
 struct Stack : Obj {
     std::vector<DataSource*> levels;
@@ -99,7 +87,7 @@ static void stations(DataSource* ds) {
 }
 
 // Fills a data source with the children of its URI, from the household as it stands.
-static void fill(DataSource* ds) {
+void fill(DataSource* ds) {
     ds->clear();
     const std::string& u = ds->uri;
     if (!g_hh) return;
@@ -149,7 +137,26 @@ static void fill(DataSource* ds) {
     }
 }
 
+QueueMgr::QueueMgr(Group* g) : group(g) {
+    cls = "SCIPlayQueueMgr";
+    also = {"SCIBrowseDataSource"};
+    uri = "sc:queue:" + g->id;
+    title = "Queue";
+}
+QueueMgr* new_queue_mgr(Group* g) { return new QueueMgr(g); }
+
+void queue_changed(Group* g) {
+    fill(g->queueMgr);
+    fire(g->queueMgr, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT");
+}
+
 static DataSource* new_source(const std::string& uri, const std::string& title) {
+    // A group's queue is one data source, the group's own.
+    if (starts(uri, "sc:queue:") && g_hh)
+        if (Group* g = g_hh->group(uri.substr(9))) {
+            fill(g->queueMgr);
+            return (DataSource*)give(g->queueMgr);
+        }
     DataSource* ds = new DataSource();
     ds->uri = uri;
     ds->title = title;

@@ -20,7 +20,7 @@ Obj* Household::qi(const std::string& ifc) {
 
 Obj* Group::qi(const std::string& ifc) {
     if (ifc == "SCIGroupVolume") return gv;
-    if (queueMgr->is(ifc)) return queueMgr;
+    if (ifc == "SCIPlayQueueMgr") return (Obj*)queueMgr;
     if (np->is(ifc)) return np;
     return Obj::qi(ifc);
 }

@@ -96,6 +96,13 @@ struct TextInput : Obj {
 static TextInput* ti(Obj* o) { return dynamic_cast<TextInput*>(o); }
 enum { VALIDATION_VALID = 1, VALIDATION_INVALID = 3 };
 
+Obj* new_text_input(int maxChars, std::function<std::string(const std::string&)> check) {
+    TextInput* t = new TextInput();
+    t->maxChars = maxChars;
+    t->check = check;
+    return t;
+}
+
 // A music share's name: not empty, not too long, none of the characters a share name can't hold.
 EXPORT Obj* CSharp_createShareNameInput() {
     TextInput* t = new TextInput();

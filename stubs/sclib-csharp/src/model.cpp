@@ -28,7 +28,7 @@ GroupVolume::GroupVolume(Group* g) : Obj("SCIGroupVolume"), group(g) {
     keep(main);
 }
 
-Obj* new_queue_mgr(Group* g);
+QueueMgr* new_queue_mgr(Group* g);
 
 Group::Group(const std::string& i) : Obj("SCIZoneGroup"), id(i) {
     np = new NowPlaying(this);

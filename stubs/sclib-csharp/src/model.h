@@ -7,6 +7,7 @@
 
 struct Group;
 struct Device;
+struct QueueMgr;
 
 // A device's volume; the one with mainOf set is the group's (its members together).
 struct DeviceVolume : Obj {
@@ -73,7 +74,7 @@ struct Group : Obj {
     bool alarmRunning = false, snoozeRunning = false;
     NowPlaying* np;
     GroupVolume* gv;
-    Obj* queueMgr;                    // the queue as a browse data source (SCIPlayQueueMgr)
+    QueueMgr* queueMgr;               // the queue as a browse data source (SCIPlayQueueMgr)
     explicit Group(const std::string& i);
     Obj* qi(const std::string& ifc) override;
     Device* coordinator() const { return members.empty() ? nullptr : members[0]; }
@@ -135,3 +136,25 @@ extern Household* g_hh;
 bool load_household(const std::string& path);
 void free_household();
 std::string data_file_path();
+
+// Browsing: an item, a data source (a URI's children) and a group's queue as a data source.
+struct BItem : Obj {
+    std::string uri, title, subtitle, art;
+    bool canPush = false;
+    BItem() : Obj("SCIBrowseItem") {}
+};
+
+struct DataSource : Obj {
+    std::string uri, title, search;
+    std::vector<BItem*> items;
+    DataSource() : Obj("SCIBrowseDataSource") {}
+    ~DataSource() { clear(); }
+    void clear() { for (BItem* i : items) release(i); items.clear(); }
+};
+
+struct QueueMgr : DataSource {
+    Group* group;
+    explicit QueueMgr(Group* g);
+};
+// The queue's items are read again and its sinks told (onBrowseChanged).
+void queue_changed(Group* g);

@@ -204,7 +204,7 @@ static bool skip(Group* g, int by) {
     }
     g->current = n;
     g->positionSecs = 0;
-    for (Obj* q : {g->queueMgr}) fire(q, "SCIBROWSEDATASOURCE_ONQUEUECURRENTITEMCHANGED_EVENT");
+    fire((Obj*)g->queueMgr, "SCIBROWSEDATASOURCE_ONQUEUECURRENTITEMCHANGED_EVENT");
     return true;
 }
 EXPORT Obj* CSharp_SCINowPlayingTransport_createNextTrackOp__SWIG_0(Obj* self) {
@@ -492,12 +492,6 @@ EXPORT int CSharp_SCIDeviceVolume_setMute(Obj* self, sbool mute) {
 
 // ---- the queue: SCIPlayQueueMgr (a browse data source of the group's queue) ----
 
-struct QueueMgr : Obj {
-    Group* group;
-    explicit QueueMgr(Group* g) : Obj("SCIPlayQueueMgr"), group(g) { also = {"SCIBrowseDataSource"}; }
-};
-
-Obj* new_queue_mgr(Group* g) { return new QueueMgr(g); }
 static Group* qg(Obj* o) {
     QueueMgr* q = dynamic_cast<QueueMgr*>(o);
     return q ? q->group : nullptr;
@@ -516,6 +510,17 @@ EXPORT wch* CSharp_SCIPlayQueueMgr_getTrackCountTitle(Obj* self) {
     Group* g = qg(self);
     size_t n = g ? g->queue.size() : 0;
     return ret_str(std::to_string(n) + (n == 1 ? " track" : " tracks"));
+}
+// A saved queue's name: not empty and within the library's length for a playlist name.
+static const int kPlaylistMaxUtf8 = 100;
+Obj* new_text_input(int maxChars, std::function<std::string(const std::string&)> check);
+EXPORT int CSharp_SCILibrary_getWelratraPlaylistMaxUTF8Length(Obj*) { return kPlaylistMaxUtf8; }
+EXPORT Obj* CSharp_SCIPlayQueueMgr_getWelratraPlaylistValidator(Obj*) {
+    return new_text_input(kPlaylistMaxUtf8, [](const std::string& v) -> std::string {
+        if (v.find_first_not_of(" \t") == std::string::npos) return "Enter a name for the playlist.";
+        if ((int)v.size() > kPlaylistMaxUtf8) return "The name is too long.";
+        return "";
+    });
 }
 EXPORT Obj* CSharp_SCIPlayQueueMgr_createSaveToWelratraPlaylistOp(Obj* self, const wch* title, const wch* id) {
     Group* g = qg(self);
@@ -539,7 +544,7 @@ EXPORT Obj* CSharp_SCIPlayQueueMgr_createRemoveAllItemsOp(Obj* self, uint32_t) {
         g->queue.clear();
         g->current = 0;
         if (g->source == "queue") g->state = "stopped";
-        fire(g->queueMgr, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT");
+        queue_changed(g);
         fire(g->np, "SCINOWPLAYING_ONMUSICCHANGED_EVENT");
         return SC_RET_OK;
     });
@@ -552,7 +557,7 @@ EXPORT Obj* CSharp_SCIPlayQueueMgr_createRemoveItemsOp(Obj* self, uint32_t start
         g->queue.erase(g->queue.begin() + start, g->queue.begin() + end);
         if (g->current >= (int)end) g->current -= (int)(end - start);
         else if (g->current >= (int)start) g->current = (int)start < (int)g->queue.size() ? (int)start : 0;
-        fire(g->queueMgr, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT");
+        queue_changed(g);
         fire(g->np, "SCINOWPLAYING_ONMUSICCHANGED_EVENT");
         return SC_RET_OK;
     });
@@ -567,7 +572,7 @@ EXPORT Obj* CSharp_SCIPlayQueueMgr_createReorderItemsOp(Obj* self, uint32_t from
         size_t at = to > from ? to - count : to;
         if (at > g->queue.size()) at = g->queue.size();
         g->queue.insert(g->queue.begin() + at, moved.begin(), moved.end());
-        fire(g->queueMgr, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT");
+        queue_changed(g);
         return SC_RET_OK;
     });
 }
