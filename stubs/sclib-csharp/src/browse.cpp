@@ -3,6 +3,7 @@
 // playlists, radio stations, each group's queue), settings (rooms, shares, alarms) and the alarm
 // music choices. A fixed SC URI is "sc:fixed:" and the SCFixedSCUriID member's name.
 #include "model.h"
+#include <cctype>
 
 void fill(DataSource* ds);
 

@@ -2,6 +2,7 @@
 // ratings and sleep timer (SCINowPlaying*), group and room volume and mute (SCIGroupVolume,
 // SCIDeviceVolume), and the queue (SCIPlayQueueMgr).
 #include "model.h"
+#include <algorithm>
 
 StrArray* new_strarray();
 PropBag* new_propbag();
