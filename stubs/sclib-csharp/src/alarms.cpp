@@ -414,9 +414,60 @@ EXPORT Obj* CSharp_SCIAlarm_createSaveAlarmOp(Obj* self) {
     return make_op("SCIOpAlarmSave", [a](Op*) { uint16_t r = save_alarm(a); release(a); return r; });
 }
 
+// ---- the music index: a change to the shares indexes them again ----
+
+static bool g_indexing = false, g_preparing = false;
+// Indexing runs on the library's queue; when it is done the index manager's sinks hear onIndex.
+static void start_indexing() {
+    if (!g_hh || g_indexing) return;
+    g_indexing = true;
+    g_preparing = false;
+    Obj* im = g_hh->indexMgr;
+    post([im]() {
+        g_indexing = false;
+        if (g_hh && g_hh->indexMgr == im) {
+            g_hh->settings["indexed"] = std::to_string(g_hh->shares.size());
+            fire(im, "SCIINDEXMANAGER_ONINDEX_EVENT");
+        }
+    });
+}
+EXPORT sbool CSharp_SCIIndexManager_isIndexingInProgress(Obj*) { return g_indexing || g_preparing; }
+EXPORT sbool CSharp_SCIIndexManager_isIndexingScheduled(Obj*) { return g_hh && g_hh->settings["indextime"] != ""; }
+EXPORT void CSharp_SCIIndexManager_setPreparingForIndexing(Obj*) { g_preparing = true; }
+EXPORT wch* CSharp_SCIIndexManager_getErrorMessage(Obj*) { return ret_str(""); }
+EXPORT Obj* CSharp_SCIIndexManager_createUpdateMusicIndexOp(Obj*, const wch*) {
+    return make_op("SCIOp", [](Op*) -> uint16_t {
+        if (!g_hh) return SC_RET_FAIL;
+        start_indexing();
+        return SC_RET_OK;
+    });
+}
+// The daily index refresh time, a household setting (HH:MM).
+EXPORT Obj* CSharp_SCIIndexManager_getIndexingTime(Obj*) {
+    int h = 2, m = 0;
+    if (g_hh) sscanf(g_hh->settings["indextime"].c_str(), "%d:%d", &h, &m);
+    return new TimeVal(h, m, 0);
+}
+EXPORT Obj* CSharp_SCIIndexManager_createSetDailyIndexRefreshTimeOp(Obj*, Obj* t) {
+    TimeVal* v = tv(t);
+    int h = v ? v->h : -1, m = v ? v->m : 0;
+    return make_op("SCIOp", [h, m](Op*) -> uint16_t {
+        if (!g_hh || h < 0 || h > 23) return SC_RET_FAIL;
+        char b[8];
+        snprintf(b, sizeof b, "%02d:%02d", h, m);
+        g_hh->settings["indextime"] = b;
+        fire(g_hh->indexMgr, "SCIINDEXMANAGER_ONINDEXTIMECHANGED_EVENT");
+        return SC_RET_OK;
+    });
+}
+
 // ---- music shares ----
 
-static void shares_changed() { if (g_hh) fire(g_hh->shareMgr, "SCISHAREMANAGER_ONSHARESCHANGED_EVENT"); }
+static void shares_changed() {
+    if (!g_hh) return;
+    fire(g_hh->shareMgr, "SCISHAREMANAGER_ONSHARESCHANGED_EVENT");
+    start_indexing();
+}
 
 EXPORT Obj* CSharp_SCIShareManager_getShares(Obj*) {
     Enumer* e = new Enumer();
