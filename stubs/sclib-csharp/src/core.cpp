@@ -2,11 +2,16 @@
 // event sinks and directors, operations and the work queue, and the plain library objects
 // (SCIObj, SCIEnumerator, SCIStringArray, SCIPropertyBag, SCIOp, SCIActionContext).
 #include "model.h"
+#include <mutex>
 #ifdef _WIN32
 #include <objbase.h>
 #endif
 
 static std::set<Obj*> g_live;          // every object not yet freed
+// The program calls in from its UI thread, but a wrapper may be given back from another: the
+// object table and the counts are kept under one lock.
+static std::recursive_mutex g_lock;
+typedef std::lock_guard<std::recursive_mutex> Guard;
 static std::vector<Obj*> g_kept;       // kept until SCLibTerm
 
 // ---- strings ----
@@ -86,6 +91,7 @@ void free_managed_str(void* p) {
 // ---- objects ----
 
 Obj::~Obj() {
+    Guard g(g_lock);
     for (auto& p : ptrFields) release(p.second);
     for (Sink* s : sinks) {
         auto& v = s->subscribedTo;
@@ -101,12 +107,13 @@ bool Obj::is(const std::string& ifc) const {
 
 Obj* Obj::qi(const std::string& ifc) { return is(ifc) ? this : nullptr; }
 
-void obj_track(Obj* o) { g_live.insert(o); }
-int live_object_count() { return (int)g_live.size(); }
-static void track(Obj* o) { g_live.insert(o); }
+void obj_track(Obj* o) { Guard g(g_lock); g_live.insert(o); }
+int live_object_count() { Guard g(g_lock); return (int)g_live.size(); }
+static void track(Obj* o) { Guard g(g_lock); g_live.insert(o); }
 
 void addref(Obj* o) {
     if (!o) return;
+    Guard g(g_lock);
     track(o);
     o->refs++;
 }
@@ -117,6 +124,7 @@ Obj* give(Obj* o) {
 }
 
 void release(Obj* o) {
+    Guard g(g_lock);
     if (!o || !g_live.count(o)) return;
     if (--o->refs <= 0 && !o->persistent) delete o;
 }
