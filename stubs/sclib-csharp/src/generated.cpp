@@ -319,7 +319,6 @@ static const ConstEntry g_consts[] = {
     {"SCINOWPLAYING_ONMUSICCHANGED_EVENT", "SCINowPlaying:onMusicChanged", 0},
     {"SCINOWPLAYING_ONSLEEPTIMERGENERATIONCHANGED_EVENT", "SCINowPlaying:onSleepTimerGenerationChanged", 0},
     {"SCINOWPLAYING_ONSNOOZERUNNINGCHANGED_EVENT", "SCINowPlaying:onSnoozeRunningChanged", 0},
-    {"SCINOWPLAYING_ONTVEQUALIZATIONCHANGED_EVENT", "SCINowPlaying:onTVEqualizationChanged", 0},
     {"SCINowPlayingSource_kNPQuickSkipDisabled", nullptr, 180},
     {"SCIOBJ_INTERFACE", "SCIObj", 0},
     {"SCIONLINEUPDATEWIZARD_INTERFACE", "SCIOnlineUpdateWizard", 0},
@@ -532,9 +531,9 @@ static const ConstEntry g_consts[] = {
     {"SC_STRID_PRESENTATION_TITLE", nullptr, 1},
     {"SC_WIZSTATE_COMPLETE", nullptr, 9999},
     {"SC_WIZSTATE_INIT", nullptr, 0},
-    {"SC_WIZSTATE_SELF_ONLINE_UPDATE", nullptr, 622},
-    {"SC_WIZSTATE_SELF_ONLINE_UPDATE_FAILED", nullptr, 623},
-    {"SC_WIZSTATE_SELF_UPDATE_RUNNING_ON_MULTIPLE_USERS", nullptr, 621},
+    {"SC_WIZSTATE_SELF_ONLINE_UPDATE", nullptr, 620},
+    {"SC_WIZSTATE_SELF_ONLINE_UPDATE_FAILED", nullptr, 621},
+    {"SC_WIZSTATE_SELF_UPDATE_RUNNING_ON_MULTIPLE_USERS", nullptr, 619},
     {"SC_WIZSTATE_SUBWIZ_COMPLETE", nullptr, 5999},
     {"SC_WIZSTATE_SUBWIZ_INIT", nullptr, 5000},
     {"SC_WIZSTATE_UNKNOWN", nullptr, -1},
@@ -560,7 +559,6 @@ static const ConstEntry g_consts[] = {
     {"WIZARD_PAGE_NEXT_CAUSES_UAC_PROMPT", "WIZARD_PAGE_NEXT_CAUSES_UAC_PROMPT", 0},
     {"WIZARD_PAGE_RIGHT_BUTTON_ENABLED", "WIZARD_PAGE_RIGHT_BUTTON_ENABLED", 0},
     {"WIZARD_PAGE_RIGHT_BUTTON_LABEL", "WIZARD_PAGE_RIGHT_BUTTON_LABEL", 0},
-    {"ZONEGORUP_CHANGE_REASON_USER_SELECTED", "ZONEGORUP_CHANGE_REASON_USER_SELECTED", 0},
 };
 
 const char* const_str(const char* name) {
@@ -861,7 +859,6 @@ EXPORT wch* CSharp_SCINOWPLAYING_ONALARMRUNNINGCHANGED_EVENT_get() { return ret_
 EXPORT wch* CSharp_SCINOWPLAYING_ONMUSICCHANGED_EVENT_get() { return ret_str(const_str("SCINOWPLAYING_ONMUSICCHANGED_EVENT")); }
 EXPORT wch* CSharp_SCINOWPLAYING_ONSLEEPTIMERGENERATIONCHANGED_EVENT_get() { return ret_str(const_str("SCINOWPLAYING_ONSLEEPTIMERGENERATIONCHANGED_EVENT")); }
 EXPORT wch* CSharp_SCINOWPLAYING_ONSNOOZERUNNINGCHANGED_EVENT_get() { return ret_str(const_str("SCINOWPLAYING_ONSNOOZERUNNINGCHANGED_EVENT")); }
-EXPORT wch* CSharp_SCINOWPLAYING_ONTVEQUALIZATIONCHANGED_EVENT_get() { return ret_str(const_str("SCINOWPLAYING_ONTVEQUALIZATIONCHANGED_EVENT")); }
 EXPORT int CSharp_SCINowPlayingSource_kNPQuickSkipDisabled_get() { return const_int("SCINowPlayingSource_kNPQuickSkipDisabled"); }
 EXPORT wch* CSharp_SCIOBJ_INTERFACE_get() { return ret_str(const_str("SCIOBJ_INTERFACE")); }
 EXPORT wch* CSharp_SCIONLINEUPDATEWIZARD_INTERFACE_get() { return ret_str(const_str("SCIONLINEUPDATEWIZARD_INTERFACE")); }
@@ -1102,7 +1099,6 @@ EXPORT wch* CSharp_WIZARD_PAGE_LEFT_BUTTON_LABEL_get() { return ret_str(const_st
 EXPORT wch* CSharp_WIZARD_PAGE_NEXT_CAUSES_UAC_PROMPT_get() { return ret_str(const_str("WIZARD_PAGE_NEXT_CAUSES_UAC_PROMPT")); }
 EXPORT wch* CSharp_WIZARD_PAGE_RIGHT_BUTTON_ENABLED_get() { return ret_str(const_str("WIZARD_PAGE_RIGHT_BUTTON_ENABLED")); }
 EXPORT wch* CSharp_WIZARD_PAGE_RIGHT_BUTTON_LABEL_get() { return ret_str(const_str("WIZARD_PAGE_RIGHT_BUTTON_LABEL")); }
-EXPORT wch* CSharp_ZONEGORUP_CHANGE_REASON_USER_SELECTED_get() { return ret_str(const_str("ZONEGORUP_CHANGE_REASON_USER_SELECTED")); }
 
 EXPORT void* CSharp_SCIAbilityDelegate_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIAbilityDelegate(Obj* o) { release(o); }
@@ -1126,6 +1122,15 @@ EXPORT void CSharp_SCIActionDelegateSwigBase_director_connect(Obj* o, void* d0) 
 EXPORT void CSharp_SCIActionDelegateSwigBase_object_connect(Obj* o, void* gch) { if (Director* d = dynamic_cast<Director*>(o)) d->gch = gch; }
 EXPORT void* CSharp_SCIActionDescriptor_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIActionDescriptor(Obj* o) { release(o); }
+EXPORT void* CSharp_SCIActionFactory_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIActionFactory(Obj* o) { release(o); }
+EXPORT void* CSharp_SCIActionFactorySwigBase_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIActionFactorySwigBase(Obj* o) { release(o); }
+EXPORT Obj* CSharp_new_SCIActionFactorySwigBase() { return new_director("SCIActionFactorySwigBase"); }
+EXPORT void CSharp_SCIActionFactorySwigBase_director_connect(Obj* o, void* d0, void* d1, void* d2, void* d3, void* d4, void* d5, void* d6, void* d7, void* d8, void* d9, void* d10, void* d11, void* d12, void* d13, void* d14, void* d15, void* d16, void* d17, void* d18, void* d19, void* d20, void* d21, void* d22, void* d23, void* d24, void* d25, void* d26, void* d27) { director_connect(o, {d0, d1, d2, d3, d4, d5, d6, d7, d8, d9, d10, d11, d12, d13, d14, d15, d16, d17, d18, d19, d20, d21, d22, d23, d24, d25, d26, d27}); }
+EXPORT void CSharp_SCIActionFactorySwigBase_object_connect(Obj* o, void* gch) { if (Director* d = dynamic_cast<Director*>(o)) d->gch = gch; }
+EXPORT void* CSharp_SCIActionNoArgDescriptor_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIActionNoArgDescriptor(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIActionOnGroupDescriptor_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIActionOnGroupDescriptor(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIActionSwigBase_SWIGUpcast(void* p) { return p; }
@@ -1145,10 +1150,16 @@ EXPORT void CSharp_SCIAlarmManager_subscribe(Obj* o, Obj* s) { subscribe(o, s); 
 EXPORT void CSharp_SCIAlarmManager_unsubscribe(Obj* o, Obj* s) { unsubscribe(o, s); }
 EXPORT void* CSharp_SCIAlarmMusic_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIAlarmMusic(Obj* o) { release(o); }
+EXPORT void* CSharp_SCIAlarmMusicBrowseItem_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIAlarmMusicBrowseItem(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIAppReporting_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIAppReporting(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIArray_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIArray(Obj* o) { release(o); }
+EXPORT void* CSharp_SCIArtworkCache_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIArtworkCache(Obj* o) { release(o); }
+EXPORT void* CSharp_SCIArtworkCacheManager_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIArtworkCacheManager(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIArtworkData_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIArtworkData(Obj* o) { release(o); }
 EXPORT void CSharp_SCIArtworkData_subscribe(Obj* o, Obj* s) { subscribe(o, s); }
@@ -1228,6 +1239,8 @@ EXPORT void* CSharp_SCIIndexManager_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIIndexManager(Obj* o) { release(o); }
 EXPORT void CSharp_SCIIndexManager_subscribe(Obj* o, Obj* s) { subscribe(o, s); }
 EXPORT void CSharp_SCIIndexManager_unsubscribe(Obj* o, Obj* s) { unsubscribe(o, s); }
+EXPORT void* CSharp_SCIInfoViewTextPaneMetadata_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIInfoViewTextPaneMetadata(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIInput_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIInput(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIIntegerSettingsProperty_SWIGUpcast(void* p) { return p; }
@@ -1238,6 +1251,8 @@ EXPORT void* CSharp_SCIMusicServiceWizard_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIMusicServiceWizard(Obj* o) { release(o); }
 EXPORT void* CSharp_SCINetstartScanListEntry_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCINetstartScanListEntry(Obj* o) { release(o); }
+EXPORT void* CSharp_SCINetworkManagement_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCINetworkManagement(Obj* o) { release(o); }
 EXPORT void* CSharp_SCINetworkManagementDelegate_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCINetworkManagementDelegate(Obj* o) { release(o); }
 EXPORT void* CSharp_SCINetworkManagementDelegateSwigBase_SWIGUpcast(void* p) { return p; }
@@ -1377,6 +1392,8 @@ EXPORT void CSharp_delete_SCIWebsocketDelegateSwigBase(Obj* o) { release(o); }
 EXPORT Obj* CSharp_new_SCIWebsocketDelegateSwigBase() { return new_director("SCIWebsocketDelegateSwigBase"); }
 EXPORT void CSharp_SCIWebsocketDelegateSwigBase_director_connect(Obj* o, void* d0, void* d1, void* d2, void* d3, void* d4, void* d5) { director_connect(o, {d0, d1, d2, d3, d4, d5}); }
 EXPORT void CSharp_SCIWebsocketDelegateSwigBase_object_connect(Obj* o, void* gch) { if (Director* d = dynamic_cast<Director*>(o)) d->gch = gch; }
+EXPORT void* CSharp_SCIWelratraPlaylist_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIWelratraPlaylist(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIWizard_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIWizard(Obj* o) { release(o); }
 EXPORT void CSharp_SCIWizard_subscribe(Obj* o, Obj* s) { subscribe(o, s); }
@@ -1389,6 +1406,7 @@ EXPORT void* CSharp_SCIZoneGroupMgr_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIZoneGroupMgr(Obj* o) { release(o); }
 EXPORT void CSharp_SCIZoneGroupMgr_subscribe(Obj* o, Obj* s) { subscribe(o, s); }
 EXPORT void CSharp_SCIZoneGroupMgr_unsubscribe(Obj* o, Obj* s) { unsubscribe(o, s); }
+EXPORT void CSharp_delete_SCImageResource(Obj* o) { release(o); }
 EXPORT void CSharp_delete_SCLibAssertionFailureCallback(Obj* o) { release(o); }
 EXPORT Obj* CSharp_new_SCLibAssertionFailureCallback() { return new_director("SCLibAssertionFailureCallback"); }
 EXPORT void CSharp_SCLibAssertionFailureCallback_director_connect(Obj* o, void* d0) { director_connect(o, {d0}); }
@@ -1411,6 +1429,9 @@ EXPORT void CSharp_delete_SCLibLogCallback(Obj* o) { release(o); }
 EXPORT Obj* CSharp_new_SCLibLogCallback() { return new_director("SCLibLogCallback"); }
 EXPORT void CSharp_SCLibLogCallback_director_connect(Obj* o, void* d0) { director_connect(o, {d0}); }
 EXPORT void CSharp_delete_SCLibParameters(Obj* o) { release(o); }
+EXPORT void CSharp_delete_SCLibTruncatedStringsCallback(Obj* o) { release(o); }
+EXPORT Obj* CSharp_new_SCLibTruncatedStringsCallback() { return new_director("SCLibTruncatedStringsCallback"); }
+EXPORT void CSharp_SCLibTruncatedStringsCallback_director_connect(Obj* o, void* d0, void* d1) { director_connect(o, {d0, d1}); }
 EXPORT void CSharp_SCLibParameters_m_sJFFSRoot_set(Obj* p, const wch* v) { param_set_str(p, "m_sJFFSRoot", v); }
 EXPORT wch* CSharp_SCLibParameters_m_sJFFSRoot_get(Obj* p) { return param_get_str(p, "m_sJFFSRoot"); }
 EXPORT void CSharp_SCLibParameters_m_sAnacapaConfFilePath_set(Obj* p, const wch* v) { param_set_str(p, "m_sAnacapaConfFilePath", v); }
