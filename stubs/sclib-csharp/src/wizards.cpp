@@ -292,6 +292,7 @@ static Wizard* setup_wizard() {
                 {{"welcome", "Welcome", "Set up your system or join one on this network.", "Next", "Back",
                   {"Set up a new system", "Join an existing system"}},
                  {"registration", "Registration", "Register your system to receive updates."},
+                 {"library", "Music Library", "Add the music on this computer.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
                  {"done", "Setup Complete", "Your system is ready."}},
                 [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = w->props["email"].empty() ? "1" : w->props["email"]; });
 }
