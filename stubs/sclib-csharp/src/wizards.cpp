@@ -321,10 +321,6 @@ static Wizard* music_service_wizard(const std::string& account) {
                 });
 }
 
-static Wizard* named(const std::string& cls, const std::string& prefix, const std::string& title) {
-    return make(cls, prefix, {{"intro", title, ""}, {"done", title, "Done."}});
-}
-
 // Household wizards.
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizard(Obj*, sbool) { return online_update_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createResumeUpdateWizard(Obj*) { return online_update_wizard(); }
