@@ -69,7 +69,7 @@ namespace Welratra.Controller.Desktop.Debug
                // The callback is registered before connect so that onWebsocketConnected and later
                // events reach this view model.
                this.websocket.setCallback(this);
-               this.websocket.connect(propertyBag);
+               this.websocket.connect(propertyBag, null);
         }
 
         public void Disconnect()

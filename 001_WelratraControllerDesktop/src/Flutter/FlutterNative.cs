@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;
-using Welratra.Controller.Desktop.ExtensionMethods;
-using Welratra.Controller.Desktop.UI.Controls;
 
 namespace Welratra.Controller.Desktop.Flutter
 {

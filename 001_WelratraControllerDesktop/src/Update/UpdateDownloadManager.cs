@@ -8,6 +8,7 @@ using Welratra.Controller.Desktop.Logging;
 using Security.WinTrust;
 
 using Welratra.Controller.Desktop.SCLib;
+using UpdateUrlResult = Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.UpgradeUrlResult;
 
 namespace Welratra.Controller.Desktop.Update
 {
@@ -394,7 +395,7 @@ namespace Welratra.Controller.Desktop.Update
 
         /// <summary>
         /// The result of GetUpdateUrl is ignored here; the check only tests whether a file exists
-        /// at the local path it yields.
+        /// at the local path it yields. A URL that yields no file name is not downloaded.
         /// </summary>
         private bool IsUpdateDownloaded( string updateUrl, out string localFilepath )
         {
@@ -403,8 +404,8 @@ namespace Welratra.Controller.Desktop.Update
 
             UpdateUrl.GetUpdateUrl( updateUrl, out url, out localFilename );
 
-            localFilepath = Path.Combine( FileSystem.RuntimeDirectory, localFilename );
-            if ( File.Exists( localFilepath ) )
+            localFilepath = localFilename == null ? null : Path.Combine( FileSystem.RuntimeDirectory, localFilename );
+            if ( localFilepath != null && File.Exists( localFilepath ) )
             {
                 return true;
             }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows;
+using UpdateUrlResult = Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.UpgradeUrlResult;
 
 namespace Welratra.Controller.Desktop.Update
 {
