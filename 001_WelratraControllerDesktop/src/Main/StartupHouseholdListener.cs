@@ -2,6 +2,7 @@ using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
 using System;
 using System.Windows.Threading;
+using HouseholdState = Welratra.Controller.Desktop.SCLib.ViewModel.HouseholdState;
 
 namespace Welratra.Controller.Desktop.Main
 {

@@ -2,7 +2,6 @@ using System.Windows.Threading;
 using Welratra.SCLib;
 using Welratra.SCLib.Interop;
 using System;
-using Welratra.Controller.Desktop.RootViewModel;
 
 namespace Welratra.Controller.Desktop.SCLib
 {

@@ -15,11 +15,11 @@ namespace Welratra.Controller.Desktop.SCLib
         where TSender : SCIObj
     {
         EventHandler<TEventArgs> eventDelegate;
-        WeakReference<EventSink<TSender>> EventSink { get; set; }
+        Utilities.WeakReference<EventSink<TSender>> EventSink { get; set; }
 
         public EventWrapper(EventSink<TSender> eventSink)
         {
-            this.EventSink = new WeakReference<EventSink<TSender>>(eventSink);
+            this.EventSink = new Utilities.WeakReference<EventSink<TSender>>(eventSink);
         }
 
         public string EventId { get; set; }

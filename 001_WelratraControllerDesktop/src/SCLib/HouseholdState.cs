@@ -1,5 +1,5 @@
 using System.Windows;
-using Welratra.Controller.Common.SCLib.Interop;
+using Welratra.SCLib.Interop;
 
 namespace Welratra.Controller.Desktop.SCLib
 {

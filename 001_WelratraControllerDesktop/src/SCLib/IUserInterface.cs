@@ -41,7 +41,7 @@ namespace Welratra.Controller.Desktop.SCLib
 
     public interface IHouseholdStateUser: IListenerUser
     {
-        HouseholdState HouseholdState
+        ViewModel.HouseholdState HouseholdState
         {
             get;
             set;

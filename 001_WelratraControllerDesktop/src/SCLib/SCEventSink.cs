@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Welratra.Controller.Desktop.Contracts;
+using System.Diagnostics.Contracts;
 using Welratra.SCLib.Interop;
 
 namespace Welratra.Controller.Desktop.SCLib

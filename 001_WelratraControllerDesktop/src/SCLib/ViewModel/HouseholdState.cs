@@ -1,12 +1,3 @@
-using Welratra.Controller.Desktop.MusicServices;
-using Welratra.Controller.Desktop.ExtensionMethods;
-using Welratra.Controller.Desktop.SCLib.Wrappers;
-using Welratra.Controller.Desktop.SCLib.Wrappers.Collections;
-using Welratra.Controller.Desktop.SCLib.Wrappers.Wdcr2003;
-using Welratra.Controller.Desktop.SCLib.Wrappers.appframework2003;
-using Welratra.Controller.Desktop.Logging;
-using Welratra.Controller.Desktop.UI.Controls;
-
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
 {
     /// <summary>

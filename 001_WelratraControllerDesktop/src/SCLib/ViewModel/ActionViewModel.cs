@@ -1,0 +1,85 @@
+using System;
+using Welratra.Controller.Desktop.Actions;
+
+namespace Welratra.Controller.Desktop.SCLib.ViewModel
+{
+    /// <summary>
+    /// Routes the actions the library asks for (created by the bound ActionFactory) to what carries
+    /// them out: windows to show go to the ShowWindow handlers (the windows registered as
+    /// IActionUser), messages to the ShowMessage handlers; the other actions run here.
+    /// </summary>
+    public class ActionViewModel : AbstractViewModel<ActionFactory>
+    {
+        public event EventHandler<ActionEventArgs<DisplayWindowAction>> ShowWindow;
+        public event EventHandler<ActionEventArgs<DisplayMessagePopupAction>> ShowMessage;
+
+        public override void Update(ActionFactory model)
+        {
+            IsModelValid = model != null;
+        }
+
+        public override void Invalidate()
+        {
+            IsModelValid = false;
+        }
+
+        /// <summary>
+        /// Starts carrying out the action; false when nothing here can, and the action is not
+        /// going to complete.
+        /// </summary>
+        public bool Perform(AbstractAction action)
+        {
+            if (!IsModelValid)
+            {
+                return false;
+            }
+
+            DisplayWindowAction windowAction = action as DisplayWindowAction;
+            if (windowAction != null)
+            {
+                EventHandler<ActionEventArgs<DisplayWindowAction>> handler = ShowWindow;
+                if (handler == null)
+                {
+                    return false;
+                }
+                handler(this, new ActionEventArgs<DisplayWindowAction>(windowAction));
+                return true;
+            }
+
+            DisplayMessagePopupAction messageAction = action as DisplayMessagePopupAction;
+            if (messageAction != null)
+            {
+                EventHandler<ActionEventArgs<DisplayMessagePopupAction>> handler = ShowMessage;
+                if (handler != null && !messageAction.ShouldSuppress())
+                {
+                    handler(this, new ActionEventArgs<DisplayMessagePopupAction>(messageAction));
+                }
+                // A message does not wait for the user.
+                messageAction.Completed();
+                return true;
+            }
+
+            if (action is LaunchUriAction)
+            {
+                ((LaunchUriAction)action).showUri();
+                return true;
+            }
+            if (action is AboutWelratraAction)
+            {
+                ((AboutWelratraAction)action).ShowAbout();
+                return true;
+            }
+            if (action is RoomSettingsAction)
+            {
+                ((RoomSettingsAction)action).ShowRoomSettings();
+                return true;
+            }
+            if (action is PopBrowseStackAction)
+            {
+                ((PopBrowseStackAction)action).PopBrowseStack();
+                return true;
+            }
+            return false;
+        }
+    }
+}
