@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.Controller.Desktop.Utilities;
 using Welratra.SCLib.Interop;
-using Welratra.SCLib.Interop.SCIAppReporting;
+using static Welratra.SCLib.Interop.SCIAppReporting;
 
 namespace Welratra.Controller.Desktop.Zones
 {
@@ -137,7 +137,7 @@ namespace Welratra.Controller.Desktop.Zones
                 }
             }
 
-            sclib.getAppReportingInstance().interaction(SCInteractionID.Tap, SCViewID.GroupingDialog, SCViewComponentID.UnselectAllButton);
+            sclib.getAppReportingInstance().interaction(SCInteractionID.TAP, SCViewID.EDIT_ROOMS, SCViewComponentID.VC_UNSELECT_ALL);
         }
 
         private void selectAllButton_Click(object sender, RoutedEventArgs e)
@@ -151,7 +151,7 @@ namespace Welratra.Controller.Desktop.Zones
                 }
             }
 
-            sclib.getAppReportingInstance().interaction(SCInteractionID.Tap, SCViewID.GroupingDialog, SCViewComponentID.SelectAllButton);
+            sclib.getAppReportingInstance().interaction(SCInteractionID.TAP, SCViewID.EDIT_ROOMS, SCViewComponentID.VC_SELECT_ALL);
 
         }  
         #endregion

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using Welratra.Controller.Desktop.Localization;
 
 namespace Welratra.Controller.Desktop.Zones
 {

@@ -3,8 +3,6 @@ using System.Collections.ObjectModel;
 using System.Timers;
 using Welratra.Controller.Desktop.Utilities;
 using Welratra.SCLib.Interop;
-using Welratra.Controller.Common.SCLib.Interop;
-using Welratra.Controller.Common.Utilities;
 
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
 {

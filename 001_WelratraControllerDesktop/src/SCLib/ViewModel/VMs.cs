@@ -9,15 +9,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
     using System.Linq;
     using System.Windows;
     using System.Windows.Media;
-    using Welratra.Collections;
-    using Welratra.Controller.Desktop.Diagnostics;
-    using Welratra.Controller.Desktop.Domain.Model;
     using Welratra.Controller.Desktop.Logging;
     using Welratra.Controller.Desktop.SCLib.ControlRegistry;
-    using Welratra.Controller.Desktop.SCLib.Controls;
-    using Welratra.Controller.Desktop.SCLib.Controls.SettingsMenus;
     using Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu;
-    using Welratra.Extensions;
     using Welratra.SCLib.Interop;
 
 

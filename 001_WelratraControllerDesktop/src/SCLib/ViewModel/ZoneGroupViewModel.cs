@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Artwork;
 using Welratra.Controller.Desktop.SCLib;
-using Welratra.Controller.Desktop.Utilities.FileHandlers;
 using Welratra.Controller.Desktop.Utilities;
 using Welratra.SCLib.Interop;
 
@@ -180,6 +179,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             this.IsPlayPauseEnabled = false;
             this.CurrentPlaybackState = PlaybackState.Stop;
             this.Transport = null;
+            this.NowPlayingBehaviors = null;
 
             // setup Volume
             if (volume != null)
@@ -346,6 +346,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             // The field is set directly, so no CurrentPlaybackState change is raised here.
             this.playbackState = PlaybackState.Stop;
             this.Transport = null;
+            this.NowPlayingBehaviors = null;
 
             // Transport is already null at this point, so transportOperationEnded reports nothing
             // for a cancelled toggle.
@@ -1061,6 +1062,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 
         protected SCINowPlayingTransport Transport { get; set; }
 
+        protected SCINowPlayingBehaviors NowPlayingBehaviors { get; set; }
+
         private void MusicChanged(object sender, NowPlayingEventArgs e)
         {
             // Get things from the Now Playing event.
@@ -1070,13 +1073,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             // Transport is stored first because TogglePlayCanExecute and TogglePlayExecuted read
             // it.
             this.Transport = e.NowPlayingTransport;
+            this.NowPlayingBehaviors = e.NowPlayingBehaviors;
 
             // Handle the two line metadata.
             string line1;
             string line2;
             // On failure both lines fall back to empty strings rather than keeping the previous
             // text.
-            if (SCRet.SC_RESULT_SUCCESS == e.NowPlayingSource.getTwoLineMetadata(out line1, out line2))
+            if (SCRet.SC_RET_OK == e.NowPlayingSource.getTwoLineMetadata(out line1, out line2))
             {
                 this.LineOneMetadata = line1;
                 this.LineTwoMetadata = line2;
@@ -1088,7 +1092,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
 
             // Handle the one line metadata.
-            if (SCRet.SC_RESULT_SUCCESS == e.NowPlayingSource.getOneLineMetadata(ref line1))
+            if (SCRet.SC_RET_OK == e.NowPlayingSource.getOneLineMetadata(out line1))
                 this.OneLineMetadata = line1;
             else
                 this.OneLineMetadata = "";
@@ -1116,17 +1120,17 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                     throw new ViewModelStateException("The transport playback state is not an expected value.");
 
                 // TRANSITIONING shows as Play and UNKNOWN shows as Stop. Any other value throws.
-                case SCIPlaybackState.SCIPlaybackState_PLAYING:
-                case SCIPlaybackState.SCIPlaybackState_TRANSITIONING:
+                case SCNPPlaybackState.SC_NP_PLAYBACK_PLAYING:
+                case SCNPPlaybackState.SC_NP_PLAYBACK_TRANSITIONING:
                     this.CurrentPlaybackState = PlaybackState.Play;
                     break;
 
-                case SCIPlaybackState.SCIPlaybackState_PAUSED:
+                case SCNPPlaybackState.SC_NP_PLAYBACK_PAUSED:
                     this.CurrentPlaybackState = PlaybackState.Pause;
                     break;
 
-                case SCIPlaybackState.SCIPlaybackState_STOPPED:
-                case SCIPlaybackState.SCIPlaybackState_UNKNOWN:
+                case SCNPPlaybackState.SC_NP_PLAYBACK_STOPPED:
+                case SCNPPlaybackState.SC_NP_PLAYBACK_UNKNOWN:
                     this.CurrentPlaybackState = PlaybackState.Stop;
                     break;
             }
@@ -1143,20 +1147,20 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 default:
                     throw new ViewModelStateException("The play/pause display state is not an expected value.");
 
-                case SCINowPlayingTransport.SCPlayPauseDisplayState.ePlayPauseDisplayState_PLAY:
+                case SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PLAY:
                     this.NextPlayState = Desktop.SCLib.ViewModel.NextPlayState.Pause;
                     break;
 
-                case SCINowPlayingTransport.SCPlayPauseDisplayState.ePlayPauseDisplayState_PAUSE:
+                case SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PAUSE:
                     this.NextPlayState = Desktop.SCLib.ViewModel.NextPlayState.Stop;
                     break;
 
-                case SCINowPlayingTransport.SCPlayPauseDisplayState.ePlayPauseDisplayState_STOP:
+                case SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_STOP:
                     this.NextPlayState = Desktop.SCLib.ViewModel.NextPlayState.Play;
                     break;
             }
 
-            this.IsPlayingTVAudio = e.NowPlayingSource.getType() == (uint)SCIPlaySourceType.SCPSType_STREAM_TVAUDIO;
+            this.IsPlayingTVAudio = e.NowPlayingSource.getType() == (int)SCNPSourceType.SC_NP_TYPE_HT_AUDIO_SOURCE;
 
             // Asynchronous transport errors are logged only. No popup is shown for them.
             string transportError = this.Transport.getAsynchronousErrorString();
@@ -1201,7 +1205,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 
             // Each press gets a fresh wrapper. Update and Invalidate cancel it if it is still
             // running.
-            this.togglePlayOperation = new Utilities.OperationWrapper<SCIOp>();
+            this.togglePlayOperation = new OperationWrapper<SCIOp>();
             // Only NextPlayState.Play issues a play op. Both Pause and Stop issue a pause op.
             if (NextPlayState.Play == this.NextPlayState)
             {
@@ -1291,7 +1295,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
         }
 
-        Utilities.OperationWrapper<SCIOp> togglePlayOperation = null;
+        OperationWrapper<SCIOp> togglePlayOperation = null;
         private const int AsynchronousErrorTimeoutInMilliseconds = 4000;
         /// <summary>
         /// Handles the end of the toggle play or toggle stop operation.
