@@ -6,7 +6,7 @@ namespace Welratra.SCLib.Interop {
 /// <summary>
 /// Wraps the native household: the players of one system and the managers that serve it. Its events (sclib.SCIHOUSEHOLD_ON*_EVENT) reach the sinks subscribed here.
 /// </summary>
-public class SCIHousehold : SCIObj {
+public partial class SCIHousehold : SCIObj {
   private HandleRef swigCPtr;
 
   internal SCIHousehold(IntPtr cPtr, bool cMemoryOwn) : this(cPtr, cMemoryOwn, new Welratra.SCLib.Interop.Utils.NativeObjectManager.DestructorDelegate(sclibPINVOKE.delete_SCIHousehold)) {

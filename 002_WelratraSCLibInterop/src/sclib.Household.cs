@@ -6,7 +6,7 @@ namespace Welratra.SCLib.Interop {
 // controller software update changes.
 public partial class sclib {
   public static readonly string ZONEGORUP_CHANGE_REASON_USER_SELECTED = "USER_SELECTED";
-  public static readonly string SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT = "SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT";
+  public static readonly string SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT = "SCIHousehold:onSoftwareUpdateAvailableChanged";
 }
 
 }

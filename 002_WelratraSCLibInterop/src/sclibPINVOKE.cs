@@ -11,7 +11,7 @@ namespace Welratra.SCLib.Interop {
 /// CSharp_&lt;member&gt;. Strings cross as UTF-16 (LPWStr), enums as int, bool as a 4-byte int,
 /// objects as pointers (HandleRef); a returned string is freed by the marshaler.
 /// </summary>
-internal class sclibPINVOKE {
+internal partial class sclibPINVOKE {
 
   /// <summary>
   /// Holds an error raised during a native call until the wrapper that made the call rethrows it

@@ -144,7 +144,7 @@ namespace Welratra.Controller.Desktop.Zones
 
                     // The position is taken relative to the same element the adorner decorates, so
                     // it can be used directly as the adorner's offset.
-                    Point mouseLocation = e.GetPosition(adorned);
+                    System.Windows.Point mouseLocation = e.GetPosition(adorned);
 
                     if (adorner != null)
                     {
