@@ -66,7 +66,7 @@ namespace Welratra.Tests.Rooms
 
                 SCINowPlayingSource kitchen = GroupOf(topology, "Kitchen").QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingSource>();
                 Assert.Equal(SCRet.SC_RET_OK, kitchen.getTwoLineMetadata(out line1, out line2));
-                Assert.Equal("Morning Light", line1);
+                Assert.Equal(new[] { "Coffee and Rain", "The Early Birds" }, new[] { line1, line2 });
             }
             finally
             {
