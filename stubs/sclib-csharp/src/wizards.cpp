@@ -8,6 +8,8 @@
 StrArray* new_strarray();
 PropBag* new_propbag();
 void topology_changed();
+PropBag* add_component(Enumer* list, int type, const std::string& text, int input);
+Obj* new_sub_calibrator(Device* d);
 
 struct Page {
     std::string name, title, body, next = "Next", prev = "Back";
@@ -120,7 +122,7 @@ static void stop(Wizard* w) {
     w->exitCode = const_int("SC_WIZ_EXITCODE_CANCELED");
     changed(w);
 }
-EXPORT void CSharp_SCIWizard_cancel(Obj* self) { stop(wz(self)); }
+EXPORT sbool CSharp_SCIWizard_cancel(Obj* self) { Wizard* w = wz(self); bool r = w && w->running; stop(w); return r; }
 EXPORT void CSharp_SCIWizard_abort(Obj* self) { stop(wz(self)); }
 EXPORT void CSharp_SCIWizard_reset(Obj* self) {
     if (Wizard* w = wz(self)) { w->running = w->completed = w->canceled = false; w->cur = -1; w->history.clear(); }
@@ -249,16 +251,9 @@ EXPORT Obj* CSharp_SCIWizard_getWizardComponentsForCurrentState(Obj* self) {
     Enumer* e = new Enumer();
     const Page* p = page(w);
     if (!p) return e;
-    auto add = [e](const std::string& type, const std::string& value) {
-        PropBag* b = new_propbag();
-        b->s[const_str("WIZARD_COMPONENT_KEY_TYPE")] = type;
-        b->s[const_str("WIZARD_COMPONENT_KEY_VALUE")] = value;
-        e->add(b);
-        release(b);
-    };
-    add("title", p->title);
-    add("text", p->body);
-    for (const std::string& c : p->choices) add("button", c);
+    add_component(e, 0, p->title, -1);       // WIZARD_COMPONENT_TYPE_TITLE
+    add_component(e, 1, p->body, -1);        // WIZARD_COMPONENT_TYPE_TEXT
+    for (size_t n = 0; n < p->choices.size(); n++) add_component(e, 4, p->choices[n], 0);   // a BUTTON for WIZ_INPUT_1
     return e;
 }
 EXPORT Obj* CSharp_SCIWizard_getWizardPageProperties(Obj* self) {
@@ -307,7 +302,9 @@ static Wizard* online_update_wizard() {
     if (update) pages.push_back({"selfupdate", "Online Update", "Updating the controller.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_SELF_UPDATE"});
     pages.push_back({"done", "Online Update", "Update complete."});
     return make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
-        if (g_hh) g_hh->updateAvailable = false;
+        if (!g_hh || !g_hh->updateAvailable) return;
+        g_hh->updateAvailable = false;
+        fire(g_hh, "SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT");
     });
 }
 
@@ -344,8 +341,54 @@ EXPORT Obj* CSharp_SCIHousehold_createChooseConfigureWizard(Obj*) { return setup
 EXPORT Obj* CSharp_SCIHousehold_createAddPlayerOrSubWizard(Obj*) { return setup_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createAddBoostWizard(Obj*) { return setup_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createConfigureWelratraComponentWizard(Obj*, const wch*) { return setup_wizard(); }
-EXPORT Obj* CSharp_SCIHousehold_createConfigureSubWizard(Obj*, const wch*) { return named("SCISoundbarWizard", "SCISOUNDBARWIZARD", "Sub Setup"); }
-EXPORT Obj* CSharp_SCIHousehold_createRecalibrateSubWizard(Obj*, const wch*) { return named("SCISoundbarWizard", "SCISOUNDBARWIZARD", "Sub Calibration"); }
+// The soundbar wizard sets up a home theater room's sub and surrounds; completing it applies the
+// choices to the room.
+static Wizard* soundbar_wizard(const std::string& deviceId, const std::string& title) {
+    Wizard* w = make("SCISoundbarWizard", "SCISOUNDBARWIZARD",
+                     {{"connect", title, "Connect the sub and the surrounds to power."},
+                      {"sub", title, "Set the sub's level and phase.", "Next", "Back", {"Phase A", "Phase B"}},
+                      {"done", title, "Setup is complete."}},
+                     [deviceId](Wizard* w) {
+                         Device* d = g_hh ? g_hh->device(deviceId) : nullptr;
+                         if (!d) return;
+                         if (w->props["subsetup"] == "1") { d->subPresent = true; d->subEnabled = true; }
+                         d->subPolarity = w->props["phaseb"] == "1";
+                         if (w->props["surround"] == "1") { d->surroundPresent = true; d->surroundEnabled = true; }
+                         fire(d, "SCIDEVICEMUSICEQUALIZATION_ONSUBENABLEDCHANGED_EVENT");
+                     });
+    w->props["device"] = deviceId;
+    Device* d = g_hh ? g_hh->device(deviceId) : nullptr;
+    w->ptrFields["calibrator"] = new_sub_calibrator(d);
+    return w;
+}
+EXPORT Obj* CSharp_SCIHousehold_createConfigureSubWizard(Obj*, const wch* id) { return soundbar_wizard(u8(id), "Sub Setup"); }
+EXPORT Obj* CSharp_SCIHousehold_createRecalibrateSubWizard(Obj*, const wch* id) { return soundbar_wizard(u8(id), "Sub Calibration"); }
+EXPORT Obj* CSharp_SCIHousehold_getSurroundBalanceSoundbarWizardAction(Obj*, const wch* id) {
+    std::string device = u8(id);
+    return make_action([device](ActionCtx* ctx) {
+        Wizard* w = soundbar_wizard(device, "Surround Setup");
+        w->props["surround"] = "1";
+        Director* f = action_factory();
+        typedef void* (*FnWizard)(void*);
+        Obj* ui = f && f->fn(10) ? (Obj*)((FnWizard)f->fn(10))(w) : nullptr;   // createDisplayWizardAction
+        int r = perform_ui(ctx, ui, [](ActionCtx*) {});
+        return r;
+    });
+}
+static Wizard* sbw(Obj* o) { Wizard* w = wz(o); return w && w->cls == "SCISoundbarWizard" ? w : nullptr; }
+EXPORT Obj* CSharp_SCISoundbarWizard_getSubCalibrator(Obj* self) { Wizard* w = sbw(self); return w ? give(w->ptrFields["calibrator"]) : nullptr; }
+EXPORT int CSharp_SCISoundbarWizard_getMode(Obj* self) { Wizard* w = sbw(self); return w ? atoi(w->props["mode"].c_str()) : 0; }
+EXPORT int CSharp_SCISoundbarWizard_getSelection(Obj* self) { Wizard* w = sbw(self); return w ? w->selection : -1; }
+EXPORT void CSharp_SCISoundbarWizard_setSelection(Obj* self, int v) { if (Wizard* w = sbw(self)) w->selection = v; }
+EXPORT int CSharp_SCISoundbarWizard_currentlyAttaching(Obj* self) { Wizard* w = sbw(self); return w ? atoi(w->props["attaching"].c_str()) : 0; }
+EXPORT sbool CSharp_SCISoundbarWizard_isComponentAttached(Obj* self, int c) { Wizard* w = sbw(self); return w && w->props["attached." + std::to_string(c)] == "1"; }
+EXPORT void CSharp_SCISoundbarWizard_setComponentDistance(Obj* self, int c, int d) { if (Wizard* w = sbw(self)) w->props["distance." + std::to_string(c)] = std::to_string(d); }
+EXPORT int CSharp_SCISoundbarWizard_getSoundbarSurroundSetup(Obj* self) { Wizard* w = sbw(self); return w && w->props["surround"] == "1" ? 1 : 0; }
+EXPORT int CSharp_SCISoundbarWizard_getCurrentRemoteButton(Obj* self) { Wizard* w = sbw(self); return w ? atoi(w->props["remotebutton"].c_str()) : 0; }
+EXPORT void CSharp_SCISoundbarWizard_setInputSelected(Obj* self, sbool v) { if (Wizard* w = sbw(self)) w->props["inputselected"] = B(v) ? "1" : "0"; }
+EXPORT void CSharp_SCISoundbarWizard_setSoundbarSubSetup(Obj* self, sbool v) { if (Wizard* w = sbw(self)) w->props["subsetup"] = B(v) ? "1" : "0"; }
+EXPORT void CSharp_SCISoundbarWizard_setSubPhaseBIsLouder(Obj* self, sbool v) { if (Wizard* w = sbw(self)) w->props["phaseb"] = B(v) ? "1" : "0"; }
+EXPORT void CSharp_SCISoundbarWizard_setTVBuiltInDisabled(Obj* self, sbool v) { if (Wizard* w = sbw(self)) w->props["tvbuiltindisabled"] = B(v) ? "1" : "0"; }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceWizard(Obj*, Obj*) { return music_service_wizard(""); }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceAddAccountWizard(Obj*) { return music_service_wizard(""); }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceAddWelratraLabsAccountWizard(Obj*) { return music_service_wizard(""); }
@@ -357,7 +400,7 @@ EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup
 EXPORT Obj* CSharp_SCISystem_createSetupWizard(Obj*) { return setup_wizard(); }
 
 // Music library setup: the program's own sub-wizard does the work.
-EXPORT Obj* CSharp_SCIHousehold_createMusicLibrarySetupWizard(Obj*) {
+Obj* CSharp_SCIHousehold_createMusicLibrarySetupWizard(Obj*) {
     return make("SCIWizard", "", {{"library", "Music Library", "", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
                                    {"done", "Music Library", "Your music library is set up."}});
 }
@@ -389,7 +432,7 @@ EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
 EXPORT void CSharp_SCIStereoPairWizard_setSecondDeviceID(Obj* self, const wch* id) { if (Wizard* w = wz(self)) w->props["seconddevice"] = u8(id); }
 
 // Submitting diagnostics: the confirmation number comes from the household and the time.
-EXPORT Obj* CSharp_SCILibrary_createSubmitDiagsWizard(Obj*) {
+Obj* CSharp_SCILibrary_createSubmitDiagsWizard(Obj*) {
     return make("SCISubmitDiagsWizard", "SCISUBMITDIAGSWIZARD",
                 {{"intro", "Submit Diagnostics", "Send a report on your system's state."},
                  {"done", "Submit Diagnostics", "Your report was submitted."}},
@@ -402,7 +445,7 @@ EXPORT Obj* CSharp_SCILibrary_createSubmitDiagsWizard(Obj*) {
 }
 
 // Language: the choice becomes the library's language.
-EXPORT Obj* CSharp_SCILibrary_createLanguageWizard(Obj*) {
+Obj* CSharp_SCILibrary_createLanguageWizard(Obj*) {
     return make("SCIWizard", "", {{"language", "Language", "Choose a language.", "Next", "Back", {"en-US"}},
                                   {"done", "Language", "The language is set."}},
                 [](Wizard* w) { if (g_hh && w->sel[0] == 0) g_hh->settings["language"] = "en-US"; });
