@@ -11,17 +11,24 @@ namespace Welratra.Tests.Rooms
     /// <summary>
     /// Rooms and groups against the stand-in's household (stubs/sclib-csharp/household.txt), through
     /// the household's event sink that HouseholdViewModel listens to. The view models above it hold
-    /// WPF types in their fields and do not load under Mono. Each test leaves the household as it
-    /// found it.
+    /// WPF types in their fields and do not load under Mono. The library is one per process, so each
+    /// test starts and ends it, one test after the other.
     /// </summary>
-    public class RoomsTests
+    [Collection("sclib-csharp")]
+    public class RoomsTests : IDisposable
     {
         private const string Kitchen = "RINCON_000E58000001";
         private const string Office = "RINCON_000E58000004";
 
-        private static SCIHousehold Household()
+        private readonly SCILibrary library = sclib.SCLibInit(new SCLibParameters());
+
+        public void Dispose()
         {
-            SCILibrary library = sclib.SCLibInit(new SCLibParameters());
+            sclib.SCLibTerm(library);
+        }
+
+        private SCIHousehold Household()
+        {
             return library.getHousehold();
         }
 
@@ -82,7 +89,6 @@ namespace Welratra.Tests.Rooms
             List<string> changes = new List<string>();
             EventHandler<HouseholdCurrentZoneGroupEventArgs> handler = (sender, e) => changes.Add(e.CurrentZoneGroupId);
             sink.CurrentZoneGroupChanged.Event += handler;
-            string before = household.getCurrentZoneGroupID();
             try
             {
                 string bedroom = new Collection<SCIZoneGroup>(household.getZoneGroups()).First(g => RoomNames(g).Contains("Bedroom")).getID();
@@ -93,7 +99,6 @@ namespace Welratra.Tests.Rooms
             }
             finally
             {
-                household.setCurrentZoneGroup(before, sclib.ZONEGORUP_CHANGE_REASON_USER_SELECTED);
                 sink.CurrentZoneGroupChanged.Event -= handler;
             }
         }
@@ -119,12 +124,14 @@ namespace Welratra.Tests.Rooms
                 SCIStringArray proposed = zoneGroupMgr.groupsForProposedDevices(kitchenGroup, Ids(Kitchen, Office), Ids());
                 Assert.Equal(new[] { kitchenGroup, GroupOf(topology, "Office").getID() },
                     Enumerable.Range(0, (int)proposed.size()).Select(i => proposed.getAt((uint)i)));
-            }
-            finally
-            {
+
+                // Office joins the kitchen's group again; its own group goes.
                 new ActionContextWrapper(zoneGroupMgr.createSetGroupMembersAction(kitchenGroup, Ids(Kitchen, Office), Ids())).Perform();
                 Assert.Equal(new[] { "Kitchen,Office", "Living Room", "Bedroom" },
                     topology.ZoneGroups.Select(g => string.Join(",", RoomNames(g))));
+            }
+            finally
+            {
                 sink.ZoneGroupsChanged.Event -= handler;
             }
         }
