@@ -6,10 +6,11 @@ struct Library : Obj {
     Obj* params = nullptr;
     Obj* actionFactory = nullptr;
     std::string hostDeviceId;
-    Library() : Obj("SCILibrary") { also = {"SCISystem", "SCIDebug"}; }
+    Library() : Obj("SCILibrary") { also = {"SCISystem", "SCIDebug", "SCINetworkManagement", "SCIDealerMode"}; }
 };
 
 Library* g_lib = nullptr;
+int g_generation = 0;
 void free_kept();
 Obj* new_strarray_obj();
 
@@ -38,10 +39,11 @@ Director* lib_director(const char* field) { return dynamic_cast<Director*>(lib_p
 
 // ---- init and term ----
 
-typedef void (*LogFn)(int level, const wch* msg);
+typedef void (*LogFn)(const wch* module, int level, const wch* msg);
 
 EXPORT Obj* CSharp_SCLibInit(Obj* params) {
     if (g_lib) return g_lib;
+    g_generation++;
     g_lib = new Library();
     keep(g_lib);
     addref(params);
@@ -51,8 +53,10 @@ EXPORT Obj* CSharp_SCLibInit(Obj* params) {
         // No household to be had: the library runs with none (the program offers setup).
         Director* log = lib_director("m_pLoggerCB");
         if (log && log->fn(0)) {
-            wch* m = tmp_wstr("sclib-csharp stand-in: cannot read " + data_file_path());
-            ((LogFn)log->fn(0))(2, m);
+            wch* mod = tmp_wstr("sclib-csharp");
+            wch* m = tmp_wstr("stand-in: cannot read the household data file " + data_file_path());
+            ((LogFn)log->fn(0))(mod, 2, m);
+            free_wstr(mod);
             free_wstr(m);
         }
     }
