@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using Welratra.Controller.Common.DataTypes;
 using Welratra.Controller.Desktop.Logging;
 using System;
 using System.Collections.Generic;
