@@ -218,11 +218,11 @@ namespace Welratra.Controller.Desktop.Properties
         static void CleanUpCorruptConfiguration(Exception ex)
         {
             // The corrupt file is deleted before Reset, so the reset and the caller's retry do not
-            // load the same file again. Without an inner exception that names a file, only Reset
-            // runs.
+            // load the same file again. The .NET Framework names the file in the inner exception,
+            // Mono in the thrown one itself; without a file name only Reset runs.
             if (ex != null)
             {
-                var configurationErrorsException = ex.InnerException as ConfigurationErrorsException;
+                var configurationErrorsException = (ex.InnerException as ConfigurationErrorsException) ?? (ex as ConfigurationErrorsException);
                 if (configurationErrorsException != null)
                     if (!string.IsNullOrEmpty(configurationErrorsException.Filename))
                         FileUtility.RemoveFile(configurationErrorsException.Filename);
