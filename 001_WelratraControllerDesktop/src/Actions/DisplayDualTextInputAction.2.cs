@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using Welratra.Controller.Desktop.Main.Commands;
+using static Welratra.Controller.Desktop.Main.Commands;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.Utilities;
 using Welratra.SCLib.Interop;

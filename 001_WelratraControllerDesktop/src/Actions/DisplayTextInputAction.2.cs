@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using Welratra.SCLib.Interop;
-using Welratra.Controller.Desktop.Main.Commands;
+using static Welratra.Controller.Desktop.Main.Commands;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.Utilities;
 

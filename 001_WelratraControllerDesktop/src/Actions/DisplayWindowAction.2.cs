@@ -1,6 +1,6 @@
 using System.Windows;
 using Welratra.Controller.Desktop.Main;
-using Welratra.Controller.Desktop.Main.Commands;
+using static Welratra.Controller.Desktop.Main.Commands;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.UIController;
 using Welratra.Controller.Desktop.Utilities;

@@ -5,7 +5,7 @@ using System.Windows.Input;
 using Welratra.Controller.Desktop.Main;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.SCLib.Interop;
-using Welratra.Controller.Desktop.Main.Commands;
+using static Welratra.Controller.Desktop.Main.Commands;
 
 namespace Welratra.Controller.Desktop.Zones
 {
