@@ -119,44 +119,44 @@ namespace Welratra.Controller.Desktop.Utilities
 
                 switch (value.getPropType())
                 {
-                    // Properties of unknown type are dropped without logging, unlike PT_SCIObj
+                    // Properties of unknown type are dropped without logging, unlike SC_PROP_TYPE_OBJ
                     // below.
-                    case SCIProperty.EPropertyType.PT_Unknown:
+                    case SCPropertyType.SC_PROP_TYPE_INVALID:
                         continue;
 
-                    case SCIProperty.EPropertyType.PT_Bool:
+                    case SCPropertyType.SC_PROP_TYPE_BOOL:
                         // JObject.Add throws if the same key is added twice.
                         jsonObject.Add(key, value.getBoolValue());
                         break;
 
-                    case SCIProperty.EPropertyType.PT_Int:
+                    case SCPropertyType.SC_PROP_TYPE_INT:
                         jsonObject.Add(key, value.getIntValue());
                         break;
 
-                    case SCIProperty.EPropertyType.PT_Double:
+                    case SCPropertyType.SC_PROP_TYPE_DOUBLE:
                         jsonObject.Add(key, value.getDoubleValue());
                         break;
 
-                    case SCIProperty.EPropertyType.PT_String:
+                    case SCPropertyType.SC_PROP_TYPE_STR:
                         jsonObject.Add(key, value.getStrValue());
                         break;
 
-                    case SCIProperty.EPropertyType.PT_StringArray:
+                    case SCPropertyType.SC_PROP_TYPE_STR_ARRAY:
                         jsonObject.Add(key, CreateFromStringArray(value.getStrArrayValue()));
                         break;
 
-                    case SCIProperty.EPropertyType.PT_Array:
+                    case SCPropertyType.SC_PROP_TYPE_OBJ_ARRAY:
                         // CreatePropertyBag never writes general arrays. Arrays of bags read here
                         // come back as non-string JSON arrays, so a round trip drops those keys.
                         jsonObject.Add(key, CreateFromArray(value.getArrayValue()));
                         break;
 
-                    case SCIProperty.EPropertyType.PT_SCIObj:
+                    case SCPropertyType.SC_PROP_TYPE_OBJ:
                         // No value is added, so the key is absent from the resulting object.
                         LogManager.Logger.LogError("SCIObj storage unsupported");
                         break;
 
-                    case SCIProperty.EPropertyType.PT_PropertyBag:
+                    case SCPropertyType.SC_PROP_TYPE_PBAG:
                         jsonObject.Add(key, CreateFromPropertyBag(value.getPropBagValue()));
                         break;
                 }

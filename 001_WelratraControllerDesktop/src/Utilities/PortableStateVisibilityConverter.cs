@@ -20,10 +20,10 @@ namespace Welratra.Controller.Desktop.Utilities
         /// <returns></returns>
         public override Visibility Convert(SCIPortableDevice.ChargeState value, bool parameter, CultureInfo culture)
         {
-            // Only CS_Charging counts as charging. Every other state, including unrecognised ones,
+            // Only CHARGE_STATE_CHARGING counts as charging. Every other state, including unrecognised ones,
             // takes the not-charging side.
-            var val = value == SCIPortableDevice.ChargeState.CS_Charging;
-            // With inversion, CS_Charging gives Collapsed and any other state gives Visible.
+            var val = value == SCIPortableDevice.ChargeState.CHARGE_STATE_CHARGING;
+            // With inversion, CHARGE_STATE_CHARGING gives Collapsed and any other state gives Visible.
             if (parameter)
                 val = !val;
 
