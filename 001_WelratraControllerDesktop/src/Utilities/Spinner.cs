@@ -24,7 +24,7 @@ namespace Welratra.Controller.Desktop.Utilities
             Width = 24;
             Height = 24;
             Visibility = Visibility.Collapsed;
-            RenderTransformOrigin = new Point(0.5, 0.5);
+            RenderTransformOrigin = new System.Windows.Point(0.5, 0.5);
             RenderTransform = this.rotation;
         }
 
@@ -57,11 +57,11 @@ namespace Welratra.Controller.Desktop.Utilities
             Brush brush = Foreground ?? Brushes.Gray;
             double radius = Math.Min(ActualWidth, ActualHeight) / 2;
             double dotRadius = radius / 6;
-            Point center = new Point(ActualWidth / 2, ActualHeight / 2);
+            System.Windows.Point center = new System.Windows.Point(ActualWidth / 2, ActualHeight / 2);
             for (int i = 0; i < DotCount; i++)
             {
                 double angle = 2 * Math.PI * i / DotCount;
-                Point dot = new Point(center.X + (radius - dotRadius) * Math.Cos(angle),
+                System.Windows.Point dot = new System.Windows.Point(center.X + (radius - dotRadius) * Math.Cos(angle),
                                       center.Y + (radius - dotRadius) * Math.Sin(angle));
                 drawingContext.PushOpacity((i + 1) / (double)DotCount);
                 drawingContext.DrawEllipse(brush, null, dot, dotRadius, dotRadius);
