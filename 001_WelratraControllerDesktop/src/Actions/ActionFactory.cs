@@ -37,16 +37,6 @@ namespace Welratra.Controller.Desktop.Actions
             return new DisplayBrowseStackAction { BrowseStack = pBrowseStack };
         }
 
-        public override SCIAction createSummonNewWizAction(SCINewWizController pController)
-        {
-            return new SummonNewWizAction { Controller = pController };
-        }
-
-        public override SCIAction createDisplayWizardAction(SCIWizard pWizard)
-        {
-            return new RunWizardAction { Wizard = pWizard };
-        }
-
         public override SCIAction createDisplayTextInputAction(string sTitle, string sInstructions, string sInitialText, SCIStringInput pValidator)
         {
             return new DisplayTextInputAction { Title = sTitle, Instructions = sInstructions, InitialText = sInitialText, InputValidator = pValidator };

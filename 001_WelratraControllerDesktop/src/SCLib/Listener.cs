@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net.NetworkInformation;
 using Welratra.Controller.Desktop.Actions;
 using Welratra.Controller.Desktop.Logging;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
@@ -25,10 +24,10 @@ namespace Welratra.Controller.Desktop.SCLib
         private HouseholdStateEventSink householdStateEventSink;
         private NetworkMonitor networkMonitor;
         private bool isResetting;
+        private BusyFocusPreserver focusManager;
 
         private Listener()
         {
-            FocusManager = new BusyFocusPreserver();
         }
 
         public static Listener Singleton
@@ -43,7 +42,17 @@ namespace Welratra.Controller.Desktop.SCLib
         /// <summary>
         /// Which element asked for the busy display, so that it gets the focus back afterwards.
         /// </summary>
-        public BusyFocusPreserver FocusManager { get; private set; }
+        public BusyFocusPreserver FocusManager
+        {
+            get
+            {
+                if (focusManager == null)
+                {
+                    focusManager = new BusyFocusPreserver();
+                }
+                return focusManager;
+            }
+        }
 
         public ViewModel.HouseholdState HouseholdState
         {
@@ -63,9 +72,12 @@ namespace Welratra.Controller.Desktop.SCLib
             }
         }
 
+        /// <summary>
+        /// As the network monitor finds it; true while no monitor runs.
+        /// </summary>
         public bool IsNetworkAvailable
         {
-            get { return networkMonitor != null ? networkMonitor.IsNetworkAvailable : NetworkInterface.GetIsNetworkAvailable(); }
+            get { return networkMonitor == null || networkMonitor.IsNetworkAvailable; }
         }
 
         /// <summary>
@@ -97,6 +109,7 @@ namespace Welratra.Controller.Desktop.SCLib
             networkMonitor.NetworkUnavailable += networkMonitor_NetworkChanged;
             networkMonitor.NetworkRefresh += networkMonitor_NetworkChanged;
             networkMonitor.StartMonitoring();
+            UpdateHouseholdState();
         }
 
         /// <summary>
@@ -278,15 +291,43 @@ namespace Welratra.Controller.Desktop.SCLib
                 return ViewModel.HouseholdState.ConnectingSearching;
             }
             SubscribeHousehold(currentHousehold, zoneGroupMgr);
-            if (zoneGroupMgr.hasNoPlayers())
+            return FromZoneGroupMgrState(zoneGroupMgr.getState());
+        }
+
+        /// <summary>
+        /// The household state that the zone group manager's state means.
+        /// </summary>
+        private static ViewModel.HouseholdState FromZoneGroupMgrState(SCIZoneGroupMgr.ZMState state)
+        {
+            switch (state)
             {
-                return ViewModel.HouseholdState.NoEstablishedHousehold;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_NORMAL:
+                    return ViewModel.HouseholdState.ConnectedAndReady;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_ALL_ZONES_HIDDEN:
+                    return ViewModel.HouseholdState.AllHidden;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_ORPHANED_PLAYERS:
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_NO_PLAYERS:
+                    return ViewModel.HouseholdState.NoEstablishedHousehold;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_NO_ZONES_FOUND:
+                    return ViewModel.HouseholdState.ConnectingSearching;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_NO_ZONES_FOUND_WRONG_AP:
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_NO_ZONES_FOUND_EXISTING_HH:
+                    return ViewModel.HouseholdState.CannotFindHousehold;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_NO_ZONES_FOUND_UNATTACHED_ZONES:
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_ALL_UNCONFIGURED:
+                    return ViewModel.HouseholdState.AllUnconfigured;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_INSECURE_ACCOUNT:
+                    return ViewModel.HouseholdState.InsecureAccount;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_EOL_NO_UPDATES:
+                    return ViewModel.HouseholdState.EndOfLife;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_INCOMPATIBLE:
+                    return ViewModel.HouseholdState.Incompatible;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_GUEST_LC:
+                    return ViewModel.HouseholdState.LimitedConnectivityGuestMode;
+                case SCIZoneGroupMgr.ZMState.ZM_STATE_UPDATING:
+                    return ViewModel.HouseholdState.Updating;
             }
-            if (!zoneGroupMgr.getAnyVisibleAndCompatible())
-            {
-                return zoneGroupMgr.isFullyCompatible() ? ViewModel.HouseholdState.AllHidden : ViewModel.HouseholdState.Incompatible;
-            }
-            return ViewModel.HouseholdState.ConnectedAndReady;
+            return ViewModel.HouseholdState.Unknown;
         }
 
         /// <summary>

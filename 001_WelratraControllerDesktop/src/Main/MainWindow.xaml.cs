@@ -1,0 +1,189 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+using Welratra.Controller.Desktop.Actions;
+using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel;
+using Welratra.Controller.Desktop.Utilities;
+using Welratra.SCLib.Interop;
+
+namespace Welratra.Controller.Desktop.Main
+{
+    /// <summary>
+    /// The main window: the rooms and now playing panels, the menu, the message popover and the
+    /// busy skin. It registers with Listener for the view models, shows the windows and messages
+    /// the library's actions ask for, and runs the dialogs shown through Commands.ShowDialog.
+    /// </summary>
+    public partial class MainWindow : Window, IOwningWindow, IActionUser, IBusyUser, IHouseholdUser, IListenerUser
+    {
+        private ActionViewModel action;
+
+        static MainWindow()
+        {
+            // Dialogs are shown the same way from any window.
+            CommandManager.RegisterClassCommandBinding(typeof(Window), new CommandBinding(Commands.ShowDialog, ShowDialogExecuted, ShowDialogCanExecute));
+        }
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            Listener.Singleton.RegisterUser(this);
+        }
+
+        /// <summary>
+        /// The window the main window owns at the moment (the mini window, a wizard).
+        /// </summary>
+        public Window CurrentOwnedWindow { get; private set; }
+
+        public Window OwnedWindow
+        {
+            set { CurrentOwnedWindow = value; }
+        }
+
+        public BusyViewModel Busy { get; set; }
+
+        public HouseholdViewModel Household { get; set; }
+
+        public ActionViewModel Action
+        {
+            get { return action; }
+            set
+            {
+                if (action != null)
+                {
+                    action.ShowWindow -= Action_ShowWindow;
+                    action.ShowMessage -= Action_ShowMessage;
+                }
+                action = value;
+                if (action != null)
+                {
+                    action.ShowWindow += Action_ShowWindow;
+                    action.ShowMessage += Action_ShowMessage;
+                }
+            }
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            Listener.Singleton.UnregisterUser(this);
+            Action = null;
+            base.OnClosed(e);
+        }
+
+        /// <summary>
+        /// A window the library asks for is shown when this window launched the action, or no
+        /// window is recorded as its launcher.
+        /// </summary>
+        private void Action_ShowWindow(object sender, ActionEventArgs<DisplayWindowAction> e)
+        {
+            e.Action.ShowIfLaunchedFromThisWindow(this);
+        }
+
+        private void Action_ShowMessage(object sender, ActionEventArgs<DisplayMessagePopupAction> e)
+        {
+            transientMessagePopover.ShowMessage(e.Action.Message, e.Action.Timeout);
+        }
+
+        /// <summary>
+        /// Info shows the library's info view of what the current room group plays.
+        /// </summary>
+        public void InfoCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = InfoAction != null;
+            e.Handled = true;
+        }
+
+        public void InfoExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            e.Handled = true;
+            SCIActionOnGroupDescriptor infoAction = InfoAction;
+            if (infoAction != null)
+            {
+                SCIActionContext context = infoAction.getAction(Household.CurrentZoneGroupViewModel.Id);
+                if (context != null)
+                {
+                    AbstractAction.AddLaunchingWindowToPropertyBag(context, this);
+                    context.perform();
+                }
+            }
+        }
+
+        private SCIActionOnGroupDescriptor InfoAction
+        {
+            get
+            {
+                if (Household == null || Household.CurrentZoneGroupViewModel == null || Household.CurrentZoneGroupViewModel.InfoActionDescriptor == null)
+                {
+                    return null;
+                }
+                return Household.CurrentZoneGroupViewModel.InfoActionDescriptor.QueryInterface<SCIActionOnGroupDescriptor>();
+            }
+        }
+
+        private void TogglePlayCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = CommandSwitchboard.TogglePlayCanExecute(e.Parameter);
+            e.Handled = true;
+        }
+
+        private void TogglePlayExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            CommandSwitchboard.TogglePlayExecuted(e.Parameter);
+            e.Handled = true;
+        }
+
+        private void OpenHyperlinkCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = CommandSwitchboard.OpenHyperlinkCanExecute(e.Parameter as string);
+            e.Handled = true;
+        }
+
+        private void OpenHyperlinkExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            CommandSwitchboard.OpenHyperlinkExecuted(e.Parameter as string, e.OriginalSource);
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// The parameter is the dialog window; it is shown modally, owned by the window the
+        /// command was sent to, while the busy view knows a modal dialog is open.
+        /// </summary>
+        private static void ShowDialogCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            Window dialog = e.Parameter as Window;
+            e.CanExecute = dialog != null && !dialog.IsVisible;
+            e.Handled = true;
+        }
+
+        private static void ShowDialogExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            e.Handled = true;
+            Window dialog = e.Parameter as Window;
+            Window owner = sender as Window;
+            if (dialog == null)
+            {
+                return;
+            }
+            if (owner != null && owner != dialog)
+            {
+                dialog.Owner = owner;
+            }
+            BusyViewModel busy = Listener.Singleton.Root != null ? Listener.Singleton.Root.Busy : null;
+            if (busy != null)
+            {
+                busy.ModalDialogOpened(dialog);
+            }
+            try
+            {
+                dialog.ShowDialog();
+            }
+            finally
+            {
+                if (busy != null)
+                {
+                    busy.ModalDialogClosed();
+                }
+            }
+        }
+    }
+}
