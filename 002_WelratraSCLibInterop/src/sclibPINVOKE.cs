@@ -11,7 +11,7 @@ namespace Welratra.SCLib.Interop {
 /// CSharp_&lt;member&gt;. Strings cross as UTF-16 (LPWStr), enums as int, bool as a 4-byte int,
 /// objects as pointers (HandleRef); a returned string is freed by the marshaler.
 /// </summary>
-internal class sclibPINVOKE {
+internal partial class sclibPINVOKE {
 
   /// <summary>
   /// Holds an error raised during a native call until the wrapper that made the call rethrows it
@@ -695,6 +695,54 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAUDIOINPUTRESOURCE_INTERFACE_get")]
   [return: MarshalAs(UnmanagedType.LPWStr)]
   public static extern string SCIAUDIOINPUTRESOURCE_INTERFACE_get();
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegateSwigBase_SWIGUpcast")]
+  public static extern IntPtr SCIAbilityDelegateSwigBase_SWIGUpcast(IntPtr jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegateSwigBase_director_connect")]
+  public static extern void SCIAbilityDelegateSwigBase_director_connect(HandleRef jarg1, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_0 jarg2, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_1 jarg3, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_2 jarg4, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_3 jarg5, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_4 jarg6, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_5 jarg7, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_6 jarg8, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_7 jarg9, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_8 jarg10, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_9 jarg11, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_10 jarg12, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_11 jarg13, SCIAbilityDelegateSwigBase.SwigDelegateSCIAbilityDelegateSwigBase_12 jarg14);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_SWIGUpcast")]
+  public static extern IntPtr SCIAbilityDelegate_SWIGUpcast(IntPtr jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_canEnablePrereq")]
+  public static extern bool SCIAbilityDelegate_canEnablePrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_canRequestPrereq")]
+  public static extern bool SCIAbilityDelegate_canRequestPrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_canSuggestPrereq")]
+  public static extern bool SCIAbilityDelegate_canSuggestPrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_enablePrereq")]
+  public static extern bool SCIAbilityDelegate_enablePrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_getIOSControlPanelSwipeDirection")]
+  public static extern int SCIAbilityDelegate_getIOSControlPanelSwipeDirection(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_initialize")]
+  public static extern void SCIAbilityDelegate_initialize(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_isAlwaysAvailable")]
+  public static extern bool SCIAbilityDelegate_isAlwaysAvailable(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_isAlwaysDisallowed")]
+  public static extern bool SCIAbilityDelegate_isAlwaysDisallowed(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_isPrereq")]
+  public static extern bool SCIAbilityDelegate_isPrereq(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_requestPrereq")]
+  public static extern bool SCIAbilityDelegate_requestPrereq(HandleRef jarg1, int jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_requireFineLocationPermission")]
+  public static extern bool SCIAbilityDelegate_requireFineLocationPermission(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_shutdown")]
+  public static extern void SCIAbilityDelegate_shutdown(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityDelegate_suggestPrereq")]
+  public static extern bool SCIAbilityDelegate_suggestPrereq(HandleRef jarg1, int jarg2);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIAbilityListener_SWIGUpcast")]
   public static extern IntPtr SCIAbilityListener_SWIGUpcast(IntPtr jarg1);
@@ -4220,17 +4268,81 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_SWIGUpcast")]
   public static extern IntPtr SCIHousehold_SWIGUpcast(IntPtr jarg1);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createAddBoostWizard")]
+  public static extern IntPtr SCIHousehold_createAddBoostWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createAddCustomRadioStationAction")]
+  public static extern IntPtr SCIHousehold_createAddCustomRadioStationAction(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createAddPlayerOrSubWizard")]
+  public static extern IntPtr SCIHousehold_createAddPlayerOrSubWizard(HandleRef jarg1);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createBrowseStackWithRoot")]
   public static extern IntPtr SCIHousehold_createBrowseStackWithRoot(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createChooseConfigureWizard")]
+  public static extern IntPtr SCIHousehold_createChooseConfigureWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createConfigureSubWizard")]
+  public static extern IntPtr SCIHousehold_createConfigureSubWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createConfigureWelratraComponentWizard")]
+  public static extern IntPtr SCIHousehold_createConfigureWelratraComponentWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createGetUsageDataShareOptionOp")]
   public static extern IntPtr SCIHousehold_createGetUsageDataShareOptionOp(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceAddAccountWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceAddAccountWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceAddWelratraLabsAccountWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceAddWelratraLabsAccountWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceChangeNicknameWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceChangePasswordWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceChangePasswordWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceReauthorizeAccountWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceReauthorizeAccountWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceReplaceAccountWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceReplaceAccountWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createMusicServiceWizard")]
+  public static extern IntPtr SCIHousehold_createMusicServiceWizard(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createOnlineUpdateIntroOnlyWizard")]
+  public static extern IntPtr SCIHousehold_createOnlineUpdateIntroOnlyWizard(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createOnlineUpdateWizard")]
+  public static extern IntPtr SCIHousehold_createOnlineUpdateWizard(HandleRef jarg1, bool jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createOnlineUpdateWizardAction")]
+  public static extern IntPtr SCIHousehold_createOnlineUpdateWizardAction(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createPauseOp")]
+  public static extern IntPtr SCIHousehold_createPauseOp(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createRecalibrateSubWizard")]
+  public static extern IntPtr SCIHousehold_createRecalibrateSubWizard(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createRegistrationWizard")]
+  public static extern IntPtr SCIHousehold_createRegistrationWizard(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createResumeUpdateWizard")]
+  public static extern IntPtr SCIHousehold_createResumeUpdateWizard(HandleRef jarg1);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_createSetUsageDataShareOptionOp")]
   public static extern IntPtr SCIHousehold_createSetUsageDataShareOptionOp(HandleRef jarg1, bool jarg2);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_getAlarmManager")]
   public static extern IntPtr SCIHousehold_getAlarmManager(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_getControllerUpdateURL")]
+  [return: MarshalAs(UnmanagedType.LPWStr)]
+  public static extern string SCIHousehold_getControllerUpdateURL(HandleRef jarg1);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_getDateTimeManager")]
   public static extern IntPtr SCIHousehold_getDateTimeManager(HandleRef jarg1);
@@ -4251,8 +4363,17 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_getSurroundBalanceSoundbarWizardAction")]
   public static extern IntPtr SCIHousehold_getSurroundBalanceSoundbarWizardAction(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_isControllerUpdateAvailable")]
+  public static extern bool SCIHousehold_isControllerUpdateAvailable(HandleRef jarg1);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_lookupDevice")]
   public static extern IntPtr SCIHousehold_lookupDevice(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_saveCurrentZoneGroup")]
+  public static extern void SCIHousehold_saveCurrentZoneGroup(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_setCurrentZoneGroup")]
+  public static extern void SCIHousehold_setCurrentZoneGroup(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2, [MarshalAs(UnmanagedType.LPWStr)] string jarg3);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIHousehold_subscribe")]
   public static extern void SCIHousehold_subscribe(HandleRef jarg1, HandleRef jarg2);
@@ -10128,6 +10249,27 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionCallback_sessionComplete")]
   public static extern void SCIUrlSessionCallback_sessionComplete(HandleRef jarg1, HandleRef jarg2);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProviderSwigBase_SWIGUpcast")]
+  public static extern IntPtr SCIUrlSessionProviderSwigBase_SWIGUpcast(IntPtr jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProviderSwigBase_director_connect")]
+  public static extern void SCIUrlSessionProviderSwigBase_director_connect(HandleRef jarg1, SCIUrlSessionProviderSwigBase.SwigDelegateSCIUrlSessionProviderSwigBase_0 jarg2, SCIUrlSessionProviderSwigBase.SwigDelegateSCIUrlSessionProviderSwigBase_1 jarg3, SCIUrlSessionProviderSwigBase.SwigDelegateSCIUrlSessionProviderSwigBase_2 jarg4, SCIUrlSessionProviderSwigBase.SwigDelegateSCIUrlSessionProviderSwigBase_3 jarg5);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_SWIGUpcast")]
+  public static extern IntPtr SCIUrlSessionProvider_SWIGUpcast(IntPtr jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_cancelURLConnection")]
+  public static extern void SCIUrlSessionProvider_cancelURLConnection(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_clearCache")]
+  public static extern void SCIUrlSessionProvider_clearCache(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_endURLSession")]
+  public static extern void SCIUrlSessionProvider_endURLSession(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCIUrlSessionProvider_startURLSession")]
+  public static extern void SCIUrlSessionProvider_startURLSession(HandleRef jarg1, HandleRef jarg2);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIVALIDATESERVICECREDENTIALS_INTERFACE_get")]
   [return: MarshalAs(UnmanagedType.LPWStr)]
   public static extern string SCIVALIDATESERVICECREDENTIALS_INTERFACE_get();
@@ -12126,6 +12268,12 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCChirpMetrics")]
   public static extern void delete_SCChirpMetrics(HandleRef jarg1);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIAbilityDelegate")]
+  public static extern void delete_SCIAbilityDelegate(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIAbilityDelegateSwigBase")]
+  public static extern void delete_SCIAbilityDelegateSwigBase(HandleRef jarg1);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIAbilityListener")]
   public static extern void delete_SCIAbilityListener(HandleRef jarg1);
 
@@ -13185,6 +13333,12 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIUrlSessionCallback")]
   public static extern void delete_SCIUrlSessionCallback(HandleRef jarg1);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIUrlSessionProvider")]
+  public static extern void delete_SCIUrlSessionProvider(HandleRef jarg1);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIUrlSessionProviderSwigBase")]
+  public static extern void delete_SCIUrlSessionProviderSwigBase(HandleRef jarg1);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_delete_SCIVSResponseListener")]
   public static extern void delete_SCIVSResponseListener(HandleRef jarg1);
 
@@ -13379,6 +13533,9 @@ internal class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_new_DirectByteBuffer")]
   public static extern IntPtr new_DirectByteBuffer();
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIAbilityDelegateSwigBase")]
+  public static extern IntPtr new_SCIAbilityDelegateSwigBase();
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIAbilityManagerDelegateSwigBase")]
   public static extern IntPtr new_SCIAbilityManagerDelegateSwigBase();
 
@@ -13546,6 +13703,9 @@ internal class sclibPINVOKE {
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIUrbanAirshipDelegateSwigBase")]
   public static extern IntPtr new_SCIUrbanAirshipDelegateSwigBase();
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIUrlSessionProviderSwigBase")]
+  public static extern IntPtr new_SCIUrlSessionProviderSwigBase();
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_new_SCIVoiceServiceDelegateSwigBase")]
   public static extern IntPtr new_SCIVoiceServiceDelegateSwigBase();
