@@ -20,7 +20,7 @@ Obj* Household::qi(const std::string& ifc) {
 
 Obj* Group::qi(const std::string& ifc) {
     if (ifc == "SCIGroupVolume") return gv;
-    if (queueMgr->is(ifc)) return queueMgr;
+    if (ifc == "SCIPlayQueueMgr") return (Obj*)queueMgr;
     if (np->is(ifc)) return np;
     return Obj::qi(ifc);
 }
@@ -62,7 +62,6 @@ static void pause_group(Group* g) {
 // ---- SCIHousehold ----
 
 EXPORT wch* CSharp_SCIHousehold_getID(Obj* self) { return str(hh(self) ? hh(self)->id : ""); }
-EXPORT wch* CSharp_SCIHousehold_getName(Obj* self) { return str(hh(self) ? hh(self)->name : ""); }
 
 EXPORT Obj* CSharp_SCIHousehold_getZoneGroups(Obj* self) {
     Household* h = hh(self);
@@ -72,18 +71,13 @@ EXPORT Obj* CSharp_SCIHousehold_getZoneGroups(Obj* self) {
     return e;
 }
 
-EXPORT Obj* CSharp_SCIHousehold_getCurrentZoneGroup(Obj* self) {
-    Household* h = hh(self);
-    return h ? give(h->current()) : nullptr;
-}
-
 EXPORT wch* CSharp_SCIHousehold_getCurrentZoneGroupID(Obj* self) {
     Household* h = hh(self);
     Group* g = h ? h->current() : nullptr;
     return str(g ? g->id : "");
 }
 
-EXPORT void CSharp_SCIHousehold_setCurrentZoneGroup(Obj* self, const wch* id, int /*reason*/) {
+EXPORT void CSharp_SCIHousehold_setCurrentZoneGroup(Obj* self, const wch* id, const wch*) {
     Household* h = hh(self);
     if (!h || !h->group(u8(id)) || h->currentGroup == u8(id)) return;
     h->currentGroup = u8(id);
@@ -95,7 +89,7 @@ EXPORT void CSharp_SCIHousehold_saveCurrentZoneGroup(Obj* self) {
     if (Household* h = hh(self)) h->settings["savedcurrent"] = h->currentGroup;
 }
 
-EXPORT Obj* CSharp_SCIHousehold_getDevices(Obj* self, int /*filter*/) {
+EXPORT Obj* CSharp_SCIHousehold_getDevices(Obj* self, int filter) {
     // The stand-in's household has no bridges or satellites: every filter gives every room.
     Household* h = hh(self);
     Enumer* e = new Enumer();
@@ -124,7 +118,6 @@ EXPORT Obj* CSharp_SCIHousehold_getAlarmManager(Obj* self) { return hh(self) ? g
 EXPORT Obj* CSharp_SCIHousehold_getDateTimeManager(Obj* self) { return hh(self) ? give(hh(self)->dateTimeMgr) : nullptr; }
 EXPORT Obj* CSharp_SCIHousehold_getShareManager(Obj* self) { return hh(self) ? give(hh(self)->shareMgr) : nullptr; }
 EXPORT Obj* CSharp_SCIHousehold_getIndexManager(Obj* self) { return hh(self) ? give(hh(self)->indexMgr) : nullptr; }
-EXPORT Obj* CSharp_SCIHousehold_queryInterface(Obj* self, const wch* ifc) { return qi_owned(self, u8(ifc)); }
 
 // ---- SCIZoneGroupMgr ----
 
@@ -233,6 +226,7 @@ EXPORT Obj* CSharp_SCIZoneGroupMgr_getZoneGroupNameForID(Obj*, const wch* groupI
 
 EXPORT wch* CSharp_SCIZoneGroup_getID(Obj* self) { return str(grp(self) ? grp(self)->id : ""); }
 EXPORT Obj* CSharp_SCIZoneGroup_getPrimaryDevice(Obj* self) { return grp(self) ? give(grp(self)->coordinator()) : nullptr; }
+EXPORT Obj* CSharp_SCIZoneGroup_getMasterDevice(Obj* self) { return CSharp_SCIZoneGroup_getPrimaryDevice(self); }
 EXPORT Obj* CSharp_SCIZoneGroup_getDevice(Obj* self, const wch* id) {
     Group* g = grp(self);
     if (g)

@@ -28,7 +28,7 @@ GroupVolume::GroupVolume(Group* g) : Obj("SCIGroupVolume"), group(g) {
     keep(main);
 }
 
-Obj* new_queue_mgr(Group* g);
+QueueMgr* new_queue_mgr(Group* g);
 
 Group::Group(const std::string& i) : Obj("SCIZoneGroup"), id(i) {
     np = new NowPlaying(this);
@@ -176,6 +176,8 @@ static QueueItem item_of(const std::string& v) {
 }
 
 bool load_household(const std::string& path) {
+    // A household read again replaces the one there was; objects of the old one stay until
+    // SCLibTerm, as the program may still hold them.
     g_hh = new Household();
     std::ifstream in(path);
     if (!in) return false;
@@ -234,6 +236,8 @@ bool load_household(const std::string& path) {
             else if (k == "timeserver") g_hh->timeServer = v;
             else if (k == "usagedata") g_hh->usageData = flag(v);
             else if (k == "current") g_hh->currentGroup = v;
+            else if (k == "updateavailable") g_hh->updateAvailable = flag(v);
+            else if (k == "updateurl") g_hh->updateUrl = v;
             else g_hh->settings[k] = v;
         } else if (dev) {
             set_room(dev, k, v);
