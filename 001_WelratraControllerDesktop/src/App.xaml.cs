@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -30,6 +31,8 @@ namespace Welratra.Controller.Desktop
 
         private SCILibrary library;
         private SCLibParameters parameters;
+        // The library holds only the native side of the callbacks: the program keeps them alive.
+        private readonly List<object> libraryCallbacks = new List<object>();
         private DispatcherTimer cleanupTimer;
         private StartupHouseholdListener startupHouseholdListener;
         private bool launchTimeReported;
@@ -99,12 +102,12 @@ namespace Welratra.Controller.Desktop
             parameters = new SCLibParameters();
             parameters.m_sLanguageID = System.Globalization.CultureInfo.CurrentUICulture.Name;
             parameters.m_sOSVersion = Environment.OSVersion.VersionString;
-            parameters.m_pLoggerCB = new LogCallback { Handler = LogLibraryMessage };
-            parameters.m_pAssertionFailureCB = new AssertionFailureCallback { Handler = LogAssertionFailure };
-            parameters.m_pCallUIThreadCB = new UIThreadCallback { Handler = CallLibraryOnUIThread };
-            parameters.m_pDiagnosticCallback = new DiagnosticExtraInfoCallback { Handler = GetDiagnosticExtraInfo };
-            parameters.m_pDiagnosticConsoleLogCallback = new DiagnosticConsoleLogCallback { Handler = ReadLog };
-            parameters.m_pTruncatedStringsCallback = new TruncatedStringsCallback
+            parameters.m_pLoggerCB = Keep(new LogCallback { Handler = LogLibraryMessage });
+            parameters.m_pAssertionFailureCB = Keep(new AssertionFailureCallback { Handler = LogAssertionFailure });
+            parameters.m_pCallUIThreadCB = Keep(new UIThreadCallback { Handler = CallLibraryOnUIThread });
+            parameters.m_pDiagnosticCallback = Keep(new DiagnosticExtraInfoCallback { Handler = GetDiagnosticExtraInfo });
+            parameters.m_pDiagnosticConsoleLogCallback = Keep(new DiagnosticConsoleLogCallback { Handler = ReadLog });
+            parameters.m_pTruncatedStringsCallback = Keep(new TruncatedStringsCallback
             {
                 GetHandler = () => Listener.Singleton.Library != null ? Listener.Singleton.Library.GetTruncatedStrings() : string.Empty,
                 ClearHandler = () =>
@@ -114,19 +117,33 @@ namespace Welratra.Controller.Desktop
                         Listener.Singleton.Library.ClearTruncatedStrings();
                     }
                 }
-            };
-            parameters.m_pPlatformDateTimeProvider = new PlatformDateTimeProvider();
-            parameters.m_pCustomSubWizardCallback = new CustomSubWizardCallback();
-            parameters.m_pSCLibDelegateFactory = new DelegateFactory();
+            });
+            parameters.m_pPlatformDateTimeProvider = Keep(new PlatformDateTimeProvider());
+            SetCustomSubWizardCallback(parameters);
+            SetDelegateFactory(parameters);
 
             library = sclib.SCLibInit(parameters);
-            library.setNetworkManagementDelegate(new NetworkManagementCallback());
+            library.setNetworkManagementDelegate(Keep(new NetworkManagementCallback()));
 
             // Native objects the program no longer holds are freed a little at a time on the UI
             // thread.
             cleanupTimer = new DispatcherTimer { Interval = CleanupInterval };
             cleanupTimer.Tick += (sender, args) => NativeObjectManager.CleanupObjects(CleanupMilliseconds);
             cleanupTimer.Start();
+        }
+
+        /// <summary>
+        /// The sub-wizards the program supplies (CustomSubWizardCallback) and the delegates the
+        /// library asks the program for (DelegateFactory) are set in App.CustomSubWizardCallback.cs
+        /// and App.DelegateFactory.cs; until those files build, the library goes without them.
+        /// </summary>
+        partial void SetCustomSubWizardCallback(SCLibParameters libraryParameters);
+        partial void SetDelegateFactory(SCLibParameters libraryParameters);
+
+        private T Keep<T>(T callback)
+        {
+            libraryCallbacks.Add(callback);
+            return callback;
         }
 
         /// <summary>

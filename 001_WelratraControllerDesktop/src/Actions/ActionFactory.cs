@@ -9,11 +9,6 @@ namespace Welratra.Controller.Desktop.Actions
     /// </summary>
     public class ActionFactory : SCIActionFactorySwigBase
     {
-        public override SCIAction createRunAsyncIOOperationAction(SCIOp pSCOp)
-        {
-            return new RunAsyncIOOperationAction { Operation = pSCOp };
-        }
-
         public override SCIAction createDisplayMessagePopupAction(string sMessage, int lTimeoutInMilliseconds)
         {
             return new DisplayMessagePopupAction { Message = sMessage, Timeout = TimeSpan.FromMilliseconds(lTimeoutInMilliseconds) };
@@ -72,8 +67,6 @@ namespace Welratra.Controller.Desktop.Actions
                     return new RoomSettingsAction();
                 case SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_RESETCONTROLLER:
                     return new ResetControllerAction();
-                case SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_DEALERMODE:
-                    return new ToggleDealerLockAction();
             }
             return base.createDisplayCustomControlAction(type);
         }

@@ -14,9 +14,9 @@ namespace Welratra.Controller.Desktop.SCLib
 
             switch (delegateID)
             {
-                case SCLibDelegateID.SCLibDelegateID_AbilityDelegate:
-                case SCLibDelegateID.SCLibDelegateID_Websocket:
-                case SCLibDelegateID.SCLibDelegateID_URLSessionProvider:
+                case SCLibDelegateID.SCLIB_DELEGATE_ABILITY:
+                case SCLibDelegateID.SCLIB_DELEGATE_WEBSOCKETS:
+                case SCLibDelegateID.SCLIB_URL_SESSION_PROVIDER:
                     hasDelegate = true;
                     break;
             }
@@ -29,15 +29,15 @@ namespace Welratra.Controller.Desktop.SCLib
             SCIObj sciObj = null;
             switch (delegateID)
             {
-                case SCLibDelegateID.SCLibDelegateID_Websocket:
+                case SCLibDelegateID.SCLIB_DELEGATE_WEBSOCKETS:
                     // Websocket and URL session delegates are created anew on every request, while
                     // the ability delegate is a shared singleton.
                     sciObj = new WebsocketDelegate();
                     break;
-                case SCLibDelegateID.SCLibDelegateID_URLSessionProvider:
+                case SCLibDelegateID.SCLIB_URL_SESSION_PROVIDER:
                     sciObj = new UrlSessionProvider();
                     break;
-                case SCLibDelegateID.SCLibDelegateID_AbilityDelegate:
+                case SCLibDelegateID.SCLIB_DELEGATE_ABILITY:
                     sciObj = AbilityDelegate.GetInstance();
                     break;
             }

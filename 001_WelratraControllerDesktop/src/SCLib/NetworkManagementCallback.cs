@@ -33,7 +33,7 @@ namespace Welratra.Controller.Desktop.SCLib
         public override SCServiceAppInstallState getAppInstallState(string sAppUri)
         {
             // SCLib will ignore this anyways.
-            return SCServiceAppInstallState.SCServiceAppInstallState_NotInstalled;
+            return SCServiceAppInstallState.SC_APP_INSTALL_STATE_NOT_INSTALLED;
         }
 
         /// <summary>
