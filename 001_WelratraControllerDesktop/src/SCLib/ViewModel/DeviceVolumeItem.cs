@@ -57,9 +57,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 		public virtual void OnOutputModeChanged(DeviceVolumeInformation information)
 		{
 			this.deviceVolume = information.DeviceVolume;
-			this.IsUnknownState = information.OutputMode == SCIDeviceOutputMode.SCIDEVICEOUTPUTMODE_UNKNOWN;
-			this.IsFixed = information.OutputMode == SCIDeviceOutputMode.SCIDEVICEOUTPUTMODE_FIXED;
-			this.IsHeadphones = information.OutputMode == SCIDeviceOutputMode.SCIDEVICEOUTPUTMODE_HEADPHONES;
+			this.IsUnknownState = information.OutputMode == SCIDeviceOutputMode.SCI_DEVICEVOLUME_OUTPUT_UNKNOWN;
+			this.IsFixed = information.OutputMode == SCIDeviceOutputMode.SCI_DEVICEVOLUME_OUTPUT_FIXED;
+			this.IsHeadphones = information.OutputMode == SCIDeviceOutputMode.SCI_DEVICEVOLUME_OUTPUT_HEADPHONES;
 			if (information.Device != null)
 			{
 				this.DeviceName = information.Device.getTitle();
@@ -265,7 +265,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 		{
 			if (this.deviceVolume != null )
 			{
-				string deviceName = this.deviceVolume.getPresentationText(SCIDeviceVolume.PresentationTextType.SCIDEVICEVOLUME_PRESENTATIONTEXTTYPE_NAME);
+				string deviceName = this.deviceVolume.getPresentationText(SCIDeviceVolume.PresentationTextType.DEVICE_TITLE);
 
 				System.Windows.FrameworkElement res = null;
 				// Every link of the chain may still be null while the UI is being built.

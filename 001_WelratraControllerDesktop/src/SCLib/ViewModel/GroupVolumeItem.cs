@@ -32,8 +32,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 			this.groupVolume = information.GroupVolume;
 			// Overwrites the IsFixed value the base just derived from the output mode, so the
 			// group volume mode decides.
-			this.IsFixed = information.GroupVolumeMode == SCIGroupVolumeMode.SCIGROUPVOLUMEMODE_FIXED;
-			this.IsIndividualOnly = information.GroupVolumeMode == SCIGroupVolumeMode.SCIGROUPVOLUMEMODE_INDIVIDUALONLY;
+			this.IsFixed = information.GroupVolumeMode == SCIGroupVolumeMode.SCI_GROUPVOLUMEMODE_FIXED;
+			this.IsIndividualOnly = information.GroupVolumeMode == SCIGroupVolumeMode.SCI_GROUPVOLUMEMODE_INDIVIDUAL_ONLY;
 		}
 
 		public bool IsIndividualOnly

@@ -183,8 +183,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 
             NowPlayingAlarmStateEventArgs args = new NowPlayingAlarmStateEventArgs();
 
-            bool alarmRunning = GetBooleanProperty(nowPlayingSource, SCNPMetadataType.kSCNPMetadataTypeAlarmRunning);
-            bool snoozeRunning = GetBooleanProperty(nowPlayingSource, SCNPMetadataType.kSCNPMetadataTypeSnoozeRunning);
+            bool alarmRunning = GetBooleanProperty(nowPlayingSource, SCNPMetadataType.SC_NP_META_ALARM_RUNNING);
+            bool snoozeRunning = GetBooleanProperty(nowPlayingSource, SCNPMetadataType.SC_NP_META_SNOOZE_RUNNING);
 
             // Snooze is checked before alarm, so when both flags are true the state is Snoozed.
             // When neither is true it is None.
@@ -214,7 +214,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
 
             NowPlayingSleepTimerEventArgs args = new NowPlayingSleepTimerEventArgs();
-            args.Generation = GetIntegerProperty(nowPlayingSource, SCNPMetadataType.kSCNPMetadataTypeSleepTimerGeneration);
+            args.Generation = GetIntegerProperty(nowPlayingSource, SCNPMetadataType.SC_NP_META_SLEEP_TIMER_GENERATION);
 
             return args;
         }
@@ -228,7 +228,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             string nowPlayingStringProperty;
             bool nowPlayingBoolProperty = false;
 
-            return (SCRet.SCR_OK == nowPlayingSource.getProperty((int)type, out nowPlayingStringProperty) &&
+            return (SCRet.SC_RET_OK == nowPlayingSource.getProperty((int)type, out nowPlayingStringProperty) &&
                     bool.TryParse(nowPlayingStringProperty, out nowPlayingBoolProperty)) ? nowPlayingBoolProperty : false;
         }
 
@@ -241,7 +241,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             string nowPlayingStringProperty;
             int nowPlayingIntegerProperty = 0;
 
-            return (SCRet.SCR_OK == nowPlayingSource.getProperty((int)type, out nowPlayingStringProperty) &&
+            return (SCRet.SC_RET_OK == nowPlayingSource.getProperty((int)type, out nowPlayingStringProperty) &&
                     int.TryParse(nowPlayingStringProperty, out nowPlayingIntegerProperty)) ? nowPlayingIntegerProperty : 0;
         }
         #endregion

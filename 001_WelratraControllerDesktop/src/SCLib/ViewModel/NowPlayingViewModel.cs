@@ -9,61 +9,6 @@ using Welratra.SCLib.Interop;
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
 {
     /// <summary>
-    /// Equality covers label, property and badge, but the hash uses only label and property, so
-    /// equal items still hash alike and toggling the badge leaves the hash unchanged.
-    /// </summary>
-    public class MetadataItem : INotifyPropertyChanged 
-    {
-        private string label;
-        public string Label
-        {
-            get { return label; }
-            set { if (label != value) { label = value; OnPropertyChanged("Label"); } }
-        }
-
-        private string property;
-        public string Property
-        {
-            get { return property; }
-            set { if (property != value) { property = value; OnPropertyChanged("Property"); } }
-        }
-
-        private bool showExplicitBadge = false;
-        public bool ShowExplicitBadge
-        {
-            get { return showExplicitBadge; }
-            // Raises a change on every assignment, even when the value is the same.
-            set { showExplicitBadge = value; OnPropertyChanged("ShowExplicitBadge"); }
-        }
-
-        public override bool Equals(object obj)
-        {
-            if (obj == null)
-                return false;
-            MetadataItem item = obj as MetadataItem;
-            if (item == null)
-                return false;
-            return (item.Label == this.Label) && (item.Property == this.Property) && (item.ShowExplicitBadge == this.showExplicitBadge);
-        }
-
-        public override int GetHashCode()
-        {
-            if (this.Label == null)
-                return 0;
-            if (this.Property == null)
-                return this.Label.GetHashCode();
-            return this.Label.GetHashCode() ^ this.Property.GetHashCode();
-        }
-        
-        public event PropertyChangedEventHandler PropertyChanged;
-        protected void OnPropertyChanged(string propertyName)
-        {
-            if (PropertyChanged != null)
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-        }
-    }
-    
-    /// <summary>
     /// Shows the now-playing state of the current zone group. Handlers are attached in the
     /// "changed" stage and detached in the next "changing" stage.
     /// </summary>
@@ -375,21 +320,21 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 
             // Update metadata
             bool includeEmpty = true;
-            MetadataLine1 = GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.kNPMD_Line1, includeEmpty);
+            MetadataLine1 = GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.SC_NP_META_SIMPLE_STRING_1, includeEmpty);
             includeEmpty = e.NowPlayingTransport.hasMusic();
-            MetadataLine2 = GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.kNPMD_Line2, includeEmpty);
+            MetadataLine2 = GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.SC_NP_META_SIMPLE_STRING_2, includeEmpty);
             includeEmpty = false;
-            MetadataLine3 = GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.kNPMD_Line3, includeEmpty);
-            MetadataLine4 = GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.kNPMD_Line4, includeEmpty);
+            MetadataLine3 = GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.SC_NP_META_SIMPLE_STRING_3, includeEmpty);
+            MetadataLine4 = GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.SC_NP_META_SIMPLE_STRING_4, includeEmpty);
             if (metadataLine1 != null)
             {
                 // The badge is set after the item is assigned; the MetadataItem raises its own
                 // change for it.
-                metadataLine1.ShowExplicitBadge = e.NowPlayingSource.showExplicitBadgeForPropertyId((int)SCNPMetadataType.kNPMD_Line1);
+                metadataLine1.ShowExplicitBadge = e.NowPlayingSource.showExplicitBadgeForPropertyId((int)SCNPMetadataType.SC_NP_META_SIMPLE_STRING_1);
             }
             if (metadataLine4 != null && metadataLine4.Property != "")
             {
-                metadataLine4.ShowExplicitBadge = e.NowPlayingSource.showExplicitBadgeForPropertyId((int)SCNPMetadataType.kNPMD_Line4);
+                metadataLine4.ShowExplicitBadge = e.NowPlayingSource.showExplicitBadgeForPropertyId((int)SCNPMetadataType.SC_NP_META_SIMPLE_STRING_4);
             }
 
             // Update artwork
@@ -414,7 +359,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             typeState = (SCNPSourceType)Enum.ToObject(typeof(SCNPSourceType), type);
 
             string iconUri = string.Empty;
-            e.NowPlayingSource.getProperty((int)SCNPMetadataType.kNPMD_AlbumArtIconUri, out iconUri);
+            e.NowPlayingSource.getProperty((int)SCNPMetadataType.SC_NP_META_ALBUM_ART_URI, out iconUri);
 
             // Visible only when the icon URI equals sclib.SCALBUMART_LOGO_TUNEIN. Empty, missing
             // or other URIs collapse it.
@@ -452,7 +397,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
 
             // TV EQ can only belong with music changes if the metadata changed.
-            if ((MetadataLine1 != null) && (GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.kNPMD_Line1, true).Property != MetadataLine1.Property)) 
+            if ((MetadataLine1 != null) && (GetMetadataItem(e.NowPlayingSource, SCNPMetadataType.SC_NP_META_SIMPLE_STRING_1, true).Property != MetadataLine1.Property)) 
             {
                 // The full refresh also rebuilds the buttons, so they are not rebuilt separately
                 // here.
@@ -489,7 +434,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 // The EQ view shows two toggles in place of ratings: index 0 for night sound and
                 // index 1 for speech enhancement. Their images reflect each setting when the
                 // buttons are built.
-                if (e.NowPlayingSource.getType() == (int)SCNPSourceType.kNPEQView)
+                if (e.NowPlayingSource.getType() == (int)SCNPSourceType.SC_NP_TYPE_HT_AUDIO_SOURCE)
                 {
                     NowPlayingButtonItems.Add(new TVEqualizationItem(0, 
                         delegate(bool newValue) 
@@ -545,7 +490,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         private static MetadataItem GetMetadataItem(SCINowPlayingSource nowPlayingSource, SCNPMetadataType type, bool includeEmptyProperties)
         {
             String property = null;
-            if (nowPlayingSource.getProperty((int)type, out property) == SCRet.kSCRet_Success)
+            if (nowPlayingSource.getProperty((int)type, out property) == SCRet.SC_RET_OK)
             {
                 if (includeEmptyProperties || (property != "" && property != null))
                 {
@@ -594,196 +539,5 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         {
             SleepTimer.Generation = e.Generation;
         }
-    }
-
-    public class NowPlayingEventArgs : EventArgs
-    {
-        public SCINowPlayingSource NowPlayingSource { get; set; }
-        public SCINowPlayingTransport NowPlayingTransport { get; set; }
-        public SCINowPlayingRatings NowPlayingRatings { get; set; }
-    }
-
-    public class NowPlayingAlarmStateEventArgs : EventArgs
-    {
-        public AlarmState AlarmState { get; set; }
-    }
-
-    public class NowPlayingSleepTimerEventArgs : EventArgs
-    {
-        public int Generation { get; set; }
-    }
-
-    /// <summary>
-    /// Wraps the now-playing object's events. All wrappers except TVEqualizationChanged have
-    /// ShouldSendOnSubscribe set.
-    /// </summary>
-    public class NowPlayingEventSink : EventSink<SCINowPlaying>
-    {
-        public NowPlayingEventSink(SCINowPlaying sender) : base(sender)
-        {
-            MusicChanged = new EventWrapper<NowPlayingEventArgs, SCINowPlaying>(this)
-            {
-                EventId = sclib.SCINOWPLAYING_ONMUSICCHANGED_EVENT,
-                GenerateEventArgs = GenerateEventArgs,
-                // We care about: zone group (transport, source), ratings, 
-                ShouldSendOnSubscribe = true
-            };
-            AddEventWrapper(MusicChanged);
-
-            AlarmRunningChanged = new EventWrapper<NowPlayingAlarmStateEventArgs, SCINowPlaying>(this)
-            {
-                EventId = sclib.SCINOWPLAYING_ONALARMRUNNINGCHANGED_EVENT,
-                GenerateEventArgs = GenerateAlarmStateEventArgs,
-                ShouldSendOnSubscribe = true
-            };
-            AddEventWrapper(AlarmRunningChanged);
-
-            SnoozeRunningChanged = new EventWrapper<NowPlayingAlarmStateEventArgs, SCINowPlaying>(this)
-            {
-                EventId = sclib.SCINOWPLAYING_ONSNOOZERUNNINGCHANGED_EVENT,
-                GenerateEventArgs = GenerateAlarmStateEventArgs,
-                ShouldSendOnSubscribe = true
-            };
-            AddEventWrapper(SnoozeRunningChanged);
-
-            SleepTimerGenerationChanged = new EventWrapper<NowPlayingSleepTimerEventArgs, SCINowPlaying>(this)
-            {
-                EventId = sclib.SCINOWPLAYING_ONSLEEPTIMERGENERATIONCHANGED_EVENT,
-                GenerateEventArgs = GenerateSleepTimerEventArgs,
-                ShouldSendOnSubscribe = true
-            };
-            AddEventWrapper(SleepTimerGenerationChanged);
-
-            TVEqualizationChanged = new EventWrapper<NowPlayingEventArgs, SCINowPlaying>(this)
-            {
-                EventId = sclib.SCINOWPLAYING_ONTVEQUALIZATIONCHANGED_EVENT,
-                GenerateEventArgs = GenerateEventArgs,
-                // We only care about: TV EQ settings
-                ShouldSendOnSubscribe = false
-            };
-            AddEventWrapper(TVEqualizationChanged);
-        }
-
-        private void ContractInvariants()
-        {
-            System.Diagnostics.Contracts.Contract.Invariant(Welratra.Controller.Contracts.ContractState.CodeContractingIsEnabled);
-        }
-
-        public EventWrapper<NowPlayingEventArgs, SCINowPlaying> MusicChanged { get; private set; }
-        public EventWrapper<NowPlayingAlarmStateEventArgs, SCINowPlaying> AlarmRunningChanged { get; private set; }
-        public EventWrapper<NowPlayingAlarmStateEventArgs, SCINowPlaying> SnoozeRunningChanged { get; private set; }
-        public EventWrapper<NowPlayingSleepTimerEventArgs, SCINowPlaying> SleepTimerGenerationChanged { get; private set; }
-        public EventWrapper<NowPlayingEventArgs, SCINowPlaying> TVEqualizationChanged { get; private set; }
-
-
-        protected override void Subscribe(SCINowPlaying sender)
-        {
-            sender.subscribe((SCINowPlayingCallback)this);
-        }
-        protected override void Unsubscribe(SCINowPlaying sender)
-        {
-            sender.unsubscribe((SCINowPlayingCallback)this);
-        }
-        /// <summary>
-        /// Null unless all three interfaces are available.
-        /// </summary>
-        protected NowPlayingEventArgs GenerateEventArgs(SCINowPlaying sender)
-        {
-            SCINowPlayingSource nowPlayingSource = sender.QueryInterface<SCINowPlayingSource>();
-            SCINowPlayingTransport nowPlayingTransport = sender.QueryInterface<SCINowPlayingTransport>();
-            SCINowPlayingRatings nowPlayingRatings = sender.QueryInterface<SCINowPlayingRatings>();
-            if ((nowPlayingSource  == null) || (nowPlayingTransport == null) || (nowPlayingRatings == null))
-            {
-                return null;
-            }
-            else
-            {
-                return new NowPlayingEventArgs
-                {
-                    NowPlayingSource = nowPlayingSource,
-                    NowPlayingTransport = nowPlayingTransport,
-                    NowPlayingRatings = nowPlayingRatings
-                };
-            }
-        }
-
-        /// <summary>
-        /// Snooze takes precedence over a running alarm. Both false, or values that fail to parse,
-        /// give None. Returns null when the source is missing.
-        /// </summary>
-        public NowPlayingAlarmStateEventArgs GenerateAlarmStateEventArgs(SCINowPlaying sender)
-        {
-            SCINowPlayingSource nowPlayingSource = sender.QueryInterface<SCINowPlayingSource>();
-            if (nowPlayingSource == null)
-            {
-                return null;
-            }
-
-            NowPlayingAlarmStateEventArgs args = new NowPlayingAlarmStateEventArgs();
-            bool hasAlarmRunning = GetBooleanProperty(nowPlayingSource, SCNPMetadataType.kNPMD_AlarmRunning);
-            bool hasSnooze = GetBooleanProperty(nowPlayingSource, SCNPMetadataType.kNPMD_SnoozeRunning);
-
-            args.AlarmState = AlarmState.None;
-            if (hasSnooze) 
-            {
-                args.AlarmState = AlarmState.Snoozed;
-            }
-            else if (hasAlarmRunning) 
-            {
-                args.AlarmState = AlarmState.Running;
-            }
-
-            return args;
-        }
-
-        /// <summary>
-        /// Unreadable or unparsable values give a generation of 0.
-        /// </summary>
-        public NowPlayingSleepTimerEventArgs GenerateSleepTimerEventArgs(SCINowPlaying sender)
-        {
-            SCINowPlayingSource nowPlayingSource = sender.QueryInterface<SCINowPlayingSource>();
-            if (nowPlayingSource == null)
-            {
-                return null;
-            }
-
-            NowPlayingSleepTimerEventArgs args = new NowPlayingSleepTimerEventArgs();
-            args.Generation = GetIntegerProperty(nowPlayingSource, SCNPMetadataType.kNPMD_SleepTimerIsRunning);
-            return args;
-        }
-
-        /// <summary>
-        /// Boolean.TryParse accepts "True" or "false" in any case. Anything else, such as "1", or a
-        /// failed read yields false.
-        /// </summary>
-        private static bool GetBooleanProperty(SCINowPlayingSource nowPlayingSource, SCNPMetadataType type)
-        {
-            String property = null;
-            Boolean result = false;
-            if ((nowPlayingSource.getProperty((int)type, out property) == SCRet.kSCRet_Success) && 
-                Boolean.TryParse(property, out result))
-            {
-                return result;
-            }
-
-            return false;
-        }
-
-        /// <summary>
-        /// For example, "12" gives 12, while "", "abc" or a failed read give 0.
-        /// </summary>
-        private static int GetIntegerProperty(SCINowPlayingSource nowPlayingSource, SCNPMetadataType type)
-        {
-            String property = null;
-            int result = 0;
-            if ((nowPlayingSource.getProperty((int)type, out property) == SCRet.kSCRet_Success) &&
-                Int32.TryParse(property, out result))
-            {
-                return result;
-            }
-
-            return 0;
-        }
-
     }
 }

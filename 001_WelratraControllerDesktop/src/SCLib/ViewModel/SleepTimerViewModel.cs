@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Welratra.Controller.Desktop.SCLib.Logic;
 using Welratra.SCLib.Interop;
 using System.Windows;
 using System.Windows.Threading;
@@ -34,7 +33,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 timeItems.Clear();
                 for (int i = 0; i < count; i++)
                 {
-                    timeItems.Add(timer.formatDuration(timer.getTimeForIndex(i), SCINowPlayingSleepTimer.Format.FORMAT_AXW, true));
+                    timeItems.Add(timer.formatDuration(timer.getTimeForIndex(i), SCINowPlayingSleepTimer.Format.FormatShort, true));
                 }
                 OnPropertyChanged("TimeItems");
             }
@@ -106,7 +105,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         
         void updateOpEnded( OperationEndState endState, uint serialNumber, ushort sclibResult )
         {
-            if( endState == OperationEndState.SUCCESS )
+            if( endState == OperationEndState.CompletedSuccessfully )
             {
                 lastRetrievedTime = DateTime.UtcNow;
                 CancelTimer();

@@ -207,7 +207,7 @@ public abstract class AbstractArtItem : System.ComponentModel.INotifyPropertyCha
 
 	protected virtual void ArtworkDownloadSucceeded() {
 		// Only raw URL art ensures the cache. Other art types skip it.
-		if (artType == SCIBrowseItem.SCAlbumArtType.SCMSPMUSICOBJECTALBUMARTIMAGETYPE_RAW_URL) {
+		if (artType == SCIBrowseItem.SCAlbumArtType.ART_URL) {
 			// ensure that the cache exists, ignore any errors if it doesn't
 			FileSystem.EnsureCache();
 		}
