@@ -40,11 +40,11 @@ namespace Welratra.Controller.Desktop.NowPlaying
                     }
                 }
                 firstDragCheck = false;
-                sclib.getAppReportingInstance().viewOpen(SCIAppReporting.SCViewID.VIEWID_GROUPVOLUMEPOPUP);
+                sclib.getAppReportingInstance().viewOpen(SCIAppReporting.SCViewID.GROUP_VOLUME);
             }
             else
             {
-                sclib.getAppReportingInstance().viewClose(SCIAppReporting.SCViewID.VIEWID_GROUPVOLUMEPOPUP);
+                sclib.getAppReportingInstance().viewClose(SCIAppReporting.SCViewID.GROUP_VOLUME);
             }
         }
 

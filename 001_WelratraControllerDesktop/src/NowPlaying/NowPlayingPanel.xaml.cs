@@ -140,7 +140,7 @@ namespace Welratra.Controller.Desktop.NowPlaying
 			}
 
 			// Measured against the window content, the element the adorner sits on.
-			Point point = e.GetPosition(mainWindow);
+			System.Windows.Point point = e.GetPosition(mainWindow);
 			if (adorner != null)
 			{
 				adorner.HorizontalOffset = point.X;
