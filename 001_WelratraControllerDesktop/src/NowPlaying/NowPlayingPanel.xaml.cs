@@ -91,6 +91,16 @@ namespace Welratra.Controller.Desktop.NowPlaying
 			marqueeManager.StartScrolling();
 		}
 		
+		private void sleepTimerButton_Click(object sender, RoutedEventArgs e)
+		{
+			// Sets the sleep timer of the current group to the time chosen in the list.
+			NowPlayingViewModel nowPlaying = this.DataContext as NowPlayingViewModel;
+			if (nowPlaying != null)
+			{
+				nowPlaying.SleepTimer.Commit();
+			}
+		}
+
 		private void NowPlayingButtonCanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
 			if (e.Parameter is NowPlayingButtonItem)
