@@ -28,7 +28,7 @@ GroupVolume::GroupVolume(Group* g) : Obj("SCIGroupVolume"), group(g) {
     keep(main);
 }
 
-Obj* new_queue_mgr(Group* g);
+QueueMgr* new_queue_mgr(Group* g);
 
 Group::Group(const std::string& i) : Obj("SCIZoneGroup"), id(i) {
     np = new NowPlaying(this);
@@ -176,6 +176,8 @@ static QueueItem item_of(const std::string& v) {
 }
 
 bool load_household(const std::string& path) {
+    // A household read again replaces the one there was; objects of the old one stay until
+    // SCLibTerm, as the program may still hold them.
     g_hh = new Household();
     std::ifstream in(path);
     if (!in) return false;
