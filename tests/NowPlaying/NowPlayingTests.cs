@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel;
+using Welratra.SCLib.Interop;
+using Xunit;
+
+namespace Welratra.Tests.NowPlaying
+{
+    /// <summary>
+    /// Now playing, transport, volume and the sleep timer against the stand-in's household
+    /// (stubs/sclib-csharp/household.txt: the Kitchen group plays track 2 of 3 of its queue).
+    /// NowPlayingViewModel, TransportViewModel, VolumeViewModel and SleepTimerViewModel hold WPF
+    /// types in their fields (or their base's) and do not load under Mono, so the tests go through
+    /// what they stand on: the now playing and group volume event sinks, the volume items and the
+    /// operation wrapper.
+    /// </summary>
+    [Collection("sclib-csharp")]
+    public class NowPlayingTests : IDisposable
+    {
+        private readonly SCILibrary library;
+        private readonly SCIHousehold household;
+        private readonly SCIZoneGroup kitchen;
+
+        /// <summary>
+        /// The library's work (operations ending) is queued until the test drains it, as the UI
+        /// thread does in the program.
+        /// </summary>
+        private sealed class QueuedUIThread : SCLibCallUIThreadCallback
+        {
+            public override void callSCLibOnUIThread()
+            {
+            }
+        }
+
+        private static readonly QueuedUIThread uiThread = new QueuedUIThread();
+
+        public NowPlayingTests()
+        {
+            // Another test may have left the library running with other parameters.
+            sclib.SCLibTerm(sclib.SCLibInit(new SCLibParameters()));
+            SCLibParameters parameters = new SCLibParameters();
+            parameters.m_pCallUIThreadCB = uiThread;
+            this.library = sclib.SCLibInit(parameters);
+            this.household = this.library.getHousehold();
+            this.kitchen = new Collection<SCIZoneGroup>(this.household.getZoneGroups())
+                .First(g => new Collection<SCIDevice>(g.getDevices()).Any(d => d.getTitle() == "Kitchen"));
+        }
+
+        public void Dispose()
+        {
+            sclib.SCLibTerm(this.library);
+        }
+
+        private void Drain()
+        {
+            this.library.SCLibUIThreadCallback();
+        }
+
+        /// <summary>
+        /// Runs the operation as the view models do and returns how it ended.
+        /// </summary>
+        private OperationEndState Run<TOp>(OperationWrapper<TOp> wrapper, Func<TOp> create) where TOp : SCIOp
+        {
+            OperationEndState? ended = null;
+            wrapper.Start(create, (state, serial, result) => ended = state);
+            this.Drain();
+            Assert.NotNull(ended);
+            return ended.Value;
+        }
+
+        private static string Line(SCINowPlayingSource source, SCNPMetadataType line)
+        {
+            string value;
+            Assert.Equal(SCRet.SC_RET_OK, source.getProperty((int)line, out value));
+            return value;
+        }
+
+        [Fact]
+        public void TheMetadataLinesAreThoseOfThePlayingTrack()
+        {
+            NowPlayingEventSink sink = new NowPlayingEventSink(this.kitchen.QueryInterface<SCINowPlaying>());
+            NowPlayingEventArgs music = null;
+            EventHandler<NowPlayingEventArgs> handler = (sender, e) => music = e;
+            sink.MusicChanged.Event += handler;
+            sink.MusicChanged.OnEvent(sink.Sender, handler);
+            sink.MusicChanged.Event -= handler;
+
+            Assert.True(music.NowPlayingTransport.hasMusic());
+            Assert.Equal(new[] { "Coffee and Rain", "The Early Birds", "Daybreak" }, new[]
+            {
+                Line(music.NowPlayingSource, SCNPMetadataType.SC_NP_META_SIMPLE_STRING_1),
+                Line(music.NowPlayingSource, SCNPMetadataType.SC_NP_META_SIMPLE_STRING_2),
+                Line(music.NowPlayingSource, SCNPMetadataType.SC_NP_META_SIMPLE_STRING_3),
+            });
+        }
+
+        [Fact]
+        public void PlayPauseTogglesTheGroupsTransportState()
+        {
+            NowPlayingEventSink sink = new NowPlayingEventSink(this.kitchen.QueryInterface<SCINowPlaying>());
+            List<SCNPPlaybackState> states = new List<SCNPPlaybackState>();
+            EventHandler<NowPlayingEventArgs> handler = (sender, e) => states.Add(e.NowPlayingTransport.getPlaybackState());
+            sink.MusicChanged.Event += handler;
+            SCINowPlayingTransport transport = sink.Sender.QueryInterface<SCINowPlayingTransport>();
+            try
+            {
+                Assert.True(transport.isPlayPauseEnabled());
+                Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(new OperationWrapper<SCIOp>(), () => transport.createPauseOp()));
+                Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(new OperationWrapper<SCIOp>(), () => transport.createPlayOp()));
+            }
+            finally
+            {
+                sink.MusicChanged.Event -= handler;
+            }
+
+            Assert.Equal(new[] { SCNPPlaybackState.SC_NP_PLAYBACK_PAUSED, SCNPPlaybackState.SC_NP_PLAYBACK_PLAYING }, states.ToArray());
+        }
+
+        [Fact]
+        public void NextTrackMovesTheQueuePositionAndStopsAtTheEnd()
+        {
+            SCINowPlaying nowPlaying = this.kitchen.QueryInterface<SCINowPlaying>();
+            SCINowPlayingTransport transport = nowPlaying.QueryInterface<SCINowPlayingTransport>();
+            SCINowPlayingSource source = nowPlaying.QueryInterface<SCINowPlayingSource>();
+            SCIPlayQueueMgr queue = this.kitchen.QueryInterface<SCIPlayQueueMgr>();
+            Assert.Equal(1, queue.getCurrentItemIndex());
+
+            OperationWrapper<SCIOp> skip = new OperationWrapper<SCIOp>();
+            Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(skip, () => transport.createNextTrackOp()));
+            Assert.Equal(2, queue.getCurrentItemIndex());
+            Assert.Equal("Slow River", Line(source, SCNPMetadataType.SC_NP_META_SIMPLE_STRING_1));
+
+            // On the last track (repeat off) there is no next one: the skip ends with an error,
+            // which the transport view model reports, and the position stays.
+            Assert.False(transport.isNextTrackEnabled());
+            Assert.Equal(OperationEndState.CompletedWithError, this.Run(skip, () => transport.createNextTrackOp()));
+            Assert.Equal(2, queue.getCurrentItemIndex());
+
+            Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(skip, () => transport.createPrevTrackOp()));
+            Assert.Equal(1, queue.getCurrentItemIndex());
+        }
+
+        [Fact]
+        public void GroupVolumeIsSetAndARoomsMuteIsReadBack()
+        {
+            // The items as the volume view model feeds them. (GroupVolumeEventSink asks the group
+            // volume for the device volume of sclib.SCIGROUPVOLUME_GROUPID, which the stand-in does
+            // not answer yet, so the group's is taken from getMainDeviceVolume here.)
+            SCIGroupVolume groupVolume = this.kitchen.QueryInterface<SCIGroupVolume>();
+            SCIDeviceVolume main = groupVolume.getMainDeviceVolume();
+            GroupVolumeItem group = new GroupVolumeItem();
+            group.OnVolumeChanged(new DeviceVolumeInformation { GroupVolume = groupVolume, DeviceVolume = main, Volume = main.getVolume() });
+            group.OnOutputModeChanged(new DeviceVolumeInformation { GroupVolume = groupVolume, DeviceVolume = main, OutputMode = main.outputMode(), GroupVolumeMode = groupVolume.getGroupVolumeMode() });
+            Assert.Equal(28, group.Volume);   // the Kitchen's 25 and the Office's 30
+            Assert.True(group.IsVolumeEnabled);
+
+            // The slider moves every room of the group by the same step, within 0..100.
+            group.UIVolume = 40;
+            Assert.True(group.IsVolumeChanging);
+            group.EndVolumeChangeExecuted();
+            Assert.Equal(40, main.getVolume());
+            group.UIVolume = 140;
+            group.EndVolumeChangeExecuted();
+            Assert.Equal(100, group.Volume);
+
+            SCIDeviceVolume officeVolume = new Collection<SCIDeviceVolume>(groupVolume.getDeviceVolumesEnum())
+                .First(v => this.household.lookupDevice(v.getDeviceID()).getTitle() == "Office");
+            DeviceVolumeItem office = new DeviceVolumeItem();
+            office.OnMuteChanged(new DeviceVolumeInformation { DeviceVolume = officeVolume, Device = this.household.lookupDevice(officeVolume.getDeviceID()), IsMuted = officeVolume.isMuted() });
+            Assert.Equal("Office", office.DeviceName);
+            Assert.False(office.IsMuted);
+            Assert.True(office.SetMuteCanExecute());
+            office.SetMuteExecuted();
+            Assert.True(officeVolume.isMuted());
+            Assert.False(main.isMuted());   // the Kitchen still plays
+        }
+
+        [Fact]
+        public void ASleepTimerIsSetAndItsRemainingTimeRead()
+        {
+            SCINowPlaying nowPlaying = this.kitchen.QueryInterface<SCINowPlaying>();
+            NowPlayingEventSink sink = new NowPlayingEventSink(nowPlaying);
+            int generation = 0;
+            EventHandler<NowPlayingSleepTimerEventArgs> handler = (sender, e) => generation = e.Generation;
+            sink.SleepTimerGenerationChanged.Event += handler;
+            SCINowPlayingSleepTimer timer = nowPlaying.QueryInterface<SCINowPlayingSleepTimer>();
+            try
+            {
+                // The times the sleep timer offers; index 2 is 30 minutes.
+                Assert.Equal(30 * 60, timer.getTimeForIndex(2));
+                Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(new OperationWrapper<SCIOp>(), () => timer.createConfigureSleepTimerOp(2)));
+                Assert.NotEqual(0, generation);
+
+                OperationWrapper<SCIOpAVTransportGetRemainingSleepTimerDuration> remaining = new OperationWrapper<SCIOpAVTransportGetRemainingSleepTimerDuration>();
+                Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(remaining, () => timer.createGetRemainingSleepTimerDurationOp()));
+                Assert.Equal((uint)generation, remaining.Operation.getCurrentSleepTimerGeneration());
+                TimeSpan left;
+                Assert.True(TimeSpan.TryParse(remaining.Operation.getRemainingSleepTimerDuration(), out left));
+                Assert.InRange(left, TimeSpan.FromMinutes(29), TimeSpan.FromMinutes(30));
+            }
+            finally
+            {
+                sink.SleepTimerGenerationChanged.Event -= handler;
+            }
+        }
+    }
+}
