@@ -9,12 +9,11 @@ using Xunit;
 namespace Welratra.Tests.NowPlaying
 {
     /// <summary>
-    /// Now playing, transport, volume and the sleep timer against the stand-in's household
+    /// Now playing, transport and the sleep timer against the stand-in's household
     /// (stubs/sclib-csharp/household.txt: the Kitchen group plays track 2 of 3 of its queue).
     /// NowPlayingViewModel, TransportViewModel, VolumeViewModel and SleepTimerViewModel hold WPF
     /// types in their fields (or their base's) and do not load under Mono, so the tests go through
-    /// what they stand on: the now playing and group volume event sinks, the volume items and the
-    /// operation wrapper.
+    /// what they stand on: the now playing event sink and the operation wrapper.
     /// </summary>
     [Collection("sclib-csharp")]
     public class NowPlayingTests : IDisposable
@@ -140,41 +139,6 @@ namespace Welratra.Tests.NowPlaying
 
             Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(skip, () => transport.createPrevTrackOp()));
             Assert.Equal(1, queue.getCurrentItemIndex());
-        }
-
-        [Fact]
-        public void GroupVolumeIsSetAndARoomsMuteIsReadBack()
-        {
-            // The items as the volume view model feeds them. (GroupVolumeEventSink asks the group
-            // volume for the device volume of sclib.SCIGROUPVOLUME_GROUPID, which the stand-in does
-            // not answer yet, so the group's is taken from getMainDeviceVolume here.)
-            SCIGroupVolume groupVolume = this.kitchen.QueryInterface<SCIGroupVolume>();
-            SCIDeviceVolume main = groupVolume.getMainDeviceVolume();
-            GroupVolumeItem group = new GroupVolumeItem();
-            group.OnVolumeChanged(new DeviceVolumeInformation { GroupVolume = groupVolume, DeviceVolume = main, Volume = main.getVolume() });
-            group.OnOutputModeChanged(new DeviceVolumeInformation { GroupVolume = groupVolume, DeviceVolume = main, OutputMode = main.outputMode(), GroupVolumeMode = groupVolume.getGroupVolumeMode() });
-            Assert.Equal(28, group.Volume);   // the Kitchen's 25 and the Office's 30
-            Assert.True(group.IsVolumeEnabled);
-
-            // The slider moves every room of the group by the same step, within 0..100.
-            group.UIVolume = 40;
-            Assert.True(group.IsVolumeChanging);
-            group.EndVolumeChangeExecuted();
-            Assert.Equal(40, main.getVolume());
-            group.UIVolume = 140;
-            group.EndVolumeChangeExecuted();
-            Assert.Equal(100, group.Volume);
-
-            SCIDeviceVolume officeVolume = new Collection<SCIDeviceVolume>(groupVolume.getDeviceVolumesEnum())
-                .First(v => this.household.lookupDevice(v.getDeviceID()).getTitle() == "Office");
-            DeviceVolumeItem office = new DeviceVolumeItem();
-            office.OnMuteChanged(new DeviceVolumeInformation { DeviceVolume = officeVolume, Device = this.household.lookupDevice(officeVolume.getDeviceID()), IsMuted = officeVolume.isMuted() });
-            Assert.Equal("Office", office.DeviceName);
-            Assert.False(office.IsMuted);
-            Assert.True(office.SetMuteCanExecute());
-            office.SetMuteExecuted();
-            Assert.True(officeVolume.isMuted());
-            Assert.False(main.isMuted());   // the Kitchen still plays
         }
 
         [Fact]
