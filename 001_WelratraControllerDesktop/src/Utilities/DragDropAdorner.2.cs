@@ -183,7 +183,7 @@ namespace Welratra.Controller.Desktop.Utilities
             }
 
             // set center of ghost image
-            center = new Point(24, 24);
+            center = new System.Windows.Point(24, 24);
             originalElement = element;
 
             disabled = false;
@@ -385,7 +385,7 @@ namespace Welratra.Controller.Desktop.Utilities
         private Grid container;
 
         // the center of the ghost image
-        private Point center = new Point();
+        private System.Windows.Point center = new System.Windows.Point();
 
         // the original element which is now being ghosted
         private UIElement originalElement;
