@@ -272,6 +272,72 @@ EXPORT Obj* CSharp_SCIDateTimeManager_createSwitchToManualTimeOp(Obj*) {
     });
 }
 
+// ---- the clock as the date and time settings rows read and set it ----
+
+std::string clock_text(bool date) {
+    SysTime* n = systime_of(local_now());
+    std::string r = date ? fmt_date(n->t) : fmt_time(n->t.tm_hour, n->t.tm_min);
+    release(n);
+    return r;
+}
+Obj* clock_date() { return systime_of(local_now()); }
+Obj* clock_time_of_day() {
+    SysTime* n = systime_of(local_now());
+    Obj* r = new TimeVal(n->t.tm_hour, n->t.tm_min, n->t.tm_sec);
+    release(n);
+    return r;
+}
+// Sets the local date and time; a part given as -1 keeps its value. The clock then runs as set.
+bool set_clock(int year, int month, int day, int hour, int minute, int second) {
+    if (!g_hh) return false;
+    SysTime* n = systime_of(local_now());
+    struct tm t = n->t;
+    release(n);
+    if (year >= 0) t.tm_year = year - 1900;
+    if (month >= 0) t.tm_mon = month - 1;
+    if (day >= 0) t.tm_mday = day;
+    if (hour >= 0) t.tm_hour = hour;
+    if (minute >= 0) t.tm_min = minute;
+    if (second >= 0) t.tm_sec = second;
+    if (t.tm_year < 1601 - 1900 || t.tm_mon < 0 || t.tm_mon > 11 || t.tm_mday < 1 ||
+        t.tm_mday > CSharp_SCISystemTime_getDaysInMonth(nullptr, t.tm_mon + 1, t.tm_year + 1900) ||
+        t.tm_hour < 0 || t.tm_hour > 23 || t.tm_min < 0 || t.tm_min > 59 || t.tm_sec < 0 || t.tm_sec > 59)
+        return false;
+    g_hh->clockOffset = (long)(to_time(t) - kZones[g_hh->timeZone].offsetMins * 60 - time(nullptr));
+    g_hh->settings["timesource"] = "manual";
+    time_changed("SCIDATETIMEMANAGER_ONTIMEGENERATIONCHANGED_EVENT");
+    time_changed("SCIDATETIMEMANAGER_ONTIMESTATUSCHANGED_EVENT");
+    return true;
+}
+std::vector<std::string> time_zone_names() {
+    std::vector<std::string> r;
+    for (const ZoneDef& z : kZones) r.push_back(z.name);
+    return r;
+}
+// Sets the time zone (zone), date format (dateformat), time format (timeformat) or whether the
+// clock is set from the internet (internettime).
+bool set_clock_format(const std::string& which, int v) {
+    if (!g_hh) return false;
+    if (which == "zone" && v >= 0 && v < kZoneCount) {
+        g_hh->timeZone = v;
+        time_changed("SCIDATETIMEMANAGER_ONTIMEZONECHANGED_EVENT");
+    } else if (which == "dateformat" && v >= 0 && v <= 2) {
+        g_hh->dateFormat = v;
+        time_changed("SCIDATETIMEMANAGER_ONDATEFORMATCHANGED_EVENT");
+    } else if (which == "timeformat" && v >= 0 && v <= 1) {
+        g_hh->timeFormat = v;
+        time_changed("SCIDATETIMEMANAGER_ONTIMEFORMATCHANGED_EVENT");
+    } else if (which == "internettime") {
+        g_hh->settings["timesource"] = v ? "internet" : "manual";
+        if (v) g_hh->clockOffset = 0;
+        time_changed("SCIDATETIMEMANAGER_ONTIMESTATUSCHANGED_EVENT");
+        time_changed("SCIDATETIMEMANAGER_ONTIMEGENERATIONCHANGED_EVENT");
+    } else {
+        return false;
+    }
+    return true;
+}
+
 // ---- alarms ----
 
 static Alarm* al(Obj* o) { return dynamic_cast<Alarm*>(o); }

@@ -1,16 +1,23 @@
 // Stand-in for the native controller library sclib-csharp: browsing (SCIBrowseStackManager,
 // SCIBrowseDataSource, SCIBrowseItem) over a tree made from the household: music (shares,
-// playlists, radio stations, each group's queue), settings (rooms, shares, alarms) and the alarm
-// music choices. A fixed SC URI is "sc:fixed:" and the SCFixedSCUriID member's name.
+// playlists, radio stations, each group's queue), settings (rooms and their pages, shares, alarms,
+// date and time; the rows are in settingsrows.cpp) and the alarm music choices. A fixed SC URI is
+// "sc:fixed:" and the SCFixedSCUriID member's name.
 #include "model.h"
 #include <cctype>
 
 void fill(DataSource* ds);
+bool settings_rows(DataSource* ds);   // a room's page and date and time (settingsrows.cpp)
 
+// A browse stack. The program pushes and pops it itself; the stack tells its sinks
+// (onBrowseInvalidation) only when the household changed under its levels.
+struct Stack;
+static std::set<Stack*> g_stacks;
 struct Stack : Obj {
     std::vector<DataSource*> levels;
-    Stack() : Obj("SCIBrowseStackManager") {}
-    ~Stack() { for (DataSource* d : levels) release(d); }
+    int invalidated = 0;   // levels read again at the last invalidation
+    Stack() : Obj("SCIBrowseStackManager") { g_stacks.insert(this); }
+    ~Stack() { g_stacks.erase(this); for (DataSource* d : levels) release(d); }
 };
 
 // The members of SCFixedSCUriID in order (their values).
@@ -47,7 +54,7 @@ EXPORT sbool CSharp_SCLibMatchesFixedSCUri(const wch* uri, int id, sbool childre
 }
 EXPORT wch* CSharp_SCLibGetDeviceIDFromDeviceSettingsSCUri(const wch* uri) {
     std::string u = u8(uri);
-    return ret_str(starts(u, "sc:room:") ? u.substr(8) : "");
+    return ret_str(starts(u, "sc:room:") ? u.substr(8, u.find('/') == std::string::npos ? std::string::npos : u.find('/') - 8) : "");
 }
 
 static BItem* item(DataSource* ds, const std::string& uri, const std::string& title, const std::string& sub = "",
@@ -114,6 +121,7 @@ void fill(DataSource* ds) {
         for (const char* n : {"Settings_ZonePlayers", "Settings_MusicShares", "Settings_Alarms", "Settings_DateAndTime",
                               "Settings_Advanced", "Settings_UsageData"})
             item(ds, fixed(n), title_of_fixed(n), "", true);
+    } else if (settings_rows(ds)) {
     } else if (u == fixed("Settings_ZonePlayers")) {
         for (Device* d : g_hh->devices) item(ds, "sc:room:" + d->id, d->name, d->model, true);
     } else if (u == fixed("Settings_Alarms")) {
@@ -193,7 +201,6 @@ static int push(Obj* self, const std::string& uri, const std::string& title) {
         for (BItem* i : s->levels.back()->items)
             if (i->uri == uri) t = i->title;
     s->levels.push_back(new_source(uri, t));
-    fire(s, "SCIBROWSESTACKMANAGER_ONBROWSEINVALIDATION_EVENT");
     return SC_RET_OK;
 }
 EXPORT int CSharp_SCIBrowseStackManager_push__SWIG_0(Obj* self, const wch* uri) { return push(self, u8(uri), ""); }
@@ -203,7 +210,6 @@ EXPORT sbool CSharp_SCIBrowseStackManager_pop(Obj* self) {
     if (!s || s->levels.size() <= 1) return 0;
     release(s->levels.back());
     s->levels.pop_back();
-    fire(s, "SCIBROWSESTACKMANAGER_ONBROWSEINVALIDATION_EVENT");
     return 1;
 }
 EXPORT int CSharp_SCIBrowseStackManager_popToSCUri(Obj* self, const wch* uri) {
@@ -238,6 +244,20 @@ EXPORT sbool CSharp_SCIBrowseStackManager_setSearchTerm(Obj* self, const wch* te
     return 1;
 }
 EXPORT sbool CSharp_SCIBrowseStackManager_canPushExternalSources(Obj*) { return 0; }
+EXPORT int CSharp_SCIBrowseStackManager_getNumberOfStackLevelsInvalidated(Obj* self) { Stack* s = stk(self); return s ? s->invalidated : 0; }
+
+// The household's rooms or groups changed: every level of every stack is read again, and the
+// stacks' sinks are told how many levels that was.
+void stacks_invalidated() {
+    std::vector<Stack*> all(g_stacks.begin(), g_stacks.end());
+    for (Stack* s : all) addref(s);
+    for (Stack* s : all) {
+        for (DataSource* d : s->levels) fill(d);
+        s->invalidated = (int)s->levels.size();
+        fire(s, "SCIBROWSESTACKMANAGER_ONBROWSEINVALIDATION_EVENT");
+    }
+    for (Stack* s : all) release(s);
+}
 
 // ---- data sources ----
 

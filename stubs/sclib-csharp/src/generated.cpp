@@ -103,7 +103,6 @@ static const ConstEntry g_consts[] = {
     {"SCACTN_INTPROP_ICON_ID_INPUT", "SCACTN_INTPROP_ICON_ID_INPUT", 0},
     {"SCACTN_INTPROP_INTEGER_INPUT", "SCACTN_INTPROP_INTEGER_INPUT", 0},
     {"SCACTN_INTPROP_MENU_SELECTED_INDEX", "SCACTN_INTPROP_MENU_SELECTED_INDEX", 0},
-    {"SCACTN_INTPROP_OP_RESULT_CODE", "SCACTN_INTPROP_OP_RESULT_CODE", 0},
     {"SCACTN_INTPROP_TIME_HOURS", "SCACTN_INTPROP_TIME_HOURS", 0},
     {"SCACTN_INTPROP_TIME_MINUTES", "SCACTN_INTPROP_TIME_MINUTES", 0},
     {"SCACTN_INTPROP_TIME_SECONDS", "SCACTN_INTPROP_TIME_SECONDS", 0},
@@ -531,9 +530,9 @@ static const ConstEntry g_consts[] = {
     {"SC_STRID_PRESENTATION_TITLE", nullptr, 1},
     {"SC_WIZSTATE_COMPLETE", nullptr, 9999},
     {"SC_WIZSTATE_INIT", nullptr, 0},
-    {"SC_WIZSTATE_SELF_ONLINE_UPDATE", nullptr, 620},
-    {"SC_WIZSTATE_SELF_ONLINE_UPDATE_FAILED", nullptr, 621},
-    {"SC_WIZSTATE_SELF_UPDATE_RUNNING_ON_MULTIPLE_USERS", nullptr, 619},
+    {"SC_WIZSTATE_SELF_ONLINE_UPDATE", nullptr, 619},
+    {"SC_WIZSTATE_SELF_ONLINE_UPDATE_FAILED", nullptr, 620},
+    {"SC_WIZSTATE_SELF_UPDATE_RUNNING_ON_MULTIPLE_USERS", nullptr, 618},
     {"SC_WIZSTATE_SUBWIZ_COMPLETE", nullptr, 5999},
     {"SC_WIZSTATE_SUBWIZ_INIT", nullptr, 5000},
     {"SC_WIZSTATE_UNKNOWN", nullptr, -1},
@@ -661,7 +660,6 @@ EXPORT wch* CSharp_SCACTN_INTPROP_DATE_YEAR_get() { return ret_str(const_str("SC
 EXPORT wch* CSharp_SCACTN_INTPROP_ICON_ID_INPUT_get() { return ret_str(const_str("SCACTN_INTPROP_ICON_ID_INPUT")); }
 EXPORT wch* CSharp_SCACTN_INTPROP_INTEGER_INPUT_get() { return ret_str(const_str("SCACTN_INTPROP_INTEGER_INPUT")); }
 EXPORT wch* CSharp_SCACTN_INTPROP_MENU_SELECTED_INDEX_get() { return ret_str(const_str("SCACTN_INTPROP_MENU_SELECTED_INDEX")); }
-EXPORT wch* CSharp_SCACTN_INTPROP_OP_RESULT_CODE_get() { return ret_str(const_str("SCACTN_INTPROP_OP_RESULT_CODE")); }
 EXPORT wch* CSharp_SCACTN_INTPROP_TIME_HOURS_get() { return ret_str(const_str("SCACTN_INTPROP_TIME_HOURS")); }
 EXPORT wch* CSharp_SCACTN_INTPROP_TIME_MINUTES_get() { return ret_str(const_str("SCACTN_INTPROP_TIME_MINUTES")); }
 EXPORT wch* CSharp_SCACTN_INTPROP_TIME_SECONDS_get() { return ret_str(const_str("SCACTN_INTPROP_TIME_SECONDS")); }
@@ -1532,3 +1530,5 @@ EXPORT void CSharp_SCLibParameters_m_bEnableAudibleManager_set(Obj* p, sbool v) 
 EXPORT sbool CSharp_SCLibParameters_m_bEnableAudibleManager_get(Obj* p) { return (sbool)param_get_int(p, "m_bEnableAudibleManager"); }
 static const char* const g_fixed_uris[] = {"Root", "Root_Music", "Root_More", "MusicLibrary", "LocalMedia", "Favorites", "Notifications", "Message_Center", "HomePage", "Playlists", "MyPlaylists", "HT_Sources", "LineIn", "UniversalSearch", "RecentlyPlayed", "SearchHome", "SearchHistory", "Services", "Services_AvailMusicServices", "Services_MusicServices", "Services_MusicServiceCatalog", "Settings", "Settings_MusicLibraryManagement", "Settings_AddPlayerOrSub", "Settings_AddBoost", "Settings_ZonePlayers", "Settings_ZoneBridges", "Settings_Docks", "Settings_AirPlay", "Settings_Controller", "Settings_ParentalControls", "ParentalControls_ExplicitFilter", "Settings_DateAndTime", "Settings_Advanced", "Settings_UsageData", "Settings_OnlineUpdate", "Settings_MyWelratra", "Settings_AboutWelratra", "Settings_Alarms", "Settings_AlarmMusic", "Settings_MusicShares", "Settings_Accounts", "Settings_ConnectedPartners", "SNF_Get_Help_Email_Us", "SNF_Get_Help_FAQ", "MusicLibrary_UpdateIndex", "MusicLibrary_SchedUpdateIndex", "MusicLibrary_SchedUpdateIndexTime", "MusicLibrary_CompilationAlbums", "MusicLibrary_SortFolderBy", "DateAndTime_TimeZone", "DateAndTime_InternetTime", "DateAndTime_Date", "DateAndTime_Time", "DebugMenu", "AdvancedSettings_Registration", "AdvancedSettings_SubmitDiags", "AdvancedSettings_ResetController", "AdvancedSettings_ShowMediaServers", "AdvancedSettings_ShowUPnP", "AdvancedSettings_AutoCheck4Updates", "AdvancedSettings_WirelessChannel", "AdvancedSettings_AudioCompression", "AdvancedSettings_UpdateIndex", "AdvancedSettings_Beta", "AdvancedSettings_ManageAccount", "AdvancedSettings_UsageData", "Services_MyMusicServices", "Settings_AddWelratraComponent"};
 const char* fixed_uri_name(int id) { return id >= 0 && id < (int)(sizeof g_fixed_uris / sizeof *g_fixed_uris) ? g_fixed_uris[id] : nullptr; }
+static const char* const g_fixed_uri_categories[] = {"Settings_Device", "Settings_ZP_EQ", "Settings_ZP_AudioSettings", "Settings_ZP_Naming", "Settings_ZP_LineInSettings", "Settings_ZP_LineInSourceName", "Settings_ZP_LineInSourceLevel", "Settings_ZP_LineInAutoplayZone", "Settings_ZP_LineInIncludeGroupedZones", "Settings_ZP_LineInUseAutoplayVolume", "Settings_ZP_LineInAutoplayVolume", "Settings_ZP_LineOutLevel", "Settings_ZP_WhiteLED", "Settings_ZP_AdvancedRoomSettings", "Settings_ZP_VoiceFeedback", "Settings_ZP_CreateStereoPair", "Settings_ZP_SeparateStereoPair", "Settings_ZB_Naming", "Settings_ZB_WhiteLED", "Settings_WhiteLED", "Music_Services", "Settings_ZP_ChangeSpeakers", "Settings_ZP_ConfigureSUB", "Settings_ZP_RecalibrateSUB", "Settings_ZP_SUBEQ", "Settings_ZP_AddRemSUB", "Settings_ZP_AddRemSurround", "Settings_ZP_HTSetup", "Settings_ZP_TVDialogEQ", "Settings_ZP_SurroundEQ", "Settings_Advanced", "Settings_TV_IRSignalLight", "Settings_TV_IRRepeater", "Settings_TV_Autoplay", "Settings_TV_UngroupAutoplay", "Settings_Docks_Naming", "Settings_Docks_AutoPlayZone", "Settings_Docks_IncludeGroupedZones", "Settings_Docks_AutoPlayVolume", "Settings_Docks_WhiteLED", "Music_Pandora", "Music_Pandora_AddToStation"};
+const char* fixed_uri_category_name(int c) { return c >= 0 && c < (int)(sizeof g_fixed_uri_categories / sizeof *g_fixed_uri_categories) ? g_fixed_uri_categories[c] : nullptr; }

@@ -46,8 +46,11 @@ Obj* DeviceVolume::qi(const std::string& ifc) {
     return Obj::qi(ifc);
 }
 
+void stacks_invalidated();
+
 void topology_changed() {
     if (!g_hh) return;
+    stacks_invalidated();
     for (Group* g : g_hh->groups) fire(g->gv, "SCIGROUPVOLUME_ONZONEGROUPCHANGED_EVENT");
     fire(g_hh, "SCIHOUSEHOLD_ONZONEGROUPSCHANGED_EVENT");
     fire(g_hh->zgMgr, "SCIHOUSEHOLD_ONZONEGROUPSCHANGED_EVENT");

@@ -250,10 +250,19 @@ EXPORT void CSharp_SCIAppReporting_viewClose__SWIG_0(Obj* self, int view) {
 EXPORT void CSharp_SCIAppReporting_interaction(Obj* self, int, int, int) { if (Reporting* r = rep(self)) r->interactions++; }
 EXPORT sbool CSharp_SCIAppReporting_isAppReportingEnabled(Obj*) { return g_hh && g_hh->usageData; }
 
-// ---- fixed SC URI categories: a room's settings pages ----
+// ---- fixed SC URI categories: a room's settings page and its rows ----
 
+// The members of SCFixedSCUriCategory in order (their values).
+const char* fixed_uri_category_name(int category);
+
+// A room's settings page is "sc:room:ID" (SC_SCURICATEGORY_Settings_Device); a row or page below
+// it is that, "/" and the path of its categories' names, the last its own
+// ("sc:room:ID/Settings_ZP_HTSetup/Settings_TV_Autoplay").
 EXPORT sbool CSharp_SCLibMatchesFixedSCUriCategory(const wch* uri, int category) {
     std::string u = u8(uri);
-    // SC_SCURICATEGORY_Settings_Device is a room's settings page.
-    return category == 0 && u.compare(0, 8, "sc:room:") == 0;
+    const char* name = fixed_uri_category_name(category);
+    if (!name || u.compare(0, 8, "sc:room:") != 0) return 0;
+    size_t slash = u.find_last_of('/');
+    if (category == 0) return slash == std::string::npos;
+    return slash != std::string::npos && u.substr(slash + 1) == name;
 }

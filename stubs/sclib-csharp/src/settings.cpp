@@ -78,19 +78,24 @@ EXPORT Obj* CSharp_SCIDeviceMusicEqualization_getCrossoverIndexLabels(Obj*) {
 
 EXPORT sbool CSharp_SCIDeviceMusicEqualization_getSurroundEnabled(Obj* self) { return eq(self) && eq(self)->surroundPresent && eq(self)->surroundEnabled; }
 EXPORT void CSharp_SCIDeviceMusicEqualization_setSurroundEnabled(Obj* self, sbool v) {
-    if (eq(self) && eq(self)->surroundPresent) set_bool(self, &Device::surroundEnabled, B(v), nullptr);
+    if (eq(self) && eq(self)->surroundPresent) set_bool(self, &Device::surroundEnabled, B(v), "SCIDEVICEMUSICEQUALIZATION_ONSURROUNDENABLEDCHANGED_EVENT");
 }
 EXPORT int CSharp_SCIDeviceMusicEqualization_getSurroundLevel(Obj* self) { return eq(self) ? eq(self)->surroundLevel : 0; }
-EXPORT void CSharp_SCIDeviceMusicEqualization_setSurroundLevel(Obj* self, int v) { set_int(self, &Device::surroundLevel, v, -15, 15, nullptr); }
+EXPORT void CSharp_SCIDeviceMusicEqualization_setSurroundLevel(Obj* self, int v) { set_int(self, &Device::surroundLevel, v, -15, 15, "SCIDEVICEMUSICEQUALIZATION_ONSURROUNDLEVELCHANGED_EVENT"); }
 EXPORT int CSharp_SCIDeviceMusicEqualization_getMusicSurroundLevel(Obj* self) { return eq(self) ? eq(self)->rearLevel : 0; }
-EXPORT void CSharp_SCIDeviceMusicEqualization_setMusicSurroundLevel(Obj* self, int v) { set_int(self, &Device::rearLevel, v, -15, 15, nullptr); }
+EXPORT void CSharp_SCIDeviceMusicEqualization_setMusicSurroundLevel(Obj* self, int v) { set_int(self, &Device::rearLevel, v, -15, 15, "SCIDEVICEMUSICEQUALIZATION_ONMUSICSURROUNDLEVELCHANGED_EVENT"); }
 EXPORT int CSharp_SCIDeviceMusicEqualization_getSurroundMode(Obj* self) { Device* d = eq(self); return d ? atoi(d->fields["surroundmode"].c_str()) : 0; }
-EXPORT void CSharp_SCIDeviceMusicEqualization_setSurroundMode(Obj* self, int m) { if (Device* d = eq(self)) d->fields["surroundmode"] = std::to_string(m); }
+EXPORT void CSharp_SCIDeviceMusicEqualization_setSurroundMode(Obj* self, int m) {
+    Device* d = eq(self);
+    if (!d || CSharp_SCIDeviceMusicEqualization_getSurroundMode(self) == m) return;
+    d->fields["surroundmode"] = std::to_string(m);
+    fire(d, "SCIDEVICEMUSICEQUALIZATION_ONSURROUNDMODECHANGED_EVENT");
+}
 EXPORT int CSharp_SCIDeviceMusicEqualization_getTVAudioDelay(Obj* self) { return eq(self) ? eq(self)->tvDelay : 0; }
-EXPORT void CSharp_SCIDeviceMusicEqualization_setTVAudioDelay(Obj* self, int v) { set_int(self, &Device::tvDelay, v, 0, 5, nullptr); }
+EXPORT void CSharp_SCIDeviceMusicEqualization_setTVAudioDelay(Obj* self, int v) { set_int(self, &Device::tvDelay, v, 0, 5, "SCIDEVICEMUSICEQUALIZATION_ONTVAUDIODELAYCHANGED_EVENT"); }
 EXPORT sbool CSharp_SCIDeviceMusicEqualization_getTVDialogEnhancement(Obj* self) { return eq(self) && eq(self)->dialog; }
 EXPORT void CSharp_SCIDeviceMusicEqualization_setTVDialogEnhancement(Obj* self, sbool v) {
-    if (eq(self) && eq(self)->homeTheater) set_bool(self, &Device::dialog, B(v), nullptr);
+    if (eq(self) && eq(self)->homeTheater) set_bool(self, &Device::dialog, B(v), "SCIDEVICEMUSICEQUALIZATION_ONTVDIALOGLEVELCHANGED_EVENT");
 }
 EXPORT sbool CSharp_SCIDeviceMusicEqualization_getNightMode(Obj* self) { return eq(self) && eq(self)->nightMode; }
 EXPORT void CSharp_SCIDeviceMusicEqualization_setNightMode(Obj* self, sbool v) {
