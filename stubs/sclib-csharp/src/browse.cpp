@@ -53,8 +53,11 @@ EXPORT sbool CSharp_SCLibMatchesFixedSCUri(const wch* uri, int id, sbool childre
     return u == f || (B(children) && starts(u, f + "_"));
 }
 EXPORT wch* CSharp_SCLibGetDeviceIDFromDeviceSettingsSCUri(const wch* uri) {
+    // sc:room:ID, or a page or row below it (sc:room:ID/...).
     std::string u = u8(uri);
-    return ret_str(starts(u, "sc:room:") ? u.substr(8, u.find('/') == std::string::npos ? std::string::npos : u.find('/') - 8) : "");
+    if (!starts(u, "sc:room:")) return ret_str("");
+    size_t slash = u.find('/');
+    return ret_str(u.substr(8, slash == std::string::npos ? std::string::npos : slash - 8));
 }
 
 static BItem* item(DataSource* ds, const std::string& uri, const std::string& title, const std::string& sub = "",
@@ -122,6 +125,7 @@ void fill(DataSource* ds) {
                               "Settings_Advanced", "Settings_UsageData"})
             item(ds, fixed(n), title_of_fixed(n), "", true);
     } else if (settings_rows(ds)) {
+        // a page of settings rows
     } else if (u == fixed("Settings_ZonePlayers")) {
         for (Device* d : g_hh->devices) item(ds, "sc:room:" + d->id, d->name, d->model, true);
     } else if (u == fixed("Settings_Alarms")) {
