@@ -17,8 +17,8 @@ namespace Welratra.Tests.Rooms
     [Collection("sclib-csharp")]
     public class RoomsTests : IDisposable
     {
-        private const string Kitchen = "RINCON_000E58000001";
-        private const string Office = "RINCON_000E58000004";
+        private const string Kitchen = "WR_000E58000001";
+        private const string Office = "WR_000E58000004";
 
         private readonly SCILibrary library = sclib.SCLibInit(new SCLibParameters());
 
