@@ -6,7 +6,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Artwork
     /// Finds the artwork the view models show (album art, button images), through the library's
     /// system object. RootViewModel creates one once the library is there.
     /// </summary>
-    public class ArtworkFinder
+    public partial class ArtworkFinder
     {
         private readonly SCISystem system;
 
