@@ -91,6 +91,16 @@ namespace Welratra.Controller.Desktop.NowPlaying
 			marqueeManager.StartScrolling();
 		}
 		
+		private void sleepTimerButton_Click(object sender, RoutedEventArgs e)
+		{
+			// Sets the sleep timer of the current group to the time chosen in the list.
+			NowPlayingViewModel nowPlaying = this.DataContext as NowPlayingViewModel;
+			if (nowPlaying != null)
+			{
+				nowPlaying.SleepTimer.Commit();
+			}
+		}
+
 		private void NowPlayingButtonCanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
 			if (e.Parameter is NowPlayingButtonItem)
@@ -140,7 +150,7 @@ namespace Welratra.Controller.Desktop.NowPlaying
 			}
 
 			// Measured against the window content, the element the adorner sits on.
-			Point point = e.GetPosition(mainWindow);
+			System.Windows.Point point = e.GetPosition(mainWindow);
 			if (adorner != null)
 			{
 				adorner.HorizontalOffset = point.X;
