@@ -292,6 +292,7 @@ static Wizard* setup_wizard() {
                 {{"welcome", "Welcome", "Set up your system or join one on this network.", "Next", "Back",
                   {"Set up a new system", "Join an existing system"}},
                  {"registration", "Registration", "Register your system to receive updates."},
+                 {"library", "Music Library", "Add the music on this computer.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
                  {"done", "Setup Complete", "Your system is ready."}},
                 [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = w->props["email"].empty() ? "1" : w->props["email"]; });
 }
@@ -318,10 +319,6 @@ static Wizard* music_service_wizard(const std::string& account) {
                     std::string nick = w->props["nickname"].empty() ? (account.empty() ? "Account" : account) : w->props["nickname"];
                     g_hh->settings["service." + (account.empty() ? nick : account)] = nick;
                 });
-}
-
-static Wizard* named(const std::string& cls, const std::string& prefix, const std::string& title) {
-    return make(cls, prefix, {{"intro", title, ""}, {"done", title, "Done."}});
 }
 
 // Household wizards.
