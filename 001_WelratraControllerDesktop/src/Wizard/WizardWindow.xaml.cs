@@ -18,6 +18,7 @@ using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard;
 using Welratra.Controller.Desktop.Actions;
 using AutomationProperties = System.Windows.Automation.AutomationProperties;
+using HouseholdState = Welratra.Controller.Desktop.SCLib.ViewModel.HouseholdState;
 
 namespace Welratra.Controller.Desktop.Wizard
 {

@@ -7,31 +7,6 @@ using Welratra.SCLib.Interop;
 
 namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 {
-    // IWizardViewModel describes the general operations that can act on an AbstractWizardViewModel,
-    // without the caller needing to know what class of wizard this is.
-    public interface IWizardViewModel
-    {
-        void Run();
-        bool MoveNext();
-        bool MoveBack();
-        bool Cancel();
-        void Complete();
-        bool StateHasUI();
-
-        bool IsCompleted { get; }
-        bool IsCanceled { get; }
-        bool IsRunning { get; }
-        bool IsStateDone { get; }
-
-        AbstractWizardPageItem CurrentPage { get; }
-        NotifyItem CurrentNotification { get; }
-        bool ShouldConfirmCancel { get; }
-        string ConfirmCancelMessage { get; }
-        string ConfirmCancelTitle { get; }
-
-        event EventHandler NotificationOccurred;
-    }
-
     /// <summary>
     /// Base for every wizard view model. It relays state changes from the wizard engine, reached
     /// through a WizardEventSink, into bindable page, title, button and notification properties.
@@ -909,5 +884,25 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         }
 
         public Actions.RunWizardAction Action { get; set; }
+
+        /// <summary>
+        /// The current page tells whether moving on raises a UAC prompt.
+        /// </summary>
+        public bool NextStateCausesUACPrompt
+        {
+            get { return CurrentPage != null && CurrentPage.NextStateCausesUACPrompt; }
+        }
+
+        /// <summary>
+        /// A component page shows the busy spinner while the engine works.
+        /// </summary>
+        public bool ShowBusySpinner
+        {
+            get
+            {
+                var componentPage = CurrentPage as Generic.WizardComponentPageItem;
+                return componentPage != null && componentPage.ShowBusySpinner;
+            }
+        }
     }
 }

@@ -2,7 +2,6 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 {
     using Welratra.Controller.Desktop.Wizard;
     using System.Diagnostics.CodeAnalysis;
-    using SharpVectors.Converters;
     using System.Windows;
 
     /// <summary>

@@ -7,7 +7,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
     /// </summary>
     public class SoundbarWizardEventSink : WizardEventSink<SCISoundbarWizard>
     {
-        public SoundbarWizardEventSink(SCISoundbarWizard sender) : base(sender, null, sclib.SCISOUNDBARWIZARD_ONSTATECHANGED_EVENT)
+        public SoundbarWizardEventSink(SCISoundbarWizard sender) : base(sender, null, sclib.SCISOUNDBARWIZARD_ONSTATECHANGED_EVENT, null)
         {
         }
     }

@@ -2,7 +2,6 @@ using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic;
 using Welratra.Controller.Desktop.Wizard;
 using Welratra.SCLib.Interop;
 using System;
-using SharpVectors.Converters;
 
 
 

@@ -12,7 +12,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         /// base class.
         /// </summary>
         public StereoPairWizardEventSink(SCIStereoPairWizard sender)
-            : base(sender, sclib.SCISTEREOPAIRWIZARD_ONTRANSITIONSCHANGED_EVENT, sclib.SCISTEREOPAIRWIZARD_ONSTATECHANGED_EVENT)
+            : base(sender, sclib.SCISTEREOPAIRWIZARD_ONTRANSITIONSCHANGED_EVENT, sclib.SCISTEREOPAIRWIZARD_ONSTATECHANGED_EVENT, null)
         {
             // Everything we do is handled in the base class.
         }

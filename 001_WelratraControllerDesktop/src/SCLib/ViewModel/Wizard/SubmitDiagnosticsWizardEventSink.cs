@@ -11,7 +11,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         /// Passes the wizard and the two event identifiers to the base class.
         /// </summary>
         public SubmitDiagnosticsWizardEventSink(SCISubmitDiagsWizard sender)
-            : base(sender, sclib.ONTRANSITIONSCHANGED_EVENT, sclib.SCISUBMITDIAGSWIZARD_ONSTATECHANGED_EVENT)
+            : base(sender, sclib.ONTRANSITIONSCHANGED_EVENT, sclib.SCISUBMITDIAGSWIZARD_ONSTATECHANGED_EVENT, null)
         {
             // Everything we do is handled in the base class.
         }

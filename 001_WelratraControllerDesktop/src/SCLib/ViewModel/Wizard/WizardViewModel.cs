@@ -1,17 +1,10 @@
-using Welratra.Controller.Desktop.SCLib.Wrappers.Wdcr2003;
-using Welratra.Controller.Desktop.SCLib.Wrappers.appframework2003;
 using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using Welratra.Controller.Desktop.UI;
 using Welratra.Controller.Desktop.Utilities;
 using Welratra.Controller.Desktop.Actions;
-using Welratra.Controller.Desktop.MusicServices;
-using Welratra.Controller.Desktop.UI.Controls.Wizard;
-using Welratra.Controller.Desktop.Logging;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
-using Welratra.Controller.Desktop.UI.Widgets;
 
 namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 {
@@ -53,6 +46,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         /// Unlike Cancel, returns no result.
         /// </summary>
         void Abort();
+
+        /// <summary>
+        /// Cleanup after the engine reports completed(); raises Completed.
+        /// </summary>
+        void Complete();
 
         /// <summary>
         /// Currently does nothing, as a unhandled state change event should use the same basic mechanisms already in place for the View.

@@ -98,7 +98,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
                         if (componentPropBag != null)
                         {
                             int componentType = (int)componentPropBag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE);
-                            if (componentType == (int)SCIWizard.WizardComponentType.WIZARD_COMPONENT_TYPE_TITLETEXTANDVALIDITY)
+                            if (componentType == (int)WizardComponentType.WIZARD_COMPONENT_TYPE_TITLETEXTANDVALIDITY)
                             {
                                 // This one has our attributes that we know how to apply.
                                 if (componentPropBag.doesPropExist(sclib.WIZARD_COMPONENT_KEY_HIDE_PREVIOUS))
@@ -183,7 +183,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
                         if (objectAsPropBag != null)
                         {
                             var type = (int)objectAsPropBag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE);
-                            if( type == (int)SCIWizard.WizardComponentType.WIZARD_COMPONENT_TYPE_TITLETEXTANDVALIDITY)
+                            if( type == (int)WizardComponentType.WIZARD_COMPONENT_TYPE_TITLETEXTANDVALIDITY)
                             {
                                 state = objectAsPropBag.getBoolProp( sclib.WIZARD_COMPONENT_KEY_IS_BUSY );
                             }
