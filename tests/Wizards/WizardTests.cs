@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard;
+using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic;
+using Welratra.SCLib.Interop;
+using Xunit;
+
+namespace Welratra.Tests.Wizards
+{
+    /// <summary>
+    /// The wizards against the stand-in's household (stubs/sclib-csharp/household.txt). The wizard
+    /// view models hold WPF types in their fields (Visibility, FrameworkElement) and do not load
+    /// under Mono, so the tests drive each wizard as the view models do, through the event sink the
+    /// view model listens to: run, read the page's components, move on, until the wizard is done.
+    /// </summary>
+    [Collection("sclib-csharp")]
+    public class WizardTests : IDisposable
+    {
+        private readonly SCILibrary library;
+        private readonly SCIHousehold household;
+
+        private sealed class QueuedUIThread : SCLibCallUIThreadCallback
+        {
+            public override void callSCLibOnUIThread()
+            {
+            }
+        }
+
+        private static readonly QueuedUIThread uiThread = new QueuedUIThread();
+
+        public WizardTests()
+        {
+            sclib.SCLibTerm(sclib.SCLibInit(new SCLibParameters()));
+            SCLibParameters parameters = new SCLibParameters();
+            parameters.m_pCallUIThreadCB = uiThread;
+            this.library = sclib.SCLibInit(parameters);
+            this.household = this.library.getHousehold();
+        }
+
+        public void Dispose()
+        {
+            sclib.SCLibTerm(this.library);
+        }
+
+        private void Drain()
+        {
+            this.library.SCLibUIThreadCallback();
+        }
+
+        private SCIDevice Room(string name)
+        {
+            return new Collection<SCIZoneGroup>(this.household.getZoneGroups())
+                .SelectMany(g => new Collection<SCIDevice>(g.getDevices()))
+                .First(d => d.getTitle() == name);
+        }
+
+        /// <summary>
+        /// Runs the wizard and moves it on page by page, as the view model's MoveNext does, calling
+        /// onPage on each page first. Returns the states the sink reported.
+        /// </summary>
+        private List<int> Step<TWizard>(WizardEventSink<TWizard> sink, Action<TWizard> onPage) where TWizard : SCIWizard
+        {
+            // The sink lets go of its wizard when its last handler goes.
+            TWizard wizard = sink.Sender;
+            var states = new List<int>();
+            EventHandler<WizardStateTransitionEventArgs> handler = (sender, e) => states.Add(e.State);
+            sink.StateChanged.Event += handler;
+            try
+            {
+                wizard.run();
+                this.Drain();
+                for (int n = 0; n < 20 && !wizard.completed(); n++)
+                {
+                    Assert.True(wizard.isPresentationRecommended());
+                    if (onPage != null)
+                    {
+                        onPage(wizard);
+                    }
+
+                    // A page of choices takes the first, as its list or button does.
+                    if (ComponentTypes(wizard).Contains(WizardComponentType.WIZARD_COMPONENT_TYPE_BUTTON))
+                    {
+                        wizard.selectInput(SCIWizard.WizInputSelection.WIZ_INPUT_1, 0);
+                    }
+
+                    Assert.True(wizard.isNextStateEnabled());
+                    Assert.True(wizard.transitionToNextState());
+                    this.Drain();
+                }
+            }
+            finally
+            {
+                sink.StateChanged.Event -= handler;
+            }
+
+            Assert.True(wizard.completed());
+            Assert.False(wizard.canceled());
+            return states;
+        }
+
+        /// <summary>
+        /// The types of the components the engine gives for the current page, as
+        /// WizardComponentPageItem reads them.
+        /// </summary>
+        private static List<WizardComponentType> ComponentTypes(SCIWizard wizard)
+        {
+            var types = new List<WizardComponentType>();
+            SCIEnumerator components = wizard.getWizardComponentsForCurrentState();
+            components.reset();
+            while (components.moveNext())
+            {
+                SCIPropertyBag bag = ((SCIObj)components.getCurrent(typeof(SCIPropertyBag).Name)).QueryInterface<SCIPropertyBag>();
+                types.Add((WizardComponentType)bag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE));
+            }
+            return types;
+        }
+
+        [Fact]
+        public void TheGenericComponentWizardStepsFromItsFirstPageToCompletion()
+        {
+            SCIWizard wizard = this.household.createConfigureWelratraComponentWizard("RINCON_000E58000004");
+            var sink = new AnonymousWizardEventSink(wizard);
+            var pages = new List<List<WizardComponentType>>();
+
+            List<int> states = this.Step(sink, w => pages.Add(ComponentTypes(w)));
+
+            Assert.NotEmpty(pages);
+            Assert.All(pages, p => Assert.Equal(new[] { WizardComponentType.WIZARD_COMPONENT_TYPE_TITLE, WizardComponentType.WIZARD_COMPONENT_TYPE_TEXT }, p.Take(2).ToArray()));
+            Assert.Equal(pages.Count + 1, states.Count);
+            Assert.Equal(SCIWizard.STATE_COMPLETE, states.Last());
+            Assert.Equal(states.Take(pages.Count).OrderBy(s => s), states.Take(pages.Count));
+        }
+
+        [Fact]
+        public void TheStereoPairWizardPairsTheRoomChosenOnItsPage()
+        {
+            SCIDevice kitchen = this.Room("Kitchen");
+            var sink = new StereoPairWizardEventSink(kitchen.createStereoPairWizard());
+            Func<int> kitchenRooms = () => new Collection<SCIDevice>(new Collection<SCIZoneGroup>(this.household.getZoneGroups())
+                .First(g => new Collection<SCIDevice>(g.getDevices()).Any(d => d.getTitle() == "Kitchen")).getDevices()).Count;
+            int before = kitchenRooms();
+
+            this.Step(sink, null);
+
+            Assert.Equal(before + 1, kitchenRooms());
+        }
+
+        [Fact]
+        public void TheSoundbarWizardSetsUpTheSubWithThePhaseChosen()
+        {
+            SCISoundbarWizard wizard = this.household.createConfigureSubWizard("RINCON_000E58000002").QueryInterface<SCISoundbarWizard>();
+            var sink = new SoundbarWizardEventSink(wizard);
+
+            this.Step(sink, w =>
+            {
+                w.setSoundbarSubSetup(true);
+                w.setSubPhaseBIsLouder(true);
+            });
+
+            SCIDeviceMusicEqualization eq = this.Room("Living Room").QueryInterface<SCIDeviceMusicEqualization>();
+            Assert.True(eq.getSubEnabled());
+            Assert.True(eq.getSubPolarity());
+        }
+
+        [Fact]
+        public void CancelingTheMusicServiceWizardEndsItUndone()
+        {
+            SCIWizard wizard = this.household.createMusicServiceAddAccountWizard();
+            var sink = new AnonymousWizardEventSink(wizard);
+            var states = new List<int>();
+            EventHandler<WizardStateTransitionEventArgs> handler = (sender, e) => states.Add(e.State);
+            sink.StateChanged.Event += handler;
+            try
+            {
+                wizard.run();
+                this.Drain();
+                Assert.True(wizard.isCancelEnabled());
+                Assert.True(wizard.cancel());
+                this.Drain();
+            }
+            finally
+            {
+                sink.StateChanged.Event -= handler;
+            }
+
+            Assert.True(wizard.canceled());
+            Assert.False(wizard.running());
+            Assert.Equal(SCIWizard.STATE_COMPLETE, states.Last());
+        }
+    }
+}
