@@ -166,6 +166,18 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         }
 
         /// <summary>
+        /// There is no engine to clean up after; the wizard stops and Completed is raised, once.
+        /// </summary>
+        public void Complete()
+        {
+            this.isRunning = false;
+            if (!this.isCompleted)
+            {
+                OnCompleted();
+            }
+        }
+
+        /// <summary>
         /// Reverts the chosen language and raises Completed later through the dispatcher, as Abort
         /// does. It always returns true.
         /// </summary>

@@ -14,7 +14,7 @@ using Microsoft.Win32;
 using Welratra.Controller.Desktop.Logging;
 using Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic;
-using Welratra.Controller.Desktop.Util;
+
 using Welratra.Controller.Desktop.Utilities;
 using Welratra.Controller.Desktop.Wizard;
 using Welratra.SCLib.Interop;

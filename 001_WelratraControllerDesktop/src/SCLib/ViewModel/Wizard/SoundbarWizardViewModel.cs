@@ -222,9 +222,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         /// key is assembled from the setup's model token and from which components are attached or
         /// being attached.
         /// </summary>
-        private WizardSVGPageItem CreateSoundbarSingleImagePage(SCISoundbarWizard soundbarWizard, int stateID)
+        private SetupWizardSVGPageItem CreateSoundbarSingleImagePage(SCISoundbarWizard soundbarWizard, int stateID)
         {
-            var page = new WizardSVGPageItem();
+            var page = new SetupWizardSVGPageItem();
             page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
             page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
             page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
@@ -336,9 +336,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         /// Builds the picture page for the calibrate-done, test-calibration-done and test-done
         /// states, choosing sub or no-sub variants from the attached components.
         /// </summary>
-        private WizardSVGPageItem CreateCalibrationImagePage(SCISoundbarWizard soundbarWizard, int stateID)
+        private SetupWizardSVGPageItem CreateCalibrationImagePage(SCISoundbarWizard soundbarWizard, int stateID)
         {
-            var page = new WizardSVGPageItem();
+            var page = new SetupWizardSVGPageItem();
             page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
             page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
             page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
@@ -405,9 +405,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         }
 
-        private WizardSVGPageItem CreateWizardSVGPage(SCISoundbarWizard soundbarWizard, String imageName)
+        private SetupWizardSVGPageItem CreateWizardSVGPage(SCISoundbarWizard soundbarWizard, String imageName)
         {
-            var page = new WizardSVGPageItem();
+            var page = new SetupWizardSVGPageItem();
             page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int) WizardPresentationStrings.NAMESYMS.title);
 
             // Only non-empty body lines are copied. Empty slots keep the page default, so the

@@ -1,0 +1,55 @@
+using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic;
+using Welratra.SCLib.Interop;
+
+namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
+{
+    /// <summary>
+    /// The setup wizard (a new household, adding players, subs and components). The states with a
+    /// page of their own (choosing the component to configure, the dock's autoplay, a sub that
+    /// could not be set up) get it; the others come from the engine's components. It runs before
+    /// there is a household.
+    /// </summary>
+    public class SetupWizardViewModel : AbstractWizardViewModel<SCISetupWizard>
+    {
+        public SetupWizardViewModel(SCISetupWizard wizard)
+            : base(new WizardComponentsEventSink<SCISetupWizard>(wizard))
+        {
+            CancelIsExit = true;
+        }
+
+        protected override void SwitchToState(int stateId, SCIWizard.StateTransitionType direction)
+        {
+            SCISetupWizard wizard = WizardEventSink.Sender;
+            if (stateId == SCIWizard.STATE_COMPLETE)
+            {
+                Complete();
+                return;
+            }
+
+            switch ((SCISetupWizard.SetupWizardState)stateId)
+            {
+                case SCISetupWizard.SetupWizardState.STATE_CHOOSE_CONFIGURE_DEVICE:
+                    CurrentPage = new SetupWizardChooseConfigurePageItem(wizard);
+                    return;
+                case SCISetupWizard.SetupWizardState.STATE_SETUP_AUTOPLAY_CONFIGURE:
+                    CurrentPage = new SetupWizardDockAutoPlayPageItem(wizard);
+                    return;
+                case SCISetupWizard.SetupWizardState.STATE_SETUP_SUB_FAILURE:
+                    CurrentPage = new SetupWizardSubFailurePageItem(wizard);
+                    return;
+            }
+
+            CurrentPage = WizardComponentPageItem.fromSCIWizard(wizard, ResourceFinder);
+        }
+
+        public override HouseholdState MinimumRequiredHouseholdState
+        {
+            get { return HouseholdState.NoEstablishedHousehold; }
+        }
+
+        public override bool CanRunWithoutNetwork
+        {
+            get { return false; }
+        }
+    }
+}
