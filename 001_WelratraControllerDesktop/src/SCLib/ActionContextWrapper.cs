@@ -35,7 +35,7 @@ namespace Welratra.Controller.Desktop.SCLib
             {
                 // Any status other than success registers this wrapper and waits for
                 // asyncActionHasCompleted.
-                if (actionContext.perform() == SCActionCompletionStatus.SCActionCompletionStatus_Success)
+                if (actionContext.perform() == SCActionCompletionStatus.DONE_WITH_ACTION)
                     OnActionCompleted();
                 else
                     actionContext.setDelegate(this);

@@ -10,8 +10,6 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
     using System.Windows;
     using System.Windows.Media;
     using Welratra.Controller.Desktop.Logging;
-    using Welratra.Controller.Desktop.SCLib.ControlRegistry;
-    using Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu;
     using Welratra.SCLib.Interop;
 
 
