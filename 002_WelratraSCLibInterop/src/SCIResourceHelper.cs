@@ -44,7 +44,8 @@ using Welratra.SCLib.Interop.Utils;
 
   public enum VectorImageType {
     VECTOR_IMAGE_TYPE_SVG,
-    VECTOR_IMAGE_TYPE_PDF
+    VECTOR_IMAGE_TYPE_PDF,
+    VECTOR_IMAGE_TYPE_XAML
   }
 
   public enum ImageScaleFactor {

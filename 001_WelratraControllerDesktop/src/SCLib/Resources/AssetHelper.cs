@@ -22,7 +22,7 @@ namespace Welratra.Controller.Desktop.SCLib.Resources
                     return SCLIB_IMAGE_SCHEME + "://application/" + Uri.EscapeUriString(Marshal.PtrToStringAnsi(vectorImageBytes.buffer, (int)vectorImageBytes.bufferSize));
                 }
 
-            DirectByteBuffer pngImageBytes = resourceHelper.getPNGImageBytes(assetKey, SCIResourceHelper.ImageScaleFactor.IMAGE_SCALE_FACTOR_DEFAULT);
+            DirectByteBuffer pngImageBytes = resourceHelper.getPNGImageBytes(assetKey, SCIResourceHelper.ImageScaleFactor.IMAGE_SCALE_1X);
                 if (pngImageBytes.bufferSize > 0)
                 {
                     unsafe
