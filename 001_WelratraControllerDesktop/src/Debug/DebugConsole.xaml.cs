@@ -84,6 +84,7 @@ namespace Welratra.Controller.Desktop.Debug {
 
         public DebugConsole() {
             InitializeComponent();
+            Listener.Singleton.RegisterUser(this);
         }
         /// <summary>
         /// Injected delays and failures would otherwise go on affecting the app after the window
@@ -95,6 +96,7 @@ namespace Welratra.Controller.Desktop.Debug {
                 this.Debug.SetOperationDelay(0);
                 this.Debug.SetFailureConditions(0, 0, null);
             }
+            Listener.Singleton.UnregisterUser(this);
 
             base.OnClosed(e);
         }
@@ -255,6 +257,9 @@ namespace Welratra.Controller.Desktop.Debug {
         }
         void forceContractFailureButton_Click(object sender, RoutedEventArgs e) {
 
+        }
+        void websocketPlaygroundButton_Click(object sender, RoutedEventArgs e) {
+            new WebsocketPlayground { Owner = this }.Show();
         }
         void setMonkeyButton_Click(object sender, RoutedEventArgs e) {
             // Only turns test mode on; nothing in this window turns it off.

@@ -8,6 +8,7 @@ using Welratra.Controller.Desktop.Utilities;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.SCLib.Interop;
+using HouseholdState = Welratra.Controller.Desktop.SCLib.ViewModel.HouseholdState;
 
 namespace Welratra.Controller.Desktop.Flutter
 {
@@ -23,6 +24,7 @@ namespace Welratra.Controller.Desktop.Flutter
         public FlutterWindow()
         {
             InitializeComponent();
+            Listener.Singleton.RegisterUser(this);
         }
 
         public Decorator FlutterContent
@@ -48,6 +50,8 @@ namespace Welratra.Controller.Desktop.Flutter
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
+            Listener.Singleton.UnregisterUser(this);
+            Action = null;
 
             if (Listener.Singleton.Root != null && Listener.Singleton.Root.Busy != null)
             {
