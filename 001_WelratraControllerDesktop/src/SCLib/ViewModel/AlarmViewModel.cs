@@ -9,7 +9,6 @@ using System.Windows.Threading;
 using Welratra.Controller.Common;
 using Welratra.Controller.Desktop.Main;
 using Welratra.SCLib.Interop;
-using Welratra.Controller.Desktop.Browse.Model;
 using Welratra.Controller.Desktop.Actions;
 
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using Welratra.Controller.Common;
 using Welratra.SCLib.Interop;
-using Welratra.Controller.Desktop.Browse.Model;
 using Welratra.Controller.Desktop.Main;
 using Welratra.Controller.Desktop.Actions;
 
@@ -111,7 +110,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         public string DisplayTime {
             get
             {
-                return alarm.getFormattedTime() + " - " + alarm.getRecurrenceText(SCIAlarm.RecurrenceForm.RECURRENCE_FORM_VOICE);
+                return alarm.getFormattedTime() + " - " + alarm.getRecurrenceText(SCIAlarm.RecurrenceForm.RecurrenceShort);
             }
         }
 

@@ -1,0 +1,199 @@
+using System;
+using System.Linq;
+using Welratra.Controller.Desktop.Browse;
+using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel;
+using Welratra.SCLib.Interop;
+using Xunit;
+
+namespace Welratra.Tests.Alarms
+{
+    /// <summary>
+    /// Alarms, the queue, browse and search against the stand-in's household
+    /// (stubs/sclib-csharp/household.txt). AlarmViewModel, AlarmWrapper and PlayQueueViewModel hold
+    /// WPF types in their fields and do not load under Mono: the alarm and queue tests go through
+    /// the event sinks and operations beneath them, doing what those view models do. BrowseViewModel
+    /// and SearchViewModel load and are used as the program uses them. Each test leaves the
+    /// household's rooms, alarms and queues as it found them.
+    /// </summary>
+    public class AlarmsQueueBrowseTests
+    {
+        private static SCIHousehold Household()
+        {
+            SCILibrary library = sclib.SCLibInit(new SCLibParameters());
+            return library.getHousehold();
+        }
+
+        private static SCIZoneGroup Group(SCIHousehold household, string id)
+        {
+            return new Collection<SCIZoneGroup>(household.getZoneGroups()).First(g => g.getID() == id);
+        }
+
+        private static SCIAlarm AlarmAt(SCIAlarmManager manager, int hour, int minute)
+        {
+            return new Collection<SCIAlarm>(manager.getAlarms())
+                .FirstOrDefault(a => a.getStartTime().getHour() == hour && a.getStartTime().getMinute() == minute);
+        }
+
+        [Fact]
+        public void AnAlarmIsCreatedEnabledSavedAndDeleted()
+        {
+            SCIAlarmManager manager = Household().getAlarmManager();
+            int before = new Collection<SCIAlarm>(manager.getAlarms()).Count;
+            AlarmManagerEventSink sink = new AlarmManagerEventSink(manager);
+            int listChanges = 0;
+            EventHandler<EventArgs> handler = (sender, e) => listChanges++;
+            sink.AlarmsChanged.Event += handler;
+            try
+            {
+                // A new alarm is edited on its clone (AlarmWrapper.EditableAlarm) and saved.
+                SCIAlarm editable = manager.createNewAlarm().clone();
+                SCITime start = sclib.createSCTime();
+                start.setHour(6);
+                start.setMinute(15);
+                editable.setStartTime(start);
+                editable.setEnabled(false);
+                editable.createSaveAlarmAction().perform();
+
+                SCIAlarm created = AlarmAt(manager, 6, 15);
+                Assert.NotNull(created);
+                Assert.False(created.getEnabled());
+                Assert.Equal(1, listChanges);
+
+                // AlarmWrapper.On = true: the change goes through a clone that is saved.
+                AlarmEventSink alarmSink = new AlarmEventSink(created);
+                int alarmChanges = 0;
+                EventHandler<EventArgs> alarmHandler = (sender, e) => alarmChanges++;
+                alarmSink.AlarmChanged.Event += alarmHandler;
+                SCIAlarm enabling = created.clone();
+                enabling.setEnabled(true);
+                enabling.createSaveAlarmAction().perform();
+                alarmSink.AlarmChanged.Event -= alarmHandler;
+                Assert.True(created.getEnabled());
+                Assert.Equal(1, alarmChanges);
+                Assert.Equal(before + 1, new Collection<SCIAlarm>(manager.getAlarms()).Count);
+
+                // AlarmViewModel.RemoveAlarm
+                manager.createDeleteAlarmAction(created).perform();
+                Assert.Null(AlarmAt(manager, 6, 15));
+                Assert.Equal(before, new Collection<SCIAlarm>(manager.getAlarms()).Count);
+                Assert.Equal(3, listChanges);
+            }
+            finally
+            {
+                sink.AlarmsChanged.Event -= handler;
+            }
+        }
+
+        [Fact]
+        public void TheQueuesCurrentItemIsFollowedAndTheQueueIsSavedAsANewPlaylist()
+        {
+            SCIHousehold household = Household();
+            SCIZoneGroup kitchen = Group(household, "kitchen-group");
+            SCIBrowseDataSource queue = kitchen.QueryInterface<SCIBrowseDataSource>();
+            SCINowPlayingTransport transport = kitchen.QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingTransport>();
+            PlayQueueManagerEventSink sink = new PlayQueueManagerEventSink(queue);
+            PlayQueueManagerEventArgs current = null;
+            EventHandler<PlayQueueManagerEventArgs> handler = (sender, e) => current = e;
+            sink.QueueCurrentItemChanged.Event += handler;
+            try
+            {
+                SCIPlayQueueMgr manager = queue.QueryInterface<SCIPlayQueueMgr>();
+                Assert.Equal(1, manager.getCurrentItemIndex());
+
+                UInt16 result = UInt16.MaxValue;
+                new OperationWrapper<SCIOp>().Start(() => transport.createNextTrackOp(), (state, serial, r) => result = r);
+                Assert.Equal((UInt16)SCRet.SC_RET_OK, result);
+                // The library tells the queue's sinks that its current item moved (the stand-in
+                // does not send this event; it is delivered here as the library sends it).
+                sink.dispatchEvent(queue, sclib.SCIBROWSEDATASOURCE_ONQUEUECURRENTITEMCHANGED_EVENT);
+                Assert.NotNull(current);
+                Assert.Equal(2, current.CurrentItemIndex);
+                Assert.True(current.IsInUse);
+
+                // PlayQueueViewModel.SaveQueue with the name the dialog chose: an empty Id makes a
+                // new playlist.
+                string name = "Kitchen " + Guid.NewGuid().ToString("N");
+                result = UInt16.MaxValue;
+                new OperationWrapper<SCIOp>().Start(() => manager.createSaveToWelratraPlaylistOp(name, string.Empty), (state, serial, r) => result = r);
+                Assert.Equal((UInt16)SCRet.SC_RET_OK, result);
+
+                SCIBrowseDataSource playlists = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Playlists)).getTopDataSource();
+                Assert.Contains(name, Enumerable.Range(0, (int)playlists.getNumItems()).Select(i => playlists.getItemAtIndex((uint)i).getPrimaryTitle()));
+            }
+            finally
+            {
+                sink.QueueCurrentItemChanged.Event -= handler;
+                new OperationWrapper<SCIOp>().Start(() => transport.createPrevTrackOp(), (OperationEndedHandler)delegate { });
+            }
+        }
+
+        [Fact]
+        public void ALevelIsBrowsedAndSearchedAndBrowsingGoesBack()
+        {
+            BrowseViewModel browse = new BrowseViewModel();
+            browse.Update(Household());
+            SearchViewModel search = new SearchViewModel { BrowseVM = browse, Mode = SearchMode.Live };
+            search.Update(Household());
+            try
+            {
+                Assert.Equal(new[] { "Music Library", "Playlists", "Radio" }, browse.Items.Select(i => i.Name));
+                Assert.False(browse.CanBrowseBack);
+
+                browse.Items.KeyboardSelection = 1;
+                Assert.True(browse.CanBrowse);
+                browse.Browse();
+                Assert.Equal(1, browse.LevelsFromRoot);
+                Assert.Contains("Favourites", browse.Items.Select(i => i.Name));
+
+                search.SearchText = "favour";
+                Assert.Equal(new[] { "Favourites" }, browse.Items.Select(i => i.Name));
+                search.SearchText = "no such music";
+                Assert.Empty(browse.Items);
+
+                browse.BrowseBack();
+                Assert.Equal(0, browse.LevelsFromRoot);
+                Assert.Equal(new[] { "Music Library", "Playlists", "Radio" }, browse.Items.Select(i => i.Name));
+            }
+            finally
+            {
+                browse.Invalidate();
+            }
+        }
+
+        [Fact]
+        public void AnItemWithoutALevelOpensNothingAndBackAtTheTopDoesNothing()
+        {
+            BrowseViewModel browse = new BrowseViewModel();
+            browse.Update(Household());
+            try
+            {
+                browse.BrowseBack();
+                browse.BrowseRoot();
+                Assert.Equal(0, browse.LevelsFromRoot);
+
+                browse.Items.KeyboardSelection = 1;
+                browse.Browse();
+                browse.Items.KeyboardSelection = browse.Items.IndexOf(browse.Items.First(i => i.Name == "Favourites"));
+                Assert.True(browse.CanBrowse);
+                browse.Browse();
+                Assert.Equal(2, browse.LevelsFromRoot);
+
+                // A track has no level of its own; outside an alarm-music browse nothing happens.
+                browse.Items.KeyboardSelection = 0;
+                Assert.False(browse.CanBrowse);
+                browse.Browse();
+                Assert.Equal(2, browse.LevelsFromRoot);
+                Assert.Null(browse.AlarmMusic);
+
+                browse.BrowseRoot();
+                Assert.Equal(0, browse.LevelsFromRoot);
+                Assert.Equal(3, browse.Items.Count);
+            }
+            finally
+            {
+                browse.Invalidate();
+            }
+        }
+    }
+}
