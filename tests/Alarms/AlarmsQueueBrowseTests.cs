@@ -13,14 +13,21 @@ namespace Welratra.Tests.Alarms
     /// (stubs/sclib-csharp/household.txt). AlarmViewModel, AlarmWrapper and PlayQueueViewModel hold
     /// WPF types in their fields and do not load under Mono: the alarm and queue tests go through
     /// the event sinks and operations beneath them, doing what those view models do. BrowseViewModel
-    /// and SearchViewModel load and are used as the program uses them. Each test leaves the
-    /// household's rooms, alarms and queues as it found them.
+    /// and SearchViewModel load and are used as the program uses them. The library is one per
+    /// process: each test starts it on the household file and stops it.
     /// </summary>
-    public class AlarmsQueueBrowseTests
+    [Collection("sclib-csharp")]
+    public class AlarmsQueueBrowseTests : IDisposable
     {
-        private static SCIHousehold Household()
+        private readonly SCILibrary library = sclib.SCLibInit(new SCLibParameters());
+
+        public void Dispose()
         {
-            SCILibrary library = sclib.SCLibInit(new SCLibParameters());
+            sclib.SCLibTerm(library);
+        }
+
+        private SCIHousehold Household()
+        {
             return library.getHousehold();
         }
 
@@ -113,7 +120,7 @@ namespace Welratra.Tests.Alarms
 
                 // PlayQueueViewModel.SaveQueue with the name the dialog chose: an empty Id makes a
                 // new playlist.
-                string name = "Kitchen " + Guid.NewGuid().ToString("N");
+                string name = "Kitchen Mix";
                 result = UInt16.MaxValue;
                 new OperationWrapper<SCIOp>().Start(() => manager.createSaveToWelratraPlaylistOp(name, string.Empty), (state, serial, r) => result = r);
                 Assert.Equal((UInt16)SCRet.SC_RET_OK, result);
@@ -124,7 +131,6 @@ namespace Welratra.Tests.Alarms
             finally
             {
                 sink.QueueCurrentItemChanged.Event -= handler;
-                new OperationWrapper<SCIOp>().Start(() => transport.createPrevTrackOp(), (OperationEndedHandler)delegate { });
             }
         }
 
