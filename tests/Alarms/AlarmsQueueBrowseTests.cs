@@ -14,12 +14,26 @@ namespace Welratra.Tests.Alarms
     /// WPF types in their fields and do not load under Mono: the alarm and queue tests go through
     /// the event sinks and operations beneath them, doing what those view models do. BrowseViewModel
     /// and SearchViewModel load and are used as the program uses them. The library is one per
-    /// process: each test starts it on the household file and stops it.
+    /// process: each test starts it on the household file and stops it. Its calls back to the UI
+    /// thread (operations completing) run when the test pumps them, as the program's UI thread does.
     /// </summary>
     [Collection("sclib-csharp")]
     public class AlarmsQueueBrowseTests : IDisposable
     {
-        private readonly SCILibrary library = sclib.SCLibInit(new SCLibParameters());
+        private class UIThread : SCLibCallUIThreadCallback
+        {
+            public override void callSCLibOnUIThread()
+            {
+            }
+        }
+
+        private readonly UIThread uiThread = new UIThread();
+        private readonly SCILibrary library;
+
+        public AlarmsQueueBrowseTests()
+        {
+            library = sclib.SCLibInit(new SCLibParameters { m_pCallUIThreadCB = uiThread });
+        }
 
         public void Dispose()
         {
@@ -110,6 +124,7 @@ namespace Welratra.Tests.Alarms
 
                 UInt16 result = UInt16.MaxValue;
                 new OperationWrapper<SCIOp>().Start(() => transport.createNextTrackOp(), (state, serial, r) => result = r);
+                library.SCLibUIThreadCallback();
                 Assert.Equal((UInt16)SCRet.SC_RET_OK, result);
                 // The library tells the queue's sinks that its current item moved (the stand-in
                 // does not send this event; it is delivered here as the library sends it).
@@ -123,6 +138,7 @@ namespace Welratra.Tests.Alarms
                 string name = "Kitchen Mix";
                 result = UInt16.MaxValue;
                 new OperationWrapper<SCIOp>().Start(() => manager.createSaveToWelratraPlaylistOp(name, string.Empty), (state, serial, r) => result = r);
+                library.SCLibUIThreadCallback();
                 Assert.Equal((UInt16)SCRet.SC_RET_OK, result);
 
                 SCIBrowseDataSource playlists = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Playlists)).getTopDataSource();
