@@ -1,29 +1,87 @@
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
+using Welratra.Controller.Desktop.Actions;
 using Welratra.Controller.Desktop.Main;
+using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
+using Welratra.SCLib.Interop;
 
 namespace Welratra.Controller.Desktop.Browse
 {
     /// <summary>
     /// Browse and search of the household's music, and the current room's queue, for the main
     /// window; its DataContext is the HouseholdViewModel. An item opens on double click or Enter,
-    /// the search box searches as it is typed in.
+    /// the search box searches as it is typed in; the button bar holds the level's actions.
     /// </summary>
     public partial class BrowsePane : UserControl
     {
+        private readonly BrowseButtonBarViewModel buttonBarViewModel = new BrowseButtonBarViewModel();
+        private BrowseViewModel browseViewModel;
+
         public BrowsePane()
         {
             InitializeComponent();
+            buttonBar.DataContext = buttonBarViewModel;
             DataContextChanged += delegate
             {
+                if (browseViewModel != null)
+                {
+                    browseViewModel.PropertyChanged -= BrowseViewModelPropertyChanged;
+                    browseViewModel = null;
+                }
                 if (Household != null)
                 {
                     Household.SearchViewModel.Mode = SearchMode.Live;
+                    browseViewModel = Household.BrowseViewModel;
+                    browseViewModel.PropertyChanged += BrowseViewModelPropertyChanged;
                 }
+                UpdateButtonBar();
             };
+        }
+
+        private void BrowseViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "Items")
+            {
+                UpdateButtonBar();
+            }
+        }
+
+        private void UpdateButtonBar()
+        {
+            buttonBarViewModel.ClearButtons();
+            SCIEnumerator actions = (browseViewModel != null) ? browseViewModel.Actions : null;
+            foreach (SCIActionDescriptor action in new Collection<SCIActionDescriptor>(actions))
+            {
+                buttonBarViewModel.AddButton(action.getLabel(), action);
+            }
+            buttonBarViewModel.UpdateButtons();
+        }
+
+        private void ExecuteContextItemCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            SCIActionDescriptor action = e.Parameter as SCIActionDescriptor;
+            e.CanExecute = (action != null) && action.isEnabled();
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// Runs an action that takes no arguments, with this window as the one that launched it.
+        /// </summary>
+        private void ExecuteContextItemExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            SCIActionDescriptor action = e.Parameter as SCIActionDescriptor;
+            SCIActionNoArgDescriptor noArgAction = (action != null) ? action.QueryInterface<SCIActionNoArgDescriptor>() : null;
+            SCIActionContext context = (noArgAction != null) ? noArgAction.getAction() : null;
+            if (context != null)
+            {
+                AbstractAction.AddLaunchingWindowToPropertyBag(context, Window.GetWindow(this));
+                context.perform();
+            }
+            e.Handled = true;
         }
 
         private HouseholdViewModel Household

@@ -104,6 +104,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         }
 
         /// <summary>
+        /// The action descriptors the library offers for the level shown (its button bar).
+        /// </summary>
+        public SCIEnumerator Actions
+        {
+            get { return (browseStack != null) ? browseStack.getActions() : null; }
+        }
+
+        /// <summary>
         /// The music chosen in an alarm-music browse; null until an item with alarm music is
         /// browsed.
         /// </summary>
