@@ -111,7 +111,7 @@ namespace Welratra.Tests.Alarms
         {
             SCIHousehold household = Household();
             SCIZoneGroup kitchen = Group(household, "kitchen-group");
-            SCIBrowseDataSource queue = kitchen.QueryInterface<SCIBrowseDataSource>();
+            SCIBrowseDataSource queue = kitchen.QueryInterface<SCIPlayQueueMgr>().QueryInterface<SCIBrowseDataSource>();
             SCINowPlayingTransport transport = kitchen.QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingTransport>();
             PlayQueueManagerEventSink sink = new PlayQueueManagerEventSink(queue);
             PlayQueueManagerEventArgs current = null;
@@ -126,9 +126,6 @@ namespace Welratra.Tests.Alarms
                 new OperationWrapper<SCIOp>().Start(() => transport.createNextTrackOp(), (state, serial, r) => result = r);
                 library.SCLibUIThreadCallback();
                 Assert.Equal((UInt16)SCRet.SC_RET_OK, result);
-                // The library tells the queue's sinks that its current item moved (the stand-in
-                // does not send this event; it is delivered here as the library sends it).
-                sink.dispatchEvent(queue, sclib.SCIBROWSEDATASOURCE_ONQUEUECURRENTITEMCHANGED_EVENT);
                 Assert.NotNull(current);
                 Assert.Equal(2, current.CurrentItemIndex);
                 Assert.True(current.IsInUse);

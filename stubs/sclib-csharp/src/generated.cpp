@@ -1104,6 +1104,13 @@ EXPORT wch* CSharp_WIZARD_PAGE_RIGHT_BUTTON_ENABLED_get() { return ret_str(const
 EXPORT wch* CSharp_WIZARD_PAGE_RIGHT_BUTTON_LABEL_get() { return ret_str(const_str("WIZARD_PAGE_RIGHT_BUTTON_LABEL")); }
 EXPORT wch* CSharp_ZONEGORUP_CHANGE_REASON_USER_SELECTED_get() { return ret_str(const_str("ZONEGORUP_CHANGE_REASON_USER_SELECTED")); }
 
+EXPORT void* CSharp_SCIAbilityDelegate_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIAbilityDelegate(Obj* o) { release(o); }
+EXPORT void* CSharp_SCIAbilityDelegateSwigBase_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIAbilityDelegateSwigBase(Obj* o) { release(o); }
+EXPORT Obj* CSharp_new_SCIAbilityDelegateSwigBase() { return new_director("SCIAbilityDelegateSwigBase"); }
+EXPORT void CSharp_SCIAbilityDelegateSwigBase_director_connect(Obj* o, void* d0, void* d1, void* d2, void* d3, void* d4, void* d5, void* d6, void* d7, void* d8, void* d9, void* d10, void* d11, void* d12) { director_connect(o, {d0, d1, d2, d3, d4, d5, d6, d7, d8, d9, d10, d11, d12}); }
+EXPORT void CSharp_SCIAbilityDelegateSwigBase_object_connect(Obj* o, void* gch) { if (Director* d = dynamic_cast<Director*>(o)) d->gch = gch; }
 EXPORT void* CSharp_SCIAbilityListener_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIAbilityListener(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIAction_SWIGUpcast(void* p) { return p; }
@@ -1349,6 +1356,13 @@ EXPORT void* CSharp_SCIUrlConnection_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIUrlConnection(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIUrlRequest_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIUrlRequest(Obj* o) { release(o); }
+EXPORT void* CSharp_SCIUrlSessionProvider_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIUrlSessionProvider(Obj* o) { release(o); }
+EXPORT void* CSharp_SCIUrlSessionProviderSwigBase_SWIGUpcast(void* p) { return p; }
+EXPORT void CSharp_delete_SCIUrlSessionProviderSwigBase(Obj* o) { release(o); }
+EXPORT Obj* CSharp_new_SCIUrlSessionProviderSwigBase() { return new_director("SCIUrlSessionProviderSwigBase"); }
+EXPORT void CSharp_SCIUrlSessionProviderSwigBase_director_connect(Obj* o, void* d0, void* d1, void* d2, void* d3) { director_connect(o, {d0, d1, d2, d3}); }
+EXPORT void CSharp_SCIUrlSessionProviderSwigBase_object_connect(Obj* o, void* gch) { if (Director* d = dynamic_cast<Director*>(o)) d->gch = gch; }
 EXPORT void* CSharp_SCIWebsocketCallback_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIWebsocketCallback(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIWebsocketCallbackSwigBase_SWIGUpcast(void* p) { return p; }

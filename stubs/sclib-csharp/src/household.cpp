@@ -20,7 +20,7 @@ Obj* Household::qi(const std::string& ifc) {
 
 Obj* Group::qi(const std::string& ifc) {
     if (ifc == "SCIGroupVolume") return gv;
-    if (queueMgr->is(ifc)) return queueMgr;
+    if (ifc == "SCIPlayQueueMgr") return (Obj*)queueMgr;
     if (np->is(ifc)) return np;
     return Obj::qi(ifc);
 }
@@ -77,7 +77,7 @@ EXPORT wch* CSharp_SCIHousehold_getCurrentZoneGroupID(Obj* self) {
     return str(g ? g->id : "");
 }
 
-EXPORT void CSharp_SCIHousehold_setCurrentZoneGroup(Obj* self, const wch* id, const wch* /*reason*/) {
+EXPORT void CSharp_SCIHousehold_setCurrentZoneGroup(Obj* self, const wch* id, const wch*) {
     Household* h = hh(self);
     if (!h || !h->group(u8(id)) || h->currentGroup == u8(id)) return;
     h->currentGroup = u8(id);
@@ -118,7 +118,6 @@ EXPORT Obj* CSharp_SCIHousehold_getAlarmManager(Obj* self) { return hh(self) ? g
 EXPORT Obj* CSharp_SCIHousehold_getDateTimeManager(Obj* self) { return hh(self) ? give(hh(self)->dateTimeMgr) : nullptr; }
 EXPORT Obj* CSharp_SCIHousehold_getShareManager(Obj* self) { return hh(self) ? give(hh(self)->shareMgr) : nullptr; }
 EXPORT Obj* CSharp_SCIHousehold_getIndexManager(Obj* self) { return hh(self) ? give(hh(self)->indexMgr) : nullptr; }
-EXPORT Obj* CSharp_SCIHousehold_queryInterface(Obj* self, const wch* ifc) { return qi_owned(self, u8(ifc)); }
 
 // ---- SCIZoneGroupMgr ----
 
@@ -227,6 +226,7 @@ EXPORT Obj* CSharp_SCIZoneGroupMgr_getZoneGroupNameForID(Obj*, const wch* groupI
 
 EXPORT wch* CSharp_SCIZoneGroup_getID(Obj* self) { return str(grp(self) ? grp(self)->id : ""); }
 EXPORT Obj* CSharp_SCIZoneGroup_getPrimaryDevice(Obj* self) { return grp(self) ? give(grp(self)->coordinator()) : nullptr; }
+EXPORT Obj* CSharp_SCIZoneGroup_getMasterDevice(Obj* self) { return CSharp_SCIZoneGroup_getPrimaryDevice(self); }
 EXPORT Obj* CSharp_SCIZoneGroup_getDevice(Obj* self, const wch* id) {
     Group* g = grp(self);
     if (g)

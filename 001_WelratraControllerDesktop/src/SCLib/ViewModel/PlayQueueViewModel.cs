@@ -39,9 +39,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         protected override void RealZoneGroupViewModelChanged(ZoneGroupViewModel newZoneGroupViewModel)
         {
             SCIZoneGroup zoneGroup = (newZoneGroupViewModel != null) ? newZoneGroupViewModel.ZoneGroup : null;
-            queueDataSource = (zoneGroup != null) ? zoneGroup.QueryInterface<SCIBrowseDataSource>() : null;
-            queueManager = (queueDataSource != null) ? queueDataSource.QueryInterface<SCIPlayQueueMgr>() : null;
-            if (queueManager != null)
+            queueManager = (zoneGroup != null) ? zoneGroup.QueryInterface<SCIPlayQueueMgr>() : null;
+            queueDataSource = (queueManager != null) ? queueManager.QueryInterface<SCIBrowseDataSource>() : null;
+            if (queueDataSource != null)
             {
                 queueEventSink = new PlayQueueManagerEventSink(queueDataSource);
                 queueEventSink.QueueInUseChanged.Event += QueueStateChanged;
