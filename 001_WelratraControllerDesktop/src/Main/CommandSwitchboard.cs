@@ -81,6 +81,76 @@ namespace Welratra.Controller.Desktop.Main
             }
         }
 
+        /// <summary>
+        /// Skips to the next (forward) or previous track of the current room group.
+        /// </summary>
+        public static bool SkipCanExecute(object parameter, bool forward)
+        {
+            TransportViewModel transport = Household != null ? Household.CurrentZoneGroupTransportViewModel : null;
+            return transport != null && transport.IsModelValid && transport.SkipCanExecute(forward);
+        }
+
+        public static void SkipExecuted(object parameter, bool forward)
+        {
+            if (SkipCanExecute(parameter, forward))
+            {
+                Household.CurrentZoneGroupTransportViewModel.SkipExecuted(forward);
+            }
+        }
+
+        /// <summary>
+        /// Mutes or unmutes the room group as a whole (its group volume).
+        /// </summary>
+        public static bool ToggleMuteCanExecute(object parameter)
+        {
+            GroupVolumeItem groupVolume = GroupVolumeFor(parameter);
+            return groupVolume != null && groupVolume.ToggleMuteCanExecute();
+        }
+
+        public static void ToggleMuteExecuted(object parameter)
+        {
+            if (ToggleMuteCanExecute(parameter))
+            {
+                GroupVolumeFor(parameter).ToggleMuteExecuted();
+            }
+        }
+
+        private static GroupVolumeItem GroupVolumeFor(object parameter)
+        {
+            ZoneGroupViewModel zoneGroup = ZoneGroupFor(parameter);
+            return zoneGroup != null && zoneGroup.IsModelValid && zoneGroup.Volume != null ? zoneGroup.Volume.GroupVolume : null;
+        }
+
+        /// <summary>
+        /// Back one level, or to the top, in the browse the parameter (a BrowseViewModel) shows.
+        /// </summary>
+        public static bool BrowseBackCanExecute(object parameter)
+        {
+            BrowseViewModel browse = parameter as BrowseViewModel;
+            return browse != null && browse.CanBrowseBack;
+        }
+
+        public static void BrowseBackExecuted(object parameter)
+        {
+            if (BrowseBackCanExecute(parameter))
+            {
+                ((BrowseViewModel)parameter).BrowseBack();
+            }
+        }
+
+        public static bool BrowseRootCanExecute(object parameter)
+        {
+            return BrowseBackCanExecute(parameter);
+        }
+
+        public static void BrowseRootExecuted(object parameter)
+        {
+            if (BrowseRootCanExecute(parameter))
+            {
+                ((BrowseViewModel)parameter).BrowseRoot();
+            }
+        }
+
         public static bool SelectPreviousRoomGroupCanExecute(object parameter)
         {
             return NeighbourRoomGroup(-1) != null;
