@@ -197,7 +197,11 @@ namespace WebSocketSharp
                 }
                 catch (Exception ex)
                 {
-                    RaiseError(ex);
+                    // Close while connecting stops the connect; that is no error.
+                    if (!closing)
+                    {
+                        RaiseError(ex);
+                    }
                     return;
                 }
 
