@@ -59,7 +59,8 @@ namespace Welratra.Tests.Alarms
         [Fact]
         public void AnAlarmIsCreatedEnabledSavedAndDeleted()
         {
-            SCIAlarmManager manager = Household().getAlarmManager();
+            SCIHousehold household = Household();
+            SCIAlarmManager manager = household.getAlarmManager();
             int before = new Collection<SCIAlarm>(manager.getAlarms()).Count;
             AlarmManagerEventSink sink = new AlarmManagerEventSink(manager);
             int listChanges = 0;
@@ -80,6 +81,13 @@ namespace Welratra.Tests.Alarms
                 Assert.NotNull(created);
                 Assert.False(created.getEnabled());
                 Assert.Equal(1, listChanges);
+
+                // Its music is browsed from the alarm's own location
+                // (HouseholdViewModel.CreateAlarmBrowseViewModel, shown by EditAlarmBrowsePanel).
+                BrowseViewModel music = new BrowseViewModel(true, created.getSCUriForAlarmMusicBrowse());
+                music.Update(household);
+                Assert.Contains("Favourites", music.Items.Select(i => i.Name));
+                music.Invalidate();
 
                 // AlarmWrapper.On = true: the change goes through a clone that is saved.
                 AlarmEventSink alarmSink = new AlarmEventSink(created);
