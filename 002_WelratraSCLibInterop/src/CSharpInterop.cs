@@ -1062,7 +1062,10 @@ namespace Welratra.SCLib.Interop
         WIZARD_COMPONENT_TYPE_MUSIC_SHARE_LIST = 24,
         WIZARD_COMPONENT_TYPE_TABLE = 25,
         WIZARD_COMPONENT_TYPE_SPEECH_BUBBLE = 26,
-        WIZARD_COMPONENT_TYPE_IMAGE_LIST = 27
+        WIZARD_COMPONENT_TYPE_IMAGE_LIST = 27,
+        // The component that carries a page's title, text and validity settings (hidden buttons,
+        // busy state) for the page as a whole.
+        WIZARD_COMPONENT_TYPE_TITLETEXTANDVALIDITY = 28
     };
 }
 namespace Welratra.SCLib.Interop

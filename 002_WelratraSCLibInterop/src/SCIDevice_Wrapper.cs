@@ -311,7 +311,13 @@ public enum NetworkConnectionHealth {
     DM_ZPS5 = 5,
     DM_DOCK = 6,
     DM_ZPS3 = 7,
-    DM_SUB = 8
+    DM_SUB = 8,
+    // Models the desktop program's soundbar pages name that neither copy of the interop held.
+    DM_ZP90 = 9,
+    DM_ZPS1 = 10,
+    DM_ZPS6 = 11,
+    DM_ZPS10 = 12,
+    DM_ZPS12 = 13
   }
 
   public virtual SCIDevice.DeviceModel getDeviceModel() {

@@ -3,7 +3,7 @@ namespace Welratra.SCLib.Interop
 
 using System;
 
-public class SCISetupWizard : SCIWizard {
+public partial class SCISetupWizard : SCIWizard {
   private System.Runtime.InteropServices.HandleRef swigCPtr;
 
   /// <summary>

@@ -1,6 +1,4 @@
 using Welratra.Controller.Desktop.Logging;
-using Welratra.Controller.Desktop.UI;
-using Welratra.Controller.Desktop.UI.Wizard;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard;
 using Welratra.SCLib.Interop;
 using System.Windows;

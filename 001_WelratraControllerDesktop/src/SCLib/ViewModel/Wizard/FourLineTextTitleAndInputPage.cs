@@ -74,7 +74,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             {
                 // The selection must be recorded before the transition so the next state is chosen
                 // from this button's option.
-                wizard.setSelection(SCIWizard.WizInputSelection.INPUT_SELECTION_1);
+                wizard.setSelection(SCIWizard.WizInputSelection.WIZ_INPUT_1);
                 wizard.transitionToNextState();
             }
         }
@@ -148,7 +148,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             if (wizard != null)
             {
                 // Same order as the first button: record option 2, then advance.
-                wizard.setSelection(SCIWizard.WizInputSelection.INPUT_SELECTION_2);
+                wizard.setSelection(SCIWizard.WizInputSelection.WIZ_INPUT_2);
                 wizard.transitionToNextState();
             }
         }

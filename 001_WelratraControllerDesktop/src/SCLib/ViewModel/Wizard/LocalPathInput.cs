@@ -37,7 +37,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         public override SCIStringInputBase.InputMethodType getRecommendedInputMethodType()
         {
-            return SCIStringInputBase.InputMethodType.TEXT_INPUT;
+            return SCIStringInputBase.InputMethodType.INPUTMETHOD_TYPE_SHARES;
         }
 
         public override bool isLocked()
@@ -67,9 +67,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         public override SCIStringInput.InputValidationStatus getValidationStatus()
         {
             if (!isValid())
-                return SCIStringInput.InputValidationStatus.INPUT_PATH_INVALID;
+                return SCIStringInput.InputValidationStatus.VALIDATION_INVALID;
             else
-                return SCIStringInput.InputValidationStatus.INPUT_VALID;
+                return SCIStringInput.InputValidationStatus.VALIDATION_VALID;
         }
 
         public override string getValidationMessage()

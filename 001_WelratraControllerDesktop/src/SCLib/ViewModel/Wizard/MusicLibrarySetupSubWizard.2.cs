@@ -177,7 +177,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         void ContractInvariants()
         {
-            Debug.Assert(this.parent != null);
+            System.Diagnostics.Debug.Assert(this.parent != null);
         }
 
         public override int enter(SCIWizard pParentWizard)
@@ -323,7 +323,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
 
                 case (int)WizState.WizStateAddLocalFolderPrompt:
-                    if (parent.getSelection() == WizInputSelection.WizInputSelection1)
+                    if (parent.getSelection() == WizInputSelection.WIZ_INPUT_1)
                     {
                         DetermineInitialFolderSelection();
                         nextState = (int)WizState.WizStateAddLocalFolderSelect;
@@ -349,7 +349,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     {
                         switch (parent.getSelection())
                         {
-                            case WizInputSelection.WizInputSelection1:
+                            case WizInputSelection.WIZ_INPUT_1:
                                 // My Music folder
                                 ShareTypeToAdd = ShareListItemType.MyMusic;
                                 SharePath = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
@@ -380,14 +380,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
                                 break;
 
-                            case WizInputSelection.WizInputSelection2:
+                            case WizInputSelection.WIZ_INPUT_2:
                                 // Local folder
                                 ShareTypeToAdd = ShareListItemType.Local;
                                 nextState = (int)WizState.WizStateAddLocalFolderPath;
                                 RequiresInput = true;
                                 break;
 
-                            case WizInputSelection.WizInputSelection3:
+                            case WizInputSelection.WIZ_INPUT_3:
                                 ShareTypeToAdd = ShareListItemType.Remote;
                                 nextState = (int)WizState.WizStateAddNetworkFolderSelect;
                                 RequiresInput = true;
@@ -709,7 +709,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             SCIPropertyBag bag = sclib.createPropertyBag();
 
             Utilities.PresentationStringHelper helper = new Utilities.PresentationStringHelper(ResourceFinder);
-            Debug.Assert(this.parent != null);
+            System.Diagnostics.Debug.Assert(this.parent != null);
 
             // fetch the Right Button Label
             string nextButtonLabel = this.isStateDone() 
@@ -787,10 +787,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         builder.addTextComponent(localizedString);
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibrarySetupNowLabel") as string;
-                        builder.addButtonComponent(localizedString, WizInputSelection.WizInputSelection1);
+                        builder.addButtonComponent(localizedString, WizInputSelection.WIZ_INPUT_1);
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibrarySetupLaterLabel") as string;
-                        builder.addButtonComponent(localizedString, WizInputSelection.WizInputSelection2).setBoolProp(sclib.WIZARD_COMPONENT_KEY_SECONDARY_BUTTON, true);
+                        builder.addButtonComponent(localizedString, WizInputSelection.WIZ_INPUT_2).setBoolProp(sclib.WIZARD_COMPONENT_KEY_SECONDARY_BUTTON, true);
 
                         return builder.getEnumerator();
                     }
@@ -815,7 +815,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                             string myMusicFolder = Path.GetFileName(Environment.GetFolderPath(Environment.SpecialFolder.MyMusic));
                             localizedString = string.Format(ResourceFinder.TryFindResource("MusicLibrarySelectMusicFolderLabel") as string, myMusicFolder);
                             SCIPropertyBag bag;
-                            bag = builder.addImageButtonComponent(localizedString, WizShareMusic, WizInputSelection.WizInputSelection1);
+                            bag = builder.addImageButtonComponent(localizedString, WizShareMusic, WizInputSelection.WIZ_INPUT_1);
                             bag.setBoolProp(UseSystemIcon, true);
                             // The UAC flag is set on this button only when both the firewall check
                             // and the sleep check returned true.
@@ -831,14 +831,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         localizedString = ResourceFinder.TryFindResource("MusicLibrarySelectLocalFolderLabel") as string;
                         {
                             SCIPropertyBag bag;
-                            bag = builder.addImageButtonComponent(localizedString, WizShareLocal, WizInputSelection.WizInputSelection2);
+                            bag = builder.addImageButtonComponent(localizedString, WizShareLocal, WizInputSelection.WIZ_INPUT_2);
                             bag.setBoolProp(UseSystemIcon, true);
                         }
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibrarySelectNetworkFolderLabel") as string;
                         {
                             SCIPropertyBag bag;
-                            bag = builder.addImageButtonComponent(localizedString, WizShareNetwork, WizInputSelection.WizInputSelection3);
+                            bag = builder.addImageButtonComponent(localizedString, WizShareNetwork, WizInputSelection.WIZ_INPUT_3);
                             bag.setBoolProp(UseSystemIcon, true);
                         }
 
@@ -859,7 +859,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
                         localizedString = "";
 
-                        builder.addTextFieldComponent(localizedString, WizInputSelection.WizInputSelection1)
+                        builder.addTextFieldComponent(localizedString, WizInputSelection.WIZ_INPUT_1)
                                .setBoolProp(sclib.WIZARD_COMPONENT_KEY_TEXT_FIELD_BROWSE_BUTTON, true);
 
                         return builder.getEnumerator();
@@ -879,7 +879,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
                         localizedString = "";
 
-                        builder.addTextFieldComponent(localizedString, WizInputSelection.WizInputSelection1)
+                        builder.addTextFieldComponent(localizedString, WizInputSelection.WIZ_INPUT_1)
                                .setBoolProp(sclib.WIZARD_COMPONENT_KEY_TEXT_FIELD_BROWSE_BUTTON, true);
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibrarySelectNetworkPathExampleTitle") as string;
@@ -907,7 +907,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
                         localizedString = "";
 
-                        builder.addTextFieldComponent(localizedString, WizInputSelection.WizInputSelection1);
+                        builder.addTextFieldComponent(localizedString, WizInputSelection.WIZ_INPUT_1);
 
                         return builder.getEnumerator();
                     }
@@ -924,10 +924,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         builder.addTextComponent(localizedString);
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibraryNasCredentialsUserNameLabel") as string;
-                        builder.addTextFieldComponent(localizedString, WizInputSelection.WizInputSelection1);
+                        builder.addTextFieldComponent(localizedString, WizInputSelection.WIZ_INPUT_1);
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibraryNasCredentialsPasswordLabel") as string;
-                        builder.addTextFieldComponent(localizedString, WizInputSelection.WizInputSelection2);
+                        builder.addTextFieldComponent(localizedString, WizInputSelection.WIZ_INPUT_2);
 
                         return builder.getEnumerator();
                     }
@@ -965,12 +965,12 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibraryAdminFirewallText") as string;
 
-                        SCIPropertyBag FirewallPropertyBag = builder.addCheckboxComponent(localizedString, WizInputSelection.WizInputSelection1);
+                        SCIPropertyBag FirewallPropertyBag = builder.addCheckboxComponent(localizedString, WizInputSelection.WIZ_INPUT_1);
                         FirewallPropertyBag.setStrProp(sclib.WIZARD_COMPONENT_KEY_INPUT_EVENT, "FirewallSetting");                        
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibraryAdminSleepText") as string;
                         
-                        SCIPropertyBag SleepPropertyBag = builder.addCheckboxComponent(localizedString, WizInputSelection.WizInputSelection2);
+                        SCIPropertyBag SleepPropertyBag = builder.addCheckboxComponent(localizedString, WizInputSelection.WIZ_INPUT_2);
                         SleepPropertyBag.setStrProp(sclib.WIZARD_COMPONENT_KEY_INPUT_EVENT, "SleepSetting"); 
 
                         return builder.getEnumerator();
@@ -1032,7 +1032,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             switch (parent.getState())
             {
                 case (int)WizState.WizStateAddLocalFolderPath:
-                    if (input == WizInputSelection.WizInputSelection1)
+                    if (input == WizInputSelection.WIZ_INPUT_1)
                     {
                         // Each input object is created on first request and reused on later visits
                         // to the same page.
@@ -1045,7 +1045,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     break;
 
                 case (int)WizState.WizStateAddNetworkFolderSelect:
-                    if (input == WizInputSelection.WizInputSelection1)
+                    if (input == WizInputSelection.WIZ_INPUT_1)
                     {
                         if (networkPathInput == null)
                         {
@@ -1056,7 +1056,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     break;
 
                 case (int)WizState.WizStateAddSharePromptName:
-                    if (input == WizInputSelection.WizInputSelection1)
+                    if (input == WizInputSelection.WIZ_INPUT_1)
                     {
                         if (shareNameInput == null)
                         {
@@ -1066,7 +1066,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     }
                     break;
                 case (int)WizState.WizStateAddNasShareUserInput:
-                    if (input == WizInputSelection.WizInputSelection1)
+                    if (input == WizInputSelection.WIZ_INPUT_1)
                     {
                         if (userNameInput == null)
                         {
@@ -1074,7 +1074,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         }
                         return userNameInput;
                     }
-                    if (input == WizInputSelection.WizInputSelection2)
+                    if (input == WizInputSelection.WIZ_INPUT_2)
                     {
                         if (passwordInput == null)
                         {
@@ -1149,7 +1149,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         private void AddShareOperationCompleted(OperationEndState endState, string resultString, string sharePath)
         {
-            bool success = (endState == OperationEndState.Completed);
+            bool success = (endState == OperationEndState.CompletedSuccessfully);
 
             if (success)
             {

@@ -377,7 +377,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
                 case MyMusicSelectionChoicesStateId: // set up now / later
                     // the first selection is set up now, the second is later
-                    if (parent.getSelection() == SCIWizard.WizInputSelection.WizInputSelection_1)
+                    if (parent.getSelection() == SCIWizard.WizInputSelection.WIZ_INPUT_1)
                     {
                         DetermineInitialFolderSelection();
                         nextState = WizardPageStateId;
@@ -402,7 +402,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     {
                         switch (parent.getSelection())
                         {
-                            case SCIWizard.WizInputSelection.WizInputSelection_1:
+                            case SCIWizard.WizInputSelection.WIZ_INPUT_1:
                                 ShareTypeToAdd = ShareListItemType.MyMusic;
                                 SharePath = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
 
@@ -420,12 +420,12 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
                                 nextState = ConfirmAdditionStateId;
                                 break;
-                            case SCIWizard.WizInputSelection.WizInputSelection_2:
+                            case SCIWizard.WizInputSelection.WIZ_INPUT_2:
                                 ShareTypeToAdd = ShareListItemType.Local;
                                 nextState = LocalPathStateId;
                                 RequiresInput = true;
                                 break;
-                            case SCIWizard.WizInputSelection.WizInputSelection_3:
+                            case SCIWizard.WizInputSelection.WIZ_INPUT_3:
                                 ShareTypeToAdd = ShareListItemType.Remote;
                                 nextState = NetworkPathStateId;
                                 RequiresInput = true;
@@ -756,10 +756,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         builder.addTextComponent(text2);
 
                         string nowLabel = ResourceFinder.TryFindResource("MusicLibrarySetupNowLabel") as string;
-                        builder.addButtonComponent(nowLabel, SCIWizard.WizInputSelection.WizInputSelection_1);
+                        builder.addButtonComponent(nowLabel, SCIWizard.WizInputSelection.WIZ_INPUT_1);
 
                         string laterLabel = ResourceFinder.TryFindResource("MusicLibrarySetupLaterLabel") as string;
-                        SCIPropertyBag laterBag = builder.addButtonComponent(laterLabel, SCIWizard.WizInputSelection.WizInputSelection_2);
+                        SCIPropertyBag laterBag = builder.addButtonComponent(laterLabel, SCIWizard.WizInputSelection.WIZ_INPUT_2);
                         laterBag.setBoolProp(sclib.WIZARD_COMPONENT_KEY_SECONDARY_BUTTON, true);
 
                         return builder.getEnumerator();
@@ -787,7 +787,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                             string textFormat = ResourceFinder.TryFindResource("MusicLibrarySelectMusicFolderLabel") as string;
                             string fileTypeButtonText = string.Format(textFormat, displayPath);
 
-                            SCIPropertyBag bag = builder.addImageButtonComponent(fileTypeButtonText, WizShareMusic, SCIWizard.WizInputSelection.WizInputSelection_1);
+                            SCIPropertyBag bag = builder.addImageButtonComponent(fileTypeButtonText, WizShareMusic, SCIWizard.WizInputSelection.WIZ_INPUT_1);
                             bag.setBoolProp(UseSystemIcon, true);
                             // With sharing already on, the confirmation page passes straight into
                             // elevation, so choosing this button is what raises the prompt.
@@ -798,11 +798,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         }
 
                         string localFolderButtonText = ResourceFinder.TryFindResource("MusicLibrarySelectLocalFolderLabel") as string;
-                        SCIPropertyBag bag2 = builder.addImageButtonComponent(localFolderButtonText, WizShareLocal, SCIWizard.WizInputSelection.WizInputSelection_2);
+                        SCIPropertyBag bag2 = builder.addImageButtonComponent(localFolderButtonText, WizShareLocal, SCIWizard.WizInputSelection.WIZ_INPUT_2);
                         bag2.setBoolProp(UseSystemIcon, true);
 
                         string networkFolderButtonText = ResourceFinder.TryFindResource("MusicLibrarySelectNetworkFolderLabel") as string;
-                        SCIPropertyBag bag3 = builder.addImageButtonComponent(networkFolderButtonText, WizShareNetwork, SCIWizard.WizInputSelection.WizInputSelection_3);
+                        SCIPropertyBag bag3 = builder.addImageButtonComponent(networkFolderButtonText, WizShareNetwork, SCIWizard.WizInputSelection.WIZ_INPUT_3);
                         bag3.setBoolProp(UseSystemIcon, true);
                         return builder.getEnumerator();
                     }
@@ -823,7 +823,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         builder.addTextComponent(overview);
 
                         string def = "";
-                        SCIPropertyBag bag = builder.addTextFieldComponent(def, SCIWizard.WizInputSelection.WizInputSelection_1);
+                        SCIPropertyBag bag = builder.addTextFieldComponent(def, SCIWizard.WizInputSelection.WIZ_INPUT_1);
                         bag.setBoolProp(sclib.WIZARD_COMPONENT_KEY_TEXT_FIELD_BROWSE_BUTTON, true);
 
                         return builder.getEnumerator();
@@ -839,7 +839,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         builder.addTextComponent(overview);
 
                         string def = "";
-                        SCIPropertyBag bag = builder.addTextFieldComponent(def, SCIWizard.WizInputSelection.WizInputSelection_1);
+                        SCIPropertyBag bag = builder.addTextFieldComponent(def, SCIWizard.WizInputSelection.WIZ_INPUT_1);
                         bag.setBoolProp(sclib.WIZARD_COMPONENT_KEY_TEXT_FIELD_BROWSE_BUTTON, true);
 
                         string exampleTitle = ResourceFinder.TryFindResource("MusicLibrarySelectNetworkPathExampleTitle") as string;
@@ -865,7 +865,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         builder.addTextComponent(overviewFormatted);
 
                         string def = "";
-                        builder.addTextFieldComponent(def, SCIWizard.WizInputSelection.WizInputSelection_1);
+                        builder.addTextFieldComponent(def, SCIWizard.WizInputSelection.WIZ_INPUT_1);
 
                         return builder.getEnumerator();
                     }
@@ -881,10 +881,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         builder.addTextComponent(overviewFormatted);
 
                         string userTitle = ResourceFinder.TryFindResource("MusicLibraryNasCredentialsUserNameLabel") as string;
-                        builder.addTextFieldComponent(userTitle, SCIWizard.WizInputSelection.WizInputSelection_1);
+                        builder.addTextFieldComponent(userTitle, SCIWizard.WizInputSelection.WIZ_INPUT_1);
 
                         string passwordTitle = ResourceFinder.TryFindResource("MusicLibraryNasCredentialsPasswordLabel") as string;
-                        builder.addTextFieldComponent(passwordTitle, SCIWizard.WizInputSelection.WizInputSelection_2);
+                        builder.addTextFieldComponent(passwordTitle, SCIWizard.WizInputSelection.WIZ_INPUT_2);
 
                         return builder.getEnumerator();
                     }
@@ -923,13 +923,13 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         builder.addTextComponent(overview);
 
                         string overview2 = ResourceFinder.TryFindResource("MusicLibraryAdminFirewallText") as string;
-                        SCIPropertyBag checkBag = builder.addCheckboxComponent(overview2, SCIWizard.WizInputSelection.WizInputSelection_1);
+                        SCIPropertyBag checkBag = builder.addCheckboxComponent(overview2, SCIWizard.WizInputSelection.WIZ_INPUT_1);
                         // These input event names are the bool props read when leaving the
                         // confirmation page.
                         checkBag.setStrProp(sclib.WIZARD_COMPONENT_KEY_INPUT_EVENT, FirewallSetting);
 
                         string overview3 = ResourceFinder.TryFindResource("MusicLibraryAdminSleepText") as string;
-                        SCIPropertyBag checkBag2 = builder.addCheckboxComponent(overview3, SCIWizard.WizInputSelection.WizInputSelection_2);
+                        SCIPropertyBag checkBag2 = builder.addCheckboxComponent(overview3, SCIWizard.WizInputSelection.WIZ_INPUT_2);
                         checkBag2.setStrProp(sclib.WIZARD_COMPONENT_KEY_INPUT_EVENT, SleepSetting);
 
                         return builder.getEnumerator();
@@ -991,7 +991,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             switch (currentState)
             {
                 case LocalPathStateId:
-                    if (input == SCIWizard.WizInputSelection.WizInputSelection_1)
+                    if (input == SCIWizard.WizInputSelection.WIZ_INPUT_1)
                     {
                         if (localPathInput == null)
                         {
@@ -1001,7 +1001,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     }
                     break;
                 case NetworkPathStateId:
-                    if (input == SCIWizard.WizInputSelection.WizInputSelection_1)
+                    if (input == SCIWizard.WizInputSelection.WIZ_INPUT_1)
                     {
                         if (networkPathInput == null)
                         {
@@ -1011,7 +1011,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     }
                     break;
                 case ShareNameStateId:
-                    if (input == SCIWizard.WizInputSelection.WizInputSelection_1)
+                    if (input == SCIWizard.WizInputSelection.WIZ_INPUT_1)
                     {
                         if (shareNameInput == null)
                         {
@@ -1021,7 +1021,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     }
                     break;
                 case ShareUserNameStateId:
-                    if (input == SCIWizard.WizInputSelection.WizInputSelection_1)
+                    if (input == SCIWizard.WizInputSelection.WIZ_INPUT_1)
                     {
                         if (userNameInput == null)
                         {
@@ -1029,7 +1029,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         }
                         return userNameInput;
                     }
-                    else if (input == SCIWizard.WizInputSelection.WizInputSelection_2)
+                    else if (input == SCIWizard.WizInputSelection.WIZ_INPUT_2)
                     {
                         if (passwordInput == null)
                         {

@@ -50,7 +50,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         public override global::Welratra.SCLib.Interop.SCIStringInputBase.InputMethodType 
             getRecommendedInputMethodType()
         {
-            return global::Welratra.SCLib.Interop.SCIStringInputBase.InputMethodType.ALPHA_NUMERIC;
+            return global::Welratra.SCLib.Interop.SCIStringInputBase.InputMethodType.INPUTMETHOD_TYPE_ALPHANUMERIC;
         }
 
         public override bool isLocked()
@@ -74,7 +74,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         public override global::Welratra.SCLib.Interop.SCIStringInput.InputValidationStatus getValidationStatus()
         {
-            return global::Welratra.SCLib.Interop.SCIStringInput.InputValidationStatus.ERROR;
+            return global::Welratra.SCLib.Interop.SCIStringInput.InputValidationStatus.VALIDATION_ERROR;
         }
 
         public override string getValidationMessage()
@@ -135,7 +135,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         public override global::Welratra.SCLib.Interop.SCIStringInputBase.InputMethodType
             getRecommendedInputMethodType()
         {
-            return global::Welratra.SCLib.Interop.SCIStringInputBase.InputMethodType.ALPHA_NUMERIC;
+            return global::Welratra.SCLib.Interop.SCIStringInputBase.InputMethodType.INPUTMETHOD_TYPE_ALPHANUMERIC;
         }
 
         public override bool isLocked()
@@ -155,7 +155,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         public override global::Welratra.SCLib.Interop.SCIStringInput.InputValidationStatus getValidationStatus()
         {
-            return global::Welratra.SCLib.Interop.SCIStringInput.InputValidationStatus.ERROR;
+            return global::Welratra.SCLib.Interop.SCIStringInput.InputValidationStatus.VALIDATION_ERROR;
         }
 
         public override string getValidationMessage()
@@ -200,7 +200,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         public override global::Welratra.SCLib.Interop.SCIStringInputBase.InputMethodType
             getRecommendedInputMethodType()
         {
-            return global::Welratra.SCLib.Interop.SCIStringInputBase.InputMethodType.PASSWORD;
+            return global::Welratra.SCLib.Interop.SCIStringInputBase.InputMethodType.INPUTMETHOD_TYPE_PASSWORD;
         }
 
         public override bool isLocked()
@@ -220,7 +220,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         public override global::Welratra.SCLib.Interop.SCIStringInput.InputValidationStatus getValidationStatus()
         {
-            return global::Welratra.SCLib.Interop.SCIStringInput.InputValidationStatus.ERROR;
+            return global::Welratra.SCLib.Interop.SCIStringInput.InputValidationStatus.VALIDATION_ERROR;
         }
 
         public override string getValidationMessage()

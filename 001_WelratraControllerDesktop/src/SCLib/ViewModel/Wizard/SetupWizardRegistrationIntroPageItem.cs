@@ -69,7 +69,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     // wizard exactly one selection.
                     if (value)
                     {
-                        wizard.setSelection(value ? SCIWizard.WizInputSelection.WIZ_INPUT_SELECT_1 : SCIWizard.WizInputSelection.WIZ_INPUT_SELECT_2);
+                        wizard.setSelection(value ? SCIWizard.WizInputSelection.WIZ_INPUT_1 : SCIWizard.WizInputSelection.WIZ_INPUT_2);
                     }
                     // Either answer is a valid page state, so the page becomes valid as soon as
                     // one is chosen.
@@ -97,7 +97,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     IsDoRegistrationYes = !value;
                     if (value)
                     {
-                        wizard.setSelection(!value ? SCIWizard.WizInputSelection.WIZ_INPUT_SELECT_1 : SCIWizard.WizInputSelection.WIZ_INPUT_SELECT_2);
+                        wizard.setSelection(!value ? SCIWizard.WizInputSelection.WIZ_INPUT_1 : SCIWizard.WizInputSelection.WIZ_INPUT_2);
                     }
                     this.IsValid = true;
                     OnPropertyChanged("IsDoRegistrationNo");

@@ -32,7 +32,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                 messageDisplayed = value;
                 if (value == true)
                 {
-                    wizard.setSelection(SCIWizard.WizInputSelection.MessageDisplayed);
+                    wizard.setSelection(SCIWizard.WizInputSelection.WIZ_INPUT_1);
                     OnPropertyChanged("MessageDisplayed");
                 }
             }
@@ -49,7 +49,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                 volumeDisplayed = value;
                 if (value == true)
                 {
-                    wizard.setSelection(SCIWizard.WizInputSelection.VolumeDisplayed);
+                    wizard.setSelection(SCIWizard.WizInputSelection.WIZ_INPUT_2);
                     OnPropertyChanged("VolumeDisplayed");
                 }
             }
@@ -66,7 +66,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                 nothingDisplayed = value;
                 if (value == true)
                 {
-                    wizard.setSelection(SCIWizard.WizInputSelection.NothingDisplayed);
+                    wizard.setSelection(SCIWizard.WizInputSelection.WIZ_INPUT_3);
                     OnPropertyChanged("NothingDisplayed");
 
                 }
@@ -101,15 +101,15 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // engine.
             switch (wizard.getSelection())
             {
-                case SCIWizard.WizInputSelection.MessageDisplayed:
+                case SCIWizard.WizInputSelection.WIZ_INPUT_1:
                     MessageDisplayed = true;
                     break;
 
-                case SCIWizard.WizInputSelection.VolumeDisplayed:
+                case SCIWizard.WizInputSelection.WIZ_INPUT_2:
                     VolumeDisplayed = true;
                     break;
 
-                case SCIWizard.WizInputSelection.NothingDisplayed:
+                case SCIWizard.WizInputSelection.WIZ_INPUT_3:
                     NothingDisplayed = true;
                     break;
 

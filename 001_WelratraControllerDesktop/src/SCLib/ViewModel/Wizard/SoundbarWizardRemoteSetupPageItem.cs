@@ -54,14 +54,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             {
                 switch (wizard.getCurrentRemoteButton())
                 {
-                    case SCISoundbarWizard.SoundbarRemoteButton.Minus:
+                    case SCISoundbarWizard.SoundbarRemoteButton.LEARN_BUTTON_VOLDOWN:
                         MinusIsVisible = true;
                         MuteIsVisible = false;
                         PlusIsVisible = false;
                         DoneIsVisible = false;
                         break;
 
-                    case SCISoundbarWizard.SoundbarRemoteButton.Mute:
+                    case SCISoundbarWizard.SoundbarRemoteButton.LEARN_BUTTON_MUTE:
                         MuteIsVisible = true;
                         MinusIsVisible = false;
                         PlusIsVisible = false;

@@ -26,7 +26,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             this.soundbarWizard = soundbarWizard;
             // Anything other than LeftSurround, including a subwoofer or unknown part, is shown as
             // the right surround.
-            if (soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.LeftSurround)
+            if (soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_LEFT_SURROUND)
             {
                 this.LeftSurroundCalibrateVisiblity = Visibility.Visible;
                 this.RightSurroundCalibrateVisiblity = Visibility.Collapsed;
@@ -42,11 +42,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 			
 			// Only S10 and S12 have their own image; every other model, including one not yet
 			// known, uses the ZonePlayer_S3 image.
-			if (soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.S10)
+			if (soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZPS10)
 			{
                 this.DeviceImageResourceKey = "ZonePlayer_S1";
 			}
-            else if (soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.S12)
+            else if (soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZPS12)
             {
                 this.DeviceImageResourceKey = "ZonePlayer_S6";
             }
@@ -75,22 +75,22 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         public bool IsLessThan2
         {
-            get { return distance == SCISoundbarWizard.SoundbarDistance.Less2m; }
+            get { return distance == SCISoundbarWizard.SoundbarDistance.SOUNDBAR_DISTANCE_ADJACENT; }
             // Setting false does nothing, so unchecking a radio leaves the stored distance
             // unchanged.
-            set { if (value) { Distance = SCISoundbarWizard.SoundbarDistance.Less2m; } }
+            set { if (value) { Distance = SCISoundbarWizard.SoundbarDistance.SOUNDBAR_DISTANCE_ADJACENT; } }
         }
 
         public bool IsBetween2And10
         {
-            get { return distance == SCISoundbarWizard.SoundbarDistance.Between2mAnd10m; }
-            set { if (value) { Distance = SCISoundbarWizard.SoundbarDistance.Between2mAnd10m; } }
+            get { return distance == SCISoundbarWizard.SoundbarDistance.SOUNDBAR_DISTANCE_CLOSE; }
+            set { if (value) { Distance = SCISoundbarWizard.SoundbarDistance.SOUNDBAR_DISTANCE_CLOSE; } }
         }
 
         public bool IsGreaterThan10
         {
-            get { return distance == SCISoundbarWizard.SoundbarDistance.Greater10m; }
-            set { if (value) { Distance = SCISoundbarWizard.SoundbarDistance.Greater10m; } }
+            get { return distance == SCISoundbarWizard.SoundbarDistance.SOUNDBAR_DISTANCE_DEFAULT; }
+            set { if (value) { Distance = SCISoundbarWizard.SoundbarDistance.SOUNDBAR_DISTANCE_DEFAULT; } }
         }
 
         public string ChooseLessThan2

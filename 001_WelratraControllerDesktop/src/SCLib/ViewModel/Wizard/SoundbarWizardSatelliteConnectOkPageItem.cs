@@ -41,13 +41,13 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             this.RightOnlyDoneVisiblity = System.Windows.Visibility.Collapsed;
             this.LeftDoneVisiblity = System.Windows.Visibility.Collapsed;
             this.LeftSetupDoneVisiblity = System.Windows.Visibility.Collapsed;
-            if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_LEFT))
+            if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_LEFT_SURROUND))
             {
-                if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_RIGHT))
+                if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_RIGHT_SURROUND))
                 {
                     // Both surrounds are attached. If the right one was attached last, this is its
                     // done panel. Otherwise the left-then-setup done panel is shown.
-                    if (this.soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_RIGHT)
+                    if (this.soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_RIGHT_SURROUND)
                     {
                         this.RightDoneVisiblity = System.Windows.Visibility.Visible;
                     }
@@ -68,18 +68,18 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             }
             this.DeviceImageResourceKey = "";
             String noSubString = "";
-            if (!this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_SUB))
+            if (!this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_SUB))
             {
                 // With no subwoofer attached the key gets "_ns". For example, a ZP90 setup without
                 // a sub gives "ZonePlayer_S1_ns".
                 noSubString = "_ns";
             }
             // Any model other than these two leaves the key empty.
-            if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.MODEL_ZP90)
+            if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZP90)
             {
                 this.DeviceImageResourceKey = "ZonePlayer_S1" + noSubString;
             }
-            else if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.MODEL_ZP120)
+            else if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZP120)
             {
                 this.DeviceImageResourceKey = "ZonePlayer_S3" + noSubString;
             }

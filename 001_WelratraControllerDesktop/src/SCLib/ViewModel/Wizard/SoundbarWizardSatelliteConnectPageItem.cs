@@ -22,25 +22,25 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             this.soundbarWizard = soundbarWizard;
             this.DeviceImageResourceKey = "";
             String noSubString = "";
-            if (!this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_SUB))
+            if (!this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_SUB))
             {
                 noSubString = "_ns";
             }
             // When a surround is being attached, the key is an underscore-led fragment or empty.
             // For example, ZP120 with a surround attached and no sub gives "_ZonePlayer_S3_ns".
             // With neither surround attached, it is just "" or "_ns".
-            if (this.soundbarWizard.currentlyAttaching() != SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_SUB)
+            if (this.soundbarWizard.currentlyAttaching() != SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_SUB)
             {
-                if (!this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_LEFT) &&
-                    !this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_RIGHT))
+                if (!this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_LEFT_SURROUND) &&
+                    !this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_RIGHT_SURROUND))
                 {
                     this.DeviceImageResourceKey = noSubString;
                 }
-                else if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.MODEL_ZP90)
+                else if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZP90)
                 {
                     this.DeviceImageResourceKey = "_ZonePlayer_S1" + noSubString;
                 }
-                else if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.MODEL_ZP120)
+                else if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZP120)
                 {
                     this.DeviceImageResourceKey = "_ZonePlayer_S3" + noSubString;
                 }
@@ -48,15 +48,15 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
             // At most one flag becomes true. If nothing listed here is being attached, all four
             // stay false.
-            if (this.soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_LEFT)
+            if (this.soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_LEFT_SURROUND)
             {
                 this.LeftSetupIsVisible = true;
             }
-            else if (this.soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_RIGHT)
+            else if (this.soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_RIGHT_SURROUND)
             {
                 // The right surround uses a different panel depending on whether a left one is
                 // already present.
-                if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_LEFT))
+                if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_LEFT_SURROUND))
                 {
                     this.RightSetupIsVisible = true;
 
@@ -66,25 +66,25 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     this.RightOnlySetupIsVisible = true;
                 }
             }
-            else if (this.soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_SUB)
+            else if (this.soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_SUB)
             {
                 this.SubOnlyIsVisible = true;
                 String leftRightString = "";
                 // Left wins when both surrounds are attached. For example, ZP90 with left attached
                 // gives "_left_ZonePlayer_S1". The "_ns" suffix is not used in this branch.
-                if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_LEFT))
+                if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_LEFT_SURROUND))
                 {
                     leftRightString = "_left";
                 }
-                else if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SB_COMPONENT_RIGHT))
+                else if (this.soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_RIGHT_SURROUND))
                 {
                     leftRightString = "_right";
                 }
-                if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.MODEL_ZP90)
+                if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZP90)
                 {
                     this.DeviceImageResourceKey = leftRightString + "_ZonePlayer_S1";
                 }
-                else if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.MODEL_ZP120)
+                else if (this.soundbarWizard.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZP120)
                 {
                     this.DeviceImageResourceKey = leftRightString + "_ZonePlayer_S3";
                 }

@@ -74,11 +74,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     // for example "wiz_device_zps6_only".
                     var model = "play3";
 
-                    if (WizardEventSink.Sender.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.PLAY1)
+                    if (WizardEventSink.Sender.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZPS1)
                     {
                         model = "play1";
                     }
-                    if (WizardEventSink.Sender.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.ENCORE)
+                    if (WizardEventSink.Sender.getSoundbarSurroundSetup() == SCIDevice.DeviceModel.DM_ZPS6)
                     {
                         model = "zps6";
                     }
@@ -176,7 +176,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
             page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
             // The distance choice starts at the middle option before the user picks one.
-            page.Distance = SCISoundbarWizard.SoundbarDistance.MID;
+            page.Distance = SCISoundbarWizard.SoundbarDistance.SOUNDBAR_DISTANCE_CLOSE;
             page.ChooseLessThan2 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
             page.ChooseBetween2And10 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
             page.ChooseGreaterThan10 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_upc);
@@ -206,12 +206,12 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         {
             switch (model)
             {
-                case SCIDevice.DeviceModel.PLAY3:
+                case SCIDevice.DeviceModel.DM_ZPS3:
                     return "p3";
-                case SCIDevice.DeviceModel.ENCORE:
+                case SCIDevice.DeviceModel.DM_ZPS6:
                     return "encore";
-                case SCIDevice.DeviceModel.PLAY1:
-                case SCIDevice.DeviceModel.ZP120:
+                case SCIDevice.DeviceModel.DM_ZPS1:
+                case SCIDevice.DeviceModel.DM_ZP120:
                 default:
                     return "p1";
             }
@@ -234,11 +234,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
             // currentlyAttaching tells which side is being added now. isComponentAttached tells
             // what is already in place. The picture depends on both.
-            bool isLeftAttached = soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMPONENT_SURROUND_LEFT;
-            bool isRightAttached = soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMPONENT_SURROUND_RIGHT;
-            bool isLeftAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMPONENT_SURROUND_LEFT);
-            bool isRightAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMPONENT_SURROUND_RIGHT);
-            bool isSubAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMPONENT_SUB);
+            bool isLeftAttached = soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_LEFT_SURROUND;
+            bool isRightAttached = soundbarWizard.currentlyAttaching() == SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_RIGHT_SURROUND;
+            bool isLeftAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_LEFT_SURROUND);
+            bool isRightAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_RIGHT_SURROUND);
+            bool isSubAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_SUB);
 
             switch (stateID)
             {
@@ -346,9 +346,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             var soundbarModel = StringForDeviceModel(soundbarWizard.getSoundbarSurroundSetup());
             var imageName = "";
 
-            bool isSubAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMPONENT_SURROUND_LEFT);
-            bool isSatelliteAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMPONENT_SURROUND_RIGHT);
-            bool isSoundbarConfigured = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMPONENT_SUB);
+            bool isSubAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_LEFT_SURROUND);
+            bool isSatelliteAdded = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_RIGHT_SURROUND);
+            bool isSoundbarConfigured = soundbarWizard.isComponentAttached(SCISoundbarWizard.SoundbarComponent.SOUNDBAR_COMP_SUB);
 
             switch (stateID)
             {

@@ -48,7 +48,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // value added later also reads as out of phase.
             return new PhaseEventArgs
             {
-                IsOutOfPhase = phase != SCISubCalibrator.Phase.PRESENT && phase != SCISubCalibrator.Phase.CALIBRATING
+                IsOutOfPhase = phase != SCISubCalibrator.Phase.PHASE_A && phase != SCISubCalibrator.Phase.PHASE_NA
             };
         }
 

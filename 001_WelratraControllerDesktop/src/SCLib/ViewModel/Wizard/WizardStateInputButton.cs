@@ -10,13 +10,13 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
     {
         private string buttonLabel;
 
+        protected readonly SCIWizard wizard;
+
         public WizardStateInputButton(SCIWizard wizard)
         {
-            Wizard = wizard;
+            this.wizard = wizard;
             ButtonCommand = new ButtonInputCommand(wizard, SCIWizard.WizInputSelection.WIZ_INPUT_1);
         }
-
-        protected SCIWizard Wizard { get; private set; }
 
         public ICommand ButtonCommand { get; private set; }
 

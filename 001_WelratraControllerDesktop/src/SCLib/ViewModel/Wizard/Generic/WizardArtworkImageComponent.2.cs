@@ -59,7 +59,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
                 // The lookup repeats on every read while the finder keeps returning null, and
                 // never runs while ImageKey is null.
                 if (imageKey != null && artwork == null) {
-                    DownloadArt (SCIBrowseItem.SCAlbumArtType.MED, imageKey);
+                    DownloadArt (SCIBrowseItem.SCAlbumArtType.ART_URL, imageKey);
                 }
 
                 return artwork;

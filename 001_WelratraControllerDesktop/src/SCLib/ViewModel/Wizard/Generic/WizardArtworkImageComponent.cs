@@ -54,7 +54,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
             {
                 if (imageKey != null && artwork == null)
                 {
-                    DownloadArt(SCIBrowseItem.SCAlbumArtType.SCAlbumArtType400, imageKey);
+                    DownloadArt(SCIBrowseItem.SCAlbumArtType.ART_URL, imageKey);
                 }
                 return artwork;
             }

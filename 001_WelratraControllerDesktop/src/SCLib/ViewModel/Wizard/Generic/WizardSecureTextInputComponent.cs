@@ -213,14 +213,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
                     // assigned.
                     switch (SciInput.getValidationStatus())
                     {
-                        case SCIStringInput.InputValidationStatus.INPUT_STATUS_FAIL:
-                        case SCIStringInput.InputValidationStatus.INPUT_STATUS_ILLEGAL_CHARACTER:
+                        case SCIStringInput.InputValidationStatus.VALIDATION_ERROR:
+                        case SCIStringInput.InputValidationStatus.VALIDATION_INVALID:
                             color = System.Windows.Media.Color.FromRgb(0xD0, 0x02, 0x1B);
                             break;
-                        case SCIStringInput.InputValidationStatus.INPUT_STATUS_TOO_MANY_CHARACTERS:
+                        case SCIStringInput.InputValidationStatus.VALIDATION_WARNING:
                             color = System.Windows.Media.Color.FromRgb(0xFF, 0x96, 0x1B);
                             break;
-                        case SCIStringInput.InputValidationStatus.INPUT_STATUS_VALID:
+                        case SCIStringInput.InputValidationStatus.VALIDATION_VALID:
                             color = System.Windows.Media.Color.FromRgb(0x6B, 0xBC, 0x12);
                             break;
                     }
