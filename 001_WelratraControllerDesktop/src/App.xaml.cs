@@ -73,6 +73,7 @@ namespace Welratra.Controller.Desktop
 
             StartLibrary();
             Listener.Singleton.Start(library);
+            Listener.Singleton.CreateViewModels();
             Listener.Singleton.StartNetworkMonitoring();
 
             startupHouseholdListener = new StartupHouseholdListener();

@@ -4,8 +4,8 @@ namespace Welratra.Tests.Start
     using System.Collections.Generic;
     using System.IO;
 
+    using Welratra.Controller.Desktop.Main;
     using Welratra.Controller.Desktop.SCLib;
-    using Welratra.Controller.Desktop.SCLib.ViewModel;
     using Welratra.SCLib.Interop;
 
     using Xunit;
@@ -13,9 +13,11 @@ namespace Welratra.Tests.Start
     using HouseholdState = Welratra.Controller.Desktop.SCLib.ViewModel.HouseholdState;
 
     /// <summary>
-    /// The program's start as App runs it (without the window): the library initialised, Listener
-    /// started on it, which builds RootViewModel and joins the household, against the stand-in for
-    /// the native library (stubs/sclib-csharp).
+    /// The program's start as App runs it, as far as it loads under Mono (RootViewModel's household
+    /// view model holds WPF types, App and the windows are WPF): the library initialised, Listener
+    /// started on it, which sets the program's ActionFactory on the library and joins the household,
+    /// and the StartupHouseholdListener registered with it, against the stand-in for the native
+    /// library (stubs/sclib-csharp).
     /// </summary>
     [Collection("sclib-csharp")]
     public class StartTests
@@ -25,19 +27,22 @@ namespace Welratra.Tests.Start
             "[room R1]\nname = Kitchen\n\n[room R2]\nname = Den\n\n" +
             "[group g1]\nmembers = R1\n\n[group g2]\nmembers = R2\n";
 
-        private static void RunStarted(string household, Action<Listener> check)
+        private static void RunStarted(string household, Action<Listener, StartupHouseholdListener> check)
         {
             string dataFile = Path.Combine(Path.GetTempPath(), "welratra-start-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(dataFile, household);
             Environment.SetEnvironmentVariable("SCLIB_STUB_DATA", dataFile);
             SCILibrary library = sclib.SCLibInit(new SCLibParameters());
+            StartupHouseholdListener startupListener = new StartupHouseholdListener();
+            Listener.Singleton.RegisterUser(startupListener);
             try
             {
                 Listener.Singleton.Start(library);
-                check(Listener.Singleton);
+                check(Listener.Singleton, startupListener);
             }
             finally
             {
+                Listener.Singleton.UnregisterUser(startupListener);
                 Listener.Singleton.Stop();
                 sclib.SCLibTerm(library);
                 Environment.SetEnvironmentVariable("SCLIB_STUB_DATA", null);
@@ -48,13 +53,11 @@ namespace Welratra.Tests.Start
         [Fact]
         public void TheStartJoinsTheHouseholdAndSeesItsRooms()
         {
-            RunStarted(TwoRooms, listener =>
+            RunStarted(TwoRooms, (listener, startupListener) =>
             {
-                Assert.Equal(HouseholdState.ConnectedAndReady, listener.HouseholdState);
-                Assert.Equal(HouseholdState.ConnectedAndReady, listener.Root.HouseholdState.State);
-                Assert.Same(listener.Library.Library, listener.Root.Library);
+                Assert.Equal(HouseholdState.ConnectedAndReady, startupListener.HouseholdState);
 
-                SCIHousehold household = listener.Root.Library.getHousehold();
+                SCIHousehold household = listener.Library.Library.getHousehold();
                 Assert.Equal("HH_Start", household.getID());
                 var rooms = new List<string>();
                 SCIEnumerator devices = household.getDevices(SCIHousehold.DevFilterOpt.DEVICEFILTER_MAINROOM);
@@ -69,10 +72,10 @@ namespace Welratra.Tests.Start
         [Fact]
         public void WithoutRoomsThereIsNoEstablishedHousehold()
         {
-            RunStarted("[household]\nid = HH_Empty\n", listener =>
+            RunStarted("[household]\nid = HH_Empty\n", (listener, startupListener) =>
             {
-                Assert.Equal(HouseholdState.NoEstablishedHousehold, listener.HouseholdState);
-                Assert.Equal(HouseholdState.NoEstablishedHousehold, listener.Root.HouseholdState.State);
+                // App then shows the setup wizard.
+                Assert.Equal(HouseholdState.NoEstablishedHousehold, startupListener.HouseholdState);
             });
         }
     }

@@ -81,14 +81,22 @@ namespace Welratra.Controller.Desktop.SCLib
         }
 
         /// <summary>
-        /// Binds the program to the initialised library: sets the program's ActionFactory on it,
-        /// builds the view models and joins the household.
+        /// Binds the program to the initialised library: sets the program's ActionFactory on it and
+        /// joins the household, whose state the users get.
         /// </summary>
         public void Start(SCILibrary library)
         {
             Library = new LibraryManager(library, new ActionFactory());
+            UpdateHouseholdState();
+        }
+
+        /// <summary>
+        /// Builds the view models over the started library (Root) and hands them to the users.
+        /// </summary>
+        public void CreateViewModels()
+        {
             Root = new RootViewModel();
-            Root.Library = library;
+            Root.Library = Library.Library;
             Root.ActionFactory = Library.ActionFactory;
 
             // Users registered before the view models existed get them now.
@@ -96,7 +104,6 @@ namespace Welratra.Controller.Desktop.SCLib
             {
                 HandViewModelsTo(user);
             }
-            UpdateHouseholdState();
         }
 
         /// <summary>
@@ -129,6 +136,7 @@ namespace Welratra.Controller.Desktop.SCLib
                 Root.Library = null;
             }
             Library = null;
+            householdState = ViewModel.HouseholdState.Unknown;
         }
 
         public void RegisterUser(IListenerUser user)
