@@ -40,9 +40,23 @@ namespace Welratra.Controller.Desktop.Main
             set { CurrentOwnedWindow = value; }
         }
 
-        public BusyViewModel Busy { get; set; }
+        /// <summary>
+        /// The busy skin shows what the busy view model holds.
+        /// </summary>
+        public BusyViewModel Busy
+        {
+            get { return (BusyViewModel)busySkin.DataContext; }
+            set { busySkin.DataContext = value; }
+        }
 
-        public HouseholdViewModel Household { get; set; }
+        /// <summary>
+        /// The panels show the household.
+        /// </summary>
+        public HouseholdViewModel Household
+        {
+            get { return zonesPanel.Household; }
+            set { zonesPanel.Household = value; }
+        }
 
         public ActionViewModel Action
         {
