@@ -125,6 +125,7 @@ namespace Welratra.Controller.Desktop
 
             library = sclib.SCLibInit(parameters);
             library.setNetworkManagementDelegate(Keep(new NetworkManagementCallback()));
+            library.createServiceAppInteropManager(Keep(new ServiceAppInterop()));
 
             // Native objects the program no longer holds are freed a little at a time on the UI
             // thread.
