@@ -9,6 +9,11 @@ namespace Welratra.Controller.Desktop.Actions
     /// </summary>
     public class ActionFactory : SCIActionFactorySwigBase
     {
+        public override SCIAction createRunAsyncIOOperationAction(SCIOp pSCOp)
+        {
+            return new RunAsyncIOOperationAction { Operation = pSCOp };
+        }
+
         public override SCIAction createDisplayMessagePopupAction(string sMessage, int lTimeoutInMilliseconds)
         {
             return new DisplayMessagePopupAction { Message = sMessage, Timeout = TimeSpan.FromMilliseconds(lTimeoutInMilliseconds) };
@@ -30,6 +35,16 @@ namespace Welratra.Controller.Desktop.Actions
         public override SCIAction createDisplayBrowseStackAction(SCIBrowseStackManager pBrowseStack)
         {
             return new DisplayBrowseStackAction { BrowseStack = pBrowseStack };
+        }
+
+        public override SCIAction createSummonNewWizAction(SCINewWizController pController)
+        {
+            return new SummonNewWizAction { Controller = pController };
+        }
+
+        public override SCIAction createDisplayWizardAction(SCIWizard pWizard)
+        {
+            return new RunWizardAction { Wizard = pWizard };
         }
 
         public override SCIAction createDisplayTextInputAction(string sTitle, string sInstructions, string sInitialText, SCIStringInput pValidator)
@@ -67,6 +82,8 @@ namespace Welratra.Controller.Desktop.Actions
                     return new RoomSettingsAction();
                 case SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_RESETCONTROLLER:
                     return new ResetControllerAction();
+                case SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_DEALERMODE:
+                    return new ToggleDealerLockAction();
             }
             return base.createDisplayCustomControlAction(type);
         }
@@ -79,6 +96,11 @@ namespace Welratra.Controller.Desktop.Actions
         public override SCIAction createOpenURIAction(string uri, string backupUri)
         {
             return new LaunchUriAction { Uri = uri };
+        }
+
+        public override SCIAction createRunWizardAction(SCRunWizardActionType type)
+        {
+            return new RunWizardAction { WizardType = type };
         }
     }
 }

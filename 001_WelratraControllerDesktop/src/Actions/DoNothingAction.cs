@@ -8,7 +8,7 @@ namespace Welratra.Controller.Desktop.Actions
         [PublicAPI]
         public override SCActionCompletionStatus perform(SCIActionContext pActionCtxt)
         {
-            return SCActionCompletionStatus.SCACTN_STATUS_COMPLETED;
+            return SCActionCompletionStatus.DONE_WITH_ACTION;
         }
     }
 }

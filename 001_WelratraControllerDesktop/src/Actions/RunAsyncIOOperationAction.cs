@@ -44,9 +44,9 @@ namespace Welratra.Controller.Desktop.Actions
                 }
             );
 
-            // COMPLETING means the action is not done on return; it finishes later through
+            // WAIT_FOR_CALLBACK means the action is not done on return; it finishes later through
             // actionHasCompleted in the operation callback.
-            return SCActionCompletionStatus.SCACT_COMPLETING;
+            return SCActionCompletionStatus.WAIT_FOR_CALLBACK;
         }
     }
 }

@@ -1,6 +1,4 @@
 using Welratra.Controller.Desktop.Logging;
-using Welratra.Controller.Desktop.UI;
-using Welratra.Controller.Desktop.UI.Wizard;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard;
 using Welratra.SCLib.Interop;
 using System.Windows;
@@ -18,6 +16,8 @@ namespace Welratra.Controller.Desktop.Actions
         /// use this same string.
         /// </summary>
         public const string WizardIsCanceledPropertyStringId = "wdcr_WizardIsCanceled";
+
+        public SCRunWizardActionType WizardType { get; set; }
 
         // Wizard to run, must not be null (SCAction will set this)
         public SCIWizard Wizard { get; set; }

@@ -1,9 +1,5 @@
 using System.Windows;
-using Welratra.Controller.Desktop.AbstractUI.AsyncUI;
 using Welratra.Controller.Desktop.Logging;
-using Welratra.Controller.Desktop.UI;
-using Welratra.Controller.Desktop.UI.Wizard;
-using Welratra.Controller.Desktop.SCLib.Wrappers.Wdcr2003;
 using Welratra.SCLib.Interop;
 using Thread = System.Threading.Thread;
 

@@ -17,7 +17,7 @@ namespace Welratra.Controller.Desktop.Actions
                 // whatever was read just before.
                 dealerMode.setDealerLock(!dealerMode.isDealerLock());
             }
-            return SCActionCompletionStatus.SCACTION_COMPLETE_SUCCESS;
+            return SCActionCompletionStatus.DONE_WITH_ACTION;
         }
     }
 }
