@@ -1,0 +1,109 @@
+namespace Welratra.Tests.Actions
+{
+    using System;
+    using System.Collections.Generic;
+
+    using Welratra.Controller.Desktop.Actions;
+    using Welratra.Controller.Desktop.SCLib;
+    using Welratra.SCLib.Interop;
+
+    using Xunit;
+
+    /// <summary>
+    /// The actions the library asks the program for, against the stand-in for the native library
+    /// (stubs/sclib-csharp): Listener binds the program's ActionFactory to the library; the library
+    /// makes the program's action through it and performs it; ActionViewModel carries it out.
+    /// The actions that show a window (DisplayWindowAction) do not load under Mono.
+    /// </summary>
+    [Collection("sclib-csharp")]
+    public class ActionsTests : IDisposable
+    {
+        private readonly SCILibrary library;
+        private readonly List<DisplayMessagePopupAction> messages = new List<DisplayMessagePopupAction>();
+
+        /// <summary>
+        /// The library's work (operations ending) is queued until the test drains it, as the UI
+        /// thread does in the program.
+        /// </summary>
+        private sealed class QueuedUIThread : SCLibCallUIThreadCallback
+        {
+            public override void callSCLibOnUIThread()
+            {
+            }
+        }
+
+        private static readonly QueuedUIThread uiThread = new QueuedUIThread();
+
+        public ActionsTests()
+        {
+            // Another test may have left the library running with other parameters.
+            sclib.SCLibTerm(sclib.SCLibInit(new SCLibParameters()));
+            SCLibParameters parameters = new SCLibParameters();
+            parameters.m_pCallUIThreadCB = uiThread;
+            this.library = sclib.SCLibInit(parameters);
+            Listener.Singleton.Start(this.library);
+            Listener.Singleton.Root.Action.ShowMessage += (sender, e) => this.messages.Add(e.Action);
+        }
+
+        public void Dispose()
+        {
+            Listener.Singleton.Stop();
+            sclib.SCLibTerm(this.library);
+        }
+
+        [Fact]
+        public void MessagePopupsReachTheMainWindowUnlessTheContextSuppressesThem()
+        {
+            SCIActionContext shown = this.library.createDisplayMessagePopupAction("Update installed", 3000);
+            Assert.Equal(SCActionCompletionStatus.WAIT_FOR_CALLBACK, shown.perform());
+            DisplayMessagePopupAction message = Assert.Single(this.messages);
+            Assert.Equal("Update installed", message.Message);
+            Assert.Equal(TimeSpan.FromSeconds(3), message.Timeout);
+            Assert.False(message.IsError);
+
+            SCIActionContext suppressed = this.library.createDisplayMessagePopupAction("Not for the user", 3000);
+            DisplayMessagePopupAction.SuppressAnyMessagePopupsFromThisAction(suppressed);
+            suppressed.perform();
+            Assert.Single(this.messages);
+        }
+
+        [Fact]
+        public void AnOperationRunThroughTheProgramHandsBackItsResultCode()
+        {
+            SCIHousehold household = this.library.getHousehold();
+            SCIActionContext context = this.library.createRunAsyncIOOperationAction(household.createPauseOp());
+
+            Assert.Equal(SCActionCompletionStatus.WAIT_FOR_CALLBACK, context.perform());
+            this.library.SCLibUIThreadCallback();
+
+            Assert.True(context.getPropertyBag().doesPropExist(sclib.SCACTN_INTPROP_OP_RESULT_CODE));
+            Assert.Equal((int)SCRet.SC_RET_OK, context.getPropertyBag().getIntProp(sclib.SCACTN_INTPROP_OP_RESULT_CODE));
+        }
+
+        [Fact]
+        public void TheDealerLockActionTogglesTheLibrarysDealerLock()
+        {
+            SCIActionFactory factory = Listener.Singleton.Library.ActionFactory;
+            SCIDealerMode dealerMode = this.library.QueryInterface<SCIDealerMode>();
+            bool before = dealerMode.isDealerLock();
+
+            SCIActionSwigBase action = Assert.IsType<ToggleDealerLockAction>(
+                factory.createDisplayCustomControlAction(SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_DEALERMODE));
+            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, action.perform(null));
+            Assert.Equal(!before, dealerMode.isDealerLock());
+            action.perform(null);
+            Assert.Equal(before, dealerMode.isDealerLock());
+        }
+
+        [Fact]
+        public void AnActionNothingInTheProgramCarriesOutIsAnsweredAsCancelled()
+        {
+            SCIActionFactory factory = Listener.Singleton.Library.ActionFactory;
+            PushSCUriAction push = Assert.IsType<PushSCUriAction>(factory.createPushSCUriAction("x-sc:browse/artists", "Artists", true));
+            SCIActionContext context = this.library.createDisplayMessagePopupAction("", 0);
+
+            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, push.perform(context));
+            Assert.True(context.getPropertyBag().getBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL));
+        }
+    }
+}
