@@ -42,6 +42,7 @@ namespace Welratra.Tests.Actions
             parameters.m_pCallUIThreadCB = uiThread;
             this.library = sclib.SCLibInit(parameters);
             Listener.Singleton.Start(this.library);
+            Listener.Singleton.CreateViewModels();
             Listener.Singleton.Root.Action.ShowMessage += (sender, e) => this.messages.Add(e.Action);
         }
 
