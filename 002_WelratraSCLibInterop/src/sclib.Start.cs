@@ -3,12 +3,9 @@ using System.Runtime.InteropServices;
 
 namespace Welratra.SCLib.Interop {
 // Names the desktop program's library callbacks use that neither copy of the interop holds: the
-// custom sub-wizard states (CustomSubWizardCallback) and the property names of the websocket and
-// URL session delegates (WebsocketDelegate, UrlSessionProvider). The native library supplies them.
+// property names of the websocket and URL session delegates (WebsocketDelegate, UrlSessionProvider).
+// The native library supplies them.
 public partial class sclib {
-  public static readonly string CUSTOM_SUB_WIZARD_LIBRARY_SETUP = sclibPINVOKE.CUSTOM_SUB_WIZARD_LIBRARY_SETUP_get();
-  public static readonly string CUSTOM_SUB_WIZARD_SELF_UPDATE = sclibPINVOKE.CUSTOM_SUB_WIZARD_SELF_UPDATE_get();
-  public static readonly string CUSTOM_SUB_WIZARD_FIREWALL = sclibPINVOKE.CUSTOM_SUB_WIZARD_FIREWALL_get();
   public static readonly string SCI_WS_URL = sclibPINVOKE.SCI_WS_URL_get();
   public static readonly string SCI_WS_PROTOCOLS = sclibPINVOKE.SCI_WS_PROTOCOLS_get();
   public static readonly string SCI_WS_HEADERS = sclibPINVOKE.SCI_WS_HEADERS_get();
@@ -20,18 +17,6 @@ public partial class sclib {
 }
 
 internal partial class sclibPINVOKE {
-  [DllImport("sclib-csharp", EntryPoint="CSharp_CUSTOM_SUB_WIZARD_LIBRARY_SETUP_get")]
-  [return: MarshalAs(UnmanagedType.LPWStr)]
-  public static extern string CUSTOM_SUB_WIZARD_LIBRARY_SETUP_get();
-
-  [DllImport("sclib-csharp", EntryPoint="CSharp_CUSTOM_SUB_WIZARD_SELF_UPDATE_get")]
-  [return: MarshalAs(UnmanagedType.LPWStr)]
-  public static extern string CUSTOM_SUB_WIZARD_SELF_UPDATE_get();
-
-  [DllImport("sclib-csharp", EntryPoint="CSharp_CUSTOM_SUB_WIZARD_FIREWALL_get")]
-  [return: MarshalAs(UnmanagedType.LPWStr)]
-  public static extern string CUSTOM_SUB_WIZARD_FIREWALL_get();
-
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCI_WS_URL_get")]
   [return: MarshalAs(UnmanagedType.LPWStr)]
   public static extern string SCI_WS_URL_get();
