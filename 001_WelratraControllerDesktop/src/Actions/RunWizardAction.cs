@@ -17,6 +17,8 @@ namespace Welratra.Controller.Desktop.Actions
         /// </summary>
         public const string WizardIsCanceledPropertyStringId = "wdcr_WizardIsCanceled";
 
+        public SCRunWizardActionType WizardType { get; set; }
+
         // Wizard to run, must not be null (SCAction will set this)
         public SCIWizard Wizard { get; set; }
     }
