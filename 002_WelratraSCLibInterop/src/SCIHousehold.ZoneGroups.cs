@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Welratra.SCLib.Interop {
 
 /// <summary>
-/// The household's zone groups and its current group.
+/// The household's zone groups and its current group, as the household's event sink reads them.
 /// </summary>
 public partial class SCIHousehold {
   /// <summary>

@@ -49,9 +49,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary
                 Invalidate();
                 return;
             }
-            // The sink sends the change on subscribe, which fills the list.
             shareManagerEventSink = new ShareManagerEventSink(shareManager);
             shareManagerEventSink.ShareChanged.Event += SharesChanged;
+            SharesChanged(this, EventArgs.Empty);
             IsModelValid = true;
         }
 

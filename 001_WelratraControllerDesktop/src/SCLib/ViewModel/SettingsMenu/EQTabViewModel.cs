@@ -53,12 +53,23 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 
                 SetUpEQItems(deviceEQ);
 
-                // The sink sends the current values on subscribe, which seeds the items.
                 deviceEQEventSink = new EQEventSink(deviceEQ);
                 deviceEQEventSink.BassChanged.Event += DeviceEQChanged;
                 deviceEQEventSink.TrebleChanged.Event += DeviceEQChanged;
                 deviceEQEventSink.BalanceChanged.Event += DeviceEQChanged;
                 deviceEQEventSink.LoudnessChanged.Event += DeviceEQChanged;
+
+                // Initial values are read after subscribing, so a change arriving in between is
+                // not lost.
+                DeviceEQChanged(this, new EQEventArgs
+                {
+                    Bass = deviceEQ.getBassLevel(),
+                    Treble = deviceEQ.getTrebleLevel(),
+                    Balance = deviceEQ.getLeftRightBalanceLevel(),
+                    Loudness = deviceEQ.getLoudnessBoost(),
+                    ShowBalance = deviceEQ.shouldShowBalance(),
+                    IsFixed = !deviceEQ.isValid()
+                });
             }
             return true;
         }

@@ -66,12 +66,22 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 
                 SetUpSubEQItems(deviceEQ);
 
-                // The sink sends the current values on subscribe, which seeds the items.
                 deviceEQEventSink = new EQEventSink(deviceEQ);
                 deviceEQEventSink.IsEnabledChanged.Event += SubEQChanged;
                 deviceEQEventSink.SubGainChanged.Event += SubEQChanged;
                 deviceEQEventSink.CrossoverChanged.Event += SubEQChanged;
                 deviceEQEventSink.SubPolarityChanged.Event += SubEQChanged;
+
+                // Initial values are read after subscribing, so a change arriving in between is
+                // not lost.
+                SubEQChanged(this, new SubEQEventArgs
+                {
+                    IsEnabled = deviceEQ.getSubEnabled(),
+                    SubGain = deviceEQ.getSubGain(),
+                    CrossoverIndex = deviceEQ.getCrossoverIndex(),
+                    ShowCrossover = deviceEQ.shouldShowCrossoverAdjust(),
+                    SubPolarity = deviceEQ.getSubPolarity()
+                });
             }
             return true;
         }
