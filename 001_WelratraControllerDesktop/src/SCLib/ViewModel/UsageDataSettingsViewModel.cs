@@ -2,11 +2,9 @@ using System.Windows;
 using Welratra.SCLib.Interop;
 
 using Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu;
-using Welratra.Controller.Desktop.SCLib.Controls.SettingsMenus;
 using Welratra.Controller.Desktop.Logging;
 using System.Linq.Expressions;
 using System.Windows.Controls;
-using Welratra.Controller.Desktop.Domain.Model;
 
 
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
@@ -24,7 +22,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             this.settingsVM = settingsVM;
         }
 
-        const SCFixedSCUriID scuriBaseBrowse = SCFixedSCUriID.SPECIAL_SCURIID_BASE_BROWSE;
+        const SCFixedSCUriID scuriBaseBrowse = SCFixedSCUriID.SC_FIXEDSCURI_Settings;
         protected override SCFixedSCUriID BaseBrowseId
         {
             get { return scuriBaseBrowse; }
@@ -36,11 +34,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         /// </summary>
         protected override SettingsMenu.TabViewModel TabForBrowseItem(SCIBrowseItem bi)
         {
-            if (sclib.SCLibMatchesFixedSCUri(bi.getSCUri(), SCFixedSCUriID.SPECIAL_SCURIID_USAGE_DATA_SSC_BI, false))
+            if (sclib.SCLibMatchesFixedSCUri(bi.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_Settings_UsageData, false))
             {
                 ((AbstractViewModel<SCIBrowseItem>)this.UsageData).Update(bi);
 
-                this.UsageData.FixedLabel = Welratra.Controller.Desktop.SCLib.ControlRegistry.Listener.Singleton.Library.Library.getRecommendedText(SCILibrary.SC_STRID_HDR_USAGE_DATA);
+                this.UsageData.FixedLabel = Welratra.Controller.Desktop.SCLib.Listener.Singleton.Library.Library.getRecommendedText(SCILibrary.SC_STRID_HDR_USAGE_DATA);
                 return this.UsageData;
             }
             
@@ -59,8 +57,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 if (usageData == null)
                 {
                     usageData = new BasicTabViewModel();
-                    usageData.InclusionList.Add(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SPECIAL_SCURIID_USAGE_DATA_ENABLE_SSC));
-                    usageData.InclusionList.Add(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SPECIAL_SCURIID_USAGE_DATA_SSC_BI));
+                    usageData.InclusionList.Add(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_AdvancedSettings_UsageData));
+                    usageData.InclusionList.Add(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings_UsageData));
                 }
                 return usageData;
             }

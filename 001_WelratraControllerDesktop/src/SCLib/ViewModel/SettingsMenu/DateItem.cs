@@ -26,9 +26,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
             int month = time.getMonth();
             int day = time.getDay();
 
-            Debug.Assert(year > 1601 && year <= 9999);
-            Debug.Assert(month <= 12 && month > 0);
-            Debug.Assert(day <= 31 && day > 0);
+            System.Diagnostics.Debug.Assert(year > 1601 && year <= 9999);
+            System.Diagnostics.Debug.Assert(month <= 12 && month > 0);
+            System.Diagnostics.Debug.Assert(day <= 31 && day > 0);
 
             // The asserts only fire in debug builds; out-of-range parts from the device still
             // reach the DateTime constructor, which throws if the day does not exist in that

@@ -197,7 +197,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                 TabViewModel tab = null;
                 SCIBrowseItem item = e.Sender.getItemAtIndex(i);
                 string uri = item.getSCUri();
-                if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_MISCSETTINGS))
+                if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_LineInSettings))
                 {
                     BrowseBuiltTabViewModel bbtvm = null;
                     if (oldLineInTabs != null)  // Optimization
@@ -212,27 +212,27 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                     // passes add the same tab object to newTabs.
                     this.lineInTabs[uri] = bbtvm;
                 }
-                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_EQ))
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_EQ))
                 {
                     EQ.Update(item);
                     tab = EQ;
                 }
-                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_SUBEQ))
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_SUBEQ))
                 {
                     SubEQ.Update(item);
                     tab = SubEQ;
                 }
-                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_TVSETUP))
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_HTSetup))
                 {
                     TVSetup.Update(item);
                     tab = TVSetup;
                 }
-                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_TVDIALOG))
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_TVDialogEQ))
                 {
                     TVDialog.Update(item);
                     tab = TVDialog;
                 }
-                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_SURROUNDEQ))
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_SurroundEQ))
                 {
                     SurroundEQ.Update(item);
                     tab = SurroundEQ;
@@ -338,12 +338,12 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 				if (basic == null)
 				{
 					basic = new BasicTabViewModel();
-					basic.ExclusionCategories.Add(SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_MISCSETTINGS);
-                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_EQ);
-                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_SUBEQ);
-                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_TVSETUP);
-                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_TVDIALOG);
-                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SCFIXEDSCURICATEGORY_SURROUNDEQ);
+					basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_LineInSettings);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_EQ);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_SUBEQ);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_HTSetup);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_TVDialogEQ);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_SurroundEQ);
 				}
 				return basic;
 			}

@@ -1,4 +1,3 @@
-using Welratra.Controller.Desktop.Extensions;
 using Welratra.SCLib.Interop;
 using System;
 using System.Diagnostics.Contracts;

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary;
+using Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu;
+using Welratra.SCLib.Interop;
+using Xunit;
+
+namespace Welratra.Tests.Settings
+{
+    /// <summary>
+    /// Room settings, usage data and the shares list against the stand-in's household
+    /// (stubs/sclib-csharp/household.txt). The tab view models hold WPF types in their fields and
+    /// do not load under Mono; these tests go through what they stand on: the EQ event sink that
+    /// the EQ, sub and surround tabs listen to, the usage data row, and the share manager's sink
+    /// that the shares list reads. Each test starts the library afresh and ends it.
+    /// </summary>
+    [Collection("sclib-csharp")]
+    public class SettingsTests
+    {
+        private const string Kitchen = "RINCON_000E58000001";
+        private const string LivingRoom = "RINCON_000E58000002";
+
+        /// <summary>
+        /// The library's calls back on the UI thread, made when the test runs them: operations
+        /// complete after they started, as they do in the program.
+        /// </summary>
+        private static void WithHousehold(Action<SCILibrary, SCIHousehold> test)
+        {
+            SCLibParameters parameters = new SCLibParameters();
+            LaterCallback uiThread = new LaterCallback();
+            parameters.m_pCallUIThreadCB = uiThread;
+            SCILibrary library = sclib.SCLibInit(parameters);
+            try
+            {
+                test(library, library.getHousehold());
+            }
+            finally
+            {
+                sclib.SCLibTerm(library);
+            }
+        }
+
+        private sealed class LaterCallback : SCLibCallUIThreadCallback
+        {
+            public override void callSCLibOnUIThread()
+            {
+            }
+        }
+
+        private static SCIDeviceMusicEqualization RoomEQ(SCIHousehold household, string room)
+        {
+            return household.lookupDevice(room).QueryInterface<SCIDeviceMusicEqualization>();
+        }
+
+        [Fact]
+        public void ARoomsBassTrebleAndLoudnessAreChangedAndReadBack()
+        {
+            WithHousehold((library, household) =>
+            {
+                SCIDeviceMusicEqualization eq = RoomEQ(household, Kitchen);
+                EQEventSink sink = new EQEventSink(eq);
+                var seen = new List<EQEventArgs>();
+                EventHandler<EQEventArgs> handler = (sender, e) => seen.Add(e);
+                sink.BassChanged.Event += handler;
+                sink.TrebleChanged.Event += handler;
+                sink.LoudnessChanged.Event += handler;
+
+                eq.setBassLevel(5);
+                eq.setTrebleLevel(-3);
+                eq.setLoudnessBoost(false);
+                // A value the device already holds raises no event.
+                eq.setTrebleLevel(-3);
+
+                Assert.Equal(3, seen.Count);
+                EQEventArgs last = seen.Last();
+                Assert.Equal(5, last.Bass);
+                Assert.Equal(-3, last.Treble);
+                Assert.False(last.Loudness);
+                Assert.False(last.IsFixed);
+                Assert.True(last.ShowBalance);
+            });
+        }
+
+        [Fact]
+        public void ASubLevelAndASurroundLevelAreApplied()
+        {
+            WithHousehold((library, household) =>
+            {
+                SCIDeviceMusicEqualization eq = RoomEQ(household, LivingRoom);
+                EQEventSink sink = new EQEventSink(eq);
+                SubEQEventArgs sub = null;
+                EventHandler<SubEQEventArgs> handler = (sender, e) => sub = e;
+                sink.SubGainChanged.Event += handler;
+
+                eq.setSubGain(-4);
+                eq.setSurroundLevel(6);
+
+                Assert.NotNull(sub);
+                Assert.Equal(-4, sub.SubGain);
+                Assert.True(sub.IsEnabled);
+                Assert.Equal(6, eq.getSurroundLevel());
+                // Levels past the device's range are held at its limit.
+                eq.setSubGain(SCIDeviceMusicEqualization.MAX_SUB_GAIN + 5);
+                Assert.Equal(SCIDeviceMusicEqualization.MAX_SUB_GAIN, sub.SubGain);
+            });
+        }
+
+        [Fact]
+        public void UsageDataSharingIsSwitchedFromItsRow()
+        {
+            WithHousehold((library, household) =>
+            {
+                Listener.Singleton.Start(library);
+                SCIBrowseDataSource settings = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings)).getTopDataSource();
+                SCIBrowseItem usageData = Enumerable.Range(0, (int)settings.getNumItems()).Select(i => settings.getItemAtIndex((uint)i))
+                    .First(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_Settings_UsageData, false));
+                UsageDataItem item = new UsageDataItem();
+                item.Update(usageData);
+                library.SCLibUIThreadCallback();
+                Assert.True(item.Value);
+
+                item.Value = false;
+                library.SCLibUIThreadCallback();
+
+                var read = new OperationWrapper<SCIOpGetUsageDataShareOption>();
+                bool? enabled = null;
+                read.Start(() => household.createGetUsageDataShareOptionOp(),
+                    (endState, serialNumber, result) => enabled = read.Operation.isUsageDataShareEnabled());
+                library.SCLibUIThreadCallback();
+                Assert.False(enabled);
+            });
+        }
+
+        [Fact]
+        public void TheSharesListFollowsTheShareManager()
+        {
+            WithHousehold((library, household) =>
+            {
+                SCIShareManager manager = household.getShareManager();
+                ShareManagerEventSink sink = new ShareManagerEventSink(manager);
+                int changes = 0;
+                EventHandler<EventArgs> handler = (sender, e) => changes++;
+                sink.ShareChanged.Event += handler;
+
+                var add = new OperationWrapper<SCIOp>();
+                add.Start(() => manager.createAddShareOp("//nas/podcasts", "", ""), (endState, serialNumber, result) => { });
+                library.SCLibUIThreadCallback();
+
+                Assert.Equal(1, changes);
+                Assert.Equal(new[] { "Music", "podcasts" },
+                    new Collection<SCIShare>(manager.getShares()).Select(s => s.getName()));
+            });
+        }
+    }
+}
