@@ -1,5 +1,4 @@
 using Welratra.Controller.Desktop.Actions;
-using Welratra.Controller.Desktop.Extensions;
 using Welratra.SCLib.Interop;
 using System;
 using System.Windows;

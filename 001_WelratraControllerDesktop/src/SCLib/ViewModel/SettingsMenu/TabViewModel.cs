@@ -81,7 +81,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu {
 					if (resourceFinder != null) {
 						// Only EQ browse items get a resource-based automation label; others fall
 						// back to Label.
-						if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(item.getSCUri(), Welratra.SCLib.Interop.SCFixedSCUriCategory.BROWSE_EQ)) {
+						if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(item.getSCUri(), Welratra.SCLib.Interop.SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_EQ)) {
 							this.automationLabel = resourceFinder.TryFindResource("AutomationEQLabel") as string;
 						}
 					}
