@@ -27,5 +27,49 @@ namespace Welratra.Controller.Desktop.Utilities
 
             return RoomIconKeyPrefix + name.ToLowerInvariant();
         }
+
+        private const string RoomIconUriPrefix = "x-rincon-roomicon:";
+
+        /// <summary>
+        /// The icon's name: the SCIconID member's name after "SC_ICONID_", in lower case without
+        /// underscores (SC_ICONID_LIVING_ROOM gives "livingroom").
+        /// </summary>
+        private static string IconName(Welratra.SCLib.Interop.SCIconID iconId)
+        {
+            return iconId.ToString().Replace("SC_ICONID_", "").Replace("_", "").ToLowerInvariant();
+        }
+
+        /// <summary>
+        /// The icon whose name begins with the URI's icon name ("living" gives
+        /// SC_ICONID_LIVING_ROOM); SC_ICONID_INVALID when none does.
+        /// </summary>
+        public static Welratra.SCLib.Interop.SCIconID GetRoomIconIdForIconUri(string iconUri)
+        {
+            if (!string.IsNullOrEmpty(iconUri))
+            {
+                string name = iconUri.Substring(iconUri.LastIndexOfAny(new char[] { ':', '/' }) + 1).ToLowerInvariant();
+                if (name.Length > 0)
+                {
+                    foreach (Welratra.SCLib.Interop.SCIconID iconId in Enum.GetValues(typeof(Welratra.SCLib.Interop.SCIconID)))
+                    {
+                        if (iconId != Welratra.SCLib.Interop.SCIconID.SC_ICONID_INVALID && IconName(iconId).StartsWith(name, StringComparison.Ordinal))
+                        {
+                            return iconId;
+                        }
+                    }
+                }
+            }
+            return Welratra.SCLib.Interop.SCIconID.SC_ICONID_INVALID;
+        }
+
+        public static string GetRoomIconUriForIconId(Welratra.SCLib.Interop.SCIconID iconId)
+        {
+            return iconId == Welratra.SCLib.Interop.SCIconID.SC_ICONID_INVALID ? null : RoomIconUriPrefix + IconName(iconId);
+        }
+
+        public static string GetIconResourceKeyForIconId(Welratra.SCLib.Interop.SCIconID iconId)
+        {
+            return GetRoomIconResourceKeyForIconUri(GetRoomIconUriForIconId(iconId));
+        }
     }
 }

@@ -130,7 +130,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
             }
         }
 
-        private SCIconID iconId = SCIconID.SC_ICON_ID_INVALID;
+        private SCIconID iconId = SCIconID.SC_ICONID_INVALID;
         public SCIconID IconId
         {
             get

@@ -5,9 +5,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
     using System.Collections.ObjectModel;
     using System.Diagnostics;
     using System.Threading;
-    using Welratra.Controller.Common.Framework;
     using Welratra.Controller.Desktop.Actions;
-    using Welratra.Controller.Desktop.Helpers;
     using Welratra.SCLib.Interop;
     using System.Windows.Media;
     using System.Windows.Threading;
@@ -52,7 +50,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
             Editable = !list.predefinedValueRequired();
             ObservableCollection<ListSelectionItem> newItems =
                 new ObservableCollection<ListSelectionItem>();
-            Collection<SCIResource> values = new Collection<SCIResource>(list.getPredefinedValues());
+            SCLib.Collection<SCIResource> values = new SCLib.Collection<SCIResource>(list.getPredefinedValues());
             ListSelectionItem newCurrentItem = null;
             string currentId = list.getResourceID();
             LastBrowseId = currentId;
