@@ -3,7 +3,7 @@ namespace Welratra.SCLib.Interop {
 using System;
 using System.Runtime.InteropServices;
 
-public class SCISoundbarWizard : SCIWizard {
+public partial class SCISoundbarWizard : SCIWizard {
   private HandleRef swigCPtr;
 
   public enum SoundbarComponent

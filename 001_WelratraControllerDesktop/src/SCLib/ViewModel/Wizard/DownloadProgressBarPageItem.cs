@@ -156,7 +156,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     // This is a string the user will probably never see, so use a generic message.
                     this.downloadErrorDetails = FindResource( "SelfOnlineUpdateInternalErrorUrlParse" );
                 }
-                else if( reason == UpdateDownloadManager.DownloadError.NoUrl )
+                else if( reason == UpdateDownloadManager.DownloadError.BadUrlArgument )
                 {
                     // This is a bug, and should not happen.
                     LogManager.Logger.LogError( "Could not get the online update URL." );

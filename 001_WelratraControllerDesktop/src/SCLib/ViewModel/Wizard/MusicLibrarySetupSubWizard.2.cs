@@ -15,6 +15,7 @@ using Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic;
 using Welratra.Controller.Desktop.Wizard;
 using Welratra.Controller.Desktop.Logging;
+using Welratra.Controller.Desktop.Utilities;
 using WizInputSelection = Welratra.SCLib.Interop.SCIWizard.WizInputSelection;
 
 namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard

@@ -29,7 +29,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // should get a hand-built page must therefore report no components.
             if (WizardEventSink.Sender.getWizardComponentsForCurrentState() != null)
             {
-                CurrentPage = WizardComponentPageItem.fromSCIWizard(WizardEventSink.Sender);
+                CurrentPage = WizardComponentPageItem.fromSCIWizard(WizardEventSink.Sender, ResourceFinder);
                 return;
             }
 
@@ -172,14 +172,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // The recommended-text slots are reused as button labels. The subprodnum, serialnum
             // and upc slots hold the first, second and third choices of whichever page is being
             // built, whatever the slot names suggest.
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             // The distance choice starts at the middle option before the user picks one.
             page.Distance = SCISoundbarWizard.SoundbarDistance.SOUNDBAR_DISTANCE_CLOSE;
-            page.ChooseLessThan2 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
-            page.ChooseBetween2And10 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
-            page.ChooseGreaterThan10 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_upc);
+            page.ChooseLessThan2 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_1);
+            page.ChooseBetween2And10 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_2);
+            page.ChooseGreaterThan10 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_3);
             page.IsValid = true;
             return page;
         }
@@ -188,11 +188,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         {
             var page = new SoundbarWizardSatelliteTryAgainPageItem(soundbarWizard);
 
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.ChooseTryAgain = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
-            page.ChooseSkip = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.ChooseTryAgain = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_1);
+            page.ChooseSkip = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_2);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsValid = true;
             return page;
         }
@@ -225,9 +225,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SetupWizardSVGPageItem CreateSoundbarSingleImagePage(SCISoundbarWizard soundbarWizard, int stateID)
         {
             var page = new SetupWizardSVGPageItem();
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
 
             var soundbarModel = StringForDeviceModel(soundbarWizard.getSoundbarSurroundSetup());
             var imageName = "";
@@ -339,9 +339,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SetupWizardSVGPageItem CreateCalibrationImagePage(SCISoundbarWizard soundbarWizard, int stateID)
         {
             var page = new SetupWizardSVGPageItem();
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
 
             var soundbarModel = StringForDeviceModel(soundbarWizard.getSoundbarSurroundSetup());
             var imageName = "";
@@ -393,12 +393,12 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SoundbarWizardAddSurroundsPageItem CreateAddSurroundsImagePage(SCISoundbarWizard soundbarWizard, String imageName, bool showOr)
         {
             var page = new SoundbarWizardAddSurroundsPageItem(soundbarWizard);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
             page.ImageKey = imageName;
-            page.ChooseYes = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
-            page.ChooseNo = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.ChooseYes = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_1);
+            page.ChooseNo = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_2);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.ShowOr = showOr;
             page.IsValid = true;
             return page;       
@@ -408,35 +408,35 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SetupWizardSVGPageItem CreateWizardSVGPage(SCISoundbarWizard soundbarWizard, String imageName)
         {
             var page = new SetupWizardSVGPageItem();
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int) WizardPresentationStrings.NAMESYMS.title);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int) SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
 
             // Only non-empty body lines are copied. Empty slots keep the page default, so the
             // layout can collapse unused lines.
-            String body1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body1);
+            String body1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_1);
             if (!String.IsNullOrEmpty(body1))
             {
                 page.BodyText1 = body1;
             }
 
-            String body2 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body2);
+            String body2 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_2);
             if (!String.IsNullOrEmpty(body2))
             {
                 page.BodyText2 = body2;
             }
 
-            String body3 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body3);
+            String body3 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_3);
             if (!String.IsNullOrEmpty(body3))
             {
                 page.BodyText3 = body3;
             }
 
-            String body4 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body4);
+            String body4 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_4);
             if (!String.IsNullOrEmpty(body4))
             {
                 page.BodyText4 = body4;
             }
 
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
 
             page.ImageKey = imageName;
 
@@ -454,36 +454,36 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             page.ImageKey = imageName;
             page.ImagePlacement = imagePlacement;
 
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
 
             // body1 fills BodyText here rather than a numbered property, because this page type
             // names its first line differently.
-            String body1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body1);
+            String body1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_1);
             if (!String.IsNullOrEmpty(body1))
             {
                 page.BodyText = body1;
             }
 
-            String body2 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body2);
+            String body2 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_2);
             if (!String.IsNullOrEmpty(body2))
             {
                 page.BodyText2 = body2;
             }
 
-            String body3 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body3);
+            String body3 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_3);
             if (!String.IsNullOrEmpty(body3))
             {
                 page.BodyText3 = body3;
             }
 
-            String body4 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body4);
+            String body4 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_4);
             if (!String.IsNullOrEmpty(body4))
             {
                 page.BodyText4 = body4;
             }
 
-            page.ChooseYes = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
-            page.ChooseNo = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
+            page.ChooseYes = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_1);
+            page.ChooseNo = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_2);
 
             return page;
         }
@@ -491,9 +491,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private AbstractWizardPageItem CreateSatelliteChooseSidePage(SCISoundbarWizard soundbarWizard)
         {
             var page = new SoundbarWizardChooseSatellitePageItem(soundbarWizard);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsValid = true;
             return page;
         }
@@ -502,9 +502,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         {
             var page = new SoundbarAddSatelliteWaitingPageItem();
             
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
 
             // The same waiting page type serves subs and surrounds. Only the button flag differs,
             // and CreateSubWaitingPage sets the sub button instead.
@@ -527,13 +527,13 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // page with ImageVisible false instead of a missing image.
             bool isVisible = imageName != "";
             var page = new SoundbarWizardConfigureSubPageItem(soundbarWizard);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
             page.ImageKey = imageName;
             page.ImageVisible = isVisible;
-            page.ChooseConfigureSub = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
-            page.ChooseSkipConfigureSub = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.ChooseConfigureSub = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_1);
+            page.ChooseSkipConfigureSub = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_2);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsValid = true;
             return page;
         }
@@ -541,11 +541,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private WizardTwoInputPageItem CreateTwoInputPage(SCISoundbarWizard soundbarWizard)
         {
             var page = new WizardTwoInputPageItem(soundbarWizard);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.ChooseYes = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
-            page.ChooseNo = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.ChooseYes = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_1);
+            page.ChooseNo = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_2);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsValid = true;
             return page;
         }
@@ -553,11 +553,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SoundbarWizardSpeakerCheckPageItem CreateSpeakerCheckPage(SCISoundbarWizard soundbarWizard)
         {
             var page = new SoundbarWizardSpeakerCheckPageItem(soundbarWizard);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.ChooseSpeakersDisabled = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
-            page.ChooseSpeakersNotDisabled = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.ChooseSpeakersDisabled = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_1);
+            page.ChooseSpeakersNotDisabled = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_2);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsValid = true;
             return page;
         }
@@ -569,9 +569,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SoundbarWizardRemoteSetupPageItem CreateRemoteSetupPage(SCISoundbarWizard soundbarWizard, bool isDone)
         {
             var page = new SoundbarWizardRemoteSetupPageItem(soundbarWizard, isDone);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsValid = true;
             return page;
         }
@@ -581,11 +581,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // All three body lines are assigned unconditionally, including empty ones, unlike the
             // builders that skip empty text.
             var page = new SoundbarWizardRemoteTimeoutPageItem();
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body1);
-            page.BodyText2 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body2);
-            page.BodyText3 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body3);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_1);
+            page.BodyText2 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_2);
+            page.BodyText3 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_3);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsValid = true;
             return page;
         }
@@ -593,9 +593,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SoundbarAddSatelliteWaitingPageItem CreateSubWaitingPage(SCISoundbarWizard soundbarWizard)
         {
             var page = new SoundbarAddSatelliteWaitingPageItem();
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsSubButtonVisible = true;
             page.IsValid = true;
             return page;
@@ -604,12 +604,12 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SoundbarWizardSubCalibratePhasePageItem CreateSubCalibratePhasePage(SCISoundbarWizard soundbarWizard)
         {
             var page = new SoundbarWizardSubCalibratePhasePageItem(soundbarWizard);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
-            page.ChooseAreSame = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
-            page.ChooseIsALouder = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
-            page.ChooseIsBLouder = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_upc);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
+            page.ChooseAreSame = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_1);
+            page.ChooseIsALouder = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_2);
+            page.ChooseIsBLouder = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_3);
             page.IsValid = true;
             return page;
         }
@@ -617,9 +617,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SoundbarWizardSubCalibrateLevelPageItem CreateSubCalibrateLevelPage(SCISoundbarWizard soundbarWizard)
         {
             var page = new SoundbarWizardSubCalibrateLevelPageItem(soundbarWizard);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsValid = true;
             return page;
         }
@@ -627,12 +627,12 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SoundbarWizardNagPageItem CreateSoundbarNagPage(SCISoundbarWizard soundbarWizard)
         {
             var page = new SoundbarWizardNagPageItem(soundbarWizard);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
             // The nag page takes its single body text from body1, not from body.
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body1);
-            page.ChooseMessageDisplayed = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_subprodnum);
-            page.ChooseVolumeDisplayed = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_serialnum);
-            page.ChooseNothingDisplayed = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wiz_button_enter_upc);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_1);
+            page.ChooseMessageDisplayed = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_1);
+            page.ChooseVolumeDisplayed = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_2);
+            page.ChooseNothingDisplayed = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_INPUT_3);
             page.IsValid = true;
             return page;
         }
@@ -644,8 +644,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private SoundbarWizardTVConnectPageItem CreateTVConnectPage(SCISoundbarWizard soundbarWizard, bool isDone)
         {
             var page = new SoundbarWizardTVConnectPageItem(soundbarWizard, isDone);
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
-            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
+            page.BodyText = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
             page.IsValid = true;
             return page;
         }
@@ -655,7 +655,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             var page = new FourLineTextAndTitlePageItem();
             page.IsValid = true;
             
-            String title = soundbarWizard.getRecommendedPresentationText((int) WizardPresentationStrings.NAMESYMS.title);
+            String title = soundbarWizard.getRecommendedPresentationText((int) SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
             // Each text is assigned only when non-empty, which leaves the page default in place
             // for a missing title or instruction line.
             if (!String.IsNullOrEmpty(title))
@@ -663,7 +663,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                 page.BodyTitle = title;
             }
 
-            String body = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
+            String body = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
 
             // A single "body" text wins. The numbered body1 to body4 lines are consulted only when
             // "body" is null or empty, so the two forms are never mixed on one page.
@@ -673,32 +673,32 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             }
             else
             {
-                String body1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body1);
+                String body1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_1);
                 if (!String.IsNullOrEmpty(body1))
                 {
                     page.BodyText1 = body1;
                 }
 
-                String body2 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body2);
+                String body2 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_2);
                 if (!String.IsNullOrEmpty(body2))
                 {
                     page.BodyText2 = body2;
                 }
 
-                String body3 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body3);
+                String body3 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_3);
                 if (!String.IsNullOrEmpty(body3))
                 {
                     page.BodyText3 = body3;
                 }
 
-                String body4 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body4);
+                String body4 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_4);
                 if (!String.IsNullOrEmpty(body4))
                 {
                     page.BodyText4 = body4;
                 }
             }
 
-            String instructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            String instructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             if (!String.IsNullOrEmpty(instructions))
             {
                 page.WizardInstructions = instructions;
@@ -713,9 +713,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private BusyableBodyTextAndTitlePageItem CreateBusyablePage(SCISoundbarWizard soundbarWizard, bool initiallyBusy)
         {
             var page = new BusyableBodyTextAndTitlePageItem();
-            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.title);
+            page.BodyTitle = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_TITLE_1);
 
-            String line1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body);
+            String line1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY);
 
             // Same precedence as the text page. "body" replaces the numbered lines, and only body1
             // to body3 are read here, so any body4 text never appears on this page.
@@ -725,19 +725,19 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             }
             else
             {
-                String body1 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body1);
+                String body1 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_1);
                 if (!String.IsNullOrEmpty(body1))
                 {
                     page.BodyText = body1;
                 }
 
-                String body2 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body2);
+                String body2 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_2);
                 if (!String.IsNullOrEmpty(body2))
                 {
                     page.BodyText2 = body2;
                 }
 
-                String body3 = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.body3);
+                String body3 = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_BODY_3);
                 if (!String.IsNullOrEmpty(body3))
                 {
                     page.BodyText3 = body3;
@@ -745,7 +745,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
             }
 
-            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)WizardPresentationStrings.NAMESYMS.wizzardInstructions);
+            page.WizardInstructions = soundbarWizard.getRecommendedPresentationText((int)SCISoundbarWizard.SoundbarWizStringID.SOUNDBAR_STRID_WIZARD_INSTRUCTIONS);
             page.IsBusy = initiallyBusy;
             page.IsValid = true;
             return page;        

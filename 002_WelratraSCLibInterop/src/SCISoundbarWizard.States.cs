@@ -1,0 +1,46 @@
+namespace Welratra.SCLib.Interop {
+
+// The soundbar wizard's states as the desktop program's soundbar pages name them; neither copy of the
+// interop holds them (its SoundbarWizardState names another version's states). As in every wizard's
+// states, 0 is the start and 1 the end; the others follow in the order of the pages.
+public partial class SCISoundbarWizard {
+  public const int STATE__STATE_INIT = 0;
+  public const int STATE__STATE_DONE = 1;
+  public const int STATE__STATE_CONFIGURE_SUB = 2;
+  public const int STATE__STATE_PTADD_TEST_SUB_FAILED_CONTINUE_WITH_ANOTHER_SUB = 3;
+  public const int STATE__STATE_CONFIGURE_SUB_TEST_SUB_ONLY = 4;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CHOOSE_SUB_SUB_SPEAKER = 5;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CHOOSE_SUB_WAITING_FOR_SUB = 6;
+  public const int STATE__STATE_SETUP_SOUNDBAR_WAITING_FOR_SATELLITES = 7;
+  public const int STATE__STATE_SETUP_SOUNDBAR_TEST_SATELLITES_SUCCESS_TIMEOUTROUTER_NO = 8;
+  public const int STATE__STATE_SETUP_SOUNDBAR_TEST_SATELLITES_SUCCESS_TIMEOUTROUTER_YES = 9;
+  public const int STATE__STATE_SETUP_SOUNDBAR_TEST_SATELLITES_SUCCESS_TIMEOUTROUTER_CHOOSE = 10;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CHOOSE_SURROUNDS = 11;
+  public const int STATE__STATE_SETUP_SOUNDBAR_SELECT_JUST_SUBS = 12;
+  public const int STATE__STATE_SPEAKER_OK = 13;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CALIBRATE_PHASE = 14;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CALIBRATE_LEVEL = 15;
+  public const int STATE__STATE_DONE_WITH_REMOTE_ADDED = 16;
+  public const int STATE__STATE_SETUP_SOUNDBAR_WAIT_FOR_REMOTE = 17;
+  public const int STATE__STATE_DONE_WITH_REMOTE_ADD_SUCCESS = 18;
+  public const int STATE__STATE_SETUP_SOUNDBAR_REMOTE_TIMEOUT = 19;
+  public const int STATE__STATE_SETUP_SOUNDBAR_TEST_SATELLITES = 20;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CHOOSE_SUB_ONLY_OR_BOTH_DONE = 21;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CHOOSE_LEFT_OR_RIGHT = 22;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CHOOSE_LEFT_OR_RIGHT_DONE = 23;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CHOOSE_LEFT_OR_RIGHT_DONE_CALIBRATE = 24;
+  public const int STATE__STATE_SETUP_SOUNDBAR_TEST_CALIBRATION_DONE = 25;
+  public const int STATE__STATE_SETUP_SOUNDBAR_TEST_DONE = 26;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CHOOSE_SUB_CHOOSE_SIDE = 27;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CONNECTING_SURROUNDS = 28;
+  public const int STATE__STATE_SETUP_SOUNDBAR_CONNECTING = 29;
+  public const int STATE__STATE_SETUP_SOUNDBAR_TEST_SATELLITES_FAILURE = 30;
+  public const int STATE__STATE_FINAL_NOTIFY_OF_OLD_PLAYBAR = 31;
+  public const int STATE__STATE_SETUP_SOUNDBAR_TEST_SATELLITES_DISCONNECT_TRY_AGAIN = 32;
+  public const int STATE__STATE_PLAYBAR_NAG = 33;
+  public const int STATE__STATE_SETUP_SOUNDBAR_TEST_CALIBRATION = 34;
+  public const int STATE__STATE_SETUP_SOUNDBAR_FINAL_SUCCESS = 35;
+  public const int STATE__STATE_SETUP_SOUNDBAR_ERROR_NOT_SAME_MODEL = 36;
+}
+
+}
