@@ -4,6 +4,7 @@ using System.Windows.Input;
 using Welratra.Controller.Desktop.Actions;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
+using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard;
 using Welratra.Controller.Desktop.Utilities;
 using Welratra.SCLib.Interop;
 
@@ -67,12 +68,14 @@ namespace Welratra.Controller.Desktop.Main
                 {
                     action.ShowWindow -= Action_ShowWindow;
                     action.ShowMessage -= Action_ShowMessage;
+                    action.RunWizard -= Action_RunWizard;
                 }
                 action = value;
                 if (action != null)
                 {
                     action.ShowWindow += Action_ShowWindow;
                     action.ShowMessage += Action_ShowMessage;
+                    action.RunWizard += Action_RunWizard;
                 }
             }
         }
@@ -91,6 +94,21 @@ namespace Welratra.Controller.Desktop.Main
         private void Action_ShowWindow(object sender, ActionEventArgs<DisplayWindowAction> e)
         {
             e.Action.ShowIfLaunchedFromThisWindow(this);
+        }
+
+        /// <summary>
+        /// A wizard the library asks for runs in the wizard window, under the view model of its
+        /// kind; without a wizard to run the action ends undone.
+        /// </summary>
+        private void Action_RunWizard(object sender, ActionEventArgs<RunWizardAction> e)
+        {
+            IWizardViewModel wizard = Household != null ? Household.CreateWizard(e.Action.PropertyBag, false, e.Action.Wizard) : null;
+            if (wizard == null)
+            {
+                e.Action.CouldNotBePerformed();
+                return;
+            }
+            Wizard.WizardWindow.ShowWizard(wizard, this, e.Action);
         }
 
         private void Action_ShowMessage(object sender, ActionEventArgs<DisplayMessagePopupAction> e)

@@ -752,7 +752,7 @@ namespace Welratra.Controller.Desktop.Wizard
                 if (OpenWizardWindow == null)
                 {
                     // The property bag can redirect ownership to the custom owner.
-                    if (action.PropertyBag.getBoolProp("RunWizardCustomOwner"))
+                    if (action.PropertyBag != null && action.PropertyBag.getBoolProp("RunWizardCustomOwner"))
                     {
                         owner = CommandSwitchboard.CustomOwner;
                     }

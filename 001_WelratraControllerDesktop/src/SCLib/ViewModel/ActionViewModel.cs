@@ -6,12 +6,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
     /// <summary>
     /// Routes the actions the library asks for (created by the bound ActionFactory) to what carries
     /// them out: windows to show go to the ShowWindow handlers (the windows registered as
-    /// IActionUser), messages to the ShowMessage handlers; the other actions run here.
+    /// IActionUser), messages to the ShowMessage handlers, wizards to the RunWizard handlers; the
+    /// other actions run here.
     /// </summary>
     public class ActionViewModel : AbstractViewModel<ActionFactory>
     {
         public event EventHandler<ActionEventArgs<DisplayWindowAction>> ShowWindow;
         public event EventHandler<ActionEventArgs<DisplayMessagePopupAction>> ShowMessage;
+        public event EventHandler<ActionEventArgs<RunWizardAction>> RunWizard;
 
         public override void Update(ActionFactory model)
         {
@@ -43,6 +45,18 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                     return false;
                 }
                 handler(this, new ActionEventArgs<DisplayWindowAction>(windowAction));
+                return true;
+            }
+
+            RunWizardAction wizardAction = action as RunWizardAction;
+            if (wizardAction != null)
+            {
+                EventHandler<ActionEventArgs<RunWizardAction>> handler = RunWizard;
+                if (handler == null)
+                {
+                    return false;
+                }
+                handler(this, new ActionEventArgs<RunWizardAction>(wizardAction));
                 return true;
             }
 

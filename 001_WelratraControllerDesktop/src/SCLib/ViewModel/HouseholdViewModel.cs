@@ -1221,12 +1221,37 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         }
 
         /// <summary>
-        /// Returns null when no wizard is supplied.
+        /// The wizard is wrapped by the view model of the most specific wizard it is (a soundbar
+        /// wizard is also a setup wizard), with the generic one as the last resort. Returns null when no wizard is supplied.
         /// </summary>
         public IWizardViewModel CreateWizard(SCIPropertyBag propertyBag, bool isOptionSet, SCIWizard sciWizard)
         {
             if (sciWizard != null)
             {
+                var soundbarWizard = sciWizard.QueryInterface<Welratra.SCLib.Interop.SCISoundbarWizard>();
+                if (soundbarWizard != null)
+                    return new SoundbarWizardViewModel(soundbarWizard);
+
+                var setupWizard = sciWizard.QueryInterface<Welratra.SCLib.Interop.SCISetupWizard>();
+                if (setupWizard != null)
+                    return new SetupWizardViewModel(setupWizard);
+
+                var musicServiceWizard = sciWizard.QueryInterface<Welratra.SCLib.Interop.SCIMusicServiceWizard>();
+                if (musicServiceWizard != null)
+                    return new MusicServiceWizardViewModel(musicServiceWizard, isOptionSet);
+
+                var updateWizard = sciWizard.QueryInterface<Welratra.SCLib.Interop.SCIOnlineUpdateWizard>();
+                if (updateWizard != null)
+                    return new OnlineUpdateWizardViewModel(updateWizard);
+
+                var stereoPairWizard = sciWizard.QueryInterface<Welratra.SCLib.Interop.SCIStereoPairWizard>();
+                if (stereoPairWizard != null)
+                    return new StereoPairWizardViewModel(stereoPairWizard);
+
+                var submitDiagsWizard = sciWizard.QueryInterface<Welratra.SCLib.Interop.SCISubmitDiagsWizard>();
+                if (submitDiagsWizard != null)
+                    return new SubmitDiagnosticsWizardViewModel(submitDiagsWizard);
+
                 return new AnonymousWizardViewModel(sciWizard);
             }
             return null;

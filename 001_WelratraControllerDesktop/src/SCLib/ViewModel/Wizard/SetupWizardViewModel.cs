@@ -37,9 +37,30 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                 case SCISetupWizard.SetupWizardState.STATE_SETUP_SUB_FAILURE:
                     CurrentPage = new SetupWizardSubFailurePageItem(wizard);
                     return;
+                case SCISetupWizard.SetupWizardState.STATE_SETUP_LANGUAGE_CHOICE_SUBWIZ:
+                    // The language is chosen in the language wizard, nested in the wizard window;
+                    // setup goes on when it is done.
+                    if (Welratra.Controller.Desktop.Wizard.WizardWindow.OpenWizardWindow != null)
+                    {
+                        Welratra.Controller.Desktop.Wizard.WizardWindow.ShowWizard(new LanguageWizardViewModel(), null, Action);
+                        return;
+                    }
+                    break;
             }
 
             CurrentPage = WizardComponentPageItem.fromSCIWizard(wizard, ResourceFinder);
+        }
+
+        /// <summary>
+        /// Back from the nested language wizard: setup moves on from the language choice.
+        /// </summary>
+        public override void ResumeFromNestedWizard(AbstractWizardPageItem lastNestedPage)
+        {
+            base.ResumeFromNestedWizard(lastNestedPage);
+            if (WizardEventSink.Sender.getState() == (int)SCISetupWizard.SetupWizardState.STATE_SETUP_LANGUAGE_CHOICE_SUBWIZ)
+            {
+                ForceMoveSubWizardNext();
+            }
         }
 
         public override HouseholdState MinimumRequiredHouseholdState
