@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic;
 using Welratra.SCLib.Interop;
@@ -188,6 +189,52 @@ namespace Welratra.Tests.Wizards
             Assert.True(wizard.canceled());
             Assert.False(wizard.running());
             Assert.Equal(SCIWizard.STATE_COMPLETE, states.Last());
+        }
+
+        [Fact]
+        public void TheOnlineUpdateWizardStepsToCompletionAndKeepsItsState()
+        {
+            var sink = new WizardComponentsEventSink<SCIOnlineUpdateWizard>(this.household.createOnlineUpdateWizard(true));
+
+            List<int> states = this.Step(sink, null);
+
+            Assert.True(states.Count > 1);
+            Assert.Equal(SCIWizard.STATE_COMPLETE, states.Last());
+        }
+
+        /// <summary>
+        /// The music library setup adds a local folder as the sub-wizard does (AddShare through
+        /// ShareManagerWrapper): the folder is shared under its net name, ShareTracker keeps it and
+        /// the household's library holds the share; taking it out again empties both.
+        /// </summary>
+        [Fact]
+        public void TheMusicLibrarySetupAddsAndRemovesALocalFolder()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "WizardTestsMusic");
+            System.IO.Directory.CreateDirectory(folder);
+            SCIShareManager shares = this.household.getShareManager();
+            string uncPath = ShareManagerWrapper.LocalUncPath("WizardTestsMusic");
+            var ended = new List<OperationEndState>();
+            try
+            {
+                new ShareManagerWrapper(shares, null).AddShare(true, folder, null, null, null, (state, result, path) => ended.Add(state));
+                this.Drain();
+
+                Assert.Equal(new[] { OperationEndState.CompletedSuccessfully }, ended.ToArray());
+                Assert.Contains(uncPath, new Collection<SCIShare>(shares.getShares()).Select(s => s.getPath()));
+                Assert.Equal(uncPath, ShareTracker.Singleton.ShareForPath(folder).UncPath);
+
+                new ShareManagerWrapper(shares, null).RemoveShareByPath(folder, (state, result, path) => ended.Add(state));
+                this.Drain();
+
+                Assert.Equal(OperationEndState.CompletedSuccessfully, ended.Last());
+                Assert.DoesNotContain(uncPath, new Collection<SCIShare>(shares.getShares()).Select(s => s.getPath()));
+                Assert.Null(ShareTracker.Singleton.ShareForPath(folder));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder);
+            }
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows;
 using Welratra.Controller.Desktop.Logging;
 using Welratra.Controller.Desktop.Utilities;
 using Welratra.SCLib.Interop;
@@ -28,7 +27,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary
         private readonly SCIShareManager shareManager;
         private readonly OperationWrapper<SCIOp> operation = new OperationWrapper<SCIOp>();
 
-        public ShareManagerWrapper(SCIShareManager shareManager, FrameworkElement resourceFinder)
+        /// <summary>
+        /// The resource finder (the wizard window) is taken as the callers give it; the wrapper
+        /// shows nothing itself, so it needs no WPF type.
+        /// </summary>
+        public ShareManagerWrapper(SCIShareManager shareManager, object resourceFinder)
         {
             this.shareManager = shareManager;
         }
