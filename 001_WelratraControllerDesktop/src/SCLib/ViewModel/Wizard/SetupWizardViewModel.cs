@@ -1,3 +1,4 @@
+using System.Linq;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic;
 using Welratra.SCLib.Interop;
 
@@ -37,6 +38,25 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                 case SCISetupWizard.SetupWizardState.STATE_SETUP_SUB_FAILURE:
                     CurrentPage = new SetupWizardSubFailurePageItem(wizard);
                     return;
+                case SCISetupWizard.SetupWizardState.STATE_REG_START:
+                    CurrentPage = WithText(new SetupWizardRegistrationIntroPageItem(wizard, true));
+                    return;
+                case SCISetupWizard.SetupWizardState.STATE_REG_EMAIL_OPTIONS:
+                    CurrentPage = WithText(new SetupWizardRegistrationEmailPageItem(wizard));
+                    return;
+                case SCISetupWizard.SetupWizardState.STATE_REG_USAGE_DATA_OPT_IN:
+                    CurrentPage = WithText(new SetupWizardRegistrationUsageDataPageItem(wizard));
+                    return;
+                case SCISetupWizard.SetupWizardState.STATE_REG_COUNTRY_AND_POSTAL_CODE:
+                    var preferences = new SetupWizardRegistrationPreferencesPageItem(wizard);
+                    foreach (var region in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures)
+                        .Select(c => new System.Globalization.RegionInfo(c.Name))
+                        .GroupBy(r => r.TwoLetterISORegionName).Select(g => g.First()).OrderBy(r => r.DisplayName))
+                    {
+                        preferences.Countries.Add(new Utilities.Collections.CountryItem(region.TwoLetterISORegionName, region.DisplayName));
+                    }
+                    CurrentPage = preferences;
+                    return;
                 case SCISetupWizard.SetupWizardState.STATE_SETUP_LANGUAGE_CHOICE_SUBWIZ:
                     // The language is chosen in the language wizard, nested in the wizard window;
                     // setup goes on when it is done.
@@ -49,6 +69,16 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             }
 
             CurrentPage = WizardComponentPageItem.fromSCIWizard(wizard, ResourceFinder);
+        }
+
+        /// <summary>
+        /// A registration page takes the engine's title and text for the state.
+        /// </summary>
+        private SetupWizardPageItem WithText(SetupWizardPageItem page)
+        {
+            page.BodyTitle = WizardEventSink.Sender.getRecommendedTitle();
+            page.BodyText = WizardEventSink.Sender.getRecommendedPresentationText(sclib.SC_STRID_PRESENTATION_BODY);
+            return page;
         }
 
         /// <summary>
