@@ -110,7 +110,13 @@ namespace Welratra.SCLib.Interop
         /// <summary>
         /// A websocket connection of an unsupported type.
         /// </summary>
-        SCI_WS_CONNECTION_OTHER = 2
+        SCI_WS_CONNECTION_OTHER = 2,
+
+        /// <summary>
+        /// A websocket connection to the cloud service; its server certificate is checked against
+        /// the security context.
+        /// </summary>
+        SCI_WS_CLOUDQ_CONNECTION = 3
     };
 }
 

@@ -18,6 +18,7 @@ namespace Welratra.SCLib.Interop
 	ABILITY_COMBINED_BT_PAIRING,
 	ABILITY_SCHEDULE_EXACT_ALARMS,
 	ABILITY_POST_NOTIFICATIONS,
+	QD_LIBRARY_UNAVAILABLE,
 	/// <summary>
 	/// ABILITY_MAX is a count, not an ability: it equals the number of real members before it. Keep
 	/// it last so it can size a per-ability table or bound a loop.

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
 
 namespace Welratra.Controller.Desktop.Main
@@ -17,6 +18,23 @@ namespace Welratra.Controller.Desktop.Main
                                         new UIPropertyMetadata(null, OnHouseholdPropertyChanged));
 
         private HouseholdViewModel usableHousehold;
+
+        public PanelUserControl()
+        {
+        }
+
+        /// <summary>
+        /// A panel that stands outside the main window (the mini window's) registers itself with
+        /// the Listener, which hands it what its I*User interfaces ask for.
+        /// </summary>
+        public PanelUserControl(bool registerWithListener)
+        {
+            IListenerUser user = this as IListenerUser;
+            if (registerWithListener && user != null)
+            {
+                Listener.Singleton.RegisterUser(user);
+            }
+        }
 
         public HouseholdViewModel Household
         {
