@@ -44,12 +44,27 @@ namespace Welratra.Tests.Tools
             }
         }
 
+        /// <summary>
+        /// Runs what is posted to it one at a time, in order, as the UI thread's dispatcher does.
+        /// </summary>
+        class OrderedContext : SynchronizationContext
+        {
+            readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+            public OrderedContext()
+            {
+                new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true }.Start();
+            }
+
+            public override void Post(SendOrPostCallback d, object state) { work.Add(() => d(state)); }
+        }
+
         [Fact]
         public void DelegateConnectsWithProtocolsAndHeadersEchoesTextAndReportsTheClose()
         {
             SynchronizationContext previous = SynchronizationContext.Current;
             // The delegate posts to the context it was made on, as to the UI thread.
-            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            SynchronizationContext.SetSynchronizationContext(new OrderedContext());
             try
             {
                 using (var server = new LoopbackEchoServer(TimeSpan.FromSeconds(30)))
