@@ -2,6 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using Welratra.Controller.Desktop.Actions;
+using Welratra.Controller.Desktop.Debug;
+using Welratra.Controller.Desktop.NowPlaying;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard;
@@ -11,23 +13,27 @@ using Welratra.SCLib.Interop;
 namespace Welratra.Controller.Desktop.Main
 {
     /// <summary>
-    /// The main window: the rooms and now playing panels, the menu, the message popover and the
-    /// busy skin. It registers with Listener for the view models, shows the windows and messages
+    /// The main window: the rooms, now playing and browse panels, the menu, the message popover
+    /// and the busy skin; it shows and closes the mini window. It registers with Listener for the view models, shows the windows and messages
     /// the library's actions ask for, and runs the dialogs shown through Commands.ShowDialog.
     /// </summary>
     public partial class MainWindow : Window, IOwningWindow, IActionUser, IBusyUser, IHouseholdUser, IListenerUser
     {
         private ActionViewModel action;
+        private MiniWindow miniWindow;
 
         static MainWindow()
         {
             // Dialogs are shown the same way from any window.
             CommandManager.RegisterClassCommandBinding(typeof(Window), new CommandBinding(Commands.ShowDialog, ShowDialogExecuted, ShowDialogCanExecute));
+            CommandManager.RegisterClassCommandBinding(typeof(Window), new CommandBinding(Commands.About, About.AboutWindow.AboutExecuted));
+            CommandManager.RegisterClassCommandBinding(typeof(Window), new CommandBinding(Commands.Settings, SettingsExecuted));
         }
 
         public MainWindow()
         {
             InitializeComponent();
+            debugConsoleMenuItem.Visibility = DebugConsole.IsDebugEnabled ? Visibility.Visible : Visibility.Collapsed;
             Listener.Singleton.RegisterUser(this);
         }
 
@@ -51,12 +57,21 @@ namespace Welratra.Controller.Desktop.Main
         }
 
         /// <summary>
-        /// The panels show the household.
+        /// The panels (and the mini window's) show the household.
         /// </summary>
         public HouseholdViewModel Household
         {
             get { return zonesPanel.Household; }
-            set { zonesPanel.Household = value; }
+            set
+            {
+                zonesPanel.Household = value;
+                nowPlayingPanel.Household = value;
+                browsePane.DataContext = value;
+                if (miniWindow != null)
+                {
+                    miniWindow.Panel.Household = value;
+                }
+            }
         }
 
         public ActionViewModel Action
@@ -85,6 +100,54 @@ namespace Welratra.Controller.Desktop.Main
             Listener.Singleton.UnregisterUser(this);
             Action = null;
             base.OnClosed(e);
+        }
+
+        /// <summary>
+        /// Shows the mini window, or closes it when it is showing.
+        /// </summary>
+        private void ToggleMiniPlayerExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            e.Handled = true;
+            if (miniWindow != null)
+            {
+                miniWindow.Close();
+                return;
+            }
+            MiniWindow window = new MiniWindow { Owner = this };
+            window.Panel.Household = Household;
+            window.Closed += delegate
+            {
+                if (miniWindow == window)
+                {
+                    miniWindow = null;
+                }
+            };
+            miniWindow = window;
+            window.Show();
+        }
+
+        /// <summary>
+        /// The parameter names the settings page ("ZonePlayerSettings", "SystemSettings",
+        /// "UsageDataSettings"); without one the page last shown opens.
+        /// </summary>
+        private static void SettingsExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            e.Handled = true;
+            Window mainWindow = Application.Current != null ? Application.Current.MainWindow : sender as Window;
+            Settings.SettingsWindow.ShowSettings(mainWindow, e.Parameter as string, null);
+        }
+
+        private void AlarmsClick(object sender, RoutedEventArgs e)
+        {
+            if (Household != null)
+            {
+                new Alarms.AlarmsWindow(Household.AlarmViewModel) { Owner = this }.ShowDialog();
+            }
+        }
+
+        private void DebugConsoleClick(object sender, RoutedEventArgs e)
+        {
+            new DebugConsole { Owner = this }.Show();
         }
 
         /// <summary>

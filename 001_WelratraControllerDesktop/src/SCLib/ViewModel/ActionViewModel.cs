@@ -93,6 +93,18 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 ((PopBrowseStackAction)action).PopBrowseStack();
                 return true;
             }
+            if (action is DisplayTextPaneAction)
+            {
+                ((DisplayTextPaneAction)action).ShowTextPane();
+                return true;
+            }
+            if (action is ResetControllerAction)
+            {
+                // The library asks for the reset without saying whether it is a full one: only the
+                // configuration files are reset, the directories stay.
+                ((ResetControllerAction)action).ResetController(false);
+                return true;
+            }
             return false;
         }
     }
