@@ -34,6 +34,10 @@ namespace Welratra.Controller.Desktop.Main
         {
             InitializeComponent();
             debugConsoleMenuItem.Visibility = DebugConsole.IsDebugEnabled ? Visibility.Visible : Visibility.Collapsed;
+            foreach (InputBinding binding in KeyboardShortcutManager.GetBindingsForRegionType(typeof(MainWindow)))
+            {
+                InputBindings.Add(binding);
+            }
             Listener.Singleton.RegisterUser(this);
         }
 
@@ -117,6 +121,8 @@ namespace Welratra.Controller.Desktop.Main
             window.Panel.Household = Household;
             window.Closed += delegate
             {
+                // The mini window's panel registered itself with the Listener.
+                Listener.Singleton.UnregisterUser(window.Panel);
                 if (miniWindow == window)
                 {
                     miniWindow = null;
@@ -224,6 +230,42 @@ namespace Welratra.Controller.Desktop.Main
         private void TogglePlayExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             CommandSwitchboard.TogglePlayExecuted(e.Parameter);
+            e.Handled = true;
+        }
+
+        private void SkipForwardCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = CommandSwitchboard.SkipCanExecute(e.Parameter, true);
+            e.Handled = true;
+        }
+
+        private void SkipForwardExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            e.Handled = true;
+            CommandSwitchboard.SkipExecuted(e.Parameter, true);
+        }
+
+        private void SkipBackwardCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = CommandSwitchboard.SkipCanExecute(e.Parameter, false);
+            e.Handled = true;
+        }
+
+        private void SkipBackwardExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            e.Handled = true;
+            CommandSwitchboard.SkipExecuted(e.Parameter, false);
+        }
+
+        private void ToggleMuteCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = CommandSwitchboard.ToggleMuteCanExecute(e.Parameter);
+            e.Handled = true;
+        }
+
+        private void ToggleMuteExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            CommandSwitchboard.ToggleMuteExecuted(e.Parameter);
             e.Handled = true;
         }
 
