@@ -88,9 +88,16 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 ((RoomSettingsAction)action).ShowRoomSettings();
                 return true;
             }
-            if (action is PopBrowseStackAction)
+            PopBrowseStackAction popAction = action as PopBrowseStackAction;
+            if (popAction != null)
             {
-                ((PopBrowseStackAction)action).PopBrowseStack();
+                // The levels are popped off the browse the main window shows.
+                HouseholdViewModel household = Listener.Singleton.Root != null ? Listener.Singleton.Root.Household : null;
+                for (int i = 0; household != null && household.BrowseViewModel != null && i < popAction.NumberOfPagesToPop; i++)
+                {
+                    household.BrowseViewModel.BrowseBack();
+                }
+                popAction.PopBrowseStack();
                 return true;
             }
             if (action is DisplayTextPaneAction)
