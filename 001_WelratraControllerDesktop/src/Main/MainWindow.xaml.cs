@@ -143,11 +143,14 @@ namespace Welratra.Controller.Desktop.Main
             Settings.SettingsWindow.ShowSettings(mainWindow, e.Parameter as string, null);
         }
 
+        /// <summary>
+        /// The alarms window is a dialog of this window (Commands.ShowDialog).
+        /// </summary>
         private void AlarmsClick(object sender, RoutedEventArgs e)
         {
             if (Household != null)
             {
-                new Alarms.AlarmsWindow(Household.AlarmViewModel) { Owner = this }.ShowDialog();
+                Commands.ShowDialog.Execute(new Alarms.AlarmsWindow(Household.AlarmViewModel), this);
             }
         }
 
