@@ -437,6 +437,18 @@ EXPORT sbool CSharp_SCIAlarm_getIncludeLinkedZones(Obj* self) { return al(self) 
 EXPORT void CSharp_SCIAlarm_setIncludeLinkedZones(Obj* self, sbool v) { if (Alarm* a = al(self)) a->includeLinked = B(v); }
 EXPORT sbool CSharp_SCIAlarm_getShuffleMode(Obj* self) { return al(self) && al(self)->shuffle; }
 EXPORT void CSharp_SCIAlarm_setShuffleMode(Obj* self, sbool v) { if (Alarm* a = al(self)) a->shuffle = B(v); }
+// The music an alarm plays: set from the alarm music browse item chosen (SCIAlarmMusicBrowseItem).
+static AlarmMusic* am(Obj* o) { return dynamic_cast<AlarmMusic*>(o); }
+EXPORT Obj* CSharp_SCIAlarm_getAlarmMusic(Obj* self) { Alarm* a = al(self); return a ? new AlarmMusic(a->musicUri, a->musicTitle) : nullptr; }
+EXPORT void CSharp_SCIAlarm_setAlarmMusic(Obj* self, Obj* music) {
+    Alarm* a = al(self);
+    AlarmMusic* m = am(music);
+    if (!a || !m) return;
+    a->musicUri = m->uri;
+    a->musicTitle = m->title;
+}
+EXPORT wch* CSharp_SCIAlarmMusic_getMusicURI(Obj* self) { return ret_str(am(self) ? am(self)->uri : ""); }
+EXPORT wch* CSharp_SCIAlarmMusic_getMusicMetadata(Obj* self) { return ret_str(am(self) ? am(self)->title : ""); }
 EXPORT wch* CSharp_SCIAlarm_getSCUriForAlarmMusicBrowse(Obj* self) {
     return ret_str("x-stand-in-browse:alarm-music/" + std::to_string(al(self) ? al(self)->id : 0));
 }

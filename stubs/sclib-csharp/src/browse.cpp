@@ -84,6 +84,9 @@ static std::vector<QueueItem> playlist_tracks(const std::string& text) {
         auto trim = [](std::string s) { size_t x = s.find_first_not_of(' '), y = s.find_last_not_of(' '); return x == std::string::npos ? std::string() : s.substr(x, y - x + 1); };
         q.title = trim(line.substr(0, a));
         if (a != std::string::npos) q.artist = trim(line.substr(a + 1, b == std::string::npos ? std::string::npos : b - a - 1));
+        size_t c = b == std::string::npos ? b : line.find('|', b + 1);
+        if (b != std::string::npos) q.album = trim(line.substr(b + 1, c == std::string::npos ? std::string::npos : c - b - 1));
+        if (c != std::string::npos) q.art = trim(line.substr(c + 1));
         r.push_back(q);
         if (end == std::string::npos) break;
         start = end + 1;
@@ -95,6 +98,18 @@ static void stations(DataSource* ds) {
     if (!g_hh) return;
     for (auto& s : g_hh->settings)
         if (starts(s.first, "radio.")) item(ds, "x-stand-in-radio:" + s.first.substr(6), s.first.substr(6), s.second);
+}
+
+// The alarm music choices for alarm ID: the saved playlists and the radio stations, each an
+// SCIAlarmMusicBrowseItem.
+static void alarm_music(DataSource* ds, const std::string& id) {
+    size_t from = ds->items.size();
+    for (auto& p : g_hh->playlists) item(ds, "sc:playlist:" + p.first, p.first);
+    stations(ds);
+    for (size_t n = from; n < ds->items.size(); n++) {
+        ds->items[n]->also.insert("SCIAlarmMusicBrowseItem");
+        ds->items[n]->fields["alarm"] = id;
+    }
 }
 
 // Fills a data source with the children of its URI, from the household as it stands.
@@ -134,8 +149,7 @@ void fill(DataSource* ds) {
             item(ds, "sc:alarm:" + std::to_string(a->id), a->musicTitle, d ? d->name : "");
         }
     } else if (starts(u, "x-stand-in-browse:alarm-music/")) {
-        for (auto& p : g_hh->playlists) item(ds, "sc:playlist:" + p.first, p.first);
-        stations(ds);
+        alarm_music(ds, u.substr(u.find('/') + 1));
     }
     if (!ds->search.empty()) {
         std::vector<BItem*> keep;
@@ -334,3 +348,80 @@ EXPORT Obj* CSharp_SCIBrowseItem_getChildDataSource(Obj* self) {
     BItem* i = bit(self);
     return i && i->canPush ? new_source(i->uri, i->title) : nullptr;
 }
+
+// ---- alarm music items ----
+
+static BItem* alarm_item(Obj* o) { BItem* i = bit(o); return i && i->is("SCIAlarmMusicBrowseItem") ? i : nullptr; }
+EXPORT int CSharp_SCIAlarmMusicBrowseItem_getAlarmId(Obj* self) { BItem* i = alarm_item(self); return i ? atoi(i->fields["alarm"].c_str()) : 0; }
+EXPORT Obj* CSharp_SCIAlarmMusicBrowseItem_getAlarmMusic(Obj* self) { BItem* i = alarm_item(self); return i ? new AlarmMusic(i->uri, i->title) : nullptr; }
+EXPORT wch* CSharp_SCIAlarmMusicBrowseItem_getMusicTitle(Obj* self) { BItem* i = alarm_item(self); return ret_str(i ? i->title : ""); }
+
+// ---- the actions a level offers ----
+
+EXPORT Obj* CSharp_SCIHousehold_createAddCustomRadioStationAction(Obj*);
+
+// Puts a playlist's tracks in the current group's queue (after what is there, or in its place
+// and playing from the first).
+static int queue_playlist(const std::string& name, bool replace) {
+    Group* g = g_hh ? g_hh->current() : nullptr;
+    if (!g) return SC_RET_FAIL;
+    for (auto& p : g_hh->playlists) {
+        if (p.first != name) continue;
+        std::vector<QueueItem> tracks = playlist_tracks(p.second);
+        if (replace) {
+            g->queue = tracks;
+            g->current = 0;
+            g->source = "queue";
+            g->state = g->queue.empty() ? "stopped" : "playing";
+        } else {
+            g->queue.insert(g->queue.end(), tracks.begin(), tracks.end());
+        }
+        queue_changed(g);
+        fire(g->np, "SCINOWPLAYING_ONMUSICCHANGED_EVENT");
+        return SC_RET_OK;
+    }
+    return SC_RET_FAIL;
+}
+
+static void level_action(Enumer* e, const std::string& id, const std::string& label, std::function<Obj*()> make) {
+    LevelAction* a = new LevelAction();
+    a->id = id;
+    a->label = label;
+    a->make = make;
+    e->add(a);
+    release(a);
+}
+
+// The actions of the level showing uri: a playlist is played or queued, a queue cleared, a
+// station added to the radio stations; other levels have none.
+static Obj* level_actions(const std::string& uri) {
+    Enumer* e = new Enumer();
+    if (!g_hh) return e;
+    if (starts(uri, "sc:playlist:")) {
+        std::string name = uri.substr(12);
+        level_action(e, uri + "#play", "Play Now", [name]() { return make_action([name](ActionCtx*) { queue_playlist(name, true); return (int)DONE_WITH_ACTION; }); });
+        level_action(e, uri + "#queue", "Add to Queue", [name]() { return make_action([name](ActionCtx*) { queue_playlist(name, false); return (int)DONE_WITH_ACTION; }); });
+    } else if (starts(uri, "sc:queue:")) {
+        std::string id = uri.substr(9);
+        level_action(e, uri + "#clear", "Clear Queue", [id]() {
+            return make_action([id](ActionCtx*) {
+                if (Group* g = g_hh ? g_hh->group(id) : nullptr) {
+                    g->queue.clear();
+                    g->current = 0;
+                    if (g->source == "queue") g->state = "stopped";
+                    queue_changed(g);
+                    fire(g->np, "SCINOWPLAYING_ONMUSICCHANGED_EVENT");
+                }
+                return (int)DONE_WITH_ACTION;
+            });
+        });
+    } else if (uri == "sc:radio") {
+        level_action(e, uri + "#add", "Add Radio Station", []() { return CSharp_SCIHousehold_createAddCustomRadioStationAction(g_hh); });
+    }
+    return e;
+}
+EXPORT Obj* CSharp_SCIBrowseStackManager_getActions(Obj* self) {
+    Stack* s = stk(self);
+    return s && !s->levels.empty() ? level_actions(s->levels.back()->uri) : nullptr;
+}
+EXPORT Obj* CSharp_SCIBrowseDataSource_getActions(Obj* self) { return dsrc(self) ? level_actions(dsrc(self)->uri) : nullptr; }

@@ -5,6 +5,7 @@
 struct Library : Obj {
     Obj* params = nullptr;
     Obj* actionFactory = nullptr;
+    Obj* appInterop = nullptr;   // the program's SCIServiceAppInterop
     std::string hostDeviceId;
     Library() : Obj("SCILibrary") { also = {"SCISystem", "SCIDebug", "SCINetworkManagement", "SCIDealerMode"}; }
 };
@@ -68,6 +69,7 @@ EXPORT void CSharp_SCLibTerm(Obj* lib) {
     drain();
     release(g_lib->params);
     release(g_lib->actionFactory);
+    release(g_lib->appInterop);
     g_lib = nullptr;
     g_hh = nullptr;
     free_kept();
@@ -113,7 +115,91 @@ EXPORT wch* CSharp_SCILibrary_getRecommendedURL(Obj*, int id) {
     std::string k = "url." + std::to_string(id);
     return ret_str(g_hh && g_hh->settings.count(k) ? g_hh->settings[k] : "");
 }
-EXPORT wch* CSharp_SCILibrary_getMarketingVersion(Obj*) { return ret_str("1.0 (stand-in)"); }
+static const char* const kMarketingVersion = "1.0 (stand-in)";
+EXPORT wch* CSharp_SCILibrary_getMarketingVersion(Obj*) { return ret_str(kMarketingVersion); }
+
+// The program's service app interop (how the library asks it about other apps): kept until
+// SCLibTerm.
+EXPORT void CSharp_SCILibrary_createServiceAppInteropManager(Obj* self, Obj* interop) {
+    Library* l = dynamic_cast<Library*>(self);
+    if (!l) return;
+    addref(interop);
+    release(l->appInterop);
+    l->appInterop = interop;
+}
+
+// ---- About: the text is composed, when the operation runs, from the library's version, the
+// household and its rooms; the parts are read back through the operation's getters ----
+
+static std::string labelled(sbool label, const char* name, const std::string& v) { return B(label) ? std::string(name) + ": " + v : v; }
+static Device* associated_device() {
+    if (!g_hh) return nullptr;
+    if (g_lib)
+        if (Device* d = g_hh->device(g_lib->hostDeviceId)) return d;
+    Group* g = g_hh->current();
+    return g ? g->coordinator() : nullptr;
+}
+static std::string about_devices() {
+    std::string s;
+    if (g_hh)
+        for (Device* d : g_hh->devices)
+            s += (s.empty() ? "" : "\n") + d->name + ": " + d->model + ", software " + d->swVersion + ", hardware " + d->hwVersion;
+    return s;
+}
+static std::string about_text() {
+    std::string s = "Version: " + std::string(kMarketingVersion);
+    if (g_lib && g_lib->params && !g_lib->params->fields["m_sOSVersion"].empty()) s += "\nOS: " + g_lib->params->fields["m_sOSVersion"];
+    if (g_hh) {
+        s += "\nHousehold: " + g_hh->name + " (" + g_hh->id + ")";
+        if (Device* d = associated_device()) s += "\nAssociated room: " + d->name;
+        std::string devs = about_devices();
+        if (!devs.empty()) s += "\n" + devs;
+    }
+    return s;
+}
+
+typedef void (*AboutFn)(const wch* text);
+EXPORT Obj* CSharp_SCIHousehold_createGetAboutWelratraStringOp(Obj*) {
+    return make_op("SCIOpGetAboutWelratraString", [](Op* op) -> uint16_t {
+        if (!g_hh) return SC_RET_FAIL;
+        op->resultString = about_text();
+        Director* d = dynamic_cast<Director*>(op->ptrFields["aboutCB"]);
+        if (d && d->fn(0)) {
+            wch* w = tmp_wstr(op->resultString);
+            ((AboutFn)d->fn(0))(w);
+            free_wstr(w);
+        }
+        return SC_RET_OK;
+    });
+}
+static Op* about_op(Obj* o) { Op* op = dynamic_cast<Op*>(o); return op && op->is("SCIOpGetAboutWelratraString") ? op : nullptr; }
+EXPORT void CSharp_SCIOpGetAboutWelratraString_setCallback(Obj* self, Obj* cb) {
+    Op* op = about_op(self);
+    if (!op) return;
+    addref(cb);
+    release(op->ptrFields["aboutCB"]);
+    op->ptrFields["aboutCB"] = cb;
+}
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getString(Obj* self) { return ret_str(about_op(self) ? about_op(self)->resultString : ""); }
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getWelratraID(Obj*, sbool label) { return ret_str(labelled(label, "Household ID", g_hh ? g_hh->id : "")); }
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getMarketingVersion(Obj*, sbool label) { return ret_str(labelled(label, "Version", kMarketingVersion)); }
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getInternalVersion(Obj*, sbool label) { return ret_str(labelled(label, "Internal version", kMarketingVersion)); }
+// The stand-in knows no addresses: the associated room's name.
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getAssociatedDeviceIP(Obj*, sbool label) {
+    Device* d = associated_device();
+    return ret_str(labelled(label, "Associated room", d ? d->name : ""));
+}
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getDevicesString(Obj*) { return ret_str(about_devices()); }
+// A copyright, its link and partners' copyrights are household settings (copyright, copyrightlink,
+// partnercopyright), empty when the data file gives none.
+static std::string setting(const char* k) { return g_hh && g_hh->settings.count(k) ? g_hh->settings[k] : ""; }
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getCopyright(Obj*) { return ret_str(setting("copyright")); }
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getCopyrightLegalLink(Obj*) { return ret_str(setting("copyrightlink")); }
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getPartnerCopyrightString(Obj*) { return ret_str(setting("partnercopyright")); }
+EXPORT wch* CSharp_SCIOpGetAboutWelratraString_getControllerSWGen(Obj*) { return ret_str(setting("swgen")); }
+// The callback interface's own method (a call on the base class) does nothing: the program's
+// override is reached through its director slot, as the operation above calls it.
+EXPORT void CSharp_SCIGetAboutWelratraStringCB_updateGetAboutWelratraString(Obj*, const wch*) {}
 
 EXPORT Obj* CSharp_SCLibGetSupportedLanguageIDs() {
     StrArray* a = new StrArray();

@@ -84,6 +84,41 @@ EXPORT void CSharp_SCIArtworkData_getData(Obj* self, uint8_t* out, uint32_t size
     if (out) memcpy(out, kBlankPng, n < size ? n : size);
 }
 EXPORT void CSharp_SCIArtworkData_clearFileData(Obj* self) { if (Artwork* a = aw(self)) a->cleared = true; }
+// The same art as an image resource (SCImageResource): its URI; empty when there is none.
+static Artwork* g_noImage = nullptr;
+static int g_noImageMade = 0;
+EXPORT Obj* CSharp_SCImageResourceNone_get() { return per_library(g_noImage, g_noImageMade); }
+EXPORT sbool CSharp_SCImageResource_isEmpty(Obj* self) { return !aw(self) || aw(self)->url.empty(); }
+EXPORT sbool CSharp_SCImageResource_isImageProvided(Obj* self) { return !CSharp_SCImageResource_isEmpty(self); }
+EXPORT wch* CSharp_SCImageResource_uri(Obj* self) { return ret_str(aw(self) ? aw(self)->url : ""); }
+EXPORT int CSharp_SCImageResource_uriType(Obj*) { return 0; }   // a URL
+EXPORT void CSharp_SCImageResource_empty(Obj* self) { if (Artwork* a = aw(self)) a->url.clear(); }
+EXPORT sbool CSharp_SCImageResource_isEqual(Obj* self, Obj* o) { return aw(self) && aw(o) && aw(self)->url == aw(o)->url; }
+EXPORT uint32_t CSharp_SCImageResource_hash(Obj* self) { return aw(self) ? (uint32_t)std::hash<std::string>()(aw(self)->url) : 0; }
+// The art of the queue's next track.
+EXPORT Obj* CSharp_SCINowPlayingSource_getNextAlbumArt(Obj* self, uint32_t) {
+    NowPlaying* n = dynamic_cast<NowPlaying*>(self);
+    if (!n) return nullptr;
+    Artwork* a = new Artwork();
+    Group* g = n->group;
+    if (g && g->source == "queue" && g->current + 1 < (int)g->queue.size()) a->url = g->queue[g->current + 1].art;
+    return a;
+}
+
+// ---- the names of constants read through properties of sclib and of interfaces ----
+
+EXPORT wch* CSharp_CACHED_DEVICE_HWVER_get() { return ret_str(const_str("CACHED_DEVICE_HWVER")); }
+EXPORT wch* CSharp_CACHED_DEVICE_ID_get() { return ret_str(const_str("CACHED_DEVICE_ID")); }
+EXPORT wch* CSharp_CACHED_DEVICE_IP_get() { return ret_str(const_str("CACHED_DEVICE_IP")); }
+EXPORT wch* CSharp_CACHED_DEVICE_MAC_get() { return ret_str(const_str("CACHED_DEVICE_MAC")); }
+EXPORT wch* CSharp_CACHED_DEVICE_MODEL_get() { return ret_str(const_str("CACHED_DEVICE_MODEL")); }
+EXPORT wch* CSharp_CACHED_DEVICE_NAME_get() { return ret_str(const_str("CACHED_DEVICE_NAME")); }
+EXPORT wch* CSharp_CACHED_DEVICE_PORTABLE_get() { return ret_str(const_str("CACHED_DEVICE_PORTABLE")); }
+EXPORT wch* CSharp_CACHED_DEVICE_SYSTEM_INFO_get() { return ret_str(const_str("CACHED_DEVICE_SYSTEM_INFO")); }
+EXPORT wch* CSharp_CACHED_DEVICE_USER_HIDDEN_get() { return ret_str(const_str("CACHED_DEVICE_USER_HIDDEN")); }
+EXPORT wch* CSharp_CACHED_DEVICE_WAKEABLE_get() { return ret_str(const_str("CACHED_DEVICE_WAKEABLE")); }
+EXPORT wch* CSharp_SCISystemStatus_TAG_SYSTEM_get() { return ret_str(const_str("SCISystemStatus_TAG_SYSTEM")); }
+EXPORT uint32_t CSharp_SCIMusicServiceMenu_INDEX_NOT_FOUND_get() { return 0xffffffffu; }
 
 // ---- text inputs (SCIStringInput): the value set, checked against the input's rule ----
 

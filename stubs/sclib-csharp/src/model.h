@@ -92,6 +92,12 @@ struct Alarm : Obj {
     Alarm() : Obj("SCIAlarm") {}
 };
 
+// An alarm's music: what it plays (a browse item's URI) and the title shown for it.
+struct AlarmMusic : Obj {
+    std::string uri, title;
+    AlarmMusic(const std::string& u, const std::string& t) : Obj("SCIAlarmMusic"), uri(u), title(t) {}
+};
+
 struct Share : Obj {
     std::string name, path;
     Share() : Obj("SCIShare") {}
@@ -150,6 +156,14 @@ struct DataSource : Obj {
     DataSource() : Obj("SCIBrowseDataSource") {}
     ~DataSource() { clear(); }
     void clear() { for (BItem* i : items) release(i); items.clear(); }
+};
+
+// An action a browse level offers (its button bar): a no-argument descriptor whose action
+// context is made when the program asks for it.
+struct LevelAction : Obj {
+    std::string id, label;
+    std::function<Obj*()> make;
+    LevelAction() : Obj("SCIActionNoArgDescriptor") { also = {"SCIActionDescriptor"}; }
 };
 
 struct QueueMgr : DataSource {

@@ -523,6 +523,25 @@ EXPORT Obj* CSharp_SCIPlayQueueMgr_getWelratraPlaylistValidator(Obj*) {
         return "";
     });
 }
+// The saved playlists (those of the data file and the queues saved as playlists); a playlist's
+// ID is its name, as the save operation takes it.
+struct SavedPlaylist : Obj {
+    std::string name;
+    explicit SavedPlaylist(const std::string& n) : Obj("SCIWelratraPlaylist"), name(n) {}
+};
+static SavedPlaylist* spl(Obj* o) { return dynamic_cast<SavedPlaylist*>(o); }
+EXPORT Obj* CSharp_SCIPlayQueueMgr_getWelratraPlaylistsEnum(Obj*) {
+    Enumer* e = new Enumer();
+    if (g_hh)
+        for (auto& p : g_hh->playlists) {
+            SavedPlaylist* s = new SavedPlaylist(p.first);
+            e->add(s);
+            release(s);
+        }
+    return e;
+}
+EXPORT wch* CSharp_SCIWelratraPlaylist_getTitle(Obj* self) { return ret_str(spl(self) ? spl(self)->name : ""); }
+EXPORT wch* CSharp_SCIWelratraPlaylist_getID(Obj* self) { return ret_str(spl(self) ? spl(self)->name : ""); }
 EXPORT Obj* CSharp_SCIPlayQueueMgr_createSaveToWelratraPlaylistOp(Obj* self, const wch* title, const wch* id) {
     Group* g = qg(self);
     std::string name = u8(title), existing = u8(id);

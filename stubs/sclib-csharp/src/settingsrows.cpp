@@ -244,7 +244,9 @@ EXPORT wch* CSharp_SCITimeSettingsProperty_getFormattedValue(Obj* self) { return
 
 // ---- the no-argument action ----
 
+static LevelAction* level(Obj* o) { return dynamic_cast<LevelAction*>(o); }
 EXPORT Obj* CSharp_SCIActionNoArgDescriptor_getAction(Obj* self) {
+    if (LevelAction* l = level(self)) return l->make();
     NoArg* n = noarg(self);
     if (!n) return nullptr;
     Row* r = n->row;
@@ -258,9 +260,9 @@ EXPORT Obj* CSharp_SCIActionNoArgDescriptor_getAction(Obj* self) {
     return a;
 }
 EXPORT wch* CSharp_SCIActionDescriptor_getInterfaceID(Obj* self) { return ret_str(self ? self->cls : ""); }
-EXPORT wch* CSharp_SCIActionDescriptor_getActionID(Obj* self) { return ret_str(noarg(self) ? noarg(self)->row->uri : ""); }
-EXPORT wch* CSharp_SCIActionDescriptor_getLabel(Obj* self) { return ret_str(noarg(self) ? noarg(self)->row->title : ""); }
+EXPORT wch* CSharp_SCIActionDescriptor_getActionID(Obj* self) { return ret_str(noarg(self) ? noarg(self)->row->uri : level(self) ? level(self)->id : ""); }
+EXPORT wch* CSharp_SCIActionDescriptor_getLabel(Obj* self) { return ret_str(noarg(self) ? noarg(self)->row->title : level(self) ? level(self)->label : ""); }
 EXPORT wch* CSharp_SCIActionDescriptor_getDescription(Obj*) { return ret_str(""); }
 EXPORT wch* CSharp_SCIActionDescriptor_getCategory(Obj*) { return ret_str(""); }
-EXPORT sbool CSharp_SCIActionDescriptor_isEnabled(Obj* self) { return noarg(self) != nullptr; }
+EXPORT sbool CSharp_SCIActionDescriptor_isEnabled(Obj* self) { return noarg(self) != nullptr || level(self) != nullptr; }
 EXPORT sbool CSharp_SCIActionDescriptor_isUnavailable(Obj*) { return 0; }
