@@ -12,6 +12,7 @@ struct TimeVal : Obj {
 struct SysTime : Obj {
     struct tm t = {};
     int ms = 0;
+    int dow = -1;   // a day of the week set (a transition rule's), else -1: the date's
     SysTime() : Obj("SCISystemTime") { t.tm_mday = 1; t.tm_year = 70; }
 };
 static TimeVal* tv(Obj* o) { return dynamic_cast<TimeVal*>(o); }
@@ -54,11 +55,11 @@ static int secs(TimeVal* t) { return t ? t->h * 3600 + t->m * 60 + t->s : 0; }
 EXPORT sbool CSharp_SCITime_equalsTo(Obj* self, Obj* o) { return secs(tv(self)) == secs(tv(o)); }
 EXPORT sbool CSharp_SCITime_isLessThan(Obj* self, Obj* o) { return secs(tv(self)) < secs(tv(o)); }
 
-EXPORT Obj* CSharp_SCISystemTime_clone(Obj* self) { SysTime* s = st(self); if (!s) return nullptr; SysTime* c = new SysTime(); c->t = s->t; c->ms = s->ms; return c; }
+EXPORT Obj* CSharp_SCISystemTime_clone(Obj* self) { SysTime* s = st(self); if (!s) return nullptr; SysTime* c = new SysTime(); c->t = s->t; c->ms = s->ms; c->dow = s->dow; return c; }
 EXPORT int CSharp_SCISystemTime_getYear(Obj* self) { return st(self) ? st(self)->t.tm_year + 1900 : 0; }
 EXPORT int CSharp_SCISystemTime_getMonth(Obj* self) { return st(self) ? st(self)->t.tm_mon + 1 : 0; }
 EXPORT int CSharp_SCISystemTime_getDay(Obj* self) { return st(self) ? st(self)->t.tm_mday : 0; }
-EXPORT int CSharp_SCISystemTime_getDayOfWeek(Obj* self) { if (!st(self)) return 0; time_t w = to_time(st(self)->t); struct tm x; SysTime* n = systime_of(w); x = n->t; release(n); return x.tm_wday; }
+EXPORT int CSharp_SCISystemTime_getDayOfWeek(Obj* self) { if (!st(self)) return 0; if (st(self)->dow >= 0) return st(self)->dow; time_t w = to_time(st(self)->t); struct tm x; SysTime* n = systime_of(w); x = n->t; release(n); return x.tm_wday; }
 EXPORT int CSharp_SCISystemTime_getHour(Obj* self) { return st(self) ? st(self)->t.tm_hour : 0; }
 EXPORT int CSharp_SCISystemTime_getMinute(Obj* self) { return st(self) ? st(self)->t.tm_min : 0; }
 EXPORT int CSharp_SCISystemTime_getSecond(Obj* self) { return st(self) ? st(self)->t.tm_sec : 0; }
@@ -66,7 +67,7 @@ EXPORT int CSharp_SCISystemTime_getMillisecond(Obj* self) { return st(self) ? st
 EXPORT void CSharp_SCISystemTime_setYear(Obj* self, int v) { if (SysTime* s = st(self)) s->t.tm_year = v - 1900; }
 EXPORT void CSharp_SCISystemTime_setMonth(Obj* self, int v) { if (SysTime* s = st(self)) s->t.tm_mon = v - 1; }
 EXPORT void CSharp_SCISystemTime_setDay(Obj* self, int v) { if (SysTime* s = st(self)) s->t.tm_mday = v; }
-EXPORT void CSharp_SCISystemTime_setDayOfWeek(Obj*, int) {}
+EXPORT void CSharp_SCISystemTime_setDayOfWeek(Obj* self, int v) { if (SysTime* s = st(self)) s->dow = v; }
 EXPORT void CSharp_SCISystemTime_setHour(Obj* self, int v) { if (SysTime* s = st(self)) s->t.tm_hour = v; }
 EXPORT void CSharp_SCISystemTime_setMinute(Obj* self, int v) { if (SysTime* s = st(self)) s->t.tm_min = v; }
 EXPORT void CSharp_SCISystemTime_setSecond(Obj* self, int v) { if (SysTime* s = st(self)) s->t.tm_sec = v; }
@@ -117,6 +118,23 @@ struct Zone : Obj {
 static Zone* tz(Obj* o) { return dynamic_cast<Zone*>(o); }
 static const ZoneDef& zdef(Obj* o) { int i = tz(o) ? tz(o)->index : 0; return kZones[i >= 0 && i < kZoneCount ? i : 0]; }
 
+// A zone's daylight saving transitions as a rule: the month, the week of the month as the day
+// (1-4, 5 the last), the day of the week and the local hour. European zones change on the last
+// Sunday of March and October at 01:00 UTC, North American ones on the second Sunday of March and
+// the first of November at 02:00 local; a zone without daylight saving has none.
+static Obj* dst_rule(Obj* zone, bool start) {
+    const ZoneDef& z = zdef(zone);
+    if (!tz(zone) || !z.dst) return nullptr;
+    SysTime* s = new SysTime();
+    bool american = z.offsetMins < 0;
+    s->t.tm_mon = (american ? (start ? 3 : 11) : (start ? 3 : 10)) - 1;
+    s->t.tm_mday = american ? (start ? 2 : 1) : 5;
+    s->dow = 0;
+    s->t.tm_hour = american ? 2 : 1 + z.offsetMins / 60 + (start ? 0 : 1);
+    return s;
+}
+EXPORT Obj* CSharp_SCITimeZone_getDSTStartTime(Obj* self) { return dst_rule(self, true); }
+EXPORT Obj* CSharp_SCITimeZone_getDSTEndTime(Obj* self) { return dst_rule(self, false); }
 EXPORT Obj* CSharp_SCITimeZone_clone(Obj* self) { return tz(self) ? new Zone(tz(self)->index, tz(self)->autoDst) : nullptr; }
 EXPORT int CSharp_SCITimeZone_getIndex(Obj* self) { return tz(self) ? tz(self)->index : 0; }
 EXPORT wch* CSharp_SCITimeZone_getShortName(Obj* self) { return ret_str(zdef(self).shortName); }

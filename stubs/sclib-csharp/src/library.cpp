@@ -7,7 +7,7 @@ struct Library : Obj {
     Obj* actionFactory = nullptr;
     Obj* appInterop = nullptr;   // the program's SCIServiceAppInterop
     std::string hostDeviceId;
-    Library() : Obj("SCILibrary") { also = {"SCISystem", "SCIDebug", "SCINetworkManagement", "SCIDealerMode"}; }
+    Library() : Obj("SCILibrary") { also = {"SCISystem", "SCIDebug", "SCINetworkManagement", "SCIDealerMode", "SCIArtworkCacheManager"}; }
 };
 
 Library* g_lib = nullptr;
@@ -206,3 +206,6 @@ EXPORT Obj* CSharp_SCLibGetSupportedLanguageIDs() {
     a->v = {"en-US"};
     return a;
 }
+
+// The debug console's "crash the library": the stand-in ends the process as a crash would.
+EXPORT void CSharp_SCIDebug_forceCrash(Obj*) { abort(); }

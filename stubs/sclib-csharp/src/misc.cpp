@@ -84,7 +84,70 @@ EXPORT void CSharp_SCIArtworkData_getData(Obj* self, uint8_t* out, uint32_t size
     if (out) memcpy(out, kBlankPng, n < size ? n : size);
 }
 EXPORT void CSharp_SCIArtworkData_clearFileData(Obj* self) { if (Artwork* a = aw(self)) a->cleared = true; }
+// Artwork caches (SCIArtworkCacheManager, answered by the library): each, by its id, hands out
+// the art of an image resource or URL and counts the bytes it holds until it is emptied.
+struct ArtCache : Obj {
+    uint32_t maxSize = 0, maxBytes = 0, total = 0;
+    ArtCache() : Obj("SCIArtworkCache") {}
+};
+static ArtCache* ac(Obj* o) { return dynamic_cast<ArtCache*>(o); }
+static std::string cache_key(uint32_t id) { return "artcache." + std::to_string(id); }
+EXPORT Obj* CSharp_SCIArtworkCacheManager_getArtworkCache(Obj* self, uint32_t id) {
+    auto it = self ? self->ptrFields.find(cache_key(id)) : std::map<std::string, Obj*>::iterator();
+    return self && it != self->ptrFields.end() ? give(it->second) : nullptr;
+}
+EXPORT Obj* CSharp_SCIArtworkCacheManager_setUpNewArtworkCache(Obj* self, uint32_t id, uint32_t maxSize, uint32_t maxBytes) {
+    if (!self) return nullptr;
+    ArtCache* c = new ArtCache();
+    c->maxSize = maxSize;
+    c->maxBytes = maxBytes;
+    release(self->ptrFields[cache_key(id)]);
+    self->ptrFields[cache_key(id)] = c;
+    return give(c);
+}
+EXPORT Obj* CSharp_SCIArtworkCacheManager_setUpNewCompressedArtworkCache(Obj* self, uint32_t id, uint32_t maxSize, uint32_t maxBytes) {
+    return CSharp_SCIArtworkCacheManager_setUpNewArtworkCache(self, id, maxSize, maxBytes);
+}
+EXPORT void CSharp_SCIArtworkCacheManager_tearDownArtworkCache(Obj* self, uint32_t id) {
+    if (!self) return;
+    auto it = self->ptrFields.find(cache_key(id));
+    if (it == self->ptrFields.end()) return;
+    release(it->second);
+    self->ptrFields.erase(it);
+}
+EXPORT void CSharp_SCIArtworkCache_emptyCache(Obj* self) { if (ArtCache* c = ac(self)) c->total = 0; }
+EXPORT void CSharp_SCIArtworkCacheManager_emptyAllCaches(Obj* self) {
+    if (self)
+        for (auto& p : self->ptrFields)
+            if (p.first.compare(0, 9, "artcache.") == 0) CSharp_SCIArtworkCache_emptyCache(p.second);
+}
+EXPORT uint32_t CSharp_SCIArtworkCache_getTotalSizeInBytes(Obj* self) { return ac(self) ? ac(self)->total : 0; }
+static Obj* cached_art(Obj* self, const std::string& url) {
+    ArtCache* c = ac(self);
+    if (!c) return nullptr;
+    Artwork* a = new Artwork();
+    a->url = url;
+    if (!url.empty() && (!c->maxBytes || c->total + sizeof kBlankPng <= c->maxBytes)) c->total += sizeof kBlankPng;
+    return a;
+}
+EXPORT Obj* CSharp_SCIArtworkCache_requestArtwork__SWIG_0(Obj* self, Obj* image) { return cached_art(self, aw(image) ? aw(image)->url : ""); }
+EXPORT Obj* CSharp_SCIArtworkCache_requestArtwork__SWIG_1(Obj* self, const wch* uri, int) { return cached_art(self, u8(uri)); }
+
+// A browse item's art (its URL whatever the size asked for).
+EXPORT Obj* CSharp_SCIBrowseItem_getAlbumArt__SWIG_0(Obj* self, uint32_t) {
+    BItem* i = dynamic_cast<BItem*>(self);
+    if (!i) return nullptr;
+    Artwork* a = new Artwork();
+    a->url = i->art;
+    return a;
+}
+EXPORT Obj* CSharp_SCIBrowseItem_getAlbumArt__SWIG_1(Obj* self, uint32_t w, uint32_t) { return CSharp_SCIBrowseItem_getAlbumArt__SWIG_0(self, w); }
+EXPORT wch* CSharp_SCIBrowseItem_getAlbumArtURL__SWIG_2(Obj* self, uint32_t, uint32_t) {
+    BItem* i = dynamic_cast<BItem*>(self);
+    return ret_str(i ? i->art : "");
+}
 // The same art as an image resource (SCImageResource): its URI; empty when there is none.
+Obj* new_image_resource(const std::string& url) { Artwork* a = new Artwork(); a->url = url; return a; }
 static Artwork* g_noImage = nullptr;
 static int g_noImageMade = 0;
 EXPORT Obj* CSharp_SCImageResourceNone_get() { return per_library(g_noImage, g_noImageMade); }
@@ -164,6 +227,10 @@ EXPORT int CSharp_SCIStringInput_getValidationStatus(Obj* self) {
     return CSharp_SCIStringInput_isValid__SWIG_0(self) ? VALIDATION_VALID : VALIDATION_INVALID;
 }
 EXPORT wch* CSharp_SCIStringInput_getValidationMessage(Obj* self) { return ret_str(ti(self) ? problem(ti(self), ti(self)->value) : ""); }
+// The program shows a library input as typed text (INPUTMETHOD_TYPE_TEXT) and lets it be edited.
+EXPORT int CSharp_SCIStringInputBase_getRecommendedInputMethodType(Obj*) { return 0; }
+EXPORT sbool CSharp_SCIStringInputBase_isLocked(Obj*) { return 0; }
+std::string text_input_value(Obj* o) { return ti(o) ? ti(o)->value : ""; }
 
 // ---- wizard page components (SCIWizardComponentBuilder) ----
 

@@ -295,6 +295,11 @@ EXPORT int CSharp_SCINowPlayingRatings_numberOfRatings(Obj*) { return 0; }
 EXPORT wch* CSharp_SCINowPlayingRatings_getRatingDisplayString(Obj*, int) { return ret_str(""); }
 EXPORT sbool CSharp_SCINowPlayingRatings_isRatingVisible(Obj*, int) { return 0; }
 EXPORT Obj* CSharp_SCINowPlayingRatings_getActionForRating(Obj*, int) { return nullptr; }
+// With no ratings there is no rating image: an empty image resource and URL.
+Obj* new_image_resource(const std::string& url);
+EXPORT Obj* CSharp_SCINowPlayingRatings_getRatingImage(Obj*, int) { return new_image_resource(""); }
+EXPORT int CSharp_SCINowPlayingRatings_getRatingImageType(Obj*, int) { return 0; }   // ART_URL
+EXPORT wch* CSharp_SCINowPlayingRatings_getRatingImageURL(Obj*, int) { return ret_str(""); }
 
 // ---- SCINowPlayingSleepTimer ----
 

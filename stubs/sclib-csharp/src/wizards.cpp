@@ -4,6 +4,7 @@
 // sub-wizard the program makes through its SCLibCustomSubWizardCallback; completing a wizard
 // does its work on the household.
 #include "model.h"
+#include <cctype>
 
 StrArray* new_strarray();
 PropBag* new_propbag();
@@ -35,6 +36,25 @@ struct Wizard : Obj {
 };
 
 static Wizard* wz(Obj* o) { return dynamic_cast<Wizard*>(o); }
+
+// The wizard's text inputs (an email address, a postal code, a nickname, a page's input): one
+// object a name, kept by the wizard, whose value the wizard reads when it completes.
+Obj* new_text_input(int maxChars, std::function<std::string(const std::string&)> check);
+std::string text_input_value(Obj* o);
+static Obj* wizard_input(Obj* self, const std::string& name, int maxChars,
+                         std::function<std::string(const std::string&)> check = nullptr) {
+    Wizard* w = wz(self);
+    if (!w) return nullptr;
+    Obj*& in = w->ptrFields["input." + name];
+    if (!in) in = new_text_input(maxChars, check);
+    return give(in);
+}
+// A value the program set: through its input when it has one, else through the wizard's setter.
+static std::string wizard_value(Wizard* w, const std::string& name) {
+    auto it = w->ptrFields.find("input." + name);
+    std::string v = it != w->ptrFields.end() && it->second ? text_input_value(it->second) : "";
+    return v.empty() ? w->props[name] : v;
+}
 
 // Custom sub-wizard director slots (SCICustomSubWizardSwigBase) and callback slots.
 typedef int (*SubEnter)(void* parent);
@@ -294,7 +314,7 @@ static Wizard* setup_wizard() {
                  {"registration", "Registration", "Register your system to receive updates."},
                  {"library", "Music Library", "Add the music on this computer.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
                  {"done", "Setup Complete", "Your system is ready."}},
-                [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = w->props["email"].empty() ? "1" : w->props["email"]; });
+                [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = wizard_value(w, "email").empty() ? "1" : wizard_value(w, "email"); });
 }
 
 static Wizard* online_update_wizard() {
@@ -316,7 +336,7 @@ static Wizard* music_service_wizard(const std::string& account) {
                  {"done", "Music Service", "The account is ready."}},
                 [account](Wizard* w) {
                     if (!g_hh) return;
-                    std::string nick = w->props["nickname"].empty() ? (account.empty() ? "Account" : account) : w->props["nickname"];
+                    std::string nick = wizard_value(w, "nickname").empty() ? (account.empty() ? "Account" : account) : wizard_value(w, "nickname");
                     g_hh->settings["service." + (account.empty() ? nick : account)] = nick;
                 });
 }
@@ -417,6 +437,7 @@ EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
                          first->fields["pair"] = d->id;
                          topology_changed();
                      });
+    if (first) w->props["firstdevice"] = first->id;
     return w;
 }
 EXPORT void CSharp_SCIStereoPairWizard_setSecondDeviceID(Obj* self, const wch* id) { if (Wizard* w = wz(self)) w->props["seconddevice"] = u8(id); }
@@ -464,3 +485,72 @@ EXPORT int CSharp_SCIOnlineUpdateWizard_getUpdateCompletedPercentage(Obj* self) 
     Wizard* w = wz(self);
     return !w || w->pages.empty() ? 0 : w->completed ? 100 : 100 * (w->cur < 0 ? 0 : w->cur) / (int)w->pages.size();
 }
+
+// ---- inputs, devices and choices the wizards' pages read and set ----
+
+EXPORT Obj* CSharp_SCIWizard_getStringInput(Obj* self, int input) { return wizard_input(self, std::to_string(input), 64); }
+EXPORT Obj* CSharp_SCISetupWizard_getUserEmailAddressInput(Obj* self) {
+    return wizard_input(self, "email", 254, [](const std::string& v) -> std::string {
+        size_t at = v.find('@');
+        return at == std::string::npos || at == 0 || v.find('.', at) == std::string::npos ? "Enter a valid email address." : "";
+    });
+}
+// A postal code: letters, digits, spaces and hyphens (the country's form is not checked).
+static std::string postal_problem(const std::string& v) {
+    if (v.empty()) return "";
+    for (char c : v)
+        if (!isalnum((unsigned char)c) && c != ' ' && c != '-') return "Enter a valid postal code.";
+    return "";
+}
+EXPORT Obj* CSharp_SCISetupWizard_getUserPostalCodeInput(Obj* self, const wch* country) {
+    if (Wizard* w = wz(self)) w->props["country"] = u8(country);
+    return wizard_input(self, "postalcode", 10, postal_problem);
+}
+EXPORT Obj* CSharp_SCIOnlineUpdateWizard_getUserPostalCodeInput(Obj* self, const wch* country) {
+    return CSharp_SCISetupWizard_getUserPostalCodeInput(self, country);
+}
+EXPORT Obj* CSharp_SCIMusicServiceWizard_getNicknameInput(Obj* self) {
+    return wizard_input(self, "nickname", 32, [](const std::string& v) -> std::string {
+        return v.find_first_not_of(' ') == std::string::npos ? "Enter a nickname." : "";
+    });
+}
+EXPORT int CSharp_SCIMusicServiceWizard_getSelection(Obj* self) { return wz(self) ? wz(self)->selection : -1; }
+EXPORT void CSharp_SCIMusicServiceWizard_setSelection(Obj* self, int v) { if (Wizard* w = wz(self)) w->selection = v; }
+// A next-state option (SCWizNextStateOption) is kept for the page and the transition made as usual.
+EXPORT sbool CSharp_SCIWizard_isNextStateEnabled__SWIG_1(Obj* self, int) { return CSharp_SCIWizard_isNextStateEnabled(self); }
+EXPORT sbool CSharp_SCIWizard_transitionToNextState__SWIG_1(Obj* self, int option) {
+    if (Wizard* w = wz(self)) w->props["nextoption"] = std::to_string(option);
+    return CSharp_SCIWizard_transitionToNextState(self);
+}
+
+// Setup: the rooms not yet configured, the one chosen to configure, and for a stereo pair the
+// visible rooms of the first one's model.
+static Enumer* devices_where(std::function<bool(Device*)> keep) {
+    Enumer* e = new Enumer();
+    if (g_hh)
+        for (Device* d : g_hh->devices)
+            if (keep(d)) e->add(d);
+    return e;
+}
+EXPORT Obj* CSharp_SCISetupWizard_getUnconfiguredDevices(Obj*) { return devices_where([](Device* d) { return !d->configured; }); }
+EXPORT Obj* CSharp_SCISetupWizard_getCandidateDevices(Obj* self) {
+    Wizard* w = wz(self);
+    Device* first = w && g_hh ? g_hh->device(w->props["firstdevice"]) : nullptr;
+    return devices_where([first](Device* d) { return d->visible && d != first && (!first || d->model == first->model); });
+}
+EXPORT void CSharp_SCISetupWizard_setDeviceToConfigure(Obj* self, const wch* id) { if (Wizard* w = wz(self)) w->props["devicetoconfigure"] = u8(id); }
+// SetupDeviceType: a room's player (SETUP_DEVICE_ZONEPLAYER), else unknown.
+EXPORT int CSharp_SCISetupWizard_getDeviceType(Obj* self) {
+    Wizard* w = wz(self);
+    std::string id = w ? (w->props["devicetoconfigure"].empty() ? w->props["firstdevice"] : w->props["devicetoconfigure"]) : "";
+    return g_hh && g_hh->device(id) ? 0 : 4;
+}
+EXPORT Obj* CSharp_SCISetupWizard_getSubCalibrator(Obj* self) {
+    Wizard* w = wz(self);
+    Device* d = w && g_hh ? g_hh->device(w->props["devicetoconfigure"]) : nullptr;
+    if (!w || !d) return nullptr;
+    Obj*& cal = w->ptrFields["calibrator"];
+    if (!cal) cal = new_sub_calibrator(d);
+    return give(cal);
+}
+EXPORT void CSharp_SCISetupWizard_setSubPhaseBIsLouder(Obj* self, sbool v) { if (Wizard* w = wz(self)) w->props["phaseb"] = B(v) ? "1" : "0"; }
