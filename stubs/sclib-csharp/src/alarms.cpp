@@ -1,5 +1,5 @@
 // Stand-in for the native controller library sclib-csharp: alarms (SCIAlarmManager, SCIAlarm,
-// SCIRecurrence), times and the household clock (SCITime, SCISystemTime, SCITimeZone,
+// SCIRecurrence, SCIAlarmMusic), times and the household clock (SCITime, SCISystemTime, SCITimeZone,
 // SCIDateTimeManager), music shares (SCIShareManager, SCIShare) and the usage-data option.
 #include "model.h"
 

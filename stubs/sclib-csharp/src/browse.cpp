@@ -1,8 +1,9 @@
 // Stand-in for the native controller library sclib-csharp: browsing (SCIBrowseStackManager,
 // SCIBrowseDataSource, SCIBrowseItem) over a tree made from the household: music (shares,
 // playlists, radio stations, each group's queue), settings (rooms and their pages, shares, alarms,
-// date and time; the rows are in settingsrows.cpp) and the alarm music choices. A fixed SC URI is
-// "sc:fixed:" and the SCFixedSCUriID member's name.
+// date and time; the rows are in settingsrows.cpp) and the alarm music choices
+// (SCIAlarmMusicBrowseItem), with the actions a level offers. A fixed SC URI is "sc:fixed:" and
+// the SCFixedSCUriID member's name.
 #include "model.h"
 #include <cctype>
 

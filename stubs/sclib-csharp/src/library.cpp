@@ -1,5 +1,6 @@
 // Stand-in for the native controller library sclib-csharp: SCLibParameters, SCLibInit/SCLibTerm,
-// the library object (SCILibrary) and the sclib statics.
+// the library object (SCILibrary) and the sclib statics, the program's service app interop and
+// the About text (SCIOpGetAboutWelratraString).
 #include "model.h"
 
 struct Library : Obj {

@@ -1,7 +1,7 @@
 // Stand-in for the native controller library sclib-csharp: album art and image resources (a blank
-// placeholder: the stand-in fetches nothing), text inputs and their validation, wizard page
-// components, the defaults of a custom sub-wizard, the soundbar wizard's sub calibrator and the
-// app-reporting counters.
+// placeholder: the stand-in fetches nothing) and the artwork caches, text inputs and their
+// validation, wizard page components, the defaults of a custom sub-wizard, the soundbar wizard's
+// sub calibrator, the app-reporting counters and constants read through properties.
 #include "model.h"
 
 PropBag* new_propbag();

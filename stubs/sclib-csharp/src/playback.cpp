@@ -1,6 +1,6 @@
 // Stand-in for the native controller library sclib-csharp: what each group plays, its transport,
 // ratings and sleep timer (SCINowPlaying*), group and room volume and mute (SCIGroupVolume,
-// SCIDeviceVolume), and the queue (SCIPlayQueueMgr).
+// SCIDeviceVolume), and the queue (SCIPlayQueueMgr) with the saved playlists (SCIWelratraPlaylist).
 #include "model.h"
 #include <algorithm>
 
