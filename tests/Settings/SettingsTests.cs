@@ -19,8 +19,8 @@ namespace Welratra.Tests.Settings
     [Collection("sclib-csharp")]
     public class SettingsTests
     {
-        private const string Kitchen = "RINCON_000E58000001";
-        private const string LivingRoom = "RINCON_000E58000002";
+        private const string Kitchen = "WR_000E58000001";
+        private const string LivingRoom = "WR_000E58000002";
 
         /// <summary>
         /// The library's calls back on the UI thread, made when the test runs them: operations
