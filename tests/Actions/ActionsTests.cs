@@ -2,9 +2,11 @@ namespace Welratra.Tests.Actions
 {
     using System;
     using System.Collections.Generic;
+    using System.Reflection;
 
     using Welratra.Controller.Desktop.Actions;
     using Welratra.Controller.Desktop.SCLib;
+    using Welratra.Controller.Desktop.SCLib.ViewModel;
     using Welratra.SCLib.Interop;
 
     using Xunit;
@@ -34,6 +36,10 @@ namespace Welratra.Tests.Actions
 
         private static readonly QueuedUIThread uiThread = new QueuedUIThread();
 
+        // CreateViewModels binds the household view model, which holds WPF types and does not load
+        // under Mono: the root of the view models is set here, with the program's ActionFactory alone.
+        private static readonly PropertyInfo root = typeof(Listener).GetProperty("Root");
+
         public ActionsTests()
         {
             // Another test may have left the library running with other parameters.
@@ -42,12 +48,14 @@ namespace Welratra.Tests.Actions
             parameters.m_pCallUIThreadCB = uiThread;
             this.library = sclib.SCLibInit(parameters);
             Listener.Singleton.Start(this.library);
-            Listener.Singleton.CreateViewModels();
+            root.SetValue(Listener.Singleton, new RootViewModel { ActionFactory = Listener.Singleton.Library.ActionFactory });
             Listener.Singleton.Root.Action.ShowMessage += (sender, e) => this.messages.Add(e.Action);
         }
 
         public void Dispose()
         {
+            Listener.Singleton.UnregisterUser(Listener.Singleton.Root.HouseholdState);
+            root.SetValue(Listener.Singleton, null);
             Listener.Singleton.Stop();
             sclib.SCLibTerm(this.library);
         }
