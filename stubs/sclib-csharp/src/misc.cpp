@@ -1,7 +1,7 @@
 // Stand-in for the native controller library sclib-csharp: album art and image resources (a blank
-// placeholder: the stand-in fetches nothing), text inputs and their validation, wizard page
-// components, the defaults of a custom sub-wizard, the soundbar wizard's sub calibrator and the
-// app-reporting counters.
+// placeholder: the stand-in fetches nothing) and the artwork caches, text inputs and their
+// validation, wizard page components, the defaults of a custom sub-wizard, the soundbar wizard's
+// sub calibrator, the app-reporting counters and constants read through properties.
 #include "model.h"
 
 PropBag* new_propbag();
@@ -84,6 +84,104 @@ EXPORT void CSharp_SCIArtworkData_getData(Obj* self, uint8_t* out, uint32_t size
     if (out) memcpy(out, kBlankPng, n < size ? n : size);
 }
 EXPORT void CSharp_SCIArtworkData_clearFileData(Obj* self) { if (Artwork* a = aw(self)) a->cleared = true; }
+// Artwork caches (SCIArtworkCacheManager, answered by the library): each, by its id, hands out
+// the art of an image resource or URL and counts the bytes it holds until it is emptied.
+struct ArtCache : Obj {
+    uint32_t maxSize = 0, maxBytes = 0, total = 0;
+    ArtCache() : Obj("SCIArtworkCache") {}
+};
+static ArtCache* ac(Obj* o) { return dynamic_cast<ArtCache*>(o); }
+static std::string cache_key(uint32_t id) { return "artcache." + std::to_string(id); }
+EXPORT Obj* CSharp_SCIArtworkCacheManager_getArtworkCache(Obj* self, uint32_t id) {
+    auto it = self ? self->ptrFields.find(cache_key(id)) : std::map<std::string, Obj*>::iterator();
+    return self && it != self->ptrFields.end() ? give(it->second) : nullptr;
+}
+EXPORT Obj* CSharp_SCIArtworkCacheManager_setUpNewArtworkCache(Obj* self, uint32_t id, uint32_t maxSize, uint32_t maxBytes) {
+    if (!self) return nullptr;
+    ArtCache* c = new ArtCache();
+    c->maxSize = maxSize;
+    c->maxBytes = maxBytes;
+    release(self->ptrFields[cache_key(id)]);
+    self->ptrFields[cache_key(id)] = c;
+    return give(c);
+}
+EXPORT Obj* CSharp_SCIArtworkCacheManager_setUpNewCompressedArtworkCache(Obj* self, uint32_t id, uint32_t maxSize, uint32_t maxBytes) {
+    return CSharp_SCIArtworkCacheManager_setUpNewArtworkCache(self, id, maxSize, maxBytes);
+}
+EXPORT void CSharp_SCIArtworkCacheManager_tearDownArtworkCache(Obj* self, uint32_t id) {
+    if (!self) return;
+    auto it = self->ptrFields.find(cache_key(id));
+    if (it == self->ptrFields.end()) return;
+    release(it->second);
+    self->ptrFields.erase(it);
+}
+EXPORT void CSharp_SCIArtworkCache_emptyCache(Obj* self) { if (ArtCache* c = ac(self)) c->total = 0; }
+EXPORT void CSharp_SCIArtworkCacheManager_emptyAllCaches(Obj* self) {
+    if (self)
+        for (auto& p : self->ptrFields)
+            if (p.first.compare(0, 9, "artcache.") == 0) CSharp_SCIArtworkCache_emptyCache(p.second);
+}
+EXPORT uint32_t CSharp_SCIArtworkCache_getTotalSizeInBytes(Obj* self) { return ac(self) ? ac(self)->total : 0; }
+static Obj* cached_art(Obj* self, const std::string& url) {
+    ArtCache* c = ac(self);
+    if (!c) return nullptr;
+    Artwork* a = new Artwork();
+    a->url = url;
+    if (!url.empty() && (!c->maxBytes || c->total + sizeof kBlankPng <= c->maxBytes)) c->total += sizeof kBlankPng;
+    return a;
+}
+EXPORT Obj* CSharp_SCIArtworkCache_requestArtwork__SWIG_0(Obj* self, Obj* image) { return cached_art(self, aw(image) ? aw(image)->url : ""); }
+EXPORT Obj* CSharp_SCIArtworkCache_requestArtwork__SWIG_1(Obj* self, const wch* uri, int) { return cached_art(self, u8(uri)); }
+
+// A browse item's art (its URL whatever the size asked for).
+EXPORT Obj* CSharp_SCIBrowseItem_getAlbumArt__SWIG_0(Obj* self, uint32_t) {
+    BItem* i = dynamic_cast<BItem*>(self);
+    if (!i) return nullptr;
+    Artwork* a = new Artwork();
+    a->url = i->art;
+    return a;
+}
+EXPORT Obj* CSharp_SCIBrowseItem_getAlbumArt__SWIG_1(Obj* self, uint32_t w, uint32_t) { return CSharp_SCIBrowseItem_getAlbumArt__SWIG_0(self, w); }
+EXPORT wch* CSharp_SCIBrowseItem_getAlbumArtURL__SWIG_2(Obj* self, uint32_t, uint32_t) {
+    BItem* i = dynamic_cast<BItem*>(self);
+    return ret_str(i ? i->art : "");
+}
+// The same art as an image resource (SCImageResource): its URI; empty when there is none.
+Obj* new_image_resource(const std::string& url) { Artwork* a = new Artwork(); a->url = url; return a; }
+static Artwork* g_noImage = nullptr;
+static int g_noImageMade = 0;
+EXPORT Obj* CSharp_SCImageResourceNone_get() { return per_library(g_noImage, g_noImageMade); }
+EXPORT sbool CSharp_SCImageResource_isEmpty(Obj* self) { return !aw(self) || aw(self)->url.empty(); }
+EXPORT sbool CSharp_SCImageResource_isImageProvided(Obj* self) { return !CSharp_SCImageResource_isEmpty(self); }
+EXPORT wch* CSharp_SCImageResource_uri(Obj* self) { return ret_str(aw(self) ? aw(self)->url : ""); }
+EXPORT int CSharp_SCImageResource_uriType(Obj*) { return 0; }   // a URL
+EXPORT void CSharp_SCImageResource_empty(Obj* self) { if (Artwork* a = aw(self)) a->url.clear(); }
+EXPORT sbool CSharp_SCImageResource_isEqual(Obj* self, Obj* o) { return aw(self) && aw(o) && aw(self)->url == aw(o)->url; }
+EXPORT uint32_t CSharp_SCImageResource_hash(Obj* self) { return aw(self) ? (uint32_t)std::hash<std::string>()(aw(self)->url) : 0; }
+// The art of the queue's next track.
+EXPORT Obj* CSharp_SCINowPlayingSource_getNextAlbumArt(Obj* self, uint32_t) {
+    NowPlaying* n = dynamic_cast<NowPlaying*>(self);
+    if (!n) return nullptr;
+    Artwork* a = new Artwork();
+    Group* g = n->group;
+    if (g && g->source == "queue" && g->current + 1 < (int)g->queue.size()) a->url = g->queue[g->current + 1].art;
+    return a;
+}
+
+// ---- the names of constants read through properties of sclib and of interfaces ----
+
+EXPORT wch* CSharp_CACHED_DEVICE_HWVER_get() { return ret_str(const_str("CACHED_DEVICE_HWVER")); }
+EXPORT wch* CSharp_CACHED_DEVICE_ID_get() { return ret_str(const_str("CACHED_DEVICE_ID")); }
+EXPORT wch* CSharp_CACHED_DEVICE_IP_get() { return ret_str(const_str("CACHED_DEVICE_IP")); }
+EXPORT wch* CSharp_CACHED_DEVICE_MAC_get() { return ret_str(const_str("CACHED_DEVICE_MAC")); }
+EXPORT wch* CSharp_CACHED_DEVICE_MODEL_get() { return ret_str(const_str("CACHED_DEVICE_MODEL")); }
+EXPORT wch* CSharp_CACHED_DEVICE_NAME_get() { return ret_str(const_str("CACHED_DEVICE_NAME")); }
+EXPORT wch* CSharp_CACHED_DEVICE_PORTABLE_get() { return ret_str(const_str("CACHED_DEVICE_PORTABLE")); }
+EXPORT wch* CSharp_CACHED_DEVICE_SYSTEM_INFO_get() { return ret_str(const_str("CACHED_DEVICE_SYSTEM_INFO")); }
+EXPORT wch* CSharp_CACHED_DEVICE_USER_HIDDEN_get() { return ret_str(const_str("CACHED_DEVICE_USER_HIDDEN")); }
+EXPORT wch* CSharp_CACHED_DEVICE_WAKEABLE_get() { return ret_str(const_str("CACHED_DEVICE_WAKEABLE")); }
+EXPORT wch* CSharp_SCISystemStatus_TAG_SYSTEM_get() { return ret_str(const_str("SCISystemStatus_TAG_SYSTEM")); }
+EXPORT uint32_t CSharp_SCIMusicServiceMenu_INDEX_NOT_FOUND_get() { return 0xffffffffu; }
 
 // ---- text inputs (SCIStringInput): the value set, checked against the input's rule ----
 
@@ -129,6 +227,10 @@ EXPORT int CSharp_SCIStringInput_getValidationStatus(Obj* self) {
     return CSharp_SCIStringInput_isValid__SWIG_0(self) ? VALIDATION_VALID : VALIDATION_INVALID;
 }
 EXPORT wch* CSharp_SCIStringInput_getValidationMessage(Obj* self) { return ret_str(ti(self) ? problem(ti(self), ti(self)->value) : ""); }
+// The program shows a library input as typed text (INPUTMETHOD_TYPE_TEXT) and lets it be edited.
+EXPORT int CSharp_SCIStringInputBase_getRecommendedInputMethodType(Obj*) { return 0; }
+EXPORT sbool CSharp_SCIStringInputBase_isLocked(Obj*) { return 0; }
+std::string text_input_value(Obj* o) { return ti(o) ? ti(o)->value : ""; }
 
 // ---- wizard page components (SCIWizardComponentBuilder) ----
 

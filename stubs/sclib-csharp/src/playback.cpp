@@ -1,6 +1,6 @@
 // Stand-in for the native controller library sclib-csharp: what each group plays, its transport,
 // ratings and sleep timer (SCINowPlaying*), group and room volume and mute (SCIGroupVolume,
-// SCIDeviceVolume), and the queue (SCIPlayQueueMgr).
+// SCIDeviceVolume), and the queue (SCIPlayQueueMgr) with the saved playlists (SCIWelratraPlaylist).
 #include "model.h"
 #include <algorithm>
 
@@ -295,6 +295,11 @@ EXPORT int CSharp_SCINowPlayingRatings_numberOfRatings(Obj*) { return 0; }
 EXPORT wch* CSharp_SCINowPlayingRatings_getRatingDisplayString(Obj*, int) { return ret_str(""); }
 EXPORT sbool CSharp_SCINowPlayingRatings_isRatingVisible(Obj*, int) { return 0; }
 EXPORT Obj* CSharp_SCINowPlayingRatings_getActionForRating(Obj*, int) { return nullptr; }
+// With no ratings there is no rating image: an empty image resource and URL.
+Obj* new_image_resource(const std::string& url);
+EXPORT Obj* CSharp_SCINowPlayingRatings_getRatingImage(Obj*, int) { return new_image_resource(""); }
+EXPORT int CSharp_SCINowPlayingRatings_getRatingImageType(Obj*, int) { return 0; }   // ART_URL
+EXPORT wch* CSharp_SCINowPlayingRatings_getRatingImageURL(Obj*, int) { return ret_str(""); }
 
 // ---- SCINowPlayingSleepTimer ----
 
@@ -523,6 +528,25 @@ EXPORT Obj* CSharp_SCIPlayQueueMgr_getWelratraPlaylistValidator(Obj*) {
         return "";
     });
 }
+// The saved playlists (those of the data file and the queues saved as playlists); a playlist's
+// ID is its name, as the save operation takes it.
+struct SavedPlaylist : Obj {
+    std::string name;
+    explicit SavedPlaylist(const std::string& n) : Obj("SCIWelratraPlaylist"), name(n) {}
+};
+static SavedPlaylist* spl(Obj* o) { return dynamic_cast<SavedPlaylist*>(o); }
+EXPORT Obj* CSharp_SCIPlayQueueMgr_getWelratraPlaylistsEnum(Obj*) {
+    Enumer* e = new Enumer();
+    if (g_hh)
+        for (auto& p : g_hh->playlists) {
+            SavedPlaylist* s = new SavedPlaylist(p.first);
+            e->add(s);
+            release(s);
+        }
+    return e;
+}
+EXPORT wch* CSharp_SCIWelratraPlaylist_getTitle(Obj* self) { return ret_str(spl(self) ? spl(self)->name : ""); }
+EXPORT wch* CSharp_SCIWelratraPlaylist_getID(Obj* self) { return ret_str(spl(self) ? spl(self)->name : ""); }
 EXPORT Obj* CSharp_SCIPlayQueueMgr_createSaveToWelratraPlaylistOp(Obj* self, const wch* title, const wch* id) {
     Group* g = qg(self);
     std::string name = u8(title), existing = u8(id);
