@@ -113,23 +113,30 @@ namespace Welratra.Tests.Settings
             WithHousehold((library, household) =>
             {
                 Listener.Singleton.Start(library);
-                SCIBrowseDataSource settings = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings)).getTopDataSource();
-                SCIBrowseItem usageData = Enumerable.Range(0, (int)settings.getNumItems()).Select(i => settings.getItemAtIndex((uint)i))
-                    .First(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_Settings_UsageData, false));
-                UsageDataItem item = new UsageDataItem();
-                item.Update(usageData);
-                library.SCLibUIThreadCallback();
-                Assert.True(item.Value);
+                try
+                {
+                    SCIBrowseDataSource settings = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings)).getTopDataSource();
+                    SCIBrowseItem usageData = Enumerable.Range(0, (int)settings.getNumItems()).Select(i => settings.getItemAtIndex((uint)i))
+                        .First(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_Settings_UsageData, false));
+                    UsageDataItem item = new UsageDataItem();
+                    item.Update(usageData);
+                    library.SCLibUIThreadCallback();
+                    Assert.True(item.Value);
 
-                item.Value = false;
-                library.SCLibUIThreadCallback();
+                    item.Value = false;
+                    library.SCLibUIThreadCallback();
 
-                var read = new OperationWrapper<SCIOpGetUsageDataShareOption>();
-                bool? enabled = null;
-                read.Start(() => household.createGetUsageDataShareOptionOp(),
-                    (endState, serialNumber, result) => enabled = read.Operation.isUsageDataShareEnabled());
-                library.SCLibUIThreadCallback();
-                Assert.False(enabled);
+                    var read = new OperationWrapper<SCIOpGetUsageDataShareOption>();
+                    bool? enabled = null;
+                    read.Start(() => household.createGetUsageDataShareOptionOp(),
+                        (endState, serialNumber, result) => enabled = read.Operation.isUsageDataShareEnabled());
+                    library.SCLibUIThreadCallback();
+                    Assert.False(enabled);
+                }
+                finally
+                {
+                    Listener.Singleton.Stop();
+                }
             });
         }
 
