@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using Welratra.Controller.Desktop.Actions;
 
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
@@ -91,12 +92,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             PopBrowseStackAction popAction = action as PopBrowseStackAction;
             if (popAction != null)
             {
-                // The levels are popped off the browse the main window shows.
-                HouseholdViewModel household = Listener.Singleton.Root != null ? Listener.Singleton.Root.Household : null;
-                for (int i = 0; household != null && household.BrowseViewModel != null && i < popAction.NumberOfPagesToPop; i++)
-                {
-                    household.BrowseViewModel.BrowseBack();
-                }
+                PopBrowse(popAction.NumberOfPagesToPop);
                 popAction.PopBrowseStack();
                 return true;
             }
@@ -113,6 +109,20 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// Pops the levels off the browse the main window shows. A method of its own, so that
+        /// Perform does not need HouseholdViewModel (which holds WPF types) to run.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void PopBrowse(int levels)
+        {
+            HouseholdViewModel household = Listener.Singleton.Root != null ? Listener.Singleton.Root.Household : null;
+            for (int i = 0; household != null && i < levels; i++)
+            {
+                household.BrowseViewModel.BrowseBack();
+            }
         }
     }
 }
