@@ -121,7 +121,7 @@ namespace Welratra.Tests.Wizards
         [Fact]
         public void TheGenericComponentWizardStepsFromItsFirstPageToCompletion()
         {
-            SCIWizard wizard = this.household.createConfigureWelratraComponentWizard("RINCON_000E58000004");
+            SCIWizard wizard = this.household.createConfigureWelratraComponentWizard("WR_000E58000004");
             var sink = new AnonymousWizardEventSink(wizard);
             var pages = new List<List<WizardComponentType>>();
 
@@ -151,7 +151,7 @@ namespace Welratra.Tests.Wizards
         [Fact]
         public void TheSoundbarWizardSetsUpTheSubWithThePhaseChosen()
         {
-            SCISoundbarWizard wizard = this.household.createConfigureSubWizard("RINCON_000E58000002").QueryInterface<SCISoundbarWizard>();
+            SCISoundbarWizard wizard = this.household.createConfigureSubWizard("WR_000E58000002").QueryInterface<SCISoundbarWizard>();
             var sink = new SoundbarWizardEventSink(wizard);
 
             this.Step(sink, w =>
