@@ -20,6 +20,7 @@ struct Page {
 struct Wizard : Obj {
     std::string evPrefix;               // e.g. SCISETUPWIZARD: its events are <prefix>_ONSTATECHANGED_EVENT
     std::vector<Page> pages;
+    std::vector<int> states;            // the interop's state of each page; without, pages count on from 2
     int cur = -1;                       // -1: not run yet
     std::vector<int> history;
     bool running = false, completed = false, canceled = false, forward = true;
@@ -51,7 +52,7 @@ static int state_id(Wizard* w) {
     if (w->completed || w->canceled) return const_int("SC_WIZSTATE_COMPLETE");
     if (w->cur < 0) return const_int("SC_WIZSTATE_INIT");
     if (w->sub) return w->subState;
-    return 1 + w->cur;
+    return w->cur < (int)w->states.size() ? w->states[w->cur] : 2 + w->cur;   // 0 is the start, 1 the end
 }
 
 static void changed(Wizard* w) {
@@ -244,13 +245,14 @@ EXPORT void CSharp_SCIWizard_setIntProp(Obj* self, const wch* id, int v) { if (W
 EXPORT wch* CSharp_SCIWizard_getStrProp(Obj* self, const wch* id) { Wizard* w = wz(self); return ret_str(w ? w->props[u8(id)] : ""); }
 EXPORT void CSharp_SCIWizard_setStrProp(Obj* self, const wch* id, const wch* v) { if (Wizard* w = wz(self)) w->props[u8(id)] = u8(v); }
 EXPORT void CSharp_SCIWizard_setCustomSubwizardReturnValue(Obj* self, int code) { if (Wizard* w = wz(self)) w->props["subwizardreturn"] = std::to_string(code); }
-// The components of the page: a sub-wizard's own, else a title, the body and the choices.
+// The components of the page: a sub-wizard's own, else a title, the body and the choices; none
+// (null) without a page.
 EXPORT Obj* CSharp_SCIWizard_getWizardComponentsForCurrentState(Obj* self) {
     Wizard* w = wz(self);
     if (w && w->sub && w->sub->fn(10)) return give((Obj*)((SubPtr)w->sub->fn(10))());
-    Enumer* e = new Enumer();
     const Page* p = page(w);
-    if (!p) return e;
+    if (!p) return nullptr;
+    Enumer* e = new Enumer();
     add_component(e, 0, p->title, -1);       // WIZARD_COMPONENT_TYPE_TITLE
     add_component(e, 1, p->body, -1);        // WIZARD_COMPONENT_TYPE_TEXT
     for (size_t n = 0; n < p->choices.size(); n++) add_component(e, 4, p->choices[n], 0);   // a BUTTON for WIZ_INPUT_1
