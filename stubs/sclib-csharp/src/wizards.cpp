@@ -137,12 +137,18 @@ EXPORT int CSharp_SCIWizard_getStateTransitionDirection(Obj* self) { return wz(s
 EXPORT int CSharp_SCIWizard_getExitCode(Obj* self) { return wz(self) ? wz(self)->exitCode : 0; }
 
 static const Page* page(Wizard* w) { return w && w->cur >= 0 && w->cur < (int)w->pages.size() ? &w->pages[w->cur] : nullptr; }
+// The choice made on the page: through WIZ_INPUT_1's index, or the button (WIZ_INPUT_n+1) set as the selection.
+static int chosen(Wizard* w) {
+    const Page* p = page(w);
+    int n = p && w->sel[0] >= 0 && w->sel[0] < (int)p->choices.size() ? w->sel[0] : w ? w->selection : -1;
+    return p && n >= 0 && n < (int)p->choices.size() ? n : -1;
+}
 
 EXPORT sbool CSharp_SCIWizard_requiresInput(Obj* self) { const Page* p = page(wz(self)); return p && !p->choices.empty(); }
 EXPORT sbool CSharp_SCIWizard_areInputsValid(Obj* self) {
     Wizard* w = wz(self);
     const Page* p = page(w);
-    return !p || p->choices.empty() || (w->sel[0] >= 0 && w->sel[0] < (int)p->choices.size());
+    return !p || p->choices.empty() || chosen(w) >= 0;
 }
 EXPORT sbool CSharp_SCIWizard_isNextStateEnabled(Obj* self) {
     Wizard* w = wz(self);
@@ -230,7 +236,12 @@ EXPORT void CSharp_SCIWizard_selectInput(Obj* self, int input, int index) {
     fire(w, "SCIWIZARD_ONSTATETRANSITIONSENABLED_EVENT");
 }
 EXPORT int CSharp_SCIWizard_getInputIndex(Obj* self, int input) { Wizard* w = wz(self); return w && input >= 0 && input < 8 ? w->sel[input] : -1; }
-EXPORT void CSharp_SCIWizard_setSelection(Obj* self, int input) { if (Wizard* w = wz(self)) w->selection = input; }
+EXPORT void CSharp_SCIWizard_setSelection(Obj* self, int input) {
+    Wizard* w = wz(self);
+    if (!w) return;
+    w->selection = input;
+    fire(w, "SCIWIZARD_ONSTATETRANSITIONSENABLED_EVENT");
+}
 EXPORT int CSharp_SCIWizard_getSelection(Obj* self) { return wz(self) ? wz(self)->selection : -1; }
 EXPORT void CSharp_SCIWizard_fireStateUpdateEvent(Obj* self) { if (Wizard* w = wz(self)) fire(w, "SCIWIZARD_ONSTATEUPDATE_EVENT"); }
 EXPORT void CSharp_SCIWizard_raiseEvent(Obj* self, const wch* name) {
@@ -255,7 +266,7 @@ EXPORT Obj* CSharp_SCIWizard_getWizardComponentsForCurrentState(Obj* self) {
     Enumer* e = new Enumer();
     add_component(e, 0, p->title, -1);       // WIZARD_COMPONENT_TYPE_TITLE
     add_component(e, 1, p->body, -1);        // WIZARD_COMPONENT_TYPE_TEXT
-    for (size_t n = 0; n < p->choices.size(); n++) add_component(e, 4, p->choices[n], 0);   // a BUTTON for WIZ_INPUT_1
+    for (size_t n = 0; n < p->choices.size(); n++) add_component(e, 4, p->choices[n], (int)n);   // a BUTTON for WIZ_INPUT_n+1
     return e;
 }
 EXPORT Obj* CSharp_SCIWizard_getWizardPageProperties(Obj* self) {
@@ -281,11 +292,17 @@ static Wizard* make(const std::string& cls, const std::string& prefix, std::vect
     return w;
 }
 
-static std::vector<std::string> room_names(Device* except) {
-    std::vector<std::string> r;
+static std::vector<Device*> candidates(Device* except) {
+    std::vector<Device*> r;
     if (g_hh)
         for (Device* d : g_hh->devices)
-            if (d != except && d->visible) r.push_back(d->name);
+            if (d != except && d->visible) r.push_back(d);
+    return r;
+}
+
+static std::vector<std::string> room_names(Device* except) {
+    std::vector<std::string> r;
+    for (Device* d : candidates(except)) r.push_back(d->name);
     return r;
 }
 
@@ -397,7 +414,8 @@ EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangePasswordWizard(Obj*, con
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup_wizard(); }
 
-// Stereo pair: the second room chosen joins the first as its pair.
+// Stereo pair: the second room chosen joins the first as its pair. Its pages are the interop's
+// STATE_STEREOPAIR_EXPLANATION, _SELECT_OTHER and _CREATED.
 EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
     Device* first = dynamic_cast<Device*>(self);
     Wizard* w = make("SCIStereoPairWizard", "SCISTEREOPAIRWIZARD",
@@ -406,12 +424,9 @@ EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
                       {"done", "Create Stereo Pair", "The stereo pair is ready."}},
                      [first](Wizard* w) {
                          std::string second = w->props["seconddevice"];
-                         if (second.empty() && w->sel[0] >= 0) {
-                             std::vector<std::string> names = room_names(first);
-                             if (w->sel[0] < (int)names.size())
-                                 for (Device* d : g_hh->devices)
-                                     if (d->name == names[w->sel[0]] && d != first) second = d->id;
-                         }
+                         int n = w->sel[0] >= 0 ? w->sel[0] : w->selection;
+                         std::vector<Device*> others = candidates(first);
+                         if (second.empty() && n >= 0 && n < (int)others.size()) second = others[n]->id;
                          Device* d = g_hh ? g_hh->device(second) : nullptr;
                          if (!d || !first || d == first) return;
                          g_hh->moveDevice(d, first->group);
@@ -419,9 +434,29 @@ EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
                          first->fields["pair"] = d->id;
                          topology_changed();
                      });
+    w->states = {2, 3, 6};
+    if (first) w->props["device"] = first->id;
     return w;
 }
-EXPORT void CSharp_SCIStereoPairWizard_setSecondDeviceID(Obj* self, const wch* id) { if (Wizard* w = wz(self)) w->props["seconddevice"] = u8(id); }
+static Device* first_of_pair(Wizard* w) { return w && g_hh ? g_hh->device(w->props["device"]) : nullptr; }
+EXPORT Obj* CSharp_SCIStereoPairWizard_getCandidateDevices(Obj* self) {
+    Enumer* e = new Enumer();
+    if (Wizard* w = wz(self))
+        for (Device* d : candidates(first_of_pair(w))) e->add(d);
+    return e;
+}
+EXPORT wch* CSharp_SCIStereoPairWizard_getDeviceType(Obj* self) { Device* d = first_of_pair(wz(self)); return ret_str(d ? d->model : ""); }
+EXPORT wch* CSharp_SCIStereoPairWizard_getSecondDeviceID(Obj* self) { Wizard* w = wz(self); return ret_str(w ? w->props["seconddevice"] : ""); }
+// The second room is chosen as on the page's list: its place among the candidates is WIZ_INPUT_1's index.
+EXPORT void CSharp_SCIStereoPairWizard_setSecondDeviceID(Obj* self, const wch* id) {
+    Wizard* w = wz(self);
+    if (!w) return;
+    w->props["seconddevice"] = u8(id);
+    std::vector<Device*> others = candidates(first_of_pair(w));
+    int n = 0;
+    while (n < (int)others.size() && others[n]->id != w->props["seconddevice"]) n++;
+    CSharp_SCIWizard_selectInput(self, 0, n < (int)others.size() ? n : -1);
+}
 
 // ---- the setup, music service and online update wizards' own members: what is set reads back ----
 
