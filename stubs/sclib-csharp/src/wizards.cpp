@@ -326,14 +326,18 @@ static std::vector<std::string> room_names(Device* except) {
     return r;
 }
 
+// Its pages are the interop's STATE_SETUP_WELCOME, STATE_MUSIC_LIBRARY_SETUP_SUBWIZ, STATE_REG_START
+// and STATE_REG_COMPLETE.
 static Wizard* setup_wizard() {
-    return make("SCISetupWizard", "SCISETUPWIZARD",
-                {{"welcome", "Welcome", "Set up your system or join one on this network.", "Next", "Back",
-                  {"Set up a new system", "Join an existing system"}},
-                 {"registration", "Registration", "Register your system to receive updates."},
-                 {"library", "Music Library", "Add the music on this computer.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
-                 {"done", "Setup Complete", "Your system is ready."}},
-                [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = wizard_value(w, "email").empty() ? "1" : wizard_value(w, "email"); });
+    Wizard* w = make("SCISetupWizard", "SCISETUPWIZARD",
+                     {{"welcome", "Welcome", "Set up your system or join one on this network.", "Next", "Back",
+                       {"Set up a new system", "Join an existing system"}},
+                      {"library", "Music Library", "Add the music on this computer.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
+                      {"registration", "Registration", "Register your system to receive updates."},
+                      {"done", "Setup Complete", "Your system is ready."}},
+                     [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = wizard_value(w, "email").empty() ? "1" : wizard_value(w, "email"); });
+    w->states = {2, 24, 105, 112};
+    return w;
 }
 
 static Wizard* online_update_wizard() {
@@ -341,30 +345,38 @@ static Wizard* online_update_wizard() {
     std::vector<Page> pages = {{"check", "Online Update", update ? "An update is available." : "Your system is up to date."}};
     if (update) pages.push_back({"selfupdate", "Online Update", "Updating the controller.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_SELF_UPDATE"});
     pages.push_back({"done", "Online Update", "Update complete."});
-    return make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
+    Wizard* w = make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
         if (!g_hh || !g_hh->updateAvailable) return;
         g_hh->updateAvailable = false;
         fire(g_hh, "SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT");
     });
+    // STATE_ONLINEUPDATE_CHECK_FOR_UPDATES, _CONTROLLER_SELFUPDATE_SUBWIZ, _FINISHED
+    w->states = update ? std::vector<int>{6, 18, 2} : std::vector<int>{6, 2};
+    return w;
 }
 
+// Its pages are the interop's STATE_MUSICSERVICE_LOGINPASSWORD, _SET_NICKNAME and _RESULT.
 static Wizard* music_service_wizard(const std::string& account) {
-    return make("SCIMusicServiceWizard", "SCIMUSICSERVICEWIZARD",
-                {{"signin", "Music Service", "Sign in to your account."},
-                 {"nickname", "Music Service", "Enter a nickname for this account."},
-                 {"done", "Music Service", "The account is ready."}},
-                [account](Wizard* w) {
-                    if (!g_hh) return;
-                    std::string nick = wizard_value(w, "nickname").empty() ? (account.empty() ? "Account" : account) : wizard_value(w, "nickname");
-                    g_hh->settings["service." + (account.empty() ? nick : account)] = nick;
-                });
+    Wizard* w = make("SCIMusicServiceWizard", "SCIMUSICSERVICEWIZARD",
+                     {{"signin", "Music Service", "Sign in to your account."},
+                      {"nickname", "Music Service", "Enter a nickname for this account."},
+                      {"done", "Music Service", "The account is ready."}},
+                     [account](Wizard* w) {
+                         if (!g_hh) return;
+                         std::string nick = wizard_value(w, "nickname").empty() ? (account.empty() ? "Account" : account) : wizard_value(w, "nickname");
+                         g_hh->settings["service." + (account.empty() ? nick : account)] = nick;
+                     });
+    w->states = {9, 15, 14};
+    return w;
 }
 
 // Household wizards.
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizard(Obj*, sbool) { return online_update_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createResumeUpdateWizard(Obj*) { return online_update_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateIntroOnlyWizard(Obj*, Obj*) {
-    return make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", {{"intro", "Online Update", "Check for updates."}});
+    Wizard* w = make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", {{"intro", "Online Update", "Check for updates."}});
+    w->states = {10};   // STATE_ONLINEUPDATE_INTRODUCTION
+    return w;
 }
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*) {
     Wizard* w = online_update_wizard();
@@ -373,7 +385,15 @@ EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*) {
     return a;
 }
 EXPORT Obj* CSharp_SCIHousehold_createRegistrationWizard(Obj*) { return setup_wizard(); }
-EXPORT Obj* CSharp_SCIHousehold_createChooseConfigureWizard(Obj*) { return setup_wizard(); }
+// Choosing a room to configure (STATE_CHOOSE_CONFIGURE_DEVICE) and setting it up (STATE_SETUP_FINISH_COMPLETE).
+EXPORT Obj* CSharp_SCIHousehold_createChooseConfigureWizard(Obj*) {
+    Wizard* w = make("SCISetupWizard", "SCISETUPWIZARD",
+                     {{"choose", "Configure", "Choose the player to configure."},
+                      {"done", "Setup Complete", "The player is configured."}},
+                     [](Wizard* w) { if (Device* d = g_hh ? g_hh->device(w->props["devicetoconfigure"]) : nullptr) d->configured = true; });
+    w->states = {40, 20};
+    return w;
+}
 EXPORT Obj* CSharp_SCIHousehold_createAddPlayerOrSubWizard(Obj*) { return setup_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createAddBoostWizard(Obj*) { return setup_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createConfigureWelratraComponentWizard(Obj*, const wch*) { return setup_wizard(); }
@@ -392,6 +412,7 @@ static Wizard* soundbar_wizard(const std::string& deviceId, const std::string& t
                          if (w->props["surround"] == "1") { d->surroundPresent = true; d->surroundEnabled = true; }
                          fire(d, "SCIDEVICEMUSICEQUALIZATION_ONSUBENABLEDCHANGED_EVENT");
                      });
+    w->states = {25, 32, 34};   // the program runs it as a setup wizard: STATE_SETUP_SUB_INTRO, _SUB_CALIBRATE_PHASE, _SUB_OUTRO
     w->props["device"] = deviceId;
     Device* d = g_hh ? g_hh->device(deviceId) : nullptr;
     w->ptrFields["calibrator"] = new_sub_calibrator(d);
