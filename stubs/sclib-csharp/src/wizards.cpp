@@ -21,6 +21,7 @@ struct Page {
 struct Wizard : Obj {
     std::string evPrefix;               // e.g. SCISETUPWIZARD: its events are <prefix>_ONSTATECHANGED_EVENT
     std::vector<Page> pages;
+    std::vector<int> states;            // the interop's state of each page; without, pages count on from 2
     int cur = -1;                       // -1: not run yet
     std::vector<int> history;
     bool running = false, completed = false, canceled = false, forward = true;
@@ -71,7 +72,7 @@ static int state_id(Wizard* w) {
     if (w->completed || w->canceled) return const_int("SC_WIZSTATE_COMPLETE");
     if (w->cur < 0) return const_int("SC_WIZSTATE_INIT");
     if (w->sub) return w->subState;
-    return 1 + w->cur;
+    return w->cur < (int)w->states.size() ? w->states[w->cur] : 2 + w->cur;   // 0 is the start, 1 the end
 }
 
 static void changed(Wizard* w) {
@@ -156,12 +157,18 @@ EXPORT int CSharp_SCIWizard_getStateTransitionDirection(Obj* self) { return wz(s
 EXPORT int CSharp_SCIWizard_getExitCode(Obj* self) { return wz(self) ? wz(self)->exitCode : 0; }
 
 static const Page* page(Wizard* w) { return w && w->cur >= 0 && w->cur < (int)w->pages.size() ? &w->pages[w->cur] : nullptr; }
+// The choice made on the page: through WIZ_INPUT_1's index, or the button (WIZ_INPUT_n+1) set as the selection.
+static int chosen(Wizard* w) {
+    const Page* p = page(w);
+    int n = p && w->sel[0] >= 0 && w->sel[0] < (int)p->choices.size() ? w->sel[0] : w ? w->selection : -1;
+    return p && n >= 0 && n < (int)p->choices.size() ? n : -1;
+}
 
 EXPORT sbool CSharp_SCIWizard_requiresInput(Obj* self) { const Page* p = page(wz(self)); return p && !p->choices.empty(); }
 EXPORT sbool CSharp_SCIWizard_areInputsValid(Obj* self) {
     Wizard* w = wz(self);
     const Page* p = page(w);
-    return !p || p->choices.empty() || (w->sel[0] >= 0 && w->sel[0] < (int)p->choices.size());
+    return !p || p->choices.empty() || chosen(w) >= 0;
 }
 EXPORT sbool CSharp_SCIWizard_isNextStateEnabled(Obj* self) {
     Wizard* w = wz(self);
@@ -249,7 +256,12 @@ EXPORT void CSharp_SCIWizard_selectInput(Obj* self, int input, int index) {
     fire(w, "SCIWIZARD_ONSTATETRANSITIONSENABLED_EVENT");
 }
 EXPORT int CSharp_SCIWizard_getInputIndex(Obj* self, int input) { Wizard* w = wz(self); return w && input >= 0 && input < 8 ? w->sel[input] : -1; }
-EXPORT void CSharp_SCIWizard_setSelection(Obj* self, int input) { if (Wizard* w = wz(self)) w->selection = input; }
+EXPORT void CSharp_SCIWizard_setSelection(Obj* self, int input) {
+    Wizard* w = wz(self);
+    if (!w) return;
+    w->selection = input;
+    fire(w, "SCIWIZARD_ONSTATETRANSITIONSENABLED_EVENT");
+}
 EXPORT int CSharp_SCIWizard_getSelection(Obj* self) { return wz(self) ? wz(self)->selection : -1; }
 EXPORT void CSharp_SCIWizard_fireStateUpdateEvent(Obj* self) { if (Wizard* w = wz(self)) fire(w, "SCIWIZARD_ONSTATEUPDATE_EVENT"); }
 EXPORT void CSharp_SCIWizard_raiseEvent(Obj* self, const wch* name) {
@@ -264,16 +276,17 @@ EXPORT void CSharp_SCIWizard_setIntProp(Obj* self, const wch* id, int v) { if (W
 EXPORT wch* CSharp_SCIWizard_getStrProp(Obj* self, const wch* id) { Wizard* w = wz(self); return ret_str(w ? w->props[u8(id)] : ""); }
 EXPORT void CSharp_SCIWizard_setStrProp(Obj* self, const wch* id, const wch* v) { if (Wizard* w = wz(self)) w->props[u8(id)] = u8(v); }
 EXPORT void CSharp_SCIWizard_setCustomSubwizardReturnValue(Obj* self, int code) { if (Wizard* w = wz(self)) w->props["subwizardreturn"] = std::to_string(code); }
-// The components of the page: a sub-wizard's own, else a title, the body and the choices.
+// The components of the page: a sub-wizard's own, else a title, the body and the choices; none
+// (null) without a page.
 EXPORT Obj* CSharp_SCIWizard_getWizardComponentsForCurrentState(Obj* self) {
     Wizard* w = wz(self);
     if (w && w->sub && w->sub->fn(10)) return give((Obj*)((SubPtr)w->sub->fn(10))());
-    Enumer* e = new Enumer();
     const Page* p = page(w);
-    if (!p) return e;
+    if (!p) return nullptr;
+    Enumer* e = new Enumer();
     add_component(e, 0, p->title, -1);       // WIZARD_COMPONENT_TYPE_TITLE
     add_component(e, 1, p->body, -1);        // WIZARD_COMPONENT_TYPE_TEXT
-    for (size_t n = 0; n < p->choices.size(); n++) add_component(e, 4, p->choices[n], 0);   // a BUTTON for WIZ_INPUT_1
+    for (size_t n = 0; n < p->choices.size(); n++) add_component(e, 4, p->choices[n], (int)n);   // a BUTTON for WIZ_INPUT_n+1
     return e;
 }
 EXPORT Obj* CSharp_SCIWizard_getWizardPageProperties(Obj* self) {
@@ -299,22 +312,32 @@ static Wizard* make(const std::string& cls, const std::string& prefix, std::vect
     return w;
 }
 
-static std::vector<std::string> room_names(Device* except) {
-    std::vector<std::string> r;
+static std::vector<Device*> candidates(Device* except) {
+    std::vector<Device*> r;
     if (g_hh)
         for (Device* d : g_hh->devices)
-            if (d != except && d->visible) r.push_back(d->name);
+            if (d != except && d->visible) r.push_back(d);
     return r;
 }
 
+static std::vector<std::string> room_names(Device* except) {
+    std::vector<std::string> r;
+    for (Device* d : candidates(except)) r.push_back(d->name);
+    return r;
+}
+
+// Its pages are the interop's STATE_SETUP_WELCOME, STATE_MUSIC_LIBRARY_SETUP_SUBWIZ, STATE_REG_START
+// and STATE_REG_COMPLETE.
 static Wizard* setup_wizard() {
-    return make("SCISetupWizard", "SCISETUPWIZARD",
-                {{"welcome", "Welcome", "Set up your system or join one on this network.", "Next", "Back",
-                  {"Set up a new system", "Join an existing system"}},
-                 {"registration", "Registration", "Register your system to receive updates."},
-                 {"library", "Music Library", "Add the music on this computer.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
-                 {"done", "Setup Complete", "Your system is ready."}},
-                [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = wizard_value(w, "email").empty() ? "1" : wizard_value(w, "email"); });
+    Wizard* w = make("SCISetupWizard", "SCISETUPWIZARD",
+                     {{"welcome", "Welcome", "Set up your system or join one on this network.", "Next", "Back",
+                       {"Set up a new system", "Join an existing system"}},
+                      {"library", "Music Library", "Add the music on this computer.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
+                      {"registration", "Registration", "Register your system to receive updates."},
+                      {"done", "Setup Complete", "Your system is ready."}},
+                     [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = wizard_value(w, "email").empty() ? "1" : wizard_value(w, "email"); });
+    w->states = {2, 24, 105, 112};
+    return w;
 }
 
 static Wizard* online_update_wizard() {
@@ -322,30 +345,38 @@ static Wizard* online_update_wizard() {
     std::vector<Page> pages = {{"check", "Online Update", update ? "An update is available." : "Your system is up to date."}};
     if (update) pages.push_back({"selfupdate", "Online Update", "Updating the controller.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_SELF_UPDATE"});
     pages.push_back({"done", "Online Update", "Update complete."});
-    return make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
+    Wizard* w = make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
         if (!g_hh || !g_hh->updateAvailable) return;
         g_hh->updateAvailable = false;
         fire(g_hh, "SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT");
     });
+    // STATE_ONLINEUPDATE_CHECK_FOR_UPDATES, _CONTROLLER_SELFUPDATE_SUBWIZ, _FINISHED
+    w->states = update ? std::vector<int>{6, 18, 2} : std::vector<int>{6, 2};
+    return w;
 }
 
+// Its pages are the interop's STATE_MUSICSERVICE_LOGINPASSWORD, _SET_NICKNAME and _RESULT.
 static Wizard* music_service_wizard(const std::string& account) {
-    return make("SCIMusicServiceWizard", "SCIMUSICSERVICEWIZARD",
-                {{"signin", "Music Service", "Sign in to your account."},
-                 {"nickname", "Music Service", "Enter a nickname for this account."},
-                 {"done", "Music Service", "The account is ready."}},
-                [account](Wizard* w) {
-                    if (!g_hh) return;
-                    std::string nick = wizard_value(w, "nickname").empty() ? (account.empty() ? "Account" : account) : wizard_value(w, "nickname");
-                    g_hh->settings["service." + (account.empty() ? nick : account)] = nick;
-                });
+    Wizard* w = make("SCIMusicServiceWizard", "SCIMUSICSERVICEWIZARD",
+                     {{"signin", "Music Service", "Sign in to your account."},
+                      {"nickname", "Music Service", "Enter a nickname for this account."},
+                      {"done", "Music Service", "The account is ready."}},
+                     [account](Wizard* w) {
+                         if (!g_hh) return;
+                         std::string nick = wizard_value(w, "nickname").empty() ? (account.empty() ? "Account" : account) : wizard_value(w, "nickname");
+                         g_hh->settings["service." + (account.empty() ? nick : account)] = nick;
+                     });
+    w->states = {9, 15, 14};
+    return w;
 }
 
 // Household wizards.
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizard(Obj*, sbool) { return online_update_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createResumeUpdateWizard(Obj*) { return online_update_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateIntroOnlyWizard(Obj*, Obj*) {
-    return make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", {{"intro", "Online Update", "Check for updates."}});
+    Wizard* w = make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", {{"intro", "Online Update", "Check for updates."}});
+    w->states = {10};   // STATE_ONLINEUPDATE_INTRODUCTION
+    return w;
 }
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*) {
     Wizard* w = online_update_wizard();
@@ -354,7 +385,15 @@ EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*) {
     return a;
 }
 EXPORT Obj* CSharp_SCIHousehold_createRegistrationWizard(Obj*) { return setup_wizard(); }
-EXPORT Obj* CSharp_SCIHousehold_createChooseConfigureWizard(Obj*) { return setup_wizard(); }
+// Choosing a room to configure (STATE_CHOOSE_CONFIGURE_DEVICE) and setting it up (STATE_SETUP_FINISH_COMPLETE).
+EXPORT Obj* CSharp_SCIHousehold_createChooseConfigureWizard(Obj*) {
+    Wizard* w = make("SCISetupWizard", "SCISETUPWIZARD",
+                     {{"choose", "Configure", "Choose the player to configure."},
+                      {"done", "Setup Complete", "The player is configured."}},
+                     [](Wizard* w) { if (Device* d = g_hh ? g_hh->device(w->props["devicetoconfigure"]) : nullptr) d->configured = true; });
+    w->states = {40, 20};
+    return w;
+}
 EXPORT Obj* CSharp_SCIHousehold_createAddPlayerOrSubWizard(Obj*) { return setup_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createAddBoostWizard(Obj*) { return setup_wizard(); }
 EXPORT Obj* CSharp_SCIHousehold_createConfigureWelratraComponentWizard(Obj*, const wch*) { return setup_wizard(); }
@@ -373,6 +412,7 @@ static Wizard* soundbar_wizard(const std::string& deviceId, const std::string& t
                          if (w->props["surround"] == "1") { d->surroundPresent = true; d->surroundEnabled = true; }
                          fire(d, "SCIDEVICEMUSICEQUALIZATION_ONSUBENABLEDCHANGED_EVENT");
                      });
+    w->states = {25, 32, 34};   // the program runs it as a setup wizard: STATE_SETUP_SUB_INTRO, _SUB_CALIBRATE_PHASE, _SUB_OUTRO
     w->props["device"] = deviceId;
     Device* d = g_hh ? g_hh->device(deviceId) : nullptr;
     w->ptrFields["calibrator"] = new_sub_calibrator(d);
@@ -415,7 +455,8 @@ EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangePasswordWizard(Obj*, con
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup_wizard(); }
 
-// Stereo pair: the second room chosen joins the first as its pair.
+// Stereo pair: the second room chosen joins the first as its pair. Its pages are the interop's
+// STATE_STEREOPAIR_EXPLANATION, _SELECT_OTHER and _CREATED.
 EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
     Device* first = dynamic_cast<Device*>(self);
     Wizard* w = make("SCIStereoPairWizard", "SCISTEREOPAIRWIZARD",
@@ -424,12 +465,9 @@ EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
                       {"done", "Create Stereo Pair", "The stereo pair is ready."}},
                      [first](Wizard* w) {
                          std::string second = w->props["seconddevice"];
-                         if (second.empty() && w->sel[0] >= 0) {
-                             std::vector<std::string> names = room_names(first);
-                             if (w->sel[0] < (int)names.size())
-                                 for (Device* d : g_hh->devices)
-                                     if (d->name == names[w->sel[0]] && d != first) second = d->id;
-                         }
+                         int n = w->sel[0] >= 0 ? w->sel[0] : w->selection;
+                         std::vector<Device*> others = candidates(first);
+                         if (second.empty() && n >= 0 && n < (int)others.size()) second = others[n]->id;
                          Device* d = g_hh ? g_hh->device(second) : nullptr;
                          if (!d || !first || d == first) return;
                          g_hh->moveDevice(d, first->group);
@@ -437,10 +475,29 @@ EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self) {
                          first->fields["pair"] = d->id;
                          topology_changed();
                      });
+    w->states = {2, 3, 6};
     if (first) w->props["firstdevice"] = first->id;
     return w;
 }
-EXPORT void CSharp_SCIStereoPairWizard_setSecondDeviceID(Obj* self, const wch* id) { if (Wizard* w = wz(self)) w->props["seconddevice"] = u8(id); }
+static Device* first_of_pair(Wizard* w) { return w && g_hh ? g_hh->device(w->props["firstdevice"]) : nullptr; }
+EXPORT Obj* CSharp_SCIStereoPairWizard_getCandidateDevices(Obj* self) {
+    Enumer* e = new Enumer();
+    if (Wizard* w = wz(self))
+        for (Device* d : candidates(first_of_pair(w))) e->add(d);
+    return e;
+}
+EXPORT wch* CSharp_SCIStereoPairWizard_getDeviceType(Obj* self) { Device* d = first_of_pair(wz(self)); return ret_str(d ? d->model : ""); }
+EXPORT wch* CSharp_SCIStereoPairWizard_getSecondDeviceID(Obj* self) { Wizard* w = wz(self); return ret_str(w ? w->props["seconddevice"] : ""); }
+// The second room is chosen as on the page's list: its place among the candidates is WIZ_INPUT_1's index.
+EXPORT void CSharp_SCIStereoPairWizard_setSecondDeviceID(Obj* self, const wch* id) {
+    Wizard* w = wz(self);
+    if (!w) return;
+    w->props["seconddevice"] = u8(id);
+    std::vector<Device*> others = candidates(first_of_pair(w));
+    int n = 0;
+    while (n < (int)others.size() && others[n]->id != w->props["seconddevice"]) n++;
+    CSharp_SCIWizard_selectInput(self, 0, n < (int)others.size() ? n : -1);
+}
 
 // ---- the setup, music service and online update wizards' own members: what is set reads back ----
 
