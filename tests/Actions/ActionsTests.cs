@@ -2,6 +2,7 @@ namespace Welratra.Tests.Actions
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Reflection;
 
     using Welratra.Controller.Desktop.Actions;
@@ -108,11 +109,35 @@ namespace Welratra.Tests.Actions
         public void AnActionNothingInTheProgramCarriesOutIsAnsweredAsCancelled()
         {
             SCIActionFactory factory = Listener.Singleton.Library.ActionFactory;
-            PushSCUriAction push = Assert.IsType<PushSCUriAction>(factory.createPushSCUriAction("x-sc:browse/artists", "Artists", true));
+            SummonNewWizAction summon = Assert.IsType<SummonNewWizAction>(factory.createSummonNewWizAction(null));
             SCIActionContext context = this.library.createDisplayMessagePopupAction("", 0);
 
-            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, push.perform(context));
+            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, summon.perform(context));
             Assert.True(context.getPropertyBag().getBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL));
+        }
+
+        [Fact]
+        public void APushedSCUriIsOpenedInTheBrowseAfterTheStackIsCleared()
+        {
+            // What ActionViewModel has a PushSCUriAction do to the main window's browse
+            // (HouseholdViewModel, which holds it, does not load under Mono).
+            BrowseViewModel browse = new BrowseViewModel();
+            browse.Update(this.library.getHousehold());
+            try
+            {
+                string playlists = browse.Items.First(i => i.Name == "Playlists").BrowseItem.getSCUri();
+                browse.Items.KeyboardSelection = 0;
+                browse.Browse();
+
+                Assert.True(browse.PushSCUri(playlists, "Playlists", true));
+                Assert.Equal(1, browse.LevelsFromRoot);
+                Assert.Equal("Playlists", browse.Title);
+                Assert.Contains("Favourites", browse.Items.Select(i => i.Name));
+            }
+            finally
+            {
+                browse.Invalidate();
+            }
         }
     }
 }

@@ -96,6 +96,18 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 popAction.PopBrowseStack();
                 return true;
             }
+            if (action is PushSCUriAction || action is DisplayBrowseStackAction)
+            {
+                if (ShowInBrowse(action))
+                {
+                    action.Completed();
+                }
+                else
+                {
+                    action.CouldNotBePerformed();
+                }
+                return true;
+            }
             if (action is DisplayTextPaneAction)
             {
                 ((DisplayTextPaneAction)action).ShowTextPane();
@@ -123,6 +135,24 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             {
                 household.BrowseViewModel.BrowseBack();
             }
+        }
+
+        /// <summary>
+        /// Pushes the level, or shows the stack, the action names in the browse the main window
+        /// shows; false when there is none or it cannot. A method of its own, as PopBrowse.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool ShowInBrowse(AbstractAction action)
+        {
+            HouseholdViewModel household = Listener.Singleton.Root != null ? Listener.Singleton.Root.Household : null;
+            if (household == null)
+            {
+                return false;
+            }
+            PushSCUriAction push = action as PushSCUriAction;
+            return push != null
+                ? household.BrowseViewModel.PushSCUri(push.SCUriToPush, push.Title, push.ClearStack)
+                : household.BrowseViewModel.DisplayBrowseStack(((DisplayBrowseStackAction)action).BrowseStack);
         }
     }
 }

@@ -193,6 +193,50 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         }
 
         /// <summary>
+        /// Opens the level the library asks for (PushSCUriAction), first going back to the root
+        /// when clearStack is set. False when there is no browse or the level is not pushed.
+        /// </summary>
+        public bool PushSCUri(string scUri, string title, bool clearStack)
+        {
+            if (browseStack == null)
+            {
+                return false;
+            }
+            if (clearStack)
+            {
+                browseStack.clear();
+                LevelsFromRoot = 0;
+            }
+            bool pushed = browseStack.push(scUri, title) == SCRet.SC_RET_OK;
+            if (pushed)
+            {
+                LevelsFromRoot++;
+            }
+            if (pushed || clearStack)
+            {
+                Slide(!pushed);
+            }
+            return pushed;
+        }
+
+        /// <summary>
+        /// Shows the library's browse stack (DisplayBrowseStackAction) from its top level. The
+        /// stack does not tell how many levels lie under its top, so the top counts as the root.
+        /// False when there is no browse or no stack.
+        /// </summary>
+        public bool DisplayBrowseStack(SCIBrowseStackManager stack)
+        {
+            if ((browseStack == null) || (stack == null))
+            {
+                return false;
+            }
+            browseStack = stack;
+            LevelsFromRoot = 0;
+            Slide(false);
+            return true;
+        }
+
+        /// <summary>
         /// Searches the top level for the term; the matching items replace the level's items.
         /// </summary>
         public bool Search(string term)
