@@ -104,14 +104,14 @@ namespace Welratra.Controller.Desktop.Main
         public static bool ToggleMuteCanExecute(object parameter)
         {
             GroupVolumeItem groupVolume = GroupVolumeFor(parameter);
-            return groupVolume != null && groupVolume.ToggleMuteCanExecute();
+            return groupVolume != null && groupVolume.SetOppositeMuteCanExecute();
         }
 
         public static void ToggleMuteExecuted(object parameter)
         {
             if (ToggleMuteCanExecute(parameter))
             {
-                GroupVolumeFor(parameter).ToggleMuteExecuted();
+                GroupVolumeFor(parameter).SetOppositeMuteExecuted();
             }
         }
 

@@ -39,6 +39,16 @@ namespace Welratra.Controller.Desktop.Main
                 InputBindings.Add(binding);
             }
             Listener.Singleton.RegisterUser(this);
+            nowPlayingPanel.groupVolume.PopoverSkin = popoverSkin;
+        }
+
+        /// <summary>
+        /// A press outside the open popovers closes them.
+        /// </summary>
+        protected override void OnPreviewMouseDown(MouseButtonEventArgs e)
+        {
+            popoverSkin.WindowPreviewingMouseDown(e);
+            base.OnPreviewMouseDown(e);
         }
 
         /// <summary>
