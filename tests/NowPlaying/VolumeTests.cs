@@ -36,11 +36,10 @@ namespace Welratra.Tests.NowPlaying
         [Fact]
         public void GroupVolumeIsSetAndARoomsMuteIsReadBack()
         {
-            // The items as the volume view model feeds them. (GroupVolumeEventSink asks the group
-            // volume for the device volume of sclib.SCIGROUPVOLUME_GROUPID, which the stand-in does
-            // not answer yet, so the group's is taken from getMainDeviceVolume here.)
+            // The items as the volume view model feeds them (the group's own entry as
+            // GroupVolumeEventSink looks it up).
             SCIGroupVolume groupVolume = this.kitchen.QueryInterface<SCIGroupVolume>();
-            SCIDeviceVolume main = groupVolume.getMainDeviceVolume();
+            SCIDeviceVolume main = groupVolume.getDeviceVolume(sclib.SCIGROUPVOLUME_GROUPID);
             GroupVolumeItem group = new GroupVolumeItem();
             group.OnVolumeChanged(new DeviceVolumeInformation { GroupVolume = groupVolume, DeviceVolume = main, Volume = main.getVolume() });
             group.OnOutputModeChanged(new DeviceVolumeInformation { GroupVolume = groupVolume, DeviceVolume = main, OutputMode = main.outputMode(), GroupVolumeMode = groupVolume.getGroupVolumeMode() });

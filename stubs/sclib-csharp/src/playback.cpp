@@ -83,8 +83,8 @@ static bool property(Group* g, int id, std::string& v) {
     case 31: v = std::to_string(g->positionSecs); break;                   // TRACK_TIME_ELAPSED
     case 33: v = it ? std::to_string(g->queue.size()) : ""; break;          // NUMBER_OF_TRACKS
     case 34: v = it ? std::to_string(g->current + 1) : ""; break;           // CURRENT_TRACK
-    case 41: v = g->alarmRunning ? "1" : "0"; return true;                 // ALARM_RUNNING
-    case 42: v = g->snoozeRunning ? "1" : "0"; return true;                // SNOOZE_RUNNING
+    case 41: v = g->alarmRunning ? "true" : "false"; return true;          // ALARM_RUNNING
+    case 42: v = g->snoozeRunning ? "true" : "false"; return true;         // SNOOZE_RUNNING
     case 43: v = std::to_string(g->sleepGeneration); return true;          // SLEEP_TIMER_GENERATION
     case 45: v = it ? it->album : ""; break;                               // ENQUEUED_CONTAINER_NAME
     default: v = ""; return false;
@@ -405,6 +405,7 @@ EXPORT wch* CSharp_SCIGroupVolume_getGroupID(Obj* self) { return ret_str(gvol(se
 EXPORT Obj* CSharp_SCIGroupVolume_getMainDeviceVolume(Obj* self) { return gvol(self) ? give(gvol(self)->main) : nullptr; }
 EXPORT Obj* CSharp_SCIGroupVolume_getDeviceVolume(Obj* self, const wch* id) {
     GroupVolume* v = gvol(self);
+    if (v && u8(id) == const_str("SCIGROUPVOLUME_GROUPID")) return give(v->main);
     if (v)
         for (Device* d : v->group->members)
             if (d->id == u8(id)) return give(d->vol);
