@@ -140,6 +140,47 @@ namespace Welratra.Tests.Settings
             });
         }
 
+        /// <summary>
+        /// DateItem, TimeItem and ApplyCancelSettingsItem beneath them name the WPF window and
+        /// control they focus in their method table and do not load under Mono: the date row is
+        /// stored as DateItem.SaveCurrentItem stores it, through SettingsItem's no-argument action.
+        /// </summary>
+        private sealed class DateRow : SettingsItem
+        {
+            public SCIActionContext NoArgsAction()
+            {
+                return GetNoArgsAction();
+            }
+        }
+
+        [Fact]
+        public void ADateIsAppliedFromItsRow()
+        {
+            WithHousehold((library, household) =>
+            {
+                SCIBrowseDataSource page = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings_DateAndTime)).getTopDataSource();
+                SCIBrowseItem row = Enumerable.Range(0, (int)page.getNumItems()).Select(i => page.getItemAtIndex((uint)i))
+                    .First(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_DateAndTime_Date, false));
+                DateRow item = new DateRow();
+                item.Update(row);
+
+                SCIActionContext action = item.NoArgsAction();
+                SCIPropertyBag pb = action.getPropertyBag();
+                pb.setIntProp(sclib.SCACTN_INTPROP_DATE_YEAR, 2027);
+                pb.setIntProp(sclib.SCACTN_INTPROP_DATE_MONTH, 2);
+                pb.setIntProp(sclib.SCACTN_INTPROP_DATE_DAY, 28);
+                bool completed = false;
+                ActionContextWrapper wrapper = new ActionContextWrapper(action);
+                wrapper.ActionCompleted += (sender, e) => completed = true;
+                wrapper.Perform();
+                library.SCLibUIThreadCallback();
+
+                Assert.True(completed);
+                SCISystemTime now = household.getDateTimeManager().getCurrentLocalTime();
+                Assert.Equal(new[] { 2027, 2, 28 }, new[] { now.getYear(), now.getMonth(), now.getDay() });
+            });
+        }
+
         [Fact]
         public void TheSharesListFollowsTheShareManager()
         {

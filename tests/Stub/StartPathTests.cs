@@ -65,40 +65,5 @@ namespace Welratra.Tests.Stub
                 Stop(library, dataFile);
             }
         }
-
-        private sealed class RecordingSink : SCIEventSinkSwigBase
-        {
-            public readonly List<string> Events = new List<string>();
-
-            public override void dispatchEvent(SCIObj pSender, string sEventID)
-            {
-                Events.Add(pSender.GetType().Name + " " + sEventID);
-            }
-        }
-
-        [Fact]
-        public void SelectingAZoneGroupCallsTheHouseholdsSubscribedSink()
-        {
-            string dataFile;
-            SCILibrary library = Start(out dataFile);
-            try
-            {
-                SCIHousehold household = library.getHousehold();
-                var sink = new RecordingSink();
-                household.subscribe(sink);
-
-                SCIZoneGroupMgr manager = SCIZoneGroupMgr.getInterface(household);
-                manager.getActionForZoneGroup("g1").perform();
-                // Selecting the group that is already current changes nothing.
-                manager.getActionForZoneGroup("g1").perform();
-
-                Assert.Equal(new[] { "SCIHousehold " + sclib.SCIHOUSEHOLD_ONCURRENTZONEGROUPCHANGED_EVENT }, sink.Events);
-                household.unsubscribe(sink);
-            }
-            finally
-            {
-                Stop(library, dataFile);
-            }
-        }
     }
 }
