@@ -160,6 +160,53 @@ Sink::~Sink() {
     }
 }
 
+typedef void (*DispatchFn)(void* sender, const wch* id);
+typedef sbool (*ListenFn)(const wch* id);
+
+static void dispatch_id(Sink* s, Obj* sender, const wch* id) {
+    ListenFn listen = (ListenFn)s->fn(1);
+    if (listen && !B(listen(id))) return;
+    DispatchFn dispatch = (DispatchFn)s->fn(0);
+    if (dispatch) {
+        // The wrapper managed code builds for the sender may own a reference.
+        addref(sender);
+        dispatch(sender, id);
+    }
+}
+
+static void dispatch_to(Sink* s, Obj* sender, const std::string& eventId) {
+    wch* id = tmp_wstr(eventId);
+    dispatch_id(s, sender, id);
+    free_wstr(id);
+}
+
+// The change events the program's sinks mark as sent on subscribe (EventWrapper sends them
+// itself only to later subscribers), by the sender's interface.
+static const std::vector<std::pair<const char*, std::vector<const char*>>> g_sendOnSubscribe = {
+    {"SCIGroupVolume", {"SCIGROUPVOLUME_ONVOLUMECHANGED_EVENT", "SCIGROUPVOLUME_ONMUTECHANGED_EVENT",
+                        "SCIGROUPVOLUME_ONOUTPUTMODECHANGED_EVENT", "SCIGROUPVOLUME_ONZONEGROUPCHANGED_EVENT"}},
+    {"SCINowPlaying", {"SCINOWPLAYING_ONMUSICCHANGED_EVENT", "SCINOWPLAYING_ONALARMRUNNINGCHANGED_EVENT",
+                       "SCINOWPLAYING_ONSNOOZERUNNINGCHANGED_EVENT", "SCINOWPLAYING_ONSLEEPTIMERGENERATIONCHANGED_EVENT"}},
+    {"SCIBrowseDataSource", {"SCIBROWSEDATASOURCE_ONQUEUEINUSECHANGED_EVENT", "SCIBROWSEDATASOURCE_ONQUEUECURRENTITEMCHANGED_EVENT"}},
+    {"SCIDeviceMusicEqualization", {"SCIDEVICEMUSICEQUALIZATION_ONFIXEDOUTPUT_EVENT", "SCIDEVICEMUSICEQUALIZATION_ONBALANCELEVELCHANGED_EVENT",
+                                    "SCIDEVICEMUSICEQUALIZATION_ONTREBLELEVELCHANGED_EVENT", "SCIDEVICEMUSICEQUALIZATION_ONBASSLEVELCHANGED_EVENT",
+                                    "SCIDEVICEMUSICEQUALIZATION_ONLOUDNESSCHANGED_EVENT", "SCIDEVICEMUSICEQUALIZATION_ONSUBGAINCHANGED_EVENT",
+                                    "SCIDEVICEMUSICEQUALIZATION_ONCROSSOVERCHANGED_EVENT", "SCIDEVICEMUSICEQUALIZATION_ONSUBPOLARITYCHANGED_EVENT",
+                                    "SCIDEVICEMUSICEQUALIZATION_ONSUBENABLEDCHANGED_EVENT", "SCIDEVICEMUSICEQUALIZATION_ONTVDIALOGLEVELCHANGED_EVENT",
+                                    "SCIDEVICEMUSICEQUALIZATION_ONTVAUDIODELAYCHANGED_EVENT", "SCIDEVICEMUSICEQUALIZATION_ONSURROUNDLEVELCHANGED_EVENT",
+                                    "SCIDEVICEMUSICEQUALIZATION_ONMUSICSURROUNDLEVELCHANGED_EVENT", "SCIDEVICEMUSICEQUALIZATION_ONSURROUNDENABLEDCHANGED_EVENT",
+                                    "SCIDEVICEMUSICEQUALIZATION_ONSURROUNDMODECHANGED_EVENT"}},
+    {"SCISubCalibrator", {"SCISUBCALIBRATOR_ONSTATECHANGED_EVENT"}},
+    {"SCIShareManager", {"SCISHAREMANAGER_ONSHARESCHANGED_EVENT"}},
+};
+
+static bool is_subscribed(Obj* sender, Sink* s) {
+    if (!g_live.count(s)) return false;
+    for (Sink* x : sender->sinks)
+        if (x == s) return true;
+    return false;
+}
+
 void subscribe(Obj* sender, Obj* sinkObj) {
     Sink* s = dynamic_cast<Sink*>(sinkObj);
     if (!sender || !s) return;
@@ -167,6 +214,18 @@ void subscribe(Obj* sender, Obj* sinkObj) {
         if (x == s) return;
     sender->sinks.push_back(s);
     s->subscribedTo.push_back(sender);
+
+    // The new sink alone gets the sender's current state, from the work queue: the program
+    // subscribes before its handler joins the wrapper.
+    addref(sender);
+    post([sender, s]() {
+        if (!g_live.count(sender)) return;
+        for (auto& e : g_sendOnSubscribe)
+            if (sender->is(e.first))
+                for (const char* ev : e.second)
+                    if (is_subscribed(sender, s)) dispatch_to(s, sender, const_str(ev));
+        release(sender);
+    });
 }
 
 void unsubscribe(Obj* sender, Obj* sinkObj) {
@@ -178,24 +237,12 @@ void unsubscribe(Obj* sender, Obj* sinkObj) {
         if (s->subscribedTo[n] == sender) { s->subscribedTo.erase(s->subscribedTo.begin() + n); break; }
 }
 
-typedef void (*DispatchFn)(void* sender, const wch* id);
-typedef sbool (*ListenFn)(const wch* id);
-
 void fire_id(Obj* sender, const std::string& eventId) {
     if (!sender) return;
     std::vector<Sink*> sinks = sender->sinks;   // a sink may unsubscribe while called
     wch* id = tmp_wstr(eventId);
-    for (Sink* s : sinks) {
-        if (!g_live.count(s)) continue;
-        ListenFn listen = (ListenFn)s->fn(1);
-        if (listen && !B(listen(id))) continue;
-        DispatchFn dispatch = (DispatchFn)s->fn(0);
-        if (dispatch) {
-            // The wrapper managed code builds for the sender may own a reference.
-            addref(sender);
-            dispatch(sender, id);
-        }
-    }
+    for (Sink* s : sinks)
+        if (g_live.count(s)) dispatch_id(s, sender, id);
     free_wstr(id);
 }
 
