@@ -114,7 +114,8 @@ namespace Welratra.Tests.NowPlaying
                 sink.MusicChanged.Event -= handler;
             }
 
-            Assert.Equal(new[] { SCNPPlaybackState.SC_NP_PLAYBACK_PAUSED, SCNPPlaybackState.SC_NP_PLAYBACK_PLAYING }, states.ToArray());
+            // The first state is the one the library sends on subscribe.
+            Assert.Equal(new[] { SCNPPlaybackState.SC_NP_PLAYBACK_PLAYING, SCNPPlaybackState.SC_NP_PLAYBACK_PAUSED, SCNPPlaybackState.SC_NP_PLAYBACK_PLAYING }, states.ToArray());
         }
 
         [Fact]

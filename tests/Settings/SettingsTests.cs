@@ -191,12 +191,14 @@ namespace Welratra.Tests.Settings
                 int changes = 0;
                 EventHandler<EventArgs> handler = (sender, e) => changes++;
                 sink.ShareChanged.Event += handler;
+                library.SCLibUIThreadCallback();
+                Assert.Equal(1, changes); // the shares as they are, sent on subscribe
 
                 var add = new OperationWrapper<SCIOp>();
                 add.Start(() => manager.createAddShareOp("//nas/podcasts", "", ""), (endState, serialNumber, result) => { });
                 library.SCLibUIThreadCallback();
 
-                Assert.Equal(1, changes);
+                Assert.Equal(2, changes);
                 Assert.Equal(new[] { "Music", "podcasts" },
                     new Collection<SCIShare>(manager.getShares()).Select(s => s.getName()));
             });
