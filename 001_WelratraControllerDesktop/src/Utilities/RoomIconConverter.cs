@@ -5,7 +5,7 @@ namespace Welratra.Controller.Desktop.Utilities
     /// <summary>
     /// Turns a device's room icon URI into the resource key of its room icon. The key is "ic_"
     /// followed by the icon's name, the part after the URI's last ':' or '/', in lower case; for
-    /// example "x-rincon-roomicon:living" gives "ic_living". A missing name gives "ic_room".
+    /// example "x-room-icon:living" gives "ic_living". A missing name gives "ic_room".
     /// </summary>
     public static class RoomIconConverter
     {
@@ -28,7 +28,7 @@ namespace Welratra.Controller.Desktop.Utilities
             return RoomIconKeyPrefix + name.ToLowerInvariant();
         }
 
-        private const string RoomIconUriPrefix = "x-rincon-roomicon:";
+        private const string RoomIconUriPrefix = "x-room-icon:";
 
         /// <summary>
         /// The icon's name: the SCIconID member's name after "SC_ICONID_", in lower case without
