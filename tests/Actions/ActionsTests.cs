@@ -16,7 +16,11 @@ namespace Welratra.Tests.Actions
     /// The actions the library asks the program for, against the stand-in for the native library
     /// (stubs/sclib-csharp): Listener binds the program's ActionFactory to the library; the library
     /// makes the program's action through it and performs it; ActionViewModel carries it out.
-    /// The actions that show a window (DisplayWindowAction) do not load under Mono.
+    /// The actions that show a window (DisplayWindowAction) do not load under Mono, nor do those
+    /// whose work reaches WPF: LaunchUriAction (HyperlinkLaunchHelper), RoomSettingsAction (the
+    /// routed Settings command), DisplayTextPaneAction (MessageWindow), PopBrowseStackAction (the
+    /// main window's browse, HouseholdViewModel) and ResetControllerAction (setting IsResetting
+    /// updates RootViewModel's household).
     /// </summary>
     [Collection("sclib-csharp")]
     public class ActionsTests : IDisposable
@@ -114,6 +118,11 @@ namespace Welratra.Tests.Actions
 
             Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, summon.perform(context));
             Assert.True(context.getPropertyBag().getBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL));
+
+            // An action that does nothing is done at once, and not answered as cancelled.
+            SCIActionContext nothing = this.library.createDisplayMessagePopupAction("", 0);
+            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, new DoNothingAction().perform(nothing));
+            Assert.False(nothing.getPropertyBag().getBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL));
         }
 
         [Fact]
