@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using Welratra.Controller.Desktop.Properties;
 using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard;
 using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic;
@@ -30,6 +33,10 @@ namespace Welratra.Tests.Wizards
         }
 
         private static readonly QueuedUIThread uiThread = new QueuedUIThread();
+
+        // The household view model does not load under Mono: the root of the view models is set
+        // with the program's ActionFactory alone, as ActionsTests does.
+        private static readonly PropertyInfo root = typeof(Listener).GetProperty("Root");
 
         public WizardTests()
         {
@@ -234,6 +241,88 @@ namespace Welratra.Tests.Wizards
             finally
             {
                 System.IO.Directory.Delete(folder);
+            }
+        }
+
+        [Fact]
+        public void TheSetupWizardTheStartRunsStepsThroughRegistrationToCompletion()
+        {
+            // App.ShowSetupWizard's wizard, as HouseholdViewModel.CreateWizard takes it.
+            SCISetupWizard wizard = this.library.QueryInterface<SCISystem>().createLegacyJoinExistingWizard().QueryInterface<SCISetupWizard>();
+            var sink = new WizardComponentsEventSink<SCISetupWizard>(wizard);
+
+            List<int> states = this.Step(sink, null);
+
+            Assert.Contains((int)SCISetupWizard.SetupWizardState.STATE_REG_START, states);
+            Assert.Equal(SCIWizard.STATE_COMPLETE, states.Last());
+        }
+
+        /// <summary>
+        /// The library hands the wizard to the program's createDisplayWizardAction; the main window
+        /// takes it from the RunWizardAction as HouseholdViewModel.CreateWizard does. The last page
+        /// gives the number the report was recorded under.
+        /// </summary>
+        [Fact]
+        public void TheSubmitDiagnosticsWizardRunThroughTheProgramGivesTheReportsNumber()
+        {
+            Listener.Singleton.Start(this.library);
+            root.SetValue(Listener.Singleton, new RootViewModel { ActionFactory = Listener.Singleton.Library.ActionFactory });
+            SCIWizard shown = null;
+            Listener.Singleton.Root.Action.RunWizard += (sender, e) => shown = e.Action.Wizard;
+            try
+            {
+                this.library.createDisplaySubmitDiagnosticsMessageDescriptor().QueryInterface<SCIActionNoArgDescriptor>().getAction().perform();
+                var sink = new SubmitDiagnosticsWizardEventSink(shown.QueryInterface<SCISubmitDiagsWizard>());
+                string number = null;
+
+                List<int> states = this.Step(sink, w =>
+                {
+                    if (w.getState() == (int)SCISubmitDiagsWizard.SubmitDiagsWizardState.STATE_SUBMITDIAGS_DONE)
+                    {
+                        number = w.getRecommendedPresentationText((int)SCISubmitDiagsWizard.SubmitDiagsWizStringID.SUBMITD_STRID_BODY_1);
+                    }
+                });
+
+                Assert.Equal(SCIWizard.STATE_COMPLETE, states.Last());
+                Assert.Matches(@"^Your confirmation number is \d+\.$", number);
+            }
+            finally
+            {
+                Listener.Singleton.UnregisterUser(Listener.Singleton.Root.HouseholdState);
+                root.SetValue(Listener.Singleton, null);
+                Listener.Singleton.Stop();
+            }
+        }
+
+        /// <summary>
+        /// The language wizard's page chooses through LanguageViewModel (LanguageWizardViewModel
+        /// holds WPF types and does not load under Mono); Next saves the choice for the next start.
+        /// </summary>
+        [Fact]
+        public void ALanguageChosenOnTheLanguagePageIsKeptForTheNextStart()
+        {
+            // Mono runs the tests under the invariant culture, whose empty name LanguageItem
+            // cannot take; the program runs under the user's.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            string saved = SafeWelratraSettings.UserSelectedCulture;
+            try
+            {
+                var languages = new LanguageViewModel();
+                LanguageItem other = languages.Languages.First(l => !l.Equals(languages.CurrentLanguage));
+                languages.CurrentLanguage = other;
+                Assert.True(LanguageViewModel.LanguageChanged());
+
+                LanguageViewModel.SaveCurrentLanguage();
+
+                Assert.Equal(other.CultureId, SafeWelratraSettings.UserSelectedCulture);
+            }
+            finally
+            {
+                LanguageViewModel.RevertCurrentLanguage();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+                SafeWelratraSettings.UserSelectedCulture = saved;
+                SafeWelratraSettings.Save();
             }
         }
     }

@@ -204,7 +204,7 @@ EXPORT void CSharp_SCIGetAboutWelratraStringCB_updateGetAboutWelratraString(Obj*
 
 EXPORT Obj* CSharp_SCLibGetSupportedLanguageIDs() {
     StrArray* a = new StrArray();
-    a->v = {"en-US"};
+    a->v = {"en-US", "de-DE"};
     return a;
 }
 

@@ -30,6 +30,7 @@ struct Wizard : Obj {
     int selection = -1;
     std::map<std::string, std::string> props;
     std::function<void(Wizard*)> onComplete;
+    std::function<void(Wizard*)> onEnter;   // each page entered
     Director* sub = nullptr;            // the running custom sub-wizard
     int subState = 0;
     explicit Wizard(const std::string& cls) : Obj(cls) { also.insert("SCIWizard"); }
@@ -91,6 +92,7 @@ static void finish(Wizard* w) {
 // Enters page n: a custom page asks the program for its sub-wizard and starts it.
 static void enter(Wizard* w, int n) {
     w->cur = n;
+    if (w->onEnter) w->onEnter(w);
     release(w->sub);
     w->sub = nullptr;
     const Page& p = w->pages[n];
@@ -244,6 +246,10 @@ EXPORT wch* CSharp_SCIWizard_getRecommendedPresentationText(Obj* self, int id) {
     Wizard* w = wz(self);
     const Page* p = page(w);
     if (!p) return ret_str("");
+    if (w->cls == "SCISubmitDiagsWizard" && id >= 1 && id <= 3) {   // SUBMITD_STRID_BODY, _BODY_1, _BODY_2
+        std::string number = w->props["confirmation"];
+        return ret_str(id == 1 ? p->body : id == 2 && !number.empty() ? "Your confirmation number is " + number + "." : "");
+    }
     if (id == const_int("SC_STRID_PRESENTATION_TITLE")) return ret_str(p->title);
     if (id == const_int("SC_STRID_PRESENTATION_BODY")) return ret_str(p->body);
     if (id == const_int("SC_STRID_PRESENTATION_ERROR")) return ret_str(w->props["error"]);
@@ -454,6 +460,40 @@ EXPORT Obj* CSharp_SCIHousehold_createMusicServiceReauthorizeAccountWizard(Obj*,
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangePasswordWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup_wizard(); }
+
+// Submit diagnostics: its pages are the interop's STATE_SUBMITDIAGS_INTRO, _SUBMITTING and _DONE.
+// A report is sent nowhere: reaching the submitting page records it in the household under the
+// next confirmation number, which the last page gives.
+static Wizard* submit_diags_wizard() {
+    Wizard* w = make("SCISubmitDiagsWizard", "SCISUBMITDIAGSWIZARD",
+                     {{"intro", "Submit Diagnostics", "A report of your system goes to support."},
+                      {"submitting", "Submit Diagnostics", "Submitting the report."},
+                      {"done", "Submit Diagnostics", "The report was submitted."}});
+    w->states = {2, 3, 4};
+    w->onEnter = [](Wizard* w) {
+        if (w->cur != 1 || !g_hh) return;
+        std::string n = std::to_string(atoi(g_hh->settings["diagnostics"].c_str()) + 1);
+        g_hh->settings["diagnostics"] = n;
+        w->props["confirmation"] = n;
+    };
+    return w;
+}
+// Its action runs the wizard through the program's createDisplayWizardAction.
+EXPORT Obj* CSharp_SCILibrary_createDisplaySubmitDiagnosticsMessageDescriptor(Obj*) {
+    LevelAction* a = new LevelAction();
+    a->id = "AdvancedSettings_SubmitDiags";
+    a->label = "Submit Diagnostics";
+    a->make = []() -> Obj* {
+        return make_action([](ActionCtx* ctx) {
+            Wizard* w = submit_diags_wizard();
+            Director* f = action_factory();
+            typedef void* (*FnWizard)(void*);
+            Obj* ui = f && f->fn(10) ? (Obj*)((FnWizard)f->fn(10))(w) : nullptr;   // createDisplayWizardAction: the program owns w
+            return perform_ui(ctx, ui, [](ActionCtx*) {});
+        });
+    };
+    return a;
+}
 
 // Stereo pair: the second room chosen joins the first as its pair. Its pages are the interop's
 // STATE_STEREOPAIR_EXPLANATION, _SELECT_OTHER and _CREATED.
