@@ -489,6 +489,7 @@ EXPORT Obj* CSharp_SCILibrary_createDisplaySubmitDiagnosticsMessageDescriptor(Ob
             Director* f = action_factory();
             typedef void* (*FnWizard)(void*);
             Obj* ui = f && f->fn(10) ? (Obj*)((FnWizard)f->fn(10))(w) : nullptr;   // createDisplayWizardAction: the program owns w
+            if (!f || !f->fn(10)) release(w);
             return perform_ui(ctx, ui, [](ActionCtx*) {});
         });
     };
