@@ -14,18 +14,18 @@ namespace Welratra.Controller.Desktop.Utilities
 
         public static string GetRoomIconResourceKeyForIconUri(string iconUri)
         {
-            if (string.IsNullOrEmpty(iconUri))
-            {
-                return DefaultRoomIconKey;
-            }
+            string name = UriIconName(iconUri);
+            return name.Length == 0 ? DefaultRoomIconKey : RoomIconKeyPrefix + name;
+        }
 
-            string name = iconUri.Substring(iconUri.LastIndexOfAny(new char[] { ':', '/' }) + 1);
-            if (name.Length == 0)
-            {
-                return DefaultRoomIconKey;
-            }
-
-            return RoomIconKeyPrefix + name.ToLowerInvariant();
+        /// <summary>
+        /// The part of the URI after its last ':' or '/', in lower case; empty for no URI.
+        /// </summary>
+        private static string UriIconName(string iconUri)
+        {
+            return string.IsNullOrEmpty(iconUri)
+                ? ""
+                : iconUri.Substring(iconUri.LastIndexOfAny(new char[] { ':', '/' }) + 1).ToLowerInvariant();
         }
 
         private const string RoomIconUriPrefix = "x-room-icon:";
@@ -45,17 +45,14 @@ namespace Welratra.Controller.Desktop.Utilities
         /// </summary>
         public static Welratra.SCLib.Interop.SCIconID GetRoomIconIdForIconUri(string iconUri)
         {
-            if (!string.IsNullOrEmpty(iconUri))
+            string name = UriIconName(iconUri);
+            if (name.Length > 0)
             {
-                string name = iconUri.Substring(iconUri.LastIndexOfAny(new char[] { ':', '/' }) + 1).ToLowerInvariant();
-                if (name.Length > 0)
+                foreach (Welratra.SCLib.Interop.SCIconID iconId in Enum.GetValues(typeof(Welratra.SCLib.Interop.SCIconID)))
                 {
-                    foreach (Welratra.SCLib.Interop.SCIconID iconId in Enum.GetValues(typeof(Welratra.SCLib.Interop.SCIconID)))
+                    if (iconId != Welratra.SCLib.Interop.SCIconID.SC_ICONID_INVALID && IconName(iconId).StartsWith(name, StringComparison.Ordinal))
                     {
-                        if (iconId != Welratra.SCLib.Interop.SCIconID.SC_ICONID_INVALID && IconName(iconId).StartsWith(name, StringComparison.Ordinal))
-                        {
-                            return iconId;
-                        }
+                        return iconId;
                     }
                 }
             }
