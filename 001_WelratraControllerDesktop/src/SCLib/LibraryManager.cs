@@ -42,7 +42,7 @@ namespace Welratra.Controller.Desktop.SCLib
         }
 
         /// <summary>
-        /// The recorded truncations as XML.
+        /// The recorded truncations as XML: an error or warning element each (TextBlockTruncations).
         /// </summary>
         public string GetTruncatedStrings()
         {
@@ -50,7 +50,7 @@ namespace Welratra.Controller.Desktop.SCLib
             {
                 using (StringWriter writer = new StringWriter())
                 {
-                    new XmlSerializer(typeof(List<TextBlockTruncation>)).Serialize(writer, truncatedStrings);
+                    new XmlSerializer(typeof(TextBlockTruncations)).Serialize(writer, new TextBlockTruncations { List = truncatedStrings });
                     return writer.ToString();
                 }
             }
