@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows;
 using System.Windows.Threading;
+using Welratra.Controller.Desktop.Debug;
 using Welratra.Controller.Desktop.Logging;
 using Welratra.Controller.Desktop.Main;
 using Welratra.Controller.Desktop.SCLib;
@@ -70,6 +72,10 @@ namespace Welratra.Controller.Desktop
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
+
+            // The truncation detector registers its class handlers in its static constructor when
+            // the config enables it, before any window is shown.
+            RuntimeHelpers.RunClassConstructor(typeof(TextBlockTruncationService).TypeHandle);
 
             StartLibrary();
             Listener.Singleton.Start(library);
@@ -137,7 +143,7 @@ namespace Welratra.Controller.Desktop
         /// <summary>
         /// The sub-wizards the program supplies (CustomSubWizardCallback) and the delegates the
         /// library asks the program for (DelegateFactory) are set in App.CustomSubWizardCallback.cs
-        /// and App.DelegateFactory.cs; until those files build, the library goes without them.
+        /// and App.DelegateFactory.cs.
         /// </summary>
         partial void SetCustomSubWizardCallback(SCLibParameters libraryParameters);
         partial void SetDelegateFactory(SCLibParameters libraryParameters);
