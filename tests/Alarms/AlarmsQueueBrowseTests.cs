@@ -156,6 +156,18 @@ namespace Welratra.Tests.Alarms
         }
 
         [Fact]
+        public void TheQueueHasItsTracksFromTheStart()
+        {
+            // What PlayQueueViewModel.RealZoneGroupViewModelChanged reads before anything has
+            // changed the queue (SaveQueueCanExecute: items there).
+            SCIPlayQueueMgr manager = Group(Household(), "kitchen-group").QueryInterface<SCIPlayQueueMgr>();
+            SCIBrowseDataSource queue = manager.QueryInterface<SCIBrowseDataSource>();
+            Assert.Equal("3 tracks", manager.getTrackCountTitle());
+            Assert.Equal(new[] { "Morning Light", "Coffee and Rain", "Slow River" },
+                Enumerable.Range(0, (int)queue.getNumItems()).Select(i => queue.getItemAtIndex((uint)i).getPrimaryTitle()));
+        }
+
+        [Fact]
         public void ALevelIsBrowsedAndSearchedAndBrowsingGoesBack()
         {
             BrowseViewModel browse = new BrowseViewModel();

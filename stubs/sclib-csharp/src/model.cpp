@@ -276,7 +276,7 @@ bool load_household(const std::string& path) {
             if (Device* d = g_hh->device(id)) g_hh->moveDevice(d, g);
     }
     for (auto& q : queues)
-        if (Group* g = g_hh->group(q.first)) g->queue = q.second;
+        if (Group* g = g_hh->group(q.first)) { g->queue = q.second; queue_changed(g); }
     // A room in no group plays on its own.
     for (Device* d : g_hh->devices)
         if (!d->group) g_hh->newGroupFor(d);
