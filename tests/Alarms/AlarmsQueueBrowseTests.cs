@@ -122,6 +122,7 @@ namespace Welratra.Tests.Alarms
             SCIBrowseDataSource queue = kitchen.QueryInterface<SCIPlayQueueMgr>().QueryInterface<SCIBrowseDataSource>();
             SCINowPlayingTransport transport = kitchen.QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingTransport>();
             PlayQueueManagerEventSink sink = new PlayQueueManagerEventSink(queue);
+            BrowseViewModel playlists = new BrowseViewModel();
             PlayQueueManagerEventArgs current = null;
             EventHandler<PlayQueueManagerEventArgs> handler = (sender, e) => current = e;
             sink.QueueCurrentItemChanged.Event += handler;
@@ -139,19 +140,22 @@ namespace Welratra.Tests.Alarms
                 Assert.True(current.IsInUse);
 
                 // PlayQueueViewModel.SaveQueue with the name the dialog chose: an empty Id makes a
-                // new playlist.
+                // new playlist, which the open Playlists level shows.
+                playlists.Update(household);
+                playlists.Items.KeyboardSelection = 1;
+                playlists.Browse();
                 string name = "Kitchen Mix";
                 result = UInt16.MaxValue;
                 new OperationWrapper<SCIOp>().Start(() => manager.createSaveToWelratraPlaylistOp(name, string.Empty), (state, serial, r) => result = r);
                 library.SCLibUIThreadCallback();
                 Assert.Equal((UInt16)SCRet.SC_RET_OK, result);
-
-                SCIBrowseDataSource playlists = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Playlists)).getTopDataSource();
-                Assert.Contains(name, Enumerable.Range(0, (int)playlists.getNumItems()).Select(i => playlists.getItemAtIndex((uint)i).getPrimaryTitle()));
+                library.SCLibUIThreadCallback();
+                Assert.Contains(name, playlists.Items.Select(i => i.Name));
             }
             finally
             {
                 sink.QueueCurrentItemChanged.Event -= handler;
+                playlists.Invalidate();
             }
         }
 

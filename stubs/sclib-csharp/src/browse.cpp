@@ -278,6 +278,17 @@ void stacks_invalidated() {
     for (Stack* s : all) release(s);
 }
 
+// The children of uri changed (a playlist saved, a station added): every open level showing it
+// is read again and its sinks told.
+void browse_changed(const std::string& uri) {
+    std::vector<Stack*> all(g_stacks.begin(), g_stacks.end());
+    for (Stack* s : all) addref(s);
+    for (Stack* s : all)
+        for (DataSource* d : s->levels)
+            if (d->uri == uri) { fill(d); fire(d, "SCIBROWSEDATASOURCE_ONBROWSECHANGED_EVENT"); }
+    for (Stack* s : all) release(s);
+}
+
 // ---- data sources ----
 
 // A data source tells its sinks once its items are there (after the subscription, as loading

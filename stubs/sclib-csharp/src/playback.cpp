@@ -529,6 +529,7 @@ EXPORT Obj* CSharp_SCIPlayQueueMgr_getWelratraPlaylistValidator(Obj*) {
         return "";
     });
 }
+void browse_changed(const std::string& uri);
 // The saved playlists (those of the data file and the queues saved as playlists); a playlist's
 // ID is its name, as the save operation takes it.
 struct SavedPlaylist : Obj {
@@ -560,6 +561,8 @@ EXPORT Obj* CSharp_SCIPlayQueueMgr_createSaveToWelratraPlaylistOp(Obj* self, con
         for (auto& p : g_hh->playlists)
             if (p.first == key) { p.second = tracks; return SC_RET_OK; }
         g_hh->playlists.push_back({name, tracks});
+        browse_changed("sc:fixed:Playlists");
+        browse_changed("sc:fixed:MyPlaylists");
         return SC_RET_OK;
     });
 }
