@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
+using Welratra.Controller.Desktop.Actions;
 using Welratra.Controller.Desktop.Browse;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
+using Welratra.Controller.Desktop.Utilities;
 using Welratra.SCLib.Interop;
 using Xunit;
 
@@ -24,6 +26,40 @@ namespace Welratra.Tests.Alarms
         {
             public override void callSCLibOnUIThread()
             {
+            }
+        }
+
+        /// <summary>
+        /// The program's factory, its dual text input dialog (DualTextInputDialogWindow, WPF) done as
+        /// the dialog does it: the typed text reaches each validator through StringInputWrapper, and
+        /// OK is enabled while both are valid and pressed when it is.
+        /// </summary>
+        private sealed class TypingFactory : ActionFactory
+        {
+            public string Url, Name;
+            public bool OkEnabled;
+
+            private sealed class Typing : SCIActionSwigBase
+            {
+                public TypingFactory Factory;
+                public StringInputWrapper Validator1, Validator2;
+
+                public override SCActionCompletionStatus perform(SCIActionContext pActionCtxt)
+                {
+                    Validator1.SetString(Factory.Url);
+                    Validator2.SetString(Factory.Name);
+                    Factory.OkEnabled = Validator1.IsValid && Validator2.IsValid;
+                    if (!Factory.OkEnabled)
+                    {
+                        pActionCtxt.getPropertyBag().setBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL, true);
+                    }
+                    return SCActionCompletionStatus.DONE_WITH_ACTION;
+                }
+            }
+
+            public override SCIAction createDisplayDualTextInputAction(string sTitle, string sInstructions, string sTitleOne, string sInitialTextOne, SCIStringInput pValidatorOne, string sTitleTwo, string sInitialTextTwo, SCIStringInput pValidatorTwo)
+            {
+                return new Typing { Factory = this, Validator1 = new StringInputWrapper(pValidatorOne), Validator2 = new StringInputWrapper(pValidatorTwo) };
             }
         }
 
@@ -169,6 +205,37 @@ namespace Welratra.Tests.Alarms
             Assert.Equal("3 tracks", manager.getTrackCountTitle());
             Assert.Equal(new[] { "Morning Light", "Coffee and Rain", "Slow River" },
                 Enumerable.Range(0, (int)queue.getNumItems()).Select(i => queue.getItemAtIndex((uint)i).getPrimaryTitle()));
+        }
+
+        [Fact]
+        public void AStationAddedThroughTheDualTextInputAppearsInTheOpenRadioLevel()
+        {
+            TypingFactory factory = new TypingFactory();
+            library.setActionFactory(factory);
+            BrowseViewModel browse = new BrowseViewModel();
+            browse.Update(Household());
+            try
+            {
+                browse.Items.KeyboardSelection = 2;
+                browse.Browse();
+                Assert.Equal(new[] { "Evening Jazz" }, browse.Items.Select(i => i.Name));
+
+                // HouseholdViewModel.AddRadioStationExecuted; an empty name keeps OK disabled.
+                factory.Url = "http://127.0.0.1/late";
+                factory.Name = "";
+                Household().createAddCustomRadioStationAction().perform();
+                Assert.False(factory.OkEnabled);
+
+                factory.Name = "Late Show";
+                Household().createAddCustomRadioStationAction().perform();
+                Assert.True(factory.OkEnabled);
+                library.SCLibUIThreadCallback();
+                Assert.Equal(new[] { "Evening Jazz", "Late Show" }, browse.Items.Select(i => i.Name));
+            }
+            finally
+            {
+                browse.Invalidate();
+            }
         }
 
         [Fact]

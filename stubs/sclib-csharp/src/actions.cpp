@@ -78,23 +78,34 @@ EXPORT Obj* CSharp_SCILibrary_createDisplayMenuPopupAction(Obj*, const wch* titl
     });
 }
 
-// Adding a radio station: the program asks for its name and address; a station with both joins
-// the household's stations.
+// Adding a radio station: the program asks for its address and name, each typed into an input it
+// is handed; a station with both joins the household's stations.
+Obj* new_text_input(int maxChars, std::function<std::string(const std::string&)> check);
+std::string text_input_value(Obj* o);
+void browse_changed(const std::string& uri);
 EXPORT Obj* CSharp_SCIHousehold_createAddCustomRadioStationAction(Obj*) {
     return make_action([](ActionCtx* ctx) {
-        Obj* ui = from_factory(F_DUAL_TEXT_INPUT, [](void* fn) {
+        Obj* url = new_text_input(512, [](const std::string& v) { return v.empty() ? "Enter the station's streaming address." : ""; });
+        Obj* name = new_text_input(64, [](const std::string& v) { return v.empty() ? "Enter a name for the station." : ""; });
+        release(ctx->ptrFields["url"]);
+        release(ctx->ptrFields["name"]);
+        ctx->ptrFields["url"] = url;
+        ctx->ptrFields["name"] = name;
+        Obj* ui = from_factory(F_DUAL_TEXT_INPUT, [url, name](void* fn) {
             W title("Add Radio Station"), ins("Enter the station's streaming address and a name for it."),
               t1("Streaming URL"), t2("Station Name"), empty("");
-            return ((FnDualText)fn)(title.p, ins.p, t1.p, empty.p, nullptr, t2.p, empty.p, nullptr);
+            addref(url);   // each wrapper the program gets owns a reference
+            addref(name);
+            return ((FnDualText)fn)(title.p, ins.p, t1.p, empty.p, url, t2.p, empty.p, name);
         });
-        return perform_ui(ctx, ui, [](ActionCtx* c) {
+        return perform_ui(ctx, ui, [url, name](ActionCtx* c) {
             PropBag* b = c->bag;
             if (!g_hh || !b || b->b[const_str("SCACTN_BOOLPROP_MENU_CANCEL")]) return;
-            std::string url = b->s[const_str("SCACTN_STRPROP_TEXT_INPUT")];
-            std::string name = b->s[const_str("SCACTN_STRPROP_TEXT_INPUT_2")];
-            if (url.empty() || name.empty()) return;
-            g_hh->settings["radio." + name] = url;
+            std::string u = text_input_value(url), n = text_input_value(name);
+            if (u.empty() || n.empty()) return;
+            g_hh->settings["radio." + n] = u;
             fire(g_hh, "SCIHOUSEHOLD_ONSEARCHABLESLISTCHANGED_EVENT");
+            browse_changed("sc:radio");
         });
     });
 }
