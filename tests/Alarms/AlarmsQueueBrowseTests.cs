@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
+using Welratra.Controller.Desktop.Actions;
 using Welratra.Controller.Desktop.Browse;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
+using Welratra.Controller.Desktop.Utilities;
 using Welratra.SCLib.Interop;
 using Xunit;
 
@@ -24,6 +26,40 @@ namespace Welratra.Tests.Alarms
         {
             public override void callSCLibOnUIThread()
             {
+            }
+        }
+
+        /// <summary>
+        /// The program's factory, its dual text input dialog (DualTextInputDialogWindow, WPF) done as
+        /// the dialog does it: the typed text reaches each validator through StringInputWrapper, and
+        /// OK is enabled while both are valid and pressed when it is.
+        /// </summary>
+        private sealed class TypingFactory : ActionFactory
+        {
+            public string Url, Name;
+            public bool OkEnabled;
+
+            private sealed class Typing : SCIActionSwigBase
+            {
+                public TypingFactory Factory;
+                public StringInputWrapper Validator1, Validator2;
+
+                public override SCActionCompletionStatus perform(SCIActionContext pActionCtxt)
+                {
+                    Validator1.SetString(Factory.Url);
+                    Validator2.SetString(Factory.Name);
+                    Factory.OkEnabled = Validator1.IsValid && Validator2.IsValid;
+                    if (!Factory.OkEnabled)
+                    {
+                        pActionCtxt.getPropertyBag().setBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL, true);
+                    }
+                    return SCActionCompletionStatus.DONE_WITH_ACTION;
+                }
+            }
+
+            public override SCIAction createDisplayDualTextInputAction(string sTitle, string sInstructions, string sTitleOne, string sInitialTextOne, SCIStringInput pValidatorOne, string sTitleTwo, string sInitialTextTwo, SCIStringInput pValidatorTwo)
+            {
+                return new Typing { Factory = this, Validator1 = new StringInputWrapper(pValidatorOne), Validator2 = new StringInputWrapper(pValidatorTwo) };
             }
         }
 
@@ -122,6 +158,7 @@ namespace Welratra.Tests.Alarms
             SCIBrowseDataSource queue = kitchen.QueryInterface<SCIPlayQueueMgr>().QueryInterface<SCIBrowseDataSource>();
             SCINowPlayingTransport transport = kitchen.QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingTransport>();
             PlayQueueManagerEventSink sink = new PlayQueueManagerEventSink(queue);
+            BrowseViewModel playlists = new BrowseViewModel();
             PlayQueueManagerEventArgs current = null;
             EventHandler<PlayQueueManagerEventArgs> handler = (sender, e) => current = e;
             sink.QueueCurrentItemChanged.Event += handler;
@@ -139,19 +176,65 @@ namespace Welratra.Tests.Alarms
                 Assert.True(current.IsInUse);
 
                 // PlayQueueViewModel.SaveQueue with the name the dialog chose: an empty Id makes a
-                // new playlist.
+                // new playlist, which the open Playlists level shows.
+                playlists.Update(household);
+                playlists.Items.KeyboardSelection = 1;
+                playlists.Browse();
                 string name = "Kitchen Mix";
                 result = UInt16.MaxValue;
                 new OperationWrapper<SCIOp>().Start(() => manager.createSaveToWelratraPlaylistOp(name, string.Empty), (state, serial, r) => result = r);
                 library.SCLibUIThreadCallback();
                 Assert.Equal((UInt16)SCRet.SC_RET_OK, result);
-
-                SCIBrowseDataSource playlists = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Playlists)).getTopDataSource();
-                Assert.Contains(name, Enumerable.Range(0, (int)playlists.getNumItems()).Select(i => playlists.getItemAtIndex((uint)i).getPrimaryTitle()));
+                library.SCLibUIThreadCallback();
+                Assert.Contains(name, playlists.Items.Select(i => i.Name));
             }
             finally
             {
                 sink.QueueCurrentItemChanged.Event -= handler;
+                playlists.Invalidate();
+            }
+        }
+
+        [Fact]
+        public void TheQueueHasItsTracksFromTheStart()
+        {
+            // What PlayQueueViewModel.RealZoneGroupViewModelChanged reads before anything has
+            // changed the queue (SaveQueueCanExecute: items there).
+            SCIPlayQueueMgr manager = Group(Household(), "kitchen-group").QueryInterface<SCIPlayQueueMgr>();
+            SCIBrowseDataSource queue = manager.QueryInterface<SCIBrowseDataSource>();
+            Assert.Equal("3 tracks", manager.getTrackCountTitle());
+            Assert.Equal(new[] { "Morning Light", "Coffee and Rain", "Slow River" },
+                Enumerable.Range(0, (int)queue.getNumItems()).Select(i => queue.getItemAtIndex((uint)i).getPrimaryTitle()));
+        }
+
+        [Fact]
+        public void AStationAddedThroughTheDualTextInputAppearsInTheOpenRadioLevel()
+        {
+            TypingFactory factory = new TypingFactory();
+            library.setActionFactory(factory);
+            BrowseViewModel browse = new BrowseViewModel();
+            browse.Update(Household());
+            try
+            {
+                browse.Items.KeyboardSelection = 2;
+                browse.Browse();
+                Assert.Equal(new[] { "Evening Jazz" }, browse.Items.Select(i => i.Name));
+
+                // HouseholdViewModel.AddRadioStationExecuted; an empty name keeps OK disabled.
+                factory.Url = "http://127.0.0.1/late";
+                factory.Name = "";
+                Household().createAddCustomRadioStationAction().perform();
+                Assert.False(factory.OkEnabled);
+
+                factory.Name = "Late Show";
+                Household().createAddCustomRadioStationAction().perform();
+                Assert.True(factory.OkEnabled);
+                library.SCLibUIThreadCallback();
+                Assert.Equal(new[] { "Evening Jazz", "Late Show" }, browse.Items.Select(i => i.Name));
+            }
+            finally
+            {
+                browse.Invalidate();
             }
         }
 
