@@ -22,8 +22,8 @@ namespace Welratra.Tests.Wizards
     [Collection("sclib-csharp")]
     public class WizardTests : IDisposable
     {
-        private readonly SCILibrary library;
-        private readonly SCIHousehold household;
+        private SCILibrary library;
+        private SCIHousehold household;
 
         private sealed class QueuedUIThread : SCLibCallUIThreadCallback
         {
@@ -87,8 +87,8 @@ namespace Welratra.Tests.Wizards
                         onPage(wizard);
                     }
 
-                    // A page of choices takes the first, as its list or button does.
-                    if (ComponentTypes(wizard).Contains(WizardComponentType.WIZARD_COMPONENT_TYPE_BUTTON))
+                    // A page of choices with none made takes the first, as its list or button does.
+                    if (ComponentTypes(wizard).Contains(WizardComponentType.WIZARD_COMPONENT_TYPE_BUTTON) && !wizard.areInputsValid())
                     {
                         wizard.selectInput(SCIWizard.WizInputSelection.WIZ_INPUT_1, 0);
                     }
@@ -149,8 +149,27 @@ namespace Welratra.Tests.Wizards
             Func<int> kitchenRooms = () => new Collection<SCIDevice>(new Collection<SCIZoneGroup>(this.household.getZoneGroups())
                 .First(g => new Collection<SCIDevice>(g.getDevices()).Any(d => d.getTitle() == "Kitchen")).getDevices()).Count;
             int before = kitchenRooms();
+            int transitionsChanged = 0;
+            EventHandler<EventArgs> handler = (sender, e) => transitionsChanged++;
+            sink.TransitionControlsChanged.Event += handler;
 
-            this.Step(sink, null);
+            // The room is chosen on the program's page as StereoPairWizardViewModel builds it;
+            // the choice enables Next through the sink.
+            this.Step(sink, w =>
+            {
+                if (w.getState() == (int)SCIStereoPairWizard.StereoPairWizardState.STATE_STEREOPAIR_SELECT_OTHER)
+                {
+                    var select = new StereoPairSelectOtherPageItem(w);
+                    foreach (SCIDevice device in new Collection<SCIDevice>(w.getCandidateDevices()))
+                    {
+                        select.Devices.Add(new DeviceItem(device));
+                    }
+                    int changed = transitionsChanged;
+                    select.SetCurrentSelectedDevice(w.getSecondDeviceID());
+                    Assert.True(transitionsChanged > changed);
+                }
+            });
+            sink.TransitionControlsChanged.Event -= handler;
 
             Assert.Equal(before + 1, kitchenRooms());
         }
@@ -161,15 +180,47 @@ namespace Welratra.Tests.Wizards
             SCISoundbarWizard wizard = this.household.createConfigureSubWizard("WR_000E58000002").QueryInterface<SCISoundbarWizard>();
             var sink = new SoundbarWizardEventSink(wizard);
 
+            // Phase B is the page's second button, taken as the program's button takes it.
             this.Step(sink, w =>
             {
-                w.setSoundbarSubSetup(true);
-                w.setSubPhaseBIsLouder(true);
+                if (ComponentTypes(w).Contains(WizardComponentType.WIZARD_COMPONENT_TYPE_BUTTON))
+                {
+                    new WizardButtonComponent(w, SCIWizard.WizInputSelection.WIZ_INPUT_2).Command.Execute(null);
+                }
             });
 
+            // SoundbarWizardViewModel completes on the done state only when no page is left.
+            Assert.Null(wizard.getWizardComponentsForCurrentState());
             SCIDeviceMusicEqualization eq = this.Room("Living Room").QueryInterface<SCIDeviceMusicEqualization>();
             Assert.True(eq.getSubEnabled());
             Assert.True(eq.getSubPolarity());
+        }
+
+        /// <summary>
+        /// The nickname page as MusicServiceWizardViewModel builds it: a blank nickname is refused
+        /// on the page, a nickname typed makes it valid.
+        /// </summary>
+        [Fact]
+        public void TheMusicServiceNicknamePageRefusesABlankNickname()
+        {
+            SCIMusicServiceWizard wizard = this.household.createMusicServiceAddAccountWizard().QueryInterface<SCIMusicServiceWizard>();
+            var sink = new WizardComponentsEventSink<SCIMusicServiceWizard>(wizard);
+            bool named = false;
+
+            this.Step(sink, w =>
+            {
+                if (w.getState() == (int)SCIMusicServiceWizard.MusicServiceWizardState.STATE_MUSICSERVICE_SET_NICKNAME)
+                {
+                    var page = new MusicServiceWizardSetNicknamePage(w);
+                    Assert.False(page.IsValid);
+                    Assert.False(w.isNextStateEnabled());
+                    page.Nickname = "Home";
+                    Assert.True(page.IsValid);
+                    named = true;
+                }
+            });
+
+            Assert.True(named);
         }
 
         [Fact]
@@ -193,7 +244,9 @@ namespace Welratra.Tests.Wizards
                 sink.StateChanged.Event -= handler;
             }
 
+            // AbstractWizardViewModel.Complete takes only a completed wizard: a canceled one is.
             Assert.True(wizard.canceled());
+            Assert.True(wizard.completed());
             Assert.False(wizard.running());
             Assert.Equal(SCIWizard.STATE_COMPLETE, states.Last());
         }
@@ -241,6 +294,45 @@ namespace Welratra.Tests.Wizards
             finally
             {
                 System.IO.Directory.Delete(folder);
+            }
+        }
+
+        /// <summary>
+        /// A household data file with no rooms, started as App starts: the library answers the
+        /// household with no players, so the start shows the setup wizard; a new system set up
+        /// there gives the household its first room, and the household is ready.
+        /// </summary>
+        [Fact]
+        public void ANewSystemSetUpWhereThereAreNoRoomsGivesTheHouseholdItsFirstRoom()
+        {
+            sclib.SCLibTerm(this.library);
+            string dataFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "welratra-wizard-" + Guid.NewGuid().ToString("N") + ".txt");
+            System.IO.File.WriteAllText(dataFile, "[household]\nid = HH_New\n");
+            Environment.SetEnvironmentVariable("SCLIB_STUB_DATA", dataFile);
+            SCLibParameters parameters = new SCLibParameters();
+            parameters.m_pCallUIThreadCB = uiThread;
+            this.library = sclib.SCLibInit(parameters);
+            var startup = new Welratra.Controller.Desktop.Main.StartupHouseholdListener();
+            Listener.Singleton.RegisterUser(startup);
+            try
+            {
+                Listener.Singleton.Start(this.library);
+                Assert.NotNull(this.library.getHousehold());
+                Assert.Equal(Welratra.Controller.Desktop.SCLib.ViewModel.HouseholdState.NoEstablishedHousehold, startup.HouseholdState);
+
+                // App.ShowSetupWizard's wizard; its welcome page's first choice sets up a new system.
+                SCISetupWizard wizard = this.library.QueryInterface<SCISystem>().createLegacyJoinExistingWizard().QueryInterface<SCISetupWizard>();
+                this.Step(new WizardComponentsEventSink<SCISetupWizard>(wizard), null);
+
+                Assert.Equal(Welratra.Controller.Desktop.SCLib.ViewModel.HouseholdState.ConnectedAndReady, startup.HouseholdState);
+                Assert.Single(new Collection<SCIZoneGroup>(this.library.getHousehold().getZoneGroups()));
+            }
+            finally
+            {
+                Listener.Singleton.UnregisterUser(startup);
+                Listener.Singleton.Stop();
+                Environment.SetEnvironmentVariable("SCLIB_STUB_DATA", null);
+                System.IO.File.Delete(dataFile);
             }
         }
 

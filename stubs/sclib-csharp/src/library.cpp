@@ -83,8 +83,9 @@ EXPORT void CSharp_SCILibrary_SCLibUIThreadCallback(Obj*) { drain(); }
 EXPORT Obj* CSharp_SCILibrary_queryInterface(Obj* self, const wch* ifc) { return qi_owned(self, u8(ifc)); }
 
 EXPORT Obj* CSharp_SCILibrary_getHousehold(Obj*) {
-    // An empty household (no data file, or no rooms in it) means there is no household yet.
-    return g_hh && !g_hh->devices.empty() ? give(g_hh) : nullptr;
+    // An empty household (no data file, or no rooms in it) is still the household: its zone group
+    // manager's state (ZM_STATE_NO_PLAYERS) tells that there is none established yet.
+    return give(g_hh);
 }
 
 EXPORT void CSharp_SCILibrary_setActionFactory(Obj* self, Obj* factory) {

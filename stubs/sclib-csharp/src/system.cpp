@@ -11,13 +11,16 @@ static int g_featuresMade = 0;
 static Features* features() { return per_library(g_features, g_featuresMade); }
 
 // What the program tells the library of the network; a change makes the library look for the
-// household again (in the data file) when it has none.
+// household again (in the data file) when it has no rooms. The household the program holds stays
+// while the data file still gives none.
 static std::string g_network;
 static void network_changed(const std::string& name) {
     g_network = name;
     if (g_hh && g_hh->devices.empty()) {
+        Household* was = g_hh;
         load_household(data_file_path());
-        topology_changed();
+        if (g_hh->devices.empty()) g_hh = was;
+        else topology_changed();
     }
 }
 EXPORT void CSharp_SCINetworkManagement_networkChanged__SWIG_0(Obj*, const wch* n, const wch*, const wch*) { network_changed(u8(n)); }

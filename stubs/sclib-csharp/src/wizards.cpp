@@ -48,7 +48,10 @@ static Obj* wizard_input(Obj* self, const std::string& name, int maxChars,
     Wizard* w = wz(self);
     if (!w) return nullptr;
     Obj*& in = w->ptrFields["input." + name];
-    if (!in) in = new_text_input(maxChars, check);
+    if (!in) {
+        in = new_text_input(maxChars, check);
+        w->props["inputpage." + name] = std::to_string(w->cur);   // the page it was asked for on
+    }
     return give(in);
 }
 // A value the program set: through its input when it has one, else through the wizard's setter.
@@ -89,7 +92,9 @@ static void finish(Wizard* w) {
     changed(w);
 }
 
-// Enters page n: a custom page asks the program for its sub-wizard and starts it.
+// Enters page n: a custom page asks the program for its sub-wizard, starts it and announces its
+// first state to it. A custom page the program has no sub-wizard for, or whose sub-wizard has
+// nothing to do, is passed by in the direction the wizard moves.
 static void enter(Wizard* w, int n) {
     w->cur = n;
     if (w->onEnter) w->onEnter(w);
@@ -109,6 +114,21 @@ static void enter(Wizard* w, int n) {
         w->subState = e ? e(w) : const_int("SC_WIZSTATE_SUBWIZ_INIT");
     }
     free_wstr(name);
+    if (w->sub && w->subState != const_int("SC_WIZSTATE_SUBWIZ_COMPLETE")) {
+        if (w->sub->fn(1)) ((SubTrans)w->sub->fn(1))(w->subState);
+        return;
+    }
+    if (w->sub && w->sub->fn(2)) ((SubVoid)w->sub->fn(2))();
+    release(w->sub);
+    w->sub = nullptr;
+    if (w->forward && n + 1 < (int)w->pages.size()) {
+        w->history.push_back(n);
+        enter(w, n + 1);
+    } else if (!w->forward && !w->history.empty()) {
+        int back = w->history.back();
+        w->history.pop_back();
+        enter(w, back);
+    }
 }
 
 static bool advance(Wizard* w) {
@@ -140,8 +160,10 @@ EXPORT sbool CSharp_SCIWizard_canRun(Obj* self) { return wz(self) && !wz(self)->
 static void stop(Wizard* w) {
     if (!w || !w->running) return;
     if (w->sub && w->sub->fn(2)) ((SubVoid)w->sub->fn(2))();
+    release(w->sub);
+    w->sub = nullptr;
     w->running = false;
-    w->canceled = true;
+    w->completed = w->canceled = true;   // a canceled wizard is completed too: its end is reached
     w->exitCode = const_int("SC_WIZ_EXITCODE_CANCELED");
     changed(w);
 }
@@ -158,7 +180,7 @@ EXPORT wch* CSharp_SCIWizard_getStateStr(Obj* self) {
 EXPORT int CSharp_SCIWizard_getStateTransitionDirection(Obj* self) { return wz(self) ? (wz(self)->forward ? 1 : 2) : 0; }
 EXPORT int CSharp_SCIWizard_getExitCode(Obj* self) { return wz(self) ? wz(self)->exitCode : 0; }
 
-static const Page* page(Wizard* w) { return w && w->cur >= 0 && w->cur < (int)w->pages.size() ? &w->pages[w->cur] : nullptr; }
+static const Page* page(Wizard* w) { return w && !w->completed && w->cur >= 0 && w->cur < (int)w->pages.size() ? &w->pages[w->cur] : nullptr; }
 // The choice made on the page: through WIZ_INPUT_1's index, or the button (WIZ_INPUT_n+1) set as the selection.
 static int chosen(Wizard* w) {
     const Page* p = page(w);
@@ -167,9 +189,16 @@ static int chosen(Wizard* w) {
 }
 
 EXPORT sbool CSharp_SCIWizard_requiresInput(Obj* self) { const Page* p = page(wz(self)); return p && !p->choices.empty(); }
+EXPORT sbool CSharp_SCIStringInput_isValid__SWIG_0(Obj* self);
+// The page's choice is made and the text inputs asked for on the page hold valid text.
 EXPORT sbool CSharp_SCIWizard_areInputsValid(Obj* self) {
     Wizard* w = wz(self);
     const Page* p = page(w);
+    if (p)
+        for (auto& f : w->ptrFields)
+            if (f.first.compare(0, 6, "input.") == 0 && w->props["inputpage." + f.first.substr(6)] == std::to_string(w->cur) &&
+                !B(CSharp_SCIStringInput_isValid__SWIG_0(f.second)))
+                return 0;
     return !p || p->choices.empty() || chosen(w) >= 0;
 }
 EXPORT sbool CSharp_SCIWizard_isNextStateEnabled(Obj* self) {
@@ -255,18 +284,23 @@ EXPORT wch* CSharp_SCIWizard_getRecommendedPresentationText(Obj* self, int id) {
     if (id == const_int("SC_STRID_PRESENTATION_ERROR")) return ret_str(w->props["error"]);
     return ret_str("");
 }
+// A choice made can enable Next: the stereo pair wizard tells it under its own event.
+static void transitions_changed(Wizard* w) {
+    fire(w, "SCIWIZARD_ONSTATETRANSITIONSENABLED_EVENT");
+    if (w->cls == "SCIStereoPairWizard") fire(w, "SCISTEREOPAIRWIZARD_ONTRANSITIONSCHANGED_EVENT");
+}
 EXPORT void CSharp_SCIWizard_selectInput(Obj* self, int input, int index) {
     Wizard* w = wz(self);
     if (!w || input < 0 || input > 7) return;
     w->sel[input] = index;
-    fire(w, "SCIWIZARD_ONSTATETRANSITIONSENABLED_EVENT");
+    transitions_changed(w);
 }
 EXPORT int CSharp_SCIWizard_getInputIndex(Obj* self, int input) { Wizard* w = wz(self); return w && input >= 0 && input < 8 ? w->sel[input] : -1; }
 EXPORT void CSharp_SCIWizard_setSelection(Obj* self, int input) {
     Wizard* w = wz(self);
     if (!w) return;
     w->selection = input;
-    fire(w, "SCIWIZARD_ONSTATETRANSITIONSENABLED_EVENT");
+    transitions_changed(w);
 }
 EXPORT int CSharp_SCIWizard_getSelection(Obj* self) { return wz(self) ? wz(self)->selection : -1; }
 EXPORT void CSharp_SCIWizard_fireStateUpdateEvent(Obj* self) { if (Wizard* w = wz(self)) fire(w, "SCIWIZARD_ONSTATEUPDATE_EVENT"); }
@@ -332,17 +366,30 @@ static std::vector<std::string> room_names(Device* except) {
     return r;
 }
 
-// Its pages are the interop's STATE_SETUP_WELCOME, STATE_MUSIC_LIBRARY_SETUP_SUBWIZ, STATE_REG_START
-// and STATE_REG_COMPLETE.
+// Its pages are the interop's STATE_SETUP_WELCOME, STATE_SETUP_LANGUAGE_CHOICE_SUBWIZ (the program
+// chooses the language), STATE_SETUP_FIREWALL_CONFIGURATION and STATE_MUSIC_LIBRARY_SETUP_SUBWIZ
+// (the program's firewall and music library sub-wizards), STATE_REG_START and STATE_REG_COMPLETE.
 static Wizard* setup_wizard() {
     Wizard* w = make("SCISetupWizard", "SCISETUPWIZARD",
                      {{"welcome", "Welcome", "Set up your system or join one on this network.", "Next", "Back",
                        {"Set up a new system", "Join an existing system"}},
+                      {"language", "Language", "Choose the language of this program."},
+                      {"firewall", "Firewall", "Let this program through the firewall.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_FIREWALL"},
                       {"library", "Music Library", "Add the music on this computer.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"},
                       {"registration", "Registration", "Register your system to receive updates."},
                       {"done", "Setup Complete", "Your system is ready."}},
                      [](Wizard* w) { if (g_hh) g_hh->settings["registered"] = wizard_value(w, "email").empty() ? "1" : wizard_value(w, "email"); });
-    w->states = {2, 24, 105, 112};
+    w->states = {2, 3, 67, 24, 105, 112};
+    // A new system set up in a household with no rooms gets its first room, the player set up.
+    w->onEnter = [](Wizard* w) {
+        int choice = w->sel[0] >= 0 ? w->sel[0] : w->selection;
+        if (w->cur != 1 || !w->forward || choice != 0 || !g_hh || !g_hh->devices.empty()) return;
+        Device* d = new Device("WR_SETUP_1");
+        d->name = "Room 1";
+        g_hh->devices.push_back(d);
+        g_hh->currentGroup = g_hh->newGroupFor(d)->id;
+        topology_changed();
+    };
     return w;
 }
 
@@ -413,6 +460,9 @@ static Wizard* soundbar_wizard(const std::string& deviceId, const std::string& t
                      [deviceId](Wizard* w) {
                          Device* d = g_hh ? g_hh->device(deviceId) : nullptr;
                          if (!d) return;
+                         // Phase A or B chosen on the sub's page sets the sub up with that phase.
+                         int phase = w->sel[0] >= 0 ? w->sel[0] : w->selection;
+                         if (phase == 0 || phase == 1) { w->props["subsetup"] = "1"; w->props["phaseb"] = phase == 1 ? "1" : "0"; }
                          if (w->props["subsetup"] == "1") { d->subPresent = true; d->subEnabled = true; }
                          d->subPolarity = w->props["phaseb"] == "1";
                          if (w->props["surround"] == "1") { d->surroundPresent = true; d->surroundEnabled = true; }
@@ -586,7 +636,13 @@ EXPORT int CSharp_SCIOnlineUpdateWizard_getUpdateCompletedPercentage(Obj* self) 
 
 // ---- inputs, devices and choices the wizards' pages read and set ----
 
-EXPORT Obj* CSharp_SCIWizard_getStringInput(Obj* self, int input) { return wizard_input(self, std::to_string(input), 64); }
+// A running custom sub-wizard answers for its own pages' inputs.
+typedef void* (*SubInput)(int input);
+EXPORT Obj* CSharp_SCIWizard_getStringInput(Obj* self, int input) {
+    Wizard* w = wz(self);
+    if (w && w->sub && w->sub->fn(12)) return give((Obj*)((SubInput)w->sub->fn(12))(input));
+    return wizard_input(self, std::to_string(input), 64);
+}
 EXPORT Obj* CSharp_SCISetupWizard_getUserEmailAddressInput(Obj* self) {
     return wizard_input(self, "email", 254, [](const std::string& v) -> std::string {
         size_t at = v.find('@');
