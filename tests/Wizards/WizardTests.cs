@@ -197,17 +197,18 @@ namespace Welratra.Tests.Wizards
         }
 
         /// <summary>
-        /// The nickname page as MusicServiceWizardViewModel builds it: a blank nickname is refused
-        /// on the page, a nickname typed makes it valid.
+        /// The music service wizard signs in, gives the link code and takes a nickname on the page
+        /// MusicServiceWizardViewModel builds: a blank nickname is refused on the page, a nickname
+        /// typed makes it valid.
         /// </summary>
         [Fact]
-        public void TheMusicServiceNicknamePageRefusesABlankNickname()
+        public void TheMusicServiceWizardRefusesABlankNicknameOnItsPage()
         {
             SCIMusicServiceWizard wizard = this.household.createMusicServiceAddAccountWizard().QueryInterface<SCIMusicServiceWizard>();
             var sink = new WizardComponentsEventSink<SCIMusicServiceWizard>(wizard);
             bool named = false;
 
-            this.Step(sink, w =>
+            List<int> states = this.Step(sink, w =>
             {
                 if (w.getState() == (int)SCIMusicServiceWizard.MusicServiceWizardState.STATE_MUSICSERVICE_SET_NICKNAME)
                 {
@@ -221,6 +222,7 @@ namespace Welratra.Tests.Wizards
             });
 
             Assert.True(named);
+            Assert.Contains((int)SCIMusicServiceWizard.MusicServiceWizardState.STATE_MUSICSERVICE_LINK_CODE, states);
         }
 
         [Fact]

@@ -408,10 +408,17 @@ static Wizard* online_update_wizard() {
     return w;
 }
 
-// Its pages are the interop's STATE_MUSICSERVICE_LOGINPASSWORD, _SET_NICKNAME and _RESULT.
+// Its pages are the interop's STATE_MUSICSERVICE_LOGINPASSWORD, _LINK_CODE, _SET_NICKNAME and
+// _RESULT. The link code is the household's, counted on by the accounts it has.
 static Wizard* music_service_wizard(const std::string& account) {
+    int accounts = 0;
+    if (g_hh)
+        for (auto& s : g_hh->settings)
+            if (s.first.compare(0, 8, "service.") == 0) accounts++;
+    std::string code = (g_hh ? g_hh->id : std::string()) + "-" + std::to_string(accounts + 1);
     Wizard* w = make("SCIMusicServiceWizard", "SCIMUSICSERVICEWIZARD",
                      {{"signin", "Music Service", "Sign in to your account."},
+                      {"linkcode", "Music Service", "Enter the code " + code + " on the service's website, then choose Next."},
                       {"nickname", "Music Service", "Enter a nickname for this account."},
                       {"done", "Music Service", "The account is ready."}},
                      [account](Wizard* w) {
@@ -419,7 +426,7 @@ static Wizard* music_service_wizard(const std::string& account) {
                          std::string nick = wizard_value(w, "nickname").empty() ? (account.empty() ? "Account" : account) : wizard_value(w, "nickname");
                          g_hh->settings["service." + (account.empty() ? nick : account)] = nick;
                      });
-    w->states = {9, 15, 14};
+    w->states = {9, 18, 15, 14};
     return w;
 }
 
