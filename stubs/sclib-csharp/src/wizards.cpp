@@ -98,6 +98,7 @@ static void finish(Wizard* w) {
 static void enter(Wizard* w, int n) {
     w->cur = n;
     if (w->onEnter) w->onEnter(w);
+    if (w->sub && w->sub->fn(2)) ((SubVoid)w->sub->fn(2))();   // a sub-wizard left by going back
     release(w->sub);
     w->sub = nullptr;
     const Page& p = w->pages[n];
@@ -389,6 +390,7 @@ static Wizard* setup_wizard() {
         g_hh->devices.push_back(d);
         g_hh->currentGroup = g_hh->newGroupFor(d)->id;
         topology_changed();
+        fire(g_hh, "SCIHOUSEHOLD_ONCURRENTZONEGROUPCHANGED_EVENT");
     };
     return w;
 }
