@@ -119,6 +119,86 @@ namespace Welratra.Tests.NowPlaying
         }
 
         [Fact]
+        public void PlayPauseShowsWhatAPressDoesAndPausesAndResumes()
+        {
+            NowPlayingEventSink sink = new NowPlayingEventSink(this.kitchen.QueryInterface<SCINowPlaying>());
+            List<SCINowPlayingTransport.SCPlayPauseDisplayState> shown = new List<SCINowPlayingTransport.SCPlayPauseDisplayState>();
+            SCINowPlayingTransport transport = null;
+            EventHandler<NowPlayingEventArgs> handler = (sender, e) =>
+            {
+                transport = e.NowPlayingTransport;
+                shown.Add(transport.getPlayPauseDisplayState());
+            };
+            sink.MusicChanged.Event += handler;
+            this.Drain();
+            try
+            {
+                // Two presses as ZoneGroupViewModel makes them: STOP shows next Play, which plays;
+                // PLAY (next Pause) and PAUSE (next Stop) pause.
+                for (int press = 0; press < 2; press++)
+                {
+                    bool play = shown.Last() == SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_STOP;
+                    Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(new OperationWrapper<SCIOp>(), () => play ? transport.createPlayOp() : transport.createPauseOp()));
+                }
+            }
+            finally
+            {
+                sink.MusicChanged.Event -= handler;
+            }
+
+            Assert.Equal(new[]
+            {
+                SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PLAY,
+                SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_STOP,
+                SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PLAY,
+            }, shown.ToArray());
+        }
+
+        [Fact]
+        public void InfoOnTheTrackIsShownThroughTheProgramsTextPane()
+        {
+            // The descriptor the main window's Info command reads, and its action for the group.
+            SCIActionDescriptor info = this.kitchen.QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingSource>().getInfoViewActionDescriptor();
+            Assert.Equal("About This Track", info.getLabel());
+            Listener.Singleton.Start(this.library);
+            try
+            {
+                SCIActionContext context = info.QueryInterface<SCIActionOnGroupDescriptor>().getAction(this.kitchen.getID());
+                // The program's text pane action is made; with no main window it is answered as
+                // cancelled.
+                Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, context.perform());
+                Assert.True(context.getPropertyBag().getBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL));
+            }
+            finally
+            {
+                Listener.Singleton.Stop();
+            }
+        }
+
+        [Fact]
+        public void ARatedTrackOffersItsRatingsAndTheChoiceIsReadBack()
+        {
+            NowPlayingEventSink sink = new NowPlayingEventSink(this.kitchen.QueryInterface<SCINowPlaying>());
+            SCINowPlayingRatings ratings = null;
+            EventHandler<NowPlayingEventArgs> handler = (sender, e) => ratings = e.NowPlayingRatings;
+            sink.MusicChanged.Event += handler;
+            this.Drain();
+            try
+            {
+                Assert.Equal(2, ratings.numberOfRatings());
+                Assert.Equal(new[] { "Thumbs Up", "Thumbs Down" }, new[] { ratings.getRatingDisplayString(0), ratings.getRatingDisplayString(1) });
+                // The action RatingItem.GetAction hands the now playing panel to perform.
+                ratings.getActionForRating(1).perform();
+                Assert.True(ratings.isRated(1));
+                Assert.Equal("x-stand-in-rating:thumbsdown/rated", ratings.getRatingImageURL(1));
+            }
+            finally
+            {
+                sink.MusicChanged.Event -= handler;
+            }
+        }
+
+        [Fact]
         public void NextTrackMovesTheQueuePositionAndStopsAtTheEnd()
         {
             SCINowPlaying nowPlaying = this.kitchen.QueryInterface<SCINowPlaying>();

@@ -171,8 +171,11 @@ static void set_room(Device* d, const std::string& k, const std::string& v) {
 
 static QueueItem item_of(const std::string& v) {
     std::vector<std::string> p = split(v, '|');
-    p.resize(4);
-    return QueueItem{p[0], p[1], p[2], p[3]};
+    p.resize(5);
+    QueueItem it{p[0], p[1], p[2], p[3]};
+    for (const std::string& r : split(p[4], ','))
+        if (!r.empty()) it.ratings.push_back(r);
+    return it;
 }
 
 bool load_household(const std::string& path) {

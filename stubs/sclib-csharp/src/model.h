@@ -40,6 +40,8 @@ struct Device : Obj {
 
 struct QueueItem {
     std::string title, artist, album, art;
+    std::vector<std::string> ratings;   // the ratings offered for the track (thumbsup, love, ...)
+    int rated = -1;                     // the rating chosen, or -1
 };
 
 // What a group plays, its transport and sleep timer. One object answers for SCINowPlaying and
@@ -164,6 +166,13 @@ struct LevelAction : Obj {
     std::string id, label;
     std::function<Obj*()> make;
     LevelAction() : Obj("SCIActionNoArgDescriptor") { also = {"SCIActionDescriptor"}; }
+};
+
+// An action on a group (SCIActionOnGroupDescriptor): its action context is made for the group the
+// program names.
+struct GroupAction : LevelAction {
+    std::function<Obj*(Group*)> makeFor;
+    GroupAction() { cls = "SCIActionOnGroupDescriptor"; }
 };
 
 struct QueueMgr : DataSource {

@@ -15,7 +15,7 @@ static Group* npg(Obj* o) { return np(o) ? np(o)->group : nullptr; }
 enum { NP_TYPE_NONE = 0, NP_TYPE_NO_SOURCE = 1, NP_TYPE_QUEUE = 2, NP_TYPE_RADIO = 3, NP_TYPE_LINE_IN = 4,
        NP_TYPE_HT = 11 };
 enum { PLAYING = 0, PAUSED = 1, STOPPED = 2 };
-enum { DISPLAY_PLAY = 0, DISPLAY_PAUSE = 1 };
+enum { DISPLAY_PLAY = 0, DISPLAY_PAUSE = 1, DISPLAY_STOP = 2 };
 
 static bool has_music(Group* g) {
     if (!g) return false;
@@ -142,7 +142,49 @@ EXPORT wch* CSharp_SCINowPlayingSource_getTrackURI(Obj* self, sbool) {
     return ret_str(it ? "x-stand-in-track:" + g->id + "/" + std::to_string(g->current) : "");
 }
 EXPORT sbool CSharp_SCINowPlayingSource_showExplicitBadgeForPropertyId(Obj*, int) { return 0; }
-EXPORT Obj* CSharp_SCINowPlayingSource_getInfoViewActionDescriptor(Obj*) { return nullptr; }
+
+// Info on what a group plays: the program's text pane (its factory's createDisplayTextPaneAction)
+// with the lines of the track or source the group plays when the action is performed.
+static std::string info_text(Group* g) {
+    std::string t;
+    if (const QueueItem* it = current_item(g))
+        t = "Track: " + it->title + "\nArtist: " + it->artist + "\nAlbum: " + it->album + "\nTrack " +
+            std::to_string(g->current + 1) + " of " + std::to_string(g->queue.size());
+    else
+        for (int n = 0; n < 4; n++)
+            if (!line(g, n).empty()) t += (t.empty() ? "" : "\n") + line(g, n);
+    return t;
+}
+typedef void* (*FnTextPane)(const wch* title, const wch* text, void* metadata);
+EXPORT Obj* CSharp_SCINowPlayingSource_getInfoViewActionDescriptor(Obj* self) {
+    Group* g = npg(self);
+    if (!has_music(g)) return nullptr;
+    GroupAction* a = new GroupAction();
+    a->id = const_str("SC_ACTIONID_INFOVIEW_WRAPPER");
+    a->label = current_item(g) ? "About This Track" : g->source == "radio" ? "About This Station" : "About This Source";
+    a->makeFor = [](Group* g) -> Obj* {
+        return make_action([g](ActionCtx* ctx) {
+            Director* f = action_factory();
+            FnTextPane fn = f ? (FnTextPane)f->fn(16) : nullptr;
+            Obj* ui = nullptr;
+            if (fn && g_hh && g_hh->group(g->id) && has_music(g)) {
+                wch* title = tmp_wstr(line(g, 0));
+                wch* text = tmp_wstr(info_text(g));
+                ui = (Obj*)fn(title, text, nullptr);
+                free_wstr(title);
+                free_wstr(text);
+            }
+            return perform_ui(ctx, ui, [](ActionCtx*) {});
+        });
+    };
+    return a;
+}
+// The action of a descriptor on a group, for the group the program names.
+EXPORT Obj* CSharp_SCIActionOnGroupDescriptor_getAction(Obj* self, const wch* groupId) {
+    GroupAction* a = dynamic_cast<GroupAction*>(self);
+    Group* g = a && g_hh ? g_hh->group(u8(groupId)) : nullptr;
+    return g ? a->makeFor(g) : nullptr;
+}
 
 // Night sound and speech enhancement belong to the group's home theater player.
 static Device* ht(Group* g) {
@@ -251,8 +293,13 @@ EXPORT sbool CSharp_SCINowPlayingTransport_isShuffleEnabled(Obj* self) { return 
 EXPORT sbool CSharp_SCINowPlayingTransport_isRepeatEnabled(Obj* self) { return current_item(npg(self)) != nullptr; }
 EXPORT sbool CSharp_SCINowPlayingTransport_isCrossfadeEnabled(Obj* self) { return current_item(npg(self)) != nullptr; }
 EXPORT sbool CSharp_SCINowPlayingTransport_isSeekEnabled(Obj* self) { return current_item(npg(self)) != nullptr; }
+// The state the play/pause button shows: PLAY while the group plays (a press pauses), PAUSE while
+// a live source that can only be stopped plays (radio, line-in, TV: a press stops), STOP when the
+// group is paused or stopped (a press plays).
 EXPORT int CSharp_SCINowPlayingTransport_getPlayPauseDisplayState(Obj* self) {
-    return playback_state(npg(self)) == PLAYING ? DISPLAY_PAUSE : DISPLAY_PLAY;
+    Group* g = npg(self);
+    if (playback_state(g) != PLAYING) return DISPLAY_STOP;
+    return g->source == "radio" || g->source == "linein" || g->source == "tv" ? DISPLAY_PAUSE : DISPLAY_PLAY;
 }
 EXPORT int CSharp_SCINowPlayingTransport_getPlaybackState(Obj* self) { return playback_state(npg(self)); }
 EXPORT sbool CSharp_SCINowPlayingTransport_getShuffleMode(Obj* self) { return npg(self) && npg(self)->shuffle; }
@@ -289,17 +336,58 @@ EXPORT void CSharp_SCINowPlayingTransport_getErrorString__SWIG_1(Obj*, int id, w
     *s = ret_str(error_text(id));
 }
 
-// ---- SCINowPlayingRatings: the stand-in's sources have no ratings ----
+// ---- SCINowPlayingRatings: the ratings the data file offers for the track playing ----
 
-EXPORT int CSharp_SCINowPlayingRatings_numberOfRatings(Obj*) { return 0; }
-EXPORT wch* CSharp_SCINowPlayingRatings_getRatingDisplayString(Obj*, int) { return ret_str(""); }
-EXPORT sbool CSharp_SCINowPlayingRatings_isRatingVisible(Obj*, int) { return 0; }
-EXPORT Obj* CSharp_SCINowPlayingRatings_getActionForRating(Obj*, int) { return nullptr; }
-// With no ratings there is no rating image: an empty image resource and URL.
+// The rating types (RatingType, from RATING_STAR = 1) by the names the data file gives them.
+static const char* kRatingNames[] = {"star", "thumbsup", "thumbsdown", "love", "hate", "ban"};
+static const char* kRatingLabels[] = {"Star", "Thumbs Up", "Thumbs Down", "Love", "Hate", "Ban"};
+
+static QueueItem* rated_item(Obj* self, int i) {
+    Group* g = npg(self);
+    QueueItem* it = current_item(g) ? &g->queue[g->current] : nullptr;
+    return it && i >= 0 && i < (int)it->ratings.size() ? it : nullptr;
+}
+static int rating_type(Obj* self, int i) {
+    QueueItem* it = rated_item(self, i);
+    for (int t = 0; it && t < 6; t++)
+        if (it->ratings[i] == kRatingNames[t]) return t + 1;
+    return 0;   // RATING_UNKNOWN
+}
+
+EXPORT int CSharp_SCINowPlayingRatings_numberOfRatings(Obj* self) {
+    QueueItem* it = rated_item(self, 0);
+    return it ? (int)it->ratings.size() : 0;
+}
+EXPORT int CSharp_SCINowPlayingRatings_getRatingType(Obj* self, int i) { return rating_type(self, i); }
+EXPORT wch* CSharp_SCINowPlayingRatings_getRatingDisplayString(Obj* self, int i) {
+    int t = rating_type(self, i);
+    QueueItem* it = rated_item(self, i);
+    return ret_str(t ? kRatingLabels[t - 1] : it ? it->ratings[i] : "");
+}
+EXPORT sbool CSharp_SCINowPlayingRatings_isRatingVisible(Obj* self, int i) { return rated_item(self, i) != nullptr; }
+EXPORT sbool CSharp_SCINowPlayingRatings_isRated(Obj* self, int i) { QueueItem* it = rated_item(self, i); return it && it->rated == i; }
+// Choosing a rating records it for the track (the group's queue position when it was asked for).
+EXPORT Obj* CSharp_SCINowPlayingRatings_getActionForRating(Obj* self, int i) {
+    Group* g = npg(self);
+    if (!rated_item(self, i)) return nullptr;
+    int pos = g->current;
+    return make_action([g, pos, i](ActionCtx*) {
+        if (g_hh && g_hh->group(g->id) && pos < (int)g->queue.size() && i < (int)g->queue[pos].ratings.size()) {
+            g->queue[pos].rated = i;
+            music_changed(g);
+        }
+        return (int)DONE_WITH_ACTION;
+    });
+}
+// A rating's image: its name, and whether it is the one chosen.
+static std::string rating_image(Obj* self, int i) {
+    QueueItem* it = rated_item(self, i);
+    return it ? "x-stand-in-rating:" + it->ratings[i] + (it->rated == i ? "/rated" : "") : "";
+}
 Obj* new_image_resource(const std::string& url);
-EXPORT Obj* CSharp_SCINowPlayingRatings_getRatingImage(Obj*, int) { return new_image_resource(""); }
+EXPORT Obj* CSharp_SCINowPlayingRatings_getRatingImage(Obj* self, int i) { return new_image_resource(rating_image(self, i)); }
 EXPORT int CSharp_SCINowPlayingRatings_getRatingImageType(Obj*, int) { return 0; }   // ART_URL
-EXPORT wch* CSharp_SCINowPlayingRatings_getRatingImageURL(Obj*, int) { return ret_str(""); }
+EXPORT wch* CSharp_SCINowPlayingRatings_getRatingImageURL(Obj* self, int i) { return ret_str(rating_image(self, i)); }
 
 // ---- SCINowPlayingSleepTimer ----
 
