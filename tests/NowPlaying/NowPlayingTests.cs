@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Welratra.Controller.Desktop.Actions;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.SCLib.Interop;
@@ -196,6 +197,13 @@ namespace Welratra.Tests.NowPlaying
             {
                 sink.MusicChanged.Event -= handler;
             }
+        }
+
+        [Fact]
+        public void ACustomControlTheProgramDoesNotShowIsTheLibrarysOwn()
+        {
+            SCIAction equalizer = new ActionFactory().createDisplayCustomControlAction(SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_MUSICEQ);
+            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, equalizer.perform(this.library.createDisplayMessagePopupAction("", 0)));
         }
 
         [Fact]

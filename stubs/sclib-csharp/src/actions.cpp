@@ -36,6 +36,16 @@ Obj* ui_run_op(Op* op) {
     return from_factory(F_RUN_ASYNC_OP, [op](void* fn) { addref(op); return ((FnOp)fn)(op); });
 }
 
+// The library's own factory, which the program hands the custom controls it does not show itself
+// (SCIActionFactory.createDisplayCustomControlAction): an action of the library's for that control.
+// The stand-in has no view of its own, so performing it completes at once.
+EXPORT Obj* CSharp_SCIActionFactory_createDisplayCustomControlAction(Obj*, int type) {
+    Obj* a = new Obj("SCIAction");
+    a->fields["type"] = std::to_string(type);
+    return a;
+}
+EXPORT int CSharp_SCIAction_perform(Obj*, Obj*) { return DONE_WITH_ACTION; }
+
 EXPORT Obj* CSharp_SCILibrary_createRunAsyncIOOperationAction(Obj*, Obj* op) {
     Op* o = dynamic_cast<Op*>(op);
     addref(o);
