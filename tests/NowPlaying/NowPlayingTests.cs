@@ -200,6 +200,35 @@ namespace Welratra.Tests.NowPlaying
         }
 
         [Fact]
+        public void ABrowseItemDroppedOnARoomPlaysThereOrIsAddedAtTheQueuesEnd()
+        {
+            SCIZoneGroup bedroom = new Collection<SCIZoneGroup>(this.household.getZoneGroups())
+                .First(g => new Collection<SCIDevice>(g.getDevices()).Any(d => d.getTitle() == "Bedroom"));
+            BrowseViewModel browse = new BrowseViewModel();
+            browse.Update(this.household);
+            try
+            {
+                browse.Items.KeyboardSelection = browse.Items.ToList().FindIndex(i => i.Name == "Playlists");
+                browse.Browse();
+                // The descriptors the browse pane puts in the drag, as the room's PlayNow runs them.
+                List<SCIActionDescriptor> actions = new Collection<SCIActionDescriptor>(browse.Items.First(i => i.Name == "Favourites").BrowseItem.getActions()).ToList();
+                Action<string> drop = id => actions.First(a => a.getActionID() == id).QueryInterface<SCIActionOnGroupDescriptor>().getAction(bedroom.getID()).perform();
+
+                drop(sclib.SC_ACTIONID_PLAY_NOW);
+                SCINowPlayingTransport transport = bedroom.QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingTransport>();
+                Assert.Equal(SCNPPlaybackState.SC_NP_PLAYBACK_PLAYING, transport.getPlaybackState());
+                Assert.Equal("Slow River", Line(transport.QueryInterface<SCINowPlayingSource>(), SCNPMetadataType.SC_NP_META_SIMPLE_STRING_1));
+
+                drop(sclib.SC_ACTIONID_PLAYMENU_ADD_TO_QUEUE);
+                Assert.Equal(2u, bedroom.QueryInterface<SCIPlayQueueMgr>().QueryInterface<SCIBrowseDataSource>().getNumItems());
+            }
+            finally
+            {
+                browse.Invalidate();
+            }
+        }
+
+        [Fact]
         public void ACustomControlTheProgramDoesNotShowIsTheLibrarysOwn()
         {
             SCIAction equalizer = new ActionFactory().createDisplayCustomControlAction(SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_MUSICEQ);

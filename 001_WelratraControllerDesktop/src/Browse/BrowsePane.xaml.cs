@@ -1,12 +1,15 @@
+using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using System.Windows.Input;
 
 using Welratra.Controller.Desktop.Actions;
 using Welratra.Controller.Desktop.Main;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
+using Welratra.Controller.Desktop.Utilities;
 using Welratra.SCLib.Interop;
 
 namespace Welratra.Controller.Desktop.Browse
@@ -14,7 +17,8 @@ namespace Welratra.Controller.Desktop.Browse
     /// <summary>
     /// Browse and search of the household's music, and the current room's queue, for the main
     /// window; its DataContext is the HouseholdViewModel. An item opens on double click or Enter,
-    /// the search box searches as it is typed in; the button bar holds the level's actions.
+    /// the search box searches as it is typed in; the button bar holds the level's actions. A playable
+    /// item dragged onto a room (or the now playing panel) plays there.
     /// </summary>
     public partial class BrowsePane : UserControl
     {
@@ -135,6 +139,55 @@ namespace Welratra.Controller.Desktop.Browse
             {
                 items.KeyboardSelection = itemsList.SelectedIndex;
                 household.BrowseViewModel.Browse();
+            }
+        }
+
+        private System.Windows.Point dragStart;
+
+        private void ItemsListPreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            dragStart = e.GetPosition(null);
+        }
+
+        /// <summary>
+        /// Drags the item under the mouse with the descriptors its actions give for playing it now
+        /// and adding it at the queue's end; the drop targets find the drag adorner on the main
+        /// window's content.
+        /// </summary>
+        private void ItemsListMouseMove(object sender, MouseEventArgs e)
+        {
+            Vector moved = e.GetPosition(null) - dragStart;
+            ListBoxItem container = ItemsControl.ContainerFromElement(itemsList, e.OriginalSource as DependencyObject) as ListBoxItem;
+            BrowseItemWrapper item = (container != null) ? container.DataContext as BrowseItemWrapper : null;
+            if (e.LeftButton != MouseButtonState.Pressed || item == null || item.BrowseItem == null
+                || (Math.Abs(moved.X) < SystemParameters.MinimumHorizontalDragDistance && Math.Abs(moved.Y) < SystemParameters.MinimumVerticalDragDistance))
+            {
+                return;
+            }
+            DragDropDataHolder holder = new DragDropDataHolder();
+            foreach (SCIActionDescriptor action in new Collection<SCIActionDescriptor>(item.BrowseItem.getActions()))
+            {
+                if (action.getActionID() == sclib.SC_ACTIONID_PLAY_NOW)
+                    holder.PlayNowDescriptor = action;
+                else if (action.getActionID() == sclib.SC_ACTIONID_PLAYMENU_ADD_TO_QUEUE)
+                    holder.AddToQueueEndDescriptor = action;
+            }
+            holder.IsValidZoneItem = holder.PlayNowDescriptor != null;
+            UIElement content = Application.Current.MainWindow.Content as UIElement;
+            AdornerLayer layer = (content != null) ? AdornerLayer.GetAdornerLayer(content) : null;
+            if (!holder.IsValidZoneItem || layer == null)
+            {
+                return;
+            }
+            DragDropAdorner adorner = new DragDropAdorner(content, null, null, null, 1, false);
+            layer.Add(adorner);
+            try
+            {
+                DragDrop.DoDragDrop(container, holder, DragDropEffects.Copy);
+            }
+            finally
+            {
+                layer.Remove(adorner);
             }
         }
 

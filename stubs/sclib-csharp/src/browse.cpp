@@ -361,27 +361,70 @@ EXPORT wch* CSharp_SCIAlarmMusicBrowseItem_getMusicTitle(Obj* self) { BItem* i =
 
 EXPORT Obj* CSharp_SCIHousehold_createAddCustomRadioStationAction(Obj*);
 
-// Puts a playlist's tracks in the current group's queue (after what is there, or in its place
-// and playing from the first).
+// Puts tracks in a group's queue (after what is there, or in its place and playing from the first).
+static void queue_tracks(Group* g, const std::vector<QueueItem>& tracks, bool replace) {
+    if (replace) {
+        g->queue = tracks;
+        g->current = 0;
+        g->source = "queue";
+        g->state = g->queue.empty() ? "stopped" : "playing";
+    } else {
+        g->queue.insert(g->queue.end(), tracks.begin(), tracks.end());
+    }
+    queue_changed(g);
+    fire(g->np, "SCINOWPLAYING_ONMUSICCHANGED_EVENT");
+}
+
+// Puts a playlist's tracks in the current group's queue.
 static int queue_playlist(const std::string& name, bool replace) {
     Group* g = g_hh ? g_hh->current() : nullptr;
     if (!g) return SC_RET_FAIL;
     for (auto& p : g_hh->playlists) {
         if (p.first != name) continue;
-        std::vector<QueueItem> tracks = playlist_tracks(p.second);
-        if (replace) {
-            g->queue = tracks;
-            g->current = 0;
-            g->source = "queue";
-            g->state = g->queue.empty() ? "stopped" : "playing";
-        } else {
-            g->queue.insert(g->queue.end(), tracks.begin(), tracks.end());
-        }
-        queue_changed(g);
-        fire(g->np, "SCINOWPLAYING_ONMUSICCHANGED_EVENT");
+        queue_tracks(g, playlist_tracks(p.second), replace);
         return SC_RET_OK;
     }
     return SC_RET_FAIL;
+}
+
+// The actions of a music item on a group (what a drop on a room runs): a playlist or one of its
+// tracks is played now or added at the queue's end, a radio station played now.
+static void group_action(Enumer* e, const char* id, const std::string& label, std::function<void(Group*)> run) {
+    GroupAction* a = new GroupAction();
+    a->id = const_str(id);
+    a->label = label;
+    a->makeFor = [run](Group* g) -> Obj* { return make_action([run, g](ActionCtx*) { run(g); return (int)DONE_WITH_ACTION; }); };
+    e->add(a);
+    release(a);
+}
+void music_item_actions(Obj* self, Enumer* e) {
+    BItem* i = bit(self);
+    if (!i || !g_hh) return;
+    if (starts(i->uri, "sc:playlist:")) {
+        // A playlist (sc:playlist:NAME) or one of its tracks (sc:playlist:NAME/N).
+        std::string rest = i->uri.substr(12);
+        size_t slash = rest.find('/');
+        std::string name = rest.substr(0, slash);
+        int track = slash == std::string::npos ? -1 : atoi(rest.c_str() + slash + 1);
+        auto tracks = [name, track]() {
+            std::vector<QueueItem> r;
+            for (auto& p : g_hh->playlists)
+                if (p.first == name) r = playlist_tracks(p.second);
+            if (track >= 0) r = track < (int)r.size() ? std::vector<QueueItem>{r[track]} : std::vector<QueueItem>();
+            return r;
+        };
+        group_action(e, "SC_ACTIONID_PLAY_NOW", "Play Now", [tracks](Group* g) { queue_tracks(g, tracks(), true); });
+        group_action(e, "SC_ACTIONID_PLAYMENU_ADD_TO_QUEUE", "Add to Queue", [tracks](Group* g) { queue_tracks(g, tracks(), false); });
+    } else if (starts(i->uri, "x-stand-in-radio:")) {
+        std::string name = i->title;
+        group_action(e, "SC_ACTIONID_PLAY_NOW", "Play Now", [name](Group* g) {
+            g->source = "radio";
+            g->line[0] = name;
+            g->line[1] = g->line[2] = g->line[3] = g->art = "";
+            g->state = "playing";
+            fire(g->np, "SCINOWPLAYING_ONMUSICCHANGED_EVENT");
+        });
+    }
 }
 
 static void level_action(Enumer* e, const std::string& id, const std::string& label, std::function<Obj*()> make) {

@@ -179,6 +179,7 @@ bool settings_rows(DataSource* ds) {
 
 // ---- SCIBrowseItem's actions and SCISettingsBrowseItem ----
 
+void music_item_actions(Obj* self, Enumer* e);   // browse.cpp
 EXPORT Obj* CSharp_SCIBrowseItem_getActions(Obj* self) {
     Enumer* e = new Enumer();
     if (Row* r = row_of(self)) {
@@ -186,6 +187,7 @@ EXPORT Obj* CSharp_SCIBrowseItem_getActions(Obj* self) {
         e->add(a);
         release(a);
     }
+    music_item_actions(self, e);
     return e;
 }
 EXPORT Obj* CSharp_SCISettingsBrowseItem_getProperty(Obj* self, uint32_t id) {
