@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Welratra.Controller.Desktop.Actions;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.SCLib.Interop;
@@ -116,6 +117,122 @@ namespace Welratra.Tests.NowPlaying
 
             // The first state is the one the library sends on subscribe.
             Assert.Equal(new[] { SCNPPlaybackState.SC_NP_PLAYBACK_PLAYING, SCNPPlaybackState.SC_NP_PLAYBACK_PAUSED, SCNPPlaybackState.SC_NP_PLAYBACK_PLAYING }, states.ToArray());
+        }
+
+        [Fact]
+        public void PlayPauseShowsWhatAPressDoesAndPausesAndResumes()
+        {
+            NowPlayingEventSink sink = new NowPlayingEventSink(this.kitchen.QueryInterface<SCINowPlaying>());
+            List<SCINowPlayingTransport.SCPlayPauseDisplayState> shown = new List<SCINowPlayingTransport.SCPlayPauseDisplayState>();
+            SCINowPlayingTransport transport = null;
+            EventHandler<NowPlayingEventArgs> handler = (sender, e) =>
+            {
+                transport = e.NowPlayingTransport;
+                shown.Add(transport.getPlayPauseDisplayState());
+            };
+            sink.MusicChanged.Event += handler;
+            this.Drain();
+            try
+            {
+                // Two presses as ZoneGroupViewModel makes them: STOP shows next Play, which plays;
+                // PLAY (next Pause) and PAUSE (next Stop) pause.
+                for (int press = 0; press < 2; press++)
+                {
+                    bool play = shown.Last() == SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_STOP;
+                    Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(new OperationWrapper<SCIOp>(), () => play ? transport.createPlayOp() : transport.createPauseOp()));
+                }
+            }
+            finally
+            {
+                sink.MusicChanged.Event -= handler;
+            }
+
+            Assert.Equal(new[]
+            {
+                SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PLAY,
+                SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_STOP,
+                SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PLAY,
+            }, shown.ToArray());
+        }
+
+        [Fact]
+        public void InfoOnTheTrackIsShownThroughTheProgramsTextPane()
+        {
+            // The descriptor the main window's Info command reads, and its action for the group.
+            SCIActionDescriptor info = this.kitchen.QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingSource>().getInfoViewActionDescriptor();
+            Assert.Equal("About This Track", info.getLabel());
+            Listener.Singleton.Start(this.library);
+            try
+            {
+                SCIActionContext context = info.QueryInterface<SCIActionOnGroupDescriptor>().getAction(this.kitchen.getID());
+                // The program's text pane action is made; with no main window it is answered as
+                // cancelled.
+                Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, context.perform());
+                Assert.True(context.getPropertyBag().getBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL));
+            }
+            finally
+            {
+                Listener.Singleton.Stop();
+            }
+        }
+
+        [Fact]
+        public void ARatedTrackOffersItsRatingsAndTheChoiceIsReadBack()
+        {
+            NowPlayingEventSink sink = new NowPlayingEventSink(this.kitchen.QueryInterface<SCINowPlaying>());
+            SCINowPlayingRatings ratings = null;
+            EventHandler<NowPlayingEventArgs> handler = (sender, e) => ratings = e.NowPlayingRatings;
+            sink.MusicChanged.Event += handler;
+            this.Drain();
+            try
+            {
+                Assert.Equal(2, ratings.numberOfRatings());
+                Assert.Equal(new[] { "Thumbs Up", "Thumbs Down" }, new[] { ratings.getRatingDisplayString(0), ratings.getRatingDisplayString(1) });
+                // The action RatingItem.GetAction hands the now playing panel to perform.
+                ratings.getActionForRating(1).perform();
+                Assert.True(ratings.isRated(1));
+                Assert.Equal("x-stand-in-rating:thumbsdown/rated", ratings.getRatingImageURL(1));
+            }
+            finally
+            {
+                sink.MusicChanged.Event -= handler;
+            }
+        }
+
+        [Fact]
+        public void ABrowseItemDroppedOnARoomPlaysThereOrIsAddedAtTheQueuesEnd()
+        {
+            SCIZoneGroup bedroom = new Collection<SCIZoneGroup>(this.household.getZoneGroups())
+                .First(g => new Collection<SCIDevice>(g.getDevices()).Any(d => d.getTitle() == "Bedroom"));
+            BrowseViewModel browse = new BrowseViewModel();
+            browse.Update(this.household);
+            try
+            {
+                browse.Items.KeyboardSelection = browse.Items.ToList().FindIndex(i => i.Name == "Playlists");
+                browse.Browse();
+                // The descriptors the browse pane puts in the drag, as the room's PlayNow runs them.
+                List<SCIActionDescriptor> actions = new Collection<SCIActionDescriptor>(browse.Items.First(i => i.Name == "Favourites").BrowseItem.getActions()).ToList();
+                Action<string> drop = id => actions.First(a => a.getActionID() == id).QueryInterface<SCIActionOnGroupDescriptor>().getAction(bedroom.getID()).perform();
+
+                drop(sclib.SC_ACTIONID_PLAY_NOW);
+                SCINowPlayingTransport transport = bedroom.QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingTransport>();
+                Assert.Equal(SCNPPlaybackState.SC_NP_PLAYBACK_PLAYING, transport.getPlaybackState());
+                Assert.Equal("Slow River", Line(transport.QueryInterface<SCINowPlayingSource>(), SCNPMetadataType.SC_NP_META_SIMPLE_STRING_1));
+
+                drop(sclib.SC_ACTIONID_PLAYMENU_ADD_TO_QUEUE);
+                Assert.Equal(2u, bedroom.QueryInterface<SCIPlayQueueMgr>().QueryInterface<SCIBrowseDataSource>().getNumItems());
+            }
+            finally
+            {
+                browse.Invalidate();
+            }
+        }
+
+        [Fact]
+        public void ACustomControlTheProgramDoesNotShowIsTheLibrarysOwn()
+        {
+            SCIAction equalizer = new ActionFactory().createDisplayCustomControlAction(SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_MUSICEQ);
+            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, equalizer.perform(this.library.createDisplayMessagePopupAction("", 0)));
         }
 
         [Fact]
