@@ -44,6 +44,7 @@ public class SCIActionFactorySwigBase : SCIActionFactory {
   private SwigDelegateSCIActionFactorySwigBase_25 swigDelegate25;
   private SwigDelegateSCIActionFactorySwigBase_26 swigDelegate26;
   private SwigDelegateSCIActionFactorySwigBase_27 swigDelegate27;
+  private SwigDelegateSCIActionFactorySwigBase_28 swigDelegate28;
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIActionFactorySwigBase_object_connect")]
   private static extern void SCIActionFactorySwigBase_object_connect(HandleRef nativeObj, IntPtr managedObj);
@@ -160,10 +161,12 @@ public class SCIActionFactorySwigBase : SCIActionFactory {
       swigDelegate26 = new SwigDelegateSCIActionFactorySwigBase_26(SwigDirectorcreateDisplayHelpSheetAction);
     if (SwigDerivedClassHasMethod("createModalSettingsMenuAction", swigMethodTypes27))
       swigDelegate27 = new SwigDelegateSCIActionFactorySwigBase_27(SwigDirectorcreateModalSettingsMenuAction);
+    if (SwigDerivedClassHasMethod("createRunWizardAction", swigMethodTypes28))
+      swigDelegate28 = new SwigDelegateSCIActionFactorySwigBase_28(SwigDirectorcreateRunWizardAction);
     // Argument order decides which native slot each delegate fills. Index N here must match N in
     // swigMethodTypesN and SwigDelegateSCIActionFactorySwigBase_N. A method the subclass does not
     // override leaves its field null, and that slot is passed as a null function pointer.
-    sclibPINVOKE.SCIActionFactorySwigBase_director_connect(swigCPtr, swigDelegate0, swigDelegate1, swigDelegate2, swigDelegate3, swigDelegate4, swigDelegate5, swigDelegate6, swigDelegate7, swigDelegate8, swigDelegate9, swigDelegate10, swigDelegate11, swigDelegate12, swigDelegate13, swigDelegate14, swigDelegate15, swigDelegate16, swigDelegate17, swigDelegate18, swigDelegate19, swigDelegate20, swigDelegate21, swigDelegate22, swigDelegate23, swigDelegate24, swigDelegate25, swigDelegate26, swigDelegate27);
+    sclibPINVOKE.SCIActionFactorySwigBase_director_connect(swigCPtr, swigDelegate0, swigDelegate1, swigDelegate2, swigDelegate3, swigDelegate4, swigDelegate5, swigDelegate6, swigDelegate7, swigDelegate8, swigDelegate9, swigDelegate10, swigDelegate11, swigDelegate12, swigDelegate13, swigDelegate14, swigDelegate15, swigDelegate16, swigDelegate17, swigDelegate18, swigDelegate19, swigDelegate20, swigDelegate21, swigDelegate22, swigDelegate23, swigDelegate24, swigDelegate25, swigDelegate26, swigDelegate27, swigDelegate28);
   }
 
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
@@ -325,6 +328,10 @@ public class SCIActionFactorySwigBase : SCIActionFactory {
     return SCIAction.getCPtr(createModalSettingsMenuAction(sSettingsSCUri)).Handle;
   }
 
+  private IntPtr SwigDirectorcreateRunWizardAction(int type) {
+    return SCIAction.getCPtr(createRunWizardAction((SCRunWizardActionType)type)).Handle;
+  }
+
   /// <summary>
   /// Static initializers run before any instance constructor, so these arrays are filled when
   /// SwigDirectorConnect reads them. Each array must list the same types, in the same order, as the
@@ -358,6 +365,7 @@ public class SCIActionFactorySwigBase : SCIActionFactory {
   private static Type[] swigMethodTypes25 = new Type[]{typeof(string), typeof(string)};
   private static Type[] swigMethodTypes26 = new Type[]{typeof(string)};
   private static Type[] swigMethodTypes27 = new Type[]{typeof(string)};
+  private static Type[] swigMethodTypes28 = new Type[]{typeof(SCRunWizardActionType)};
   /// <summary>
   /// These signatures fix the native call layout: wrapper objects cross as IntPtr, enums as int,
   /// and the result is the action's raw pointer.
@@ -395,5 +403,6 @@ public class SCIActionFactorySwigBase : SCIActionFactory {
   public delegate IntPtr SwigDelegateSCIActionFactorySwigBase_25([MarshalAs(UnmanagedType.LPWStr)] string sUpdateURL, [MarshalAs(UnmanagedType.LPWStr)] string sLandingPageURL);
   public delegate IntPtr SwigDelegateSCIActionFactorySwigBase_26([MarshalAs(UnmanagedType.LPWStr)] string sUrl);
   public delegate IntPtr SwigDelegateSCIActionFactorySwigBase_27([MarshalAs(UnmanagedType.LPWStr)] string sSettingsSCUri);
+  public delegate IntPtr SwigDelegateSCIActionFactorySwigBase_28(int type);
 }
 }

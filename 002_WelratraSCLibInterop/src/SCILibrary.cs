@@ -384,6 +384,11 @@ public class SCILibrary : SCIObj {
     return (SCLibSupportedHostModelPhase)sclibPINVOKE.SCILibrary_getHostSupportPhase(swigCPtr);
   }
 
+  public virtual SCISetupWizard createJoinAnotherHouseholdWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCILibrary_createJoinAnotherHouseholdWizard(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCISetupWizard(cPtr, true);
+  }
+
   public virtual SCIActionContext createOfflineTroubleshootAction(SCIDevice offlineDevice, int numBondedOfflineDevices) {
     // numBondedOfflineDevices is forwarded unchecked. A null device becomes a zero pointer.
     IntPtr cPtr = sclibPINVOKE.SCILibrary_createOfflineTroubleshootAction(swigCPtr, SCIDevice.getCPtr(offlineDevice), numBondedOfflineDevices);

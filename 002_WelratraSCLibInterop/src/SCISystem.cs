@@ -44,6 +44,11 @@ public class SCISystem : SCIObj {
     return (cPtr == IntPtr.Zero) ? null : new SCIWizard(cPtr, true);
   }
 
+  public virtual SCISetupWizard createSetupWizard() {
+    IntPtr cPtr = sclibPINVOKE.SCISystem_createSetupWizard(swigCPtr);
+    return (cPtr == IntPtr.Zero) ? null : new SCISetupWizard(cPtr, true);
+  }
+
 }
 
 }

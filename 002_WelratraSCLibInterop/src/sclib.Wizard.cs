@@ -3,8 +3,9 @@ using System.Runtime.InteropServices;
 
 namespace Welratra.SCLib.Interop {
 // Wizard names the desktop program uses that neither copy of the interop holds: the generic wizard
-// component and page keys, the custom sub-wizard state names, the wizard events and the self update
-// states. They are read from the native library, as the other constants are.
+// component and page keys, the custom sub-wizard state names, the wizard events, the self update
+// states and a run wizard action's device property. They are read from the native library, as the
+// other constants are.
 public partial class sclib {
   public static readonly string WIZARD_PAGE_RIGHT_BUTTON_ENABLED = sclibPINVOKE.WIZARD_PAGE_RIGHT_BUTTON_ENABLED_get();
   public static readonly string WIZARD_PAGE_LEFT_BUTTON_ENABLED = sclibPINVOKE.WIZARD_PAGE_LEFT_BUTTON_ENABLED_get();
@@ -33,6 +34,7 @@ public partial class sclib {
   public static readonly string SCI_WIFI_OPEN = sclibPINVOKE.SCI_WIFI_OPEN_get();
   public static readonly string SCATN_BOOLPROP_PERFORM_ONLY_WHEN_NO_MODALS_EXIST = sclibPINVOKE.SCATN_BOOLPROP_PERFORM_ONLY_WHEN_NO_MODALS_EXIST_get();
   public static readonly string SAVE_UPDATE_STATE_EVENT = sclibPINVOKE.SAVE_UPDATE_STATE_EVENT_get();
+  public static readonly string SCRUNWIZARDITEMPROP_WIZARD_DEVICE_UDN = sclibPINVOKE.SCRUNWIZARDITEMPROP_WIZARD_DEVICE_UDN_get();
   public static readonly int SC_WIZSTATE_SELF_ONLINE_UPDATE = sclibPINVOKE.SC_WIZSTATE_SELF_ONLINE_UPDATE_get();
   public static readonly int SC_WIZSTATE_SELF_ONLINE_UPDATE_FAILED = sclibPINVOKE.SC_WIZSTATE_SELF_ONLINE_UPDATE_FAILED_get();
   public static readonly int SC_WIZSTATE_SELF_UPDATE_RUNNING_ON_MULTIPLE_USERS = sclibPINVOKE.SC_WIZSTATE_SELF_UPDATE_RUNNING_ON_MULTIPLE_USERS_get();

@@ -852,7 +852,7 @@ internal partial class sclibPINVOKE {
   public static extern IntPtr SCIActionFactorySwigBase_SWIGUpcast(IntPtr jarg1);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIActionFactorySwigBase_director_connect")]
-  public static extern void SCIActionFactorySwigBase_director_connect(HandleRef jarg1, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_0 jarg2, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_1 jarg3, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_2 jarg4, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_3 jarg5, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_4 jarg6, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_5 jarg7, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_6 jarg8, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_7 jarg9, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_8 jarg10, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_9 jarg11, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_10 jarg12, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_11 jarg13, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_12 jarg14, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_13 jarg15, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_14 jarg16, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_15 jarg17, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_16 jarg18, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_17 jarg19, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_18 jarg20, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_19 jarg21, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_20 jarg22, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_21 jarg23, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_22 jarg24, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_23 jarg25, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_24 jarg26, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_25 jarg27, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_26 jarg28, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_27 jarg29);
+  public static extern void SCIActionFactorySwigBase_director_connect(HandleRef jarg1, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_0 jarg2, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_1 jarg3, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_2 jarg4, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_3 jarg5, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_4 jarg6, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_5 jarg7, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_6 jarg8, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_7 jarg9, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_8 jarg10, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_9 jarg11, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_10 jarg12, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_11 jarg13, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_12 jarg14, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_13 jarg15, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_14 jarg16, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_15 jarg17, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_16 jarg18, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_17 jarg19, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_18 jarg20, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_19 jarg21, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_20 jarg22, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_21 jarg23, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_22 jarg24, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_23 jarg25, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_24 jarg26, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_25 jarg27, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_26 jarg28, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_27 jarg29, SCIActionFactorySwigBase.SwigDelegateSCIActionFactorySwigBase_28 jarg30);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIActionFactory_SWIGUpcast")]
   public static extern IntPtr SCIActionFactory_SWIGUpcast(IntPtr jarg1);
@@ -5088,6 +5088,9 @@ internal partial class sclibPINVOKE {
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCILibrary_createInstantPlayAction")]
   public static extern IntPtr SCILibrary_createInstantPlayAction(HandleRef jarg1, [MarshalAs(UnmanagedType.LPWStr)] string jarg2, [MarshalAs(UnmanagedType.LPWStr)] string jarg3, [MarshalAs(UnmanagedType.LPWStr)] string jarg4);
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCILibrary_createJoinAnotherHouseholdWizard")]
+  public static extern IntPtr SCILibrary_createJoinAnotherHouseholdWizard(HandleRef jarg1);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCILibrary_createMusicServer")]
   public static extern void SCILibrary_createMusicServer(HandleRef jarg1, HandleRef jarg2);
@@ -9942,6 +9945,9 @@ internal partial class sclibPINVOKE {
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCISystem_createLegacyJoinExistingWizard")]
   public static extern IntPtr SCISystem_createLegacyJoinExistingWizard(HandleRef jarg1);
 
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCISystem_createSetupWizard")]
+  public static extern IntPtr SCISystem_createSetupWizard(HandleRef jarg1);
+
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCISystem_factoryResetConfigFiles")]
   public static extern void SCISystem_factoryResetConfigFiles(HandleRef jarg1, bool jarg2);
 
@@ -11794,6 +11800,10 @@ internal partial class sclibPINVOKE {
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCOP_INVALID_SERIALNUM_get")]
   public static extern int SCOP_INVALID_SERIALNUM_get();
+
+  [DllImport("sclib-csharp", EntryPoint="CSharp_SCRUNWIZARDITEMPROP_WIZARD_DEVICE_UDN_get")]
+  [return: MarshalAs(UnmanagedType.LPWStr)]
+  public static extern string SCRUNWIZARDITEMPROP_WIZARD_DEVICE_UDN_get();
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCRUNWIZARDITEMPROP_WIZARD_URI_get")]
   [return: MarshalAs(UnmanagedType.LPWStr)]

@@ -179,18 +179,37 @@ namespace Welratra.Controller.Desktop.Main
         }
 
         /// <summary>
-        /// A wizard the library asks for runs in the wizard window, under the view model of its
-        /// kind; without a wizard to run the action ends undone.
+        /// A wizard the library asks for (the wizard, or its type for the household to make it) runs
+        /// in the wizard window, under the view model of its kind; without a wizard to run the action
+        /// ends undone.
         /// </summary>
         private void Action_RunWizard(object sender, ActionEventArgs<RunWizardAction> e)
         {
-            IWizardViewModel wizard = Household != null ? Household.CreateWizard(e.Action.PropertyBag, false, e.Action.Wizard) : null;
+            IWizardViewModel wizard = Household != null ? Household.CreateWizard(e.Action.WizardType, e.Action.PropertyBag, false, e.Action.Wizard) : null;
             if (wizard == null)
             {
                 e.Action.CouldNotBePerformed();
                 return;
             }
             Wizard.WizardWindow.ShowWizard(wizard, this, e.Action);
+        }
+
+        /// <summary>
+        /// Update runs the online update wizard through the household's action, while the household
+        /// reports an update.
+        /// </summary>
+        private void UpdateControllerCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = Household != null && Household.OnlineUpdateCanExecute();
+            e.Handled = true;
+        }
+
+        private void UpdateControllerExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            e.Handled = true;
+            SCIActionContext action = Household.CreateOnlineUpdateWizardAction();
+            AbstractAction.AddLaunchingWindowToPropertyBag(action, this);
+            action.perform();
         }
 
         private void Action_ShowMessage(object sender, ActionEventArgs<DisplayMessagePopupAction> e)

@@ -6,7 +6,7 @@
 // The factory's slots.
 enum {
     F_RUN_ASYNC_OP = 1, F_MENU_POPUP = 3, F_MESSAGE_POPUP = 4, F_PUSH_SCURI = 5, F_TEXT_INPUT = 13,
-    F_DUAL_TEXT_INPUT = 14, F_CUSTOM_CONTROL = 17, F_POP_BROWSE = 23, F_OPEN_URI = 24
+    F_DUAL_TEXT_INPUT = 14, F_CUSTOM_CONTROL = 17, F_POP_BROWSE = 23, F_OPEN_URI = 24, F_RUN_WIZARD = 28
 };
 
 typedef void* (*FnOp)(void* op);
@@ -34,6 +34,16 @@ static Obj* from_factory(int slot, std::function<void*(void*)> call) {
 // Runs an operation with the program's progress display.
 Obj* ui_run_op(Op* op) {
     return from_factory(F_RUN_ASYNC_OP, [op](void* fn) { addref(op); return ((FnOp)fn)(op); });
+}
+
+// Asks the program to run a wizard of a type (SCRunWizardActionType); the program makes the wizard
+// through the household.
+ActionCtx* run_wizard_action(int type) {
+    typedef void* (*FnRunWizard)(int type);
+    return make_action([type](ActionCtx* ctx) {
+        Obj* ui = from_factory(F_RUN_WIZARD, [type](void* fn) { return ((FnRunWizard)fn)(type); });
+        return perform_ui(ctx, ui, [](ActionCtx*) {});
+    });
 }
 
 EXPORT Obj* CSharp_SCILibrary_createRunAsyncIOOperationAction(Obj*, Obj* op) {

@@ -125,6 +125,9 @@ void fill(DataSource* ds) {
         item(ds, fixed("MusicLibrary"), "Music Library", "", true);
         item(ds, fixed("Playlists"), "Playlists", "", true);
         item(ds, "sc:radio", "Radio", "", true);
+        // The music service accounts added (the music service wizard).
+        for (auto& s : g_hh->settings)
+            if (starts(s.first, "service.")) item(ds, "sc:service:" + s.first.substr(8), s.second, "Music Service");
     } else if (u == fixed("MusicLibrary") || u == fixed("Settings_MusicShares") || u == fixed("Settings_MusicLibraryManagement")) {
         for (Share* s : g_hh->shares) item(ds, "sc:share:" + s->path, s->name, s->path);
     } else if (u == fixed("Playlists") || u == fixed("MyPlaylists")) {

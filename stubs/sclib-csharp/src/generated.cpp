@@ -1125,7 +1125,7 @@ EXPORT void CSharp_delete_SCIActionFactory(Obj* o) { release(o); }
 EXPORT void* CSharp_SCIActionFactorySwigBase_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIActionFactorySwigBase(Obj* o) { release(o); }
 EXPORT Obj* CSharp_new_SCIActionFactorySwigBase() { return new_director("SCIActionFactorySwigBase"); }
-EXPORT void CSharp_SCIActionFactorySwigBase_director_connect(Obj* o, void* d0, void* d1, void* d2, void* d3, void* d4, void* d5, void* d6, void* d7, void* d8, void* d9, void* d10, void* d11, void* d12, void* d13, void* d14, void* d15, void* d16, void* d17, void* d18, void* d19, void* d20, void* d21, void* d22, void* d23, void* d24, void* d25, void* d26, void* d27) { director_connect(o, {d0, d1, d2, d3, d4, d5, d6, d7, d8, d9, d10, d11, d12, d13, d14, d15, d16, d17, d18, d19, d20, d21, d22, d23, d24, d25, d26, d27}); }
+EXPORT void CSharp_SCIActionFactorySwigBase_director_connect(Obj* o, void* d0, void* d1, void* d2, void* d3, void* d4, void* d5, void* d6, void* d7, void* d8, void* d9, void* d10, void* d11, void* d12, void* d13, void* d14, void* d15, void* d16, void* d17, void* d18, void* d19, void* d20, void* d21, void* d22, void* d23, void* d24, void* d25, void* d26, void* d27, void* d28) { director_connect(o, {d0, d1, d2, d3, d4, d5, d6, d7, d8, d9, d10, d11, d12, d13, d14, d15, d16, d17, d18, d19, d20, d21, d22, d23, d24, d25, d26, d27, d28}); }
 EXPORT void CSharp_SCIActionFactorySwigBase_object_connect(Obj* o, void* gch) { if (Director* d = dynamic_cast<Director*>(o)) d->gch = gch; }
 EXPORT void* CSharp_SCIActionNoArgDescriptor_SWIGUpcast(void* p) { return p; }
 EXPORT void CSharp_delete_SCIActionNoArgDescriptor(Obj* o) { release(o); }

@@ -206,8 +206,14 @@ EXPORT Obj* CSharp_SCIZoneGroupMgr_groupsForProposedDevices(Obj*, const wch* gro
     return r;
 }
 
+ActionCtx* run_wizard_action(int type);
 EXPORT Obj* CSharp_SCIZoneGroupMgr_getActionForZoneGroup(Obj*, const wch* groupId) {
     std::string id = u8(groupId);
+    // A group with a room that needs an update: its action is the online update, which the
+    // program runs.
+    if (Group* g = g_hh ? g_hh->group(id) : nullptr)
+        for (Device* d : g->members)
+            if (!d->compatible) return run_wizard_action(22);   // SCACTN_RUNWIZ_ONLINEUPDATE_FROM_ZONEMENU
     return make_action([id](ActionCtx*) {
         if (g_hh && g_hh->group(id) && g_hh->currentGroup != id) {
             g_hh->currentGroup = id;

@@ -1,7 +1,9 @@
 // Stand-in for the native controller library sclib-csharp: the settings rows of the browse tree
 // (SCISettingsBrowseItem, its SCI*SettingsProperty, and the no-argument action that stores what
 // the program put in the action's property bag): a room's page (its name, status light and the
-// pages of its sound settings), the room's TV setup, and date and time.
+// pages of its sound settings), the room's TV setup, and date and time; and the rows that start a
+// wizard through the program's ActionFactory (a room's stereo pair; under Advanced a music service
+// account, the online update and submit diagnostics).
 #include "model.h"
 #include <memory>
 
@@ -13,6 +15,10 @@ bool set_clock(int year, int month, int day, int hour, int minute, int second);
 std::vector<std::string> time_zone_names();
 bool set_clock_format(const std::string& which, int v);
 void topology_changed();
+ActionCtx* run_wizard_action(int type);
+EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self);
+EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*);
+EXPORT Obj* CSharp_SCILibrary_createDisplaySubmitDiagnosticsMessageDescriptor(Obj*);
 
 // What a row holds: its property's interface, how its value is read, and how what the program
 // put in the action's property bag is stored.
@@ -50,6 +56,13 @@ static Row* row_of(Obj* o) { return dynamic_cast<Row*>(o); }
 static Prop* prop(Obj* o) { return dynamic_cast<Prop*>(o); }
 static Resource* res(Obj* o) { return dynamic_cast<Resource*>(o); }
 static NoArg* noarg(Obj* o) { return dynamic_cast<NoArg*>(o); }
+
+// A row that starts something (a wizard): it has no property, and its action is the library's
+// action, made when the program asks for it.
+struct ActionRow : BItem {
+    std::function<Obj*()> make;
+};
+static ActionRow* action_row_of(Obj* o) { return dynamic_cast<ActionRow*>(o); }
 static std::string in_str(PropBag* b) { return b->s[const_str("SCACTN_PROP_SETTINGSUSERINPUT")]; }
 static int in_int(PropBag* b, const char* name) { return b->i.count(const_str(name)) ? b->i[const_str(name)] : -1; }
 
@@ -81,6 +94,19 @@ static RowRef def(const std::string& kind, std::function<std::string()> read, st
 }
 static void row(DataSource* ds, const std::string& uri, const std::string& title, RowRef d) {
     add(ds, new Row(d), uri, title, false);
+}
+static void action_row(DataSource* ds, const std::string& uri, const std::string& title, std::function<Obj*()> make) {
+    ActionRow* r = new ActionRow();
+    r->make = make;
+    add(ds, r, uri, title, false);
+}
+// The action hands the wizard to the program's createDisplayWizardAction, which then owns it.
+static int display_wizard(ActionCtx* ctx, Obj* w) {
+    Director* f = action_factory();
+    typedef void* (*FnWizard)(void*);
+    Obj* ui = f && f->fn(10) ? (Obj*)((FnWizard)f->fn(10))(w) : nullptr;
+    if (!f || !f->fn(10)) release(w);
+    return perform_ui(ctx, ui, [](ActionCtx*) {});
 }
 // A switch: the action turns it over.
 static void toggle(DataSource* ds, const std::string& uri, const std::string& title, std::function<bool()> get,
@@ -132,6 +158,10 @@ static void room_rows(DataSource* ds, Device* d, const std::string& base, const 
             page(ds, base + "/Settings_ZP_TVDialogEQ", "TV Dialog");
         }
         if (d->surroundPresent) page(ds, base + "/Settings_ZP_SurroundEQ", "Surround");
+        if (!d->fields.count("pair"))
+            action_row(ds, base + "/Settings_ZP_CreateStereoPair", "Create Stereo Pair", [d]() -> Obj* {
+                return make_action([d](ActionCtx* ctx) { return display_wizard(ctx, CSharp_SCIDevice_createStereoPairWizard(d)); });
+            });
     } else if (sub == "/Settings_ZP_HTSetup" && d->homeTheater) {
         toggle(ds, base + sub + "/Settings_TV_Autoplay", "TV Autoplay", [d]() { return flag_field(d, "tvautoplay") == "1"; },
                [d](bool on) { d->fields["tvautoplay"] = on ? "1" : "0"; });
@@ -160,12 +190,30 @@ static void date_time_rows(DataSource* ds) {
            [](bool on) { set_clock_format("internettime", on); });
 }
 
+// The wizards the settings start: a music service account, the online update (the program makes
+// both by type) and submit diagnostics.
+static void advanced_rows(DataSource* ds) {
+    const std::string f = "sc:fixed:";
+    action_row(ds, f + "Settings_Accounts", "Add a Music Service Account", []() -> Obj* { return run_wizard_action(6); });   // SCACTN_RUNWIZ_MUSICSERVICE_ADD
+    action_row(ds, f + "Settings_OnlineUpdate", "Check for Updates", []() { return CSharp_SCIHousehold_createOnlineUpdateWizardAction(g_hh); });
+    action_row(ds, f + "AdvancedSettings_SubmitDiags", "Submit Diagnostics", []() -> Obj* {
+        Obj* descriptor = CSharp_SCILibrary_createDisplaySubmitDiagnosticsMessageDescriptor(nullptr);
+        Obj* a = dynamic_cast<LevelAction*>(descriptor)->make();
+        release(descriptor);
+        return a;
+    });
+}
+
 // Fills a settings page made of rows; false when the URI is no such page.
 bool settings_rows(DataSource* ds) {
     const std::string& u = ds->uri;
     if (!g_hh) return false;
     if (u == "sc:fixed:Settings_DateAndTime") {
         date_time_rows(ds);
+        return true;
+    }
+    if (u == "sc:fixed:Settings_Advanced") {
+        advanced_rows(ds);
         return true;
     }
     if (u.compare(0, 8, "sc:room:") != 0) return false;
@@ -183,6 +231,13 @@ EXPORT Obj* CSharp_SCIBrowseItem_getActions(Obj* self) {
     Enumer* e = new Enumer();
     if (Row* r = row_of(self)) {
         NoArg* a = new NoArg(r);
+        e->add(a);
+        release(a);
+    } else if (ActionRow* r = action_row_of(self)) {
+        LevelAction* a = new LevelAction();
+        a->id = r->uri;
+        a->label = r->title;
+        a->make = r->make;
         e->add(a);
         release(a);
     }

@@ -354,6 +354,11 @@ static Wizard* online_update_wizard() {
     Wizard* w = make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
         if (!g_hh || !g_hh->updateAvailable) return;
         g_hh->updateAvailable = false;
+        // The update brings every room to the controller's software.
+        bool rooms = false;
+        for (Device* d : g_hh->devices)
+            if (!d->compatible) { d->compatible = true; rooms = true; }
+        if (rooms) topology_changed();
         fire(g_hh, "SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT");
     });
     // STATE_ONLINEUPDATE_CHECK_FOR_UPDATES, _CONTROLLER_SELFUPDATE_SUBWIZ, _FINISHED
@@ -384,12 +389,9 @@ EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateIntroOnlyWizard(Obj*, Obj*) {
     w->states = {10};   // STATE_ONLINEUPDATE_INTRODUCTION
     return w;
 }
-EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*) {
-    Wizard* w = online_update_wizard();
-    ActionCtx* a = make_action([w](ActionCtx*) { CSharp_SCIWizard_run(w); return (int)DONE_WITH_ACTION; });
-    a->ptrFields["wizard"] = w;
-    return a;
-}
+// The program runs the online update wizard, which it makes through the household.
+ActionCtx* run_wizard_action(int type);
+EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*) { return run_wizard_action(21); }   // SCACTN_RUNWIZ_ONLINEUPDATE
 EXPORT Obj* CSharp_SCIHousehold_createRegistrationWizard(Obj*) { return setup_wizard(); }
 // Choosing a room to configure (STATE_CHOOSE_CONFIGURE_DEVICE) and setting it up (STATE_SETUP_FINISH_COMPLETE).
 EXPORT Obj* CSharp_SCIHousehold_createChooseConfigureWizard(Obj*) {
@@ -460,6 +462,8 @@ EXPORT Obj* CSharp_SCIHousehold_createMusicServiceReauthorizeAccountWizard(Obj*,
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangePasswordWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCISystem_createSetupWizard(Obj*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCILibrary_createJoinAnotherHouseholdWizard(Obj*) { return setup_wizard(); }
 
 // Submit diagnostics: its pages are the interop's STATE_SUBMITDIAGS_INTRO, _SUBMITTING and _DONE.
 // A report is sent nowhere: reaching the submitting page records it in the household under the

@@ -17,12 +17,16 @@ using SCIAlarm = Welratra.SCLib.Interop.SCIAlarm;
 using SCIDateTimeManager = Welratra.SCLib.Interop.SCIDateTimeManager;
 using SCIDevice = Welratra.SCLib.Interop.SCIDevice;
 using SCIHousehold = Welratra.SCLib.Interop.SCIHousehold;
+using SCIMusicServiceWizard = Welratra.SCLib.Interop.SCIMusicServiceWizard;
 using SCIOp = Welratra.SCLib.Interop.SCIOp;
+using SCIOnlineUpdateWizard = Welratra.SCLib.Interop.SCIOnlineUpdateWizard;
 using SCIPropertyBag = Welratra.SCLib.Interop.SCIPropertyBag;
+using SCISetupWizard = Welratra.SCLib.Interop.SCISetupWizard;
 using SCISystem = Welratra.SCLib.Interop.SCISystem;
 using SCIWizard = Welratra.SCLib.Interop.SCIWizard;
 using SCIZoneGroup = Welratra.SCLib.Interop.SCIZoneGroup;
 using SCIZoneGroupMgr = Welratra.SCLib.Interop.SCIZoneGroupMgr;
+using SCRunWizardActionType = Welratra.SCLib.Interop.SCRunWizardActionType;
 using sclib = Welratra.SCLib.Interop.sclib;
 
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
@@ -1196,6 +1200,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             return householdEventSink.Sender.createOnlineUpdateWizardAction();
         }
 
+        /// <summary>
+        /// The online update can run while the household reports an update.
+        /// </summary>
+        public bool OnlineUpdateCanExecute()
+        {
+            return householdEventSink != null && householdEventSink.Sender != null && householdEventSink.Sender.isControllerUpdateAvailable();
+        }
+
         public IWizardViewModel CreateLegacyJoinExistingWizard()
         {
             SCISystem sys = Listener.Singleton.Library == null ? null : Listener.Singleton.Library.Library.QueryInterface<SCISystem>();
@@ -1254,6 +1266,233 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 
                 return new AnonymousWizardViewModel(sciWizard);
             }
+            return null;
+        }
+
+        public IWizardViewModel CreateWizard(SCRunWizardActionType actionType, SCIPropertyBag propertyBag)
+        {
+            return CreateWizard(actionType, propertyBag, false, null);
+        }
+
+        /// <summary>
+        /// An existing wizard is wrapped by the view model of the most specific wizard it is, as
+        /// CreateWizard(propertyBag, isOptionSet, sciWizard) does.
+        /// Without one, a new wizard is made for the action type. Most cases return null when no
+        /// household is bound; cases that need a property bag throw when it is missing.
+        /// </summary>
+        public IWizardViewModel CreateWizard(SCRunWizardActionType actionType, SCIPropertyBag propertyBag, bool isOptionSet, SCIWizard sciWizard)
+        {
+            if (sciWizard != null)
+            {
+                return CreateWizard(propertyBag, isOptionSet, sciWizard);
+            }
+
+            // If there's not already a wizard to pass in, maybe we can make our own
+            switch (actionType)
+            {
+                case SCRunWizardActionType.SCACTN_RUNWIZ_REGISTRATION:
+                    {
+					    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+						    return null;
+
+                        // Authenticate for Wifi Registrar
+                        SCISetupWizard setupWizard = householdEventSink.Sender.createRegistrationWizard();
+                        return setupWizard != null ? new SetupWizardViewModel(setupWizard) : null;
+				    }
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_JOINANOTHERHOUSEHOLD:
+                    {
+                        // Joining another household goes through the library instead of the
+                        // current household, so it works with none bound.
+                        SCISetupWizard setupWizard = Listener.Singleton.Library == null ? null : Listener.Singleton.Library.Library.createJoinAnotherHouseholdWizard();
+                        return setupWizard != null ? new SetupWizardViewModel(setupWizard) : null;
+                    }
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_ADDPLAYERORSUB:
+                    {
+					    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+						    return null;
+
+                        SCISetupWizard setupWizard = householdEventSink.Sender.createAddPlayerOrSubWizard();
+                        return setupWizard != null ? new SetupWizardViewModel(setupWizard) : null;
+				    }
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_ADDBOOST:
+                    {
+					    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+						    return null;
+
+                        SCISetupWizard setupWizard = householdEventSink.Sender.createAddBoostWizard();
+                        return setupWizard != null ? new SetupWizardViewModel(setupWizard) : null;
+                }
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_ADDCOMPONENT:
+                    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                        return null;
+
+                    if (propertyBag == null)
+                        throw new InvalidOperationException("Could not get SCIPropertyBag");
+
+                    string udn = propertyBag.getStrProp(sclib.SCRUNWIZARDITEMPROP_WIZARD_DEVICE_UDN);
+                    SCISetupWizard configureWelratraComponentWizard = householdEventSink.Sender.createConfigureWelratraComponentWizard(udn);
+                    return configureWelratraComponentWizard != null ? new SetupWizardViewModel(configureWelratraComponentWizard) : null;
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_SETUP:
+                {
+                    // Throws instead of returning null because no setup wizard can be made without
+                    // the system object.
+                    SCISystem sciSystem = Listener.Singleton.Library == null ? null : Listener.Singleton.Library.Library.QueryInterface<SCISystem>();
+                    if (sciSystem == null)
+                        throw new InvalidOperationException("Could not get SCISystem object.");
+
+                    SCISetupWizard sciSetupWizard = sciSystem.createSetupWizard();
+
+                    return sciSetupWizard != null ? new SetupWizardViewModel(sciSetupWizard) : null;
+                }
+                
+                case SCRunWizardActionType.SCACTN_RUNWIZ_MUSICSERVICE_ADD:
+                    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                        return null;
+
+                    SCIMusicServiceWizard sciMusicWizard;
+                    // A property bag takes precedence over the option flag when both are given.
+                    if (propertyBag != null)
+                        sciMusicWizard = householdEventSink.Sender.createMusicServiceWizard(propertyBag);
+                    else if (isOptionSet)
+                        sciMusicWizard = householdEventSink.Sender.createMusicServiceAddWelratraLabsAccountWizard();
+                    else
+                        sciMusicWizard = householdEventSink.Sender.createMusicServiceAddAccountWizard();
+
+                    return sciMusicWizard != null ? new MusicServiceWizardViewModel(sciMusicWizard, isOptionSet) : null;
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_MUSICSERVICE_CHANGEPASSWORD:
+                    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                        return null;
+
+                    if (propertyBag == null)
+                        throw new InvalidOperationException("Could not get SCIPropertyBag");
+
+                    var udnStr = propertyBag.getStrProp("MSW_ExistingUDN");
+                    if (udnStr == null)
+                        throw new InvalidOperationException("Could not get service ID from property bag");
+
+                    var mswUpdatePassword = householdEventSink.Sender.createMusicServiceChangePasswordWizard(udnStr);
+
+                    return mswUpdatePassword != null ? new MusicServiceWizardViewModel(mswUpdatePassword, false) : null;
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_MUSICSERVICE_CHANGENICKNAME:
+                    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                        return null;
+
+                    if (propertyBag == null)
+                        throw new InvalidOperationException("Could not get SCIPropertyBag");
+
+                    udnStr = propertyBag.getStrProp("MSW_ExistingUDN");
+                    if (udnStr == null)
+                        throw new InvalidOperationException("Could not get service ID from property bag");
+
+                    var mswUpdateNickname = householdEventSink.Sender.createMusicServiceChangeNicknameWizard(udnStr);
+
+                    return mswUpdateNickname != null ? new MusicServiceWizardViewModel(mswUpdateNickname, false) : null;
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_MUSICSERVICE_REPLACE:
+                    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                        return null;
+
+                    if (propertyBag == null)
+                        throw new InvalidOperationException("Could not get SCIPropertyBag");
+
+                    udnStr = propertyBag.getStrProp("MSW_ExistingUDN");
+                    if (udnStr == null)
+                        throw new InvalidOperationException("Could not get service ID from property bag");
+
+                    var mswUpdateAccount = householdEventSink.Sender.createMusicServiceReplaceAccountWizard(udnStr);
+
+                    return mswUpdateAccount != null ? new MusicServiceWizardViewModel(mswUpdateAccount, false) : null;
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_MUSICSERVICE_REAUTHORIZE:
+                    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                        return null;
+
+                    if (propertyBag == null)
+                        throw new InvalidOperationException("Could not get SCIPropertyBag");
+
+                    udnStr = propertyBag.getStrProp("MSW_ExistingUDN");
+                    if (udnStr == null)
+                        throw new InvalidOperationException("Could not get service ID from property bag");
+
+                    var mswReauthorizeAccount = householdEventSink.Sender.createMusicServiceReauthorizeAccountWizard(udnStr);
+
+                    return mswReauthorizeAccount != null ? new MusicServiceWizardViewModel(mswReauthorizeAccount, false) : null;
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_ONLINEUPDATE:
+                case SCRunWizardActionType.SCACTN_RUNWIZ_ONLINEUPDATE_FROM_ZONEMENU:
+                    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                        return null;
+
+                    SCIOnlineUpdateWizard iouUpdateWizard = householdEventSink.Sender.createOnlineUpdateWizard(false);
+
+                    return iouUpdateWizard != null ? new OnlineUpdateWizardViewModel(iouUpdateWizard) : null;
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_ONLINEUPDATE_POSTUPDATE_CHECKS:
+                    if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                        return null;
+
+                    SCIOnlineUpdateWizard iouWizardIntroOnly = householdEventSink.Sender.createOnlineUpdateIntroOnlyWizard(propertyBag);
+
+                    return iouWizardIntroOnly != null ? new OnlineUpdateWizardViewModel(iouWizardIntroOnly) : null;
+
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_CONFIGURE_SUB:
+				{
+					if ((householdEventSink == null) || (householdEventSink.Sender == null))
+						return null;
+						
+					if (propertyBag == null)
+						throw new InvalidOperationException("Could not get SCIPropertyBag");
+
+					string uri = propertyBag.getStrProp(sclib.SCRUNWIZARDITEMPROP_WIZARD_URI);
+
+					// The wizard takes a device id, so it is taken from the device settings URI in
+					// the bag.
+					udn = sclib.SCLibGetDeviceIDFromDeviceSettingsSCUri(uri);
+
+					SCISetupWizard sciSetupWizard = householdEventSink.Sender.createConfigureSubWizard(udn);
+
+					return sciSetupWizard != null ? new SetupWizardViewModel(sciSetupWizard) : null;
+				}
+                case SCRunWizardActionType.SCACTN_RUNWIZ_CHOOSE_CONFIGURE_DEVICE:
+                    {
+                        if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                            return null;
+
+                        SCISetupWizard sciSetupWizard = householdEventSink.Sender.createChooseConfigureWizard();
+                        return sciSetupWizard != null ? new SetupWizardViewModel(sciSetupWizard) : null;
+                    }
+
+                case SCRunWizardActionType.SCACTN_RUNWIZ_RECALIBRATE_SUB:
+                    {
+                        if ((householdEventSink == null) || (householdEventSink.Sender == null))
+                            return null;
+
+                        if (propertyBag == null)
+                            throw new InvalidOperationException("Could not get SCIPropertyBag");
+
+                        string uri = propertyBag.getStrProp(sclib.SCRUNWIZARDITEMPROP_WIZARD_URI);
+
+                        udn = sclib.SCLibGetDeviceIDFromDeviceSettingsSCUri(uri);
+
+                        SCISetupWizard sciSetupWizard = householdEventSink.Sender.createRecalibrateSubWizard(udn);
+
+                        return sciSetupWizard != null ? new SetupWizardViewModel(sciSetupWizard) : null;
+                    }
+            }
+
+            // don't know what we're doing...
+            LogManager.Logger.LogError(m => m("The wizard has not been implemented. Wizard Action Type: {0}",
+                Enum.GetName(typeof(SCRunWizardActionType), actionType)));
+
+            // Action types not handled above are logged and yield no wizard.
             return null;
         }
 

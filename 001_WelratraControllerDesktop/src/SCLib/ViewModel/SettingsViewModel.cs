@@ -192,13 +192,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
     }
 
     /// <summary>
-    /// The system settings page: its tabs are the date and time settings and the music library
-    /// settings of the settings root.
+    /// The system settings page: its tabs are the date and time settings, the music library
+    /// settings and the advanced settings of the settings root.
     /// </summary>
     public class SystemSettingsViewModel : TabbedSettingsContainerViewModel
     {
         private BasicTabViewModel dateAndTime;
         private AdvancedLibrarySettingsTabViewModel musicLibrary;
+        private BasicTabViewModel advanced;
 
         public SystemSettingsViewModel(SettingsViewModel settingsVM)
             : base(settingsVM)
@@ -234,6 +235,18 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
         }
 
+        public BasicTabViewModel Advanced
+        {
+            get
+            {
+                if (advanced == null)
+                {
+                    advanced = new BasicTabViewModel();
+                }
+                return advanced;
+            }
+        }
+
         protected override TabViewModel TabForBrowseItem(SCIBrowseItem bi)
         {
             string scuri = bi.getSCUri();
@@ -246,6 +259,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 || sclib.SCLibMatchesFixedSCUri(scuri, SCFixedSCUriID.SC_FIXEDSCURI_Settings_MusicShares, false))
             {
                 tab = MusicLibrary;
+            }
+            else if (sclib.SCLibMatchesFixedSCUri(scuri, SCFixedSCUriID.SC_FIXEDSCURI_Settings_Advanced, false))
+            {
+                tab = Advanced;
             }
             if (tab != null)
             {
