@@ -122,8 +122,8 @@ namespace Welratra.Tests.Wizards
         }
 
         /// <summary>
-        /// A room marked in the data file as needing an update: the household reports an update
-        /// (MainWindow enables Commands.UpdateController through HouseholdViewModel.OnlineUpdateCanExecute)
+        /// A room marked in the data file as needing an update: the household is not fully
+        /// compatible, so MainWindow enables Commands.UpdateController (HouseholdViewModel.OnlineUpdateCanExecute),
         /// and the command performs HouseholdViewModel.CreateOnlineUpdateWizardAction's action.
         /// </summary>
         [Fact]
@@ -132,8 +132,8 @@ namespace Welratra.Tests.Wizards
             const string data = "[household]\nid = HH_Update\n[room WR_U1]\nname = Study\ncompatible = 0\n";
             Run(data, (library, household, asked) =>
             {
-                Assert.True(household.isControllerUpdateAvailable());
-                Assert.False(household.lookupDevice("WR_U1").isCompatible());
+                SCIZoneGroupMgr zoneGroupMgr = household.QueryInterface<SCIZoneGroupMgr>();
+                Assert.False(zoneGroupMgr.isFullyCompatible());
 
                 household.createOnlineUpdateWizardAction().perform();
 
@@ -142,7 +142,7 @@ namespace Welratra.Tests.Wizards
                 StepToEnd(library, household.createOnlineUpdateWizard(false));
                 asked().Completed();
 
-                Assert.False(household.isControllerUpdateAvailable());
+                Assert.True(zoneGroupMgr.isFullyCompatible());
                 Assert.True(household.lookupDevice("WR_U1").isCompatible());
             });
         }

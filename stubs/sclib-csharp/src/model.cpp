@@ -167,8 +167,8 @@ static void set_room(Device* d, const std::string& k, const std::string& v) {
     else if (k == "battery") d->battery = num(v);
     else if (k == "visible") d->visible = flag(v);
     else if (k == "fixedoutput") d->fixedOutput = flag(v);
-    // A room whose software is not the controller's: the household reports an update for it.
-    else if (k == "compatible") { d->compatible = flag(v); if (!d->compatible) g_hh->updateAvailable = true; }
+    // A room whose software is not the controller's needs an update.
+    else if (k == "compatible") d->compatible = flag(v);
 }
 
 static QueueItem item_of(const std::string& v) {

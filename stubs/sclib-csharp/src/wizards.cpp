@@ -346,19 +346,26 @@ static Wizard* setup_wizard() {
     return w;
 }
 
+// The controller's own update is a self-update page; a room that needs an update is brought to the
+// controller's software when the wizard completes.
+static bool rooms_need_update() {
+    if (g_hh)
+        for (Device* d : g_hh->devices)
+            if (!d->compatible) return true;
+    return false;
+}
 static Wizard* online_update_wizard() {
     bool update = g_hh && g_hh->updateAvailable;
-    std::vector<Page> pages = {{"check", "Online Update", update ? "An update is available." : "Your system is up to date."}};
+    std::vector<Page> pages = {{"check", "Online Update", update || rooms_need_update() ? "An update is available." : "Your system is up to date."}};
     if (update) pages.push_back({"selfupdate", "Online Update", "Updating the controller.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_SELF_UPDATE"});
     pages.push_back({"done", "Online Update", "Update complete."});
     Wizard* w = make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
+        if (rooms_need_update()) {
+            for (Device* d : g_hh->devices) d->compatible = true;
+            topology_changed();
+        }
         if (!g_hh || !g_hh->updateAvailable) return;
         g_hh->updateAvailable = false;
-        // The update brings every room to the controller's software.
-        bool rooms = false;
-        for (Device* d : g_hh->devices)
-            if (!d->compatible) { d->compatible = true; rooms = true; }
-        if (rooms) topology_changed();
         fire(g_hh, "SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT");
     });
     // STATE_ONLINEUPDATE_CHECK_FOR_UPDATES, _CONTROLLER_SELFUPDATE_SUBWIZ, _FINISHED

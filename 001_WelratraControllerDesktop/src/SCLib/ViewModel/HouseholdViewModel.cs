@@ -1201,11 +1201,17 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         }
 
         /// <summary>
-        /// The online update can run while the household reports an update.
+        /// The online update can run while the household reports an update: one for the
+        /// controller, or a room that needs one (the household is not fully compatible).
         /// </summary>
         public bool OnlineUpdateCanExecute()
         {
-            return householdEventSink != null && householdEventSink.Sender != null && householdEventSink.Sender.isControllerUpdateAvailable();
+            if (householdEventSink == null || householdEventSink.Sender == null)
+            {
+                return false;
+            }
+            SCIZoneGroupMgr zoneGroupMgr = householdEventSink.Sender.QueryInterface<SCIZoneGroupMgr>();
+            return householdEventSink.Sender.isControllerUpdateAvailable() || (zoneGroupMgr != null && !zoneGroupMgr.isFullyCompatible());
         }
 
         public IWizardViewModel CreateLegacyJoinExistingWizard()
