@@ -395,12 +395,24 @@ static Wizard* setup_wizard() {
     return w;
 }
 
+// The controller's own update is a self-update page; a room that needs an update is brought to the
+// controller's software when the wizard completes.
+static bool rooms_need_update() {
+    if (g_hh)
+        for (Device* d : g_hh->devices)
+            if (!d->compatible) return true;
+    return false;
+}
 static Wizard* online_update_wizard() {
     bool update = g_hh && g_hh->updateAvailable;
-    std::vector<Page> pages = {{"check", "Online Update", update ? "An update is available." : "Your system is up to date."}};
+    std::vector<Page> pages = {{"check", "Online Update", update || rooms_need_update() ? "An update is available." : "Your system is up to date."}};
     if (update) pages.push_back({"selfupdate", "Online Update", "Updating the controller.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_SELF_UPDATE"});
     pages.push_back({"done", "Online Update", "Update complete."});
     Wizard* w = make("SCIOnlineUpdateWizard", "SCIONLINEUPDATEWIZARD", pages, [](Wizard*) {
+        if (rooms_need_update()) {
+            for (Device* d : g_hh->devices) d->compatible = true;
+            topology_changed();
+        }
         if (!g_hh || !g_hh->updateAvailable) return;
         g_hh->updateAvailable = false;
         fire(g_hh, "SCIHOUSEHOLD_ONSOFTWAREUPDATEAVAILABLECHANGED_EVENT");
@@ -440,12 +452,9 @@ EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateIntroOnlyWizard(Obj*, Obj*) {
     w->states = {10};   // STATE_ONLINEUPDATE_INTRODUCTION
     return w;
 }
-EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*) {
-    Wizard* w = online_update_wizard();
-    ActionCtx* a = make_action([w](ActionCtx*) { CSharp_SCIWizard_run(w); return (int)DONE_WITH_ACTION; });
-    a->ptrFields["wizard"] = w;
-    return a;
-}
+// The program runs the online update wizard, which it makes through the household.
+ActionCtx* run_wizard_action(int type);
+EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*) { return run_wizard_action(21); }   // SCACTN_RUNWIZ_ONLINEUPDATE
 EXPORT Obj* CSharp_SCIHousehold_createRegistrationWizard(Obj*) { return setup_wizard(); }
 // Choosing a room to configure (STATE_CHOOSE_CONFIGURE_DEVICE) and setting it up (STATE_SETUP_FINISH_COMPLETE).
 EXPORT Obj* CSharp_SCIHousehold_createChooseConfigureWizard(Obj*) {
@@ -519,6 +528,8 @@ EXPORT Obj* CSharp_SCIHousehold_createMusicServiceReauthorizeAccountWizard(Obj*,
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangePasswordWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCIHousehold_createMusicServiceChangeNicknameWizard(Obj*, const wch* id) { return music_service_wizard(u8(id)); }
 EXPORT Obj* CSharp_SCISystem_createLegacyJoinExistingWizard(Obj*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCISystem_createSetupWizard(Obj*) { return setup_wizard(); }
+EXPORT Obj* CSharp_SCILibrary_createJoinAnotherHouseholdWizard(Obj*) { return setup_wizard(); }
 
 // Submit diagnostics: its pages are the interop's STATE_SUBMITDIAGS_INTRO, _SUBMITTING and _DONE.
 // A report is sent nowhere: reaching the submitting page records it in the household under the
