@@ -95,7 +95,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary
 
                 sharePath = LocalUncPath(netName);
                 ShareTracker.Singleton.AddShare(new ShareRecord(path, netName, sharePath, userName, true));
-                WriteShareConfig();
+                WriteShareConfig(config => config.AddShare(netName, path));
             }
 
             Run(() => shareManager.createAddShareOp(sharePath, userName ?? "", password ?? ""), isLocalShare ? path : sharePath, onOperationCompleted);
@@ -134,7 +134,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary
             if (record != null)
             {
                 ShareTracker.Singleton.RemoveShare(record);
-                WriteShareConfig();
+                WriteShareConfig(config => config.RemoveShare(record.NetName));
             }
 
             if (share == null)
@@ -159,16 +159,13 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary
         }
 
         /// <summary>
-        /// Writes the local shares ShareTracker keeps into TalraVel's share list.
+        /// Changes one entry of TalraVel's share list as the file stands, keeping the shares it
+        /// already holds.
         /// </summary>
-        private static void WriteShareConfig()
+        private static void WriteShareConfig(Action<ShareConfigWrapper> change)
         {
             var config = new ShareConfigWrapper();
-            config.Reset();
-            foreach (ShareRecord record in ShareTracker.Singleton.Shares.Where(r => r.IsLocalHttpShare))
-            {
-                config.AddShare(record.NetName, record.LocalPath);
-            }
+            change(config);
             config.Commit();
         }
     }
