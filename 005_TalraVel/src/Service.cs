@@ -20,7 +20,11 @@ namespace TalraVel
         const string CONFIG_FILE = "ShareConfig.xml";
 
         readonly object logLock = new object();
+        readonly object sharesLock = new object();
         string logPath;
+        string configPath;
+        // The share list's text as last read; null while the file is missing.
+        string sharesText = "";
         Dictionary<string, string> shares = new Dictionary<string, string>();
         HttpListener listener;
 
@@ -50,17 +54,12 @@ namespace TalraVel
 
         public void StartServing(string configPath, string host, int port)
         {
-            shares = new Dictionary<string, string>();
-            foreach (XElement shareElement in XElement.Load(configPath).Elements("share"))
-            {
-                // Names are matched without separators, as the first part of a request's path is.
-                shares[WelratraLibraryUtils.StripDirectorySeparators((string)shareElement.Attribute("name"))] = (string)shareElement.Attribute("path");
-            }
-
+            this.configPath = configPath;
             listener = new HttpListener();
             listener.Prefixes.Add("http://" + host + ":" + port + "/");
             listener.Start();
-            WriteToLog("Serving " + shares.Count + " shares from " + configPath + " on port " + port);
+            WriteToLog("Serving the shares of " + configPath + " on port " + port);
+            ReadShares();
 
             new Thread(() =>
             {
@@ -79,6 +78,37 @@ namespace TalraVel
                     ThreadPool.QueueUserWorkItem(_ => HandleRequest(context));
                 }
             }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// The share list as the file stands: read again when its text has changed. A missing or
+        /// unreadable file serves no shares until the desktop writes it.
+        /// </summary>
+        Dictionary<string, string> ReadShares()
+        {
+            lock (sharesLock)
+            {
+                try
+                {
+                    string text = File.Exists(configPath) ? File.ReadAllText(configPath) : null;
+                    if (text != sharesText)
+                    {
+                        sharesText = text;
+                        shares = new Dictionary<string, string>();
+                        foreach (XElement shareElement in text == null ? Enumerable.Empty<XElement>() : XElement.Parse(text).Elements("share"))
+                        {
+                            // Names are matched without separators, as the first part of a request's path is.
+                            shares[WelratraLibraryUtils.StripDirectorySeparators((string)shareElement.Attribute("name"))] = (string)shareElement.Attribute("path");
+                        }
+                        WriteToLog(text == null ? "The share list " + configPath + " is missing, serving no shares" : "Serving " + shares.Count + " shares from " + configPath);
+                    }
+                }
+                catch (Exception e)
+                {
+                    WriteToLog("The share list " + configPath + " could not be read: " + e.Message);
+                }
+                return shares;
+            }
         }
 
         public void StopServing()
@@ -107,7 +137,7 @@ namespace TalraVel
                 .Select(part => WelratraLibraryUtils.StripDirectorySeparators(WelratraLibraryUtils.DecodeUrlString(part))).ToArray();
 
             string sharePath;
-            if (parts.Length < 2 || !shares.TryGetValue(parts[0], out sharePath))
+            if (parts.Length < 2 || !ReadShares().TryGetValue(parts[0], out sharePath))
                 return null;
 
             string root = Path.GetFullPath(sharePath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;

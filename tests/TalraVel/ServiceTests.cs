@@ -25,11 +25,17 @@ namespace Welratra.Tests.TalraVel
             File.WriteAllText(Path.Combine(Root, "music", "Sub Dir", "song.mp3"), "0123456789abcdefghij");
             File.WriteAllText(Path.Combine(Root, "ShareConfig.xml"), "<shares><share name=\"Music\" path=\"" + Path.Combine(Root, "music") + "\"/></shares>");
 
+            Port = FreePort();
+            Service.StartServing(Path.Combine(Root, "ShareConfig.xml"), "127.0.0.1", Port);
+        }
+
+        public static int FreePort()
+        {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            Service.StartServing(Path.Combine(Root, "ShareConfig.xml"), "127.0.0.1", Port);
+            return port;
         }
 
         public void Dispose()
@@ -102,6 +108,37 @@ namespace Welratra.Tests.TalraVel
             string log = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Service).Assembly.Location), "TalraVel.log"));
             Assert.Contains("rejected, too many ranges specified", log);
             Assert.Contains("rejected, start byte beyond the end", log);
+        }
+
+        /// <summary>
+        /// Started before the desktop has written its share list, TalraVel serves nothing, then the
+        /// shares as the file stands after each change, without a restart.
+        /// </summary>
+        [Fact]
+        public void ServesTheShareListAsTheFileStands()
+        {
+            string config = Path.Combine(share.Root, "Later.xml");
+            int port = ServedShare.FreePort();
+            string url = "http://127.0.0.1:" + port + "/Later/Sub%20Dir/song.mp3";
+            var service = new Service();
+            service.StartServing(config, "127.0.0.1", port);
+            try
+            {
+                using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
+                {
+                    Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(url).Result.StatusCode);
+                    File.WriteAllText(config, "<shares><share name=\"Later\" path=\"" + Path.Combine(share.Root, "music") + "\"/></shares>");
+                    Assert.Equal("0123456789abcdefghij", client.GetStringAsync(url).Result);
+                    File.WriteAllText(config, "<shares />");
+                    Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(url).Result.StatusCode);
+                }
+            }
+            finally
+            {
+                service.StopServing();
+            }
+            string log = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Service).Assembly.Location), "TalraVel.log"));
+            Assert.Contains("The share list " + config + " is missing, serving no shares", log);
         }
     }
 }
