@@ -53,6 +53,8 @@ namespace WelratraAdmWrapper
         public void FwEnableService(string path, string name)
         {
             FwEnableApp(path, name);
+            // A service is also asked after by its name.
+            FwEnableApp(name, path);
         }
 
         public bool FwIsFileAndPrintSharingEnabled()
