@@ -107,19 +107,32 @@ namespace Welratra.Tests.Settings
             });
         }
 
+        /// <summary>
+        /// The usage data tab: the settings root's usage data item is pushed as the tab is shown
+        /// (TabViewModel.OnTabShown), and the row of its page that the tab takes in is the switch
+        /// SettingsItemFactory makes a UsageDataItem of: read from and stored in the library.
+        /// UsageDataSettingsViewModel (Visibility) and SettingsItemFactory (DateItem names WPF types
+        /// in its method table) do not load under Mono: the tab's filter and the factory's choice
+        /// are made here as they make them.
+        /// </summary>
         [Fact]
-        public void UsageDataSharingIsSwitchedFromItsRow()
+        public void TheUsageDataTabsSwitchIsReadAndStored()
         {
             WithHousehold((library, household) =>
             {
                 Listener.Singleton.Start(library);
                 try
                 {
-                    SCIBrowseDataSource settings = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings)).getTopDataSource();
+                    SCIBrowseStackManager stack = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings));
+                    SCIBrowseDataSource settings = stack.getTopDataSource();
                     SCIBrowseItem usageData = Enumerable.Range(0, (int)settings.getNumItems()).Select(i => settings.getItemAtIndex((uint)i))
                         .First(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_Settings_UsageData, false));
+                    stack.push(usageData.getSCUri());
+                    SCIBrowseDataSource page = stack.getTopDataSource();
+                    SCIBrowseItem row = Enumerable.Range(0, (int)page.getNumItems()).Select(i => page.getItemAtIndex((uint)i))
+                        .Single(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_AdvancedSettings_UsageData, false));
                     UsageDataItem item = new UsageDataItem();
-                    item.Update(usageData);
+                    item.Update(row);
                     library.SCLibUIThreadCallback();
                     Assert.True(item.Value);
 

@@ -1,9 +1,9 @@
 // Stand-in for the native controller library sclib-csharp: the settings rows of the browse tree
 // (SCISettingsBrowseItem, its SCI*SettingsProperty, and the no-argument action that stores what
 // the program put in the action's property bag): a room's page (its name, status light and the
-// pages of its sound settings), the room's TV setup, and date and time; and the rows that start a
-// wizard through the program's ActionFactory (a room's stereo pair; under Advanced a music service
-// account, the online update and submit diagnostics).
+// pages of its sound settings), the room's TV setup, date and time, and the usage data switch; and
+// the rows that start a wizard through the program's ActionFactory (a room's stereo pair; under
+// Advanced a music service account, the online update and submit diagnostics).
 #include "model.h"
 #include <memory>
 
@@ -214,6 +214,11 @@ bool settings_rows(DataSource* ds) {
     }
     if (u == "sc:fixed:Settings_Advanced") {
         advanced_rows(ds);
+        return true;
+    }
+    if (u == "sc:fixed:Settings_UsageData") {
+        toggle(ds, "sc:fixed:AdvancedSettings_UsageData", "Share Usage Data", []() { return g_hh->usageData; },
+               [](bool on) { g_hh->usageData = on; });
         return true;
     }
     if (u.compare(0, 8, "sc:room:") != 0) return false;
