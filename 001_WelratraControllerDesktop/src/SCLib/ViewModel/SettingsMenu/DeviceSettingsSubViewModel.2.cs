@@ -212,6 +212,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                     // passes add the same tab object to newTabs.
                     this.lineInTabs[uri] = bbtvm;
                 }
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_Naming))
+                {
+                    Basic.Update(item);  // The device name's item gives the Basic tab its label; the tab is already in the list.
+                }
                 else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_EQ))
                 {
                     EQ.Update(item);
