@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary;
 using Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu;
 using Welratra.SCLib.Interop;
@@ -191,6 +192,71 @@ namespace Welratra.Tests.Settings
                 Assert.True(completed);
                 SCISystemTime now = household.getDateTimeManager().getCurrentLocalTime();
                 Assert.Equal(new[] { 2027, 2, 28 }, new[] { now.getYear(), now.getMonth(), now.getDay() });
+            });
+        }
+
+        /// <summary>
+        /// ActionItem names a WPF Window in its method table and does not load under Mono: a row's
+        /// action is taken as ActionItem.OnButtonPressed takes it.
+        /// </summary>
+        private sealed class ButtonRow : SettingsItem
+        {
+            public SCIActionContext NoArgsAction()
+            {
+                return GetNoArgsAction();
+            }
+        }
+
+        private static readonly System.Reflection.PropertyInfo root = typeof(Listener).GetProperty("Root");
+
+        private static SCIActionContext RowAction(SCIBrowseDataSource page, Func<SCIBrowseItem, bool> which)
+        {
+            ButtonRow row = new ButtonRow();
+            row.Update(Enumerable.Range(0, (int)page.getNumItems()).Select(i => page.getItemAtIndex((uint)i)).First(which));
+            return row.NoArgsAction();
+        }
+
+        /// <summary>
+        /// The music library tab's page (Settings_MusicShares, pushed as the system settings' tab
+        /// shows it): its add row hands the program's ActionFactory the music library setup, run
+        /// from the settings; a share's row takes the share out through the program's
+        /// RunAsyncIOOperationAction. The setup's sub-wizard holds WPF types and does not load under
+        /// Mono: the folder is added as its AddShare adds it (ShareManagerWrapper).
+        /// </summary>
+        [Fact]
+        public void AShareIsAddedAndRemovedFromTheMusicLibraryTab()
+        {
+            WithHousehold((library, household) =>
+            {
+                Listener.Singleton.Start(library);
+                root.SetValue(Listener.Singleton, new RootViewModel { ActionFactory = Listener.Singleton.Library.ActionFactory });
+                SCIWizard shown = null;
+                Listener.Singleton.Root.Action.RunWizard += (sender, e) => shown = e.Action.Wizard;
+                try
+                {
+                    SCIBrowseStackManager stack = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings));
+                    stack.push(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings_MusicShares));
+                    SCIBrowseDataSource page = stack.getTopDataSource();
+                    SCIShareManager manager = household.getShareManager();
+                    Func<IEnumerable<string>> paths = () => new Collection<SCIShare>(manager.getShares()).Select(s => s.getPath());
+                    const string folder = @"\\nas\podcasts";
+
+                    RowAction(page, i => i.getPrimaryTitle() == "Add a Music Folder").perform();
+                    Assert.True(shown.getBoolProp(sclib.SETUP_WIZPROP_MusicLibrarySetup));
+                    new ShareManagerWrapper(manager, null).AddShare(false, folder, null, "", "", (endState, result, path) => { });
+                    library.SCLibUIThreadCallback();
+                    Assert.Contains(folder, paths());
+
+                    Assert.Equal(SCActionCompletionStatus.WAIT_FOR_CALLBACK, RowAction(page, i => i.getPrimaryTitle() == "Remove podcasts").perform());
+                    library.SCLibUIThreadCallback();
+                    Assert.DoesNotContain(folder, paths());
+                }
+                finally
+                {
+                    Listener.Singleton.UnregisterUser(Listener.Singleton.Root.HouseholdState);
+                    root.SetValue(Listener.Singleton, null);
+                    Listener.Singleton.Stop();
+                }
             });
         }
 

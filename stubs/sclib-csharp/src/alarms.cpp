@@ -559,9 +559,13 @@ EXPORT Obj* CSharp_SCIIndexManager_createSetDailyIndexRefreshTimeOp(Obj*, Obj* t
 
 // ---- music shares ----
 
+void browse_changed(const std::string& uri);
+
 static void shares_changed() {
     if (!g_hh) return;
     fire(g_hh->shareMgr, "SCISHAREMANAGER_ONSHARESCHANGED_EVENT");
+    browse_changed("sc:fixed:Settings_MusicShares");   // the settings pages of shares
+    browse_changed("sc:fixed:Settings_MusicLibraryManagement");
     start_indexing();
 }
 

@@ -8,7 +8,7 @@
 #include <cctype>
 
 void fill(DataSource* ds);
-bool settings_rows(DataSource* ds);   // a room's page and date and time (settingsrows.cpp)
+bool settings_rows(DataSource* ds);   // a room's page, date and time, usage data and shares (settingsrows.cpp)
 
 // A browse stack. The program pushes and pops it itself; the stack tells its sinks
 // (onBrowseInvalidation) only when the household changed under its levels.
@@ -128,7 +128,7 @@ void fill(DataSource* ds) {
         // The music service accounts added (the music service wizard).
         for (auto& s : g_hh->settings)
             if (starts(s.first, "service.")) item(ds, "sc:service:" + s.first.substr(8), s.second, "Music Service");
-    } else if (u == fixed("MusicLibrary") || u == fixed("Settings_MusicShares") || u == fixed("Settings_MusicLibraryManagement")) {
+    } else if (u == fixed("MusicLibrary")) {
         for (Share* s : g_hh->shares) item(ds, "sc:share:" + s->path, s->name, s->path);
     } else if (u == fixed("Playlists") || u == fixed("MyPlaylists")) {
         for (auto& p : g_hh->playlists) item(ds, "sc:playlist:" + p.first, p.first, "", true);

@@ -218,15 +218,40 @@ static std::string problem(TextInput* t, const std::string& v) {
     if ((int)v.size() > t->maxChars) return "The text is too long.";
     return t->check ? t->check(v) : "";
 }
-EXPORT wch* CSharp_SCIStringInputBase_getString(Obj* self) { return ret_str(ti(self) ? ti(self)->value : ""); }
-EXPORT void CSharp_SCIStringInputBase_setString(Obj* self, const wch* v) { if (TextInput* t = ti(self)) t->value = u8(v); }
+// The program's own input (SCIStringInputSwigBase, e.g. a custom sub-wizard's) answers through its
+// slots: 1 getString, 2 setString, 6 isValid, 8 getValidationStatus, 9 getValidationMessage.
+static void* own_input(Obj* o, size_t slot) {
+    Director* d = dynamic_cast<Director*>(o);
+    return d && d->cls == "SCIStringInputSwigBase" ? d->fn(slot) : nullptr;
+}
+static std::string own_text(Obj* o, size_t slot) {
+    wch* r = ((wch* (*)())own_input(o, slot))();
+    std::string v = u8(r);
+    if (r) free_managed_str(r);
+    return v;
+}
+EXPORT wch* CSharp_SCIStringInputBase_getString(Obj* self) {
+    if (own_input(self, 1)) return ret_str(own_text(self, 1));
+    return ret_str(ti(self) ? ti(self)->value : "");
+}
+EXPORT void CSharp_SCIStringInputBase_setString(Obj* self, const wch* v) {
+    if (void* f = own_input(self, 2)) ((void (*)(const wch*))f)(v);
+    else if (TextInput* t = ti(self)) t->value = u8(v);
+}
 EXPORT int CSharp_SCIStringInputBase_getMaxNumChars(Obj* self) { return ti(self) ? ti(self)->maxChars : 0; }
-EXPORT sbool CSharp_SCIStringInput_isValid__SWIG_0(Obj* self) { return ti(self) && problem(ti(self), ti(self)->value).empty(); }
+EXPORT sbool CSharp_SCIStringInput_isValid__SWIG_0(Obj* self) {
+    if (void* f = own_input(self, 6)) return ((sbool (*)())f)();
+    return ti(self) && problem(ti(self), ti(self)->value).empty();
+}
 EXPORT sbool CSharp_SCIStringInput_isValid__SWIG_1(Obj* self, const wch* v) { return ti(self) && problem(ti(self), u8(v)).empty(); }
 EXPORT int CSharp_SCIStringInput_getValidationStatus(Obj* self) {
+    if (void* f = own_input(self, 8)) return ((int (*)())f)();
     return CSharp_SCIStringInput_isValid__SWIG_0(self) ? VALIDATION_VALID : VALIDATION_INVALID;
 }
-EXPORT wch* CSharp_SCIStringInput_getValidationMessage(Obj* self) { return ret_str(ti(self) ? problem(ti(self), ti(self)->value) : ""); }
+EXPORT wch* CSharp_SCIStringInput_getValidationMessage(Obj* self) {
+    if (own_input(self, 9)) return ret_str(own_text(self, 9));
+    return ret_str(ti(self) ? problem(ti(self), ti(self)->value) : "");
+}
 // The program shows a library input as typed text (INPUTMETHOD_TYPE_TEXT) and lets it be edited.
 EXPORT int CSharp_SCIStringInputBase_getRecommendedInputMethodType(Obj*) { return 0; }
 EXPORT sbool CSharp_SCIStringInputBase_isLocked(Obj*) { return 0; }

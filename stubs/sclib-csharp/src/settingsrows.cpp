@@ -2,8 +2,9 @@
 // (SCISettingsBrowseItem, its SCI*SettingsProperty, and the no-argument action that stores what
 // the program put in the action's property bag): a room's page (its name, status light and the
 // pages of its sound settings), the room's TV setup, date and time, and the usage data switch; and
-// the rows that start a wizard through the program's ActionFactory (a room's stereo pair; under
-// Advanced a music service account, the online update and submit diagnostics).
+// the rows that start something through the program's ActionFactory (a room's stereo pair; under
+// Advanced a music service account, the online update and submit diagnostics; the music library's
+// shares: adding a folder, taking a share out).
 #include "model.h"
 #include <memory>
 
@@ -19,6 +20,9 @@ ActionCtx* run_wizard_action(int type);
 EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self);
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*);
 EXPORT Obj* CSharp_SCILibrary_createDisplaySubmitDiagnosticsMessageDescriptor(Obj*);
+Obj* music_library_setup_wizard();
+EXPORT Obj* CSharp_SCILibrary_createRunAsyncIOOperationAction(Obj*, Obj* op);
+EXPORT Obj* CSharp_SCIShareManager_createRemoveShareOp(Obj*, Obj* share);
 
 // What a row holds: its property's interface, how its value is read, and how what the program
 // put in the action's property bag is stored.
@@ -204,6 +208,28 @@ static void advanced_rows(DataSource* ds) {
     });
 }
 
+// The music library's settings page: a row for each share, whose action takes it out of the
+// library as an operation the program runs (createRunAsyncIOOperationAction), and a row whose
+// action hands the program the music library setup, which adds a folder.
+static void share_rows(DataSource* ds) {
+    for (Share* s : g_hh->shares) {
+        std::string path = s->path;
+        action_row(ds, "sc:share:" + path, "Remove " + s->name, [path]() -> Obj* {
+            for (Share* s : g_hh ? g_hh->shares : std::vector<Share*>())
+                if (s->path == path) {
+                    Obj* op = CSharp_SCIShareManager_createRemoveShareOp(g_hh->shareMgr, s);
+                    Obj* a = CSharp_SCILibrary_createRunAsyncIOOperationAction(nullptr, op);
+                    release(op);
+                    return a;
+                }
+            return nullptr;
+        });
+    }
+    action_row(ds, "sc:share-add", "Add a Music Folder", []() -> Obj* {
+        return make_action([](ActionCtx* ctx) { return display_wizard(ctx, music_library_setup_wizard()); });
+    });
+}
+
 // Fills a settings page made of rows; false when the URI is no such page.
 bool settings_rows(DataSource* ds) {
     const std::string& u = ds->uri;
@@ -214,6 +240,10 @@ bool settings_rows(DataSource* ds) {
     }
     if (u == "sc:fixed:Settings_Advanced") {
         advanced_rows(ds);
+        return true;
+    }
+    if (u == "sc:fixed:Settings_MusicShares" || u == "sc:fixed:Settings_MusicLibraryManagement") {
+        share_rows(ds);
         return true;
     }
     if (u == "sc:fixed:Settings_UsageData") {

@@ -395,6 +395,16 @@ static Wizard* setup_wizard() {
     return w;
 }
 
+// The music library setup from the settings: the setup wizard's music library page alone, its
+// custom sub-wizard told it runs from the settings (SETUP_WIZPROP_MusicLibrarySetup).
+Obj* music_library_setup_wizard() {
+    Wizard* w = make("SCISetupWizard", "SCISETUPWIZARD",
+                     {{"library", "Music Library", "Add a folder to the music library.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"}});
+    w->states = {24};   // STATE_MUSIC_LIBRARY_SETUP_SUBWIZ
+    w->props["SETUP_WIZPROP_MusicLibrarySetup"] = "1";
+    return w;
+}
+
 // The controller's own update is a self-update page; a room that needs an update is brought to the
 // controller's software when the wizard completes.
 static bool rooms_need_update() {
