@@ -557,6 +557,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     }
                     break;
 
+                case (int)WizState.WizStatePerformAddShareStart:
                 case (int)WizState.WizStatePerformAddShareSetup:
                     // Elevation is kept through the whole add operation and released at the first
                     // step after it.
@@ -1155,8 +1156,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             if (success)
             {
                 SharesAddedCount++;
-                // On success the count is raised first, then the wizard advances to
-                // WizStatePerformAddShareSetup, where getNextStateID decides the next page.
+                // On success the count is raised first, then the wizard advances from
+                // WizStatePerformAddShareStart, where getNextStateID decides the next page.
                 parent.transitionToNextState();
             }
             else
