@@ -220,8 +220,9 @@ namespace Welratra.Tests.Settings
         /// The music library tab's page (Settings_MusicShares, pushed as the system settings' tab
         /// shows it): its add row hands the program's ActionFactory the music library setup, run
         /// from the settings; a share's row takes the share out through the program's
-        /// RunAsyncIOOperationAction. The setup's sub-wizard holds WPF types and does not load under
-        /// Mono: the folder is added as its AddShare adds it (ShareManagerWrapper).
+        /// RunAsyncIOOperationAction; the page shows the share added. The setup's sub-wizard holds
+        /// WPF types and does not load under Mono: a network share is added as its AddShare adds it
+        /// (ShareManagerWrapper).
         /// </summary>
         [Fact]
         public void AShareIsAddedAndRemovedFromTheMusicLibraryTab()
