@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary;
 using Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu;
 using Welratra.SCLib.Interop;
@@ -107,19 +108,32 @@ namespace Welratra.Tests.Settings
             });
         }
 
+        /// <summary>
+        /// The usage data tab: the settings root's usage data item is pushed as the tab is shown
+        /// (TabViewModel.OnTabShown), and the row of its page that the tab takes in is the switch
+        /// SettingsItemFactory makes a UsageDataItem of: read from and stored in the library.
+        /// UsageDataSettingsViewModel (Visibility) and SettingsItemFactory (DateItem names WPF types
+        /// in its method table) do not load under Mono: the tab's filter and the factory's choice
+        /// are made here as they make them.
+        /// </summary>
         [Fact]
-        public void UsageDataSharingIsSwitchedFromItsRow()
+        public void TheUsageDataTabsSwitchIsReadAndStored()
         {
             WithHousehold((library, household) =>
             {
                 Listener.Singleton.Start(library);
                 try
                 {
-                    SCIBrowseDataSource settings = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings)).getTopDataSource();
+                    SCIBrowseStackManager stack = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings));
+                    SCIBrowseDataSource settings = stack.getTopDataSource();
                     SCIBrowseItem usageData = Enumerable.Range(0, (int)settings.getNumItems()).Select(i => settings.getItemAtIndex((uint)i))
                         .First(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_Settings_UsageData, false));
+                    stack.push(usageData.getSCUri());
+                    SCIBrowseDataSource page = stack.getTopDataSource();
+                    SCIBrowseItem row = Enumerable.Range(0, (int)page.getNumItems()).Select(i => page.getItemAtIndex((uint)i))
+                        .Single(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_AdvancedSettings_UsageData, false));
                     UsageDataItem item = new UsageDataItem();
-                    item.Update(usageData);
+                    item.Update(row);
                     library.SCLibUIThreadCallback();
                     Assert.True(item.Value);
 
@@ -178,6 +192,72 @@ namespace Welratra.Tests.Settings
                 Assert.True(completed);
                 SCISystemTime now = household.getDateTimeManager().getCurrentLocalTime();
                 Assert.Equal(new[] { 2027, 2, 28 }, new[] { now.getYear(), now.getMonth(), now.getDay() });
+            });
+        }
+
+        /// <summary>
+        /// ActionItem names a WPF Window in its method table and does not load under Mono: a row's
+        /// action is taken as ActionItem.OnButtonPressed takes it.
+        /// </summary>
+        private sealed class ButtonRow : SettingsItem
+        {
+            public SCIActionContext NoArgsAction()
+            {
+                return GetNoArgsAction();
+            }
+        }
+
+        private static readonly System.Reflection.PropertyInfo root = typeof(Listener).GetProperty("Root");
+
+        private static SCIActionContext RowAction(SCIBrowseDataSource page, Func<SCIBrowseItem, bool> which)
+        {
+            ButtonRow row = new ButtonRow();
+            row.Update(Enumerable.Range(0, (int)page.getNumItems()).Select(i => page.getItemAtIndex((uint)i)).First(which));
+            return row.NoArgsAction();
+        }
+
+        /// <summary>
+        /// The music library tab's page (Settings_MusicShares, pushed as the system settings' tab
+        /// shows it): its add row hands the program's ActionFactory the music library setup, run
+        /// from the settings; a share's row takes the share out through the program's
+        /// RunAsyncIOOperationAction; the page shows the share added. The setup's sub-wizard holds
+        /// WPF types and does not load under Mono: a network share is added as its AddShare adds it
+        /// (ShareManagerWrapper).
+        /// </summary>
+        [Fact]
+        public void AShareIsAddedAndRemovedFromTheMusicLibraryTab()
+        {
+            WithHousehold((library, household) =>
+            {
+                Listener.Singleton.Start(library);
+                root.SetValue(Listener.Singleton, new RootViewModel { ActionFactory = Listener.Singleton.Library.ActionFactory });
+                SCIWizard shown = null;
+                Listener.Singleton.Root.Action.RunWizard += (sender, e) => shown = e.Action.Wizard;
+                try
+                {
+                    SCIBrowseStackManager stack = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings));
+                    stack.push(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings_MusicShares));
+                    SCIBrowseDataSource page = stack.getTopDataSource();
+                    SCIShareManager manager = household.getShareManager();
+                    Func<IEnumerable<string>> paths = () => new Collection<SCIShare>(manager.getShares()).Select(s => s.getPath());
+                    const string folder = @"\\nas\podcasts";
+
+                    RowAction(page, i => i.getPrimaryTitle() == "Add a Music Folder").perform();
+                    Assert.True(shown.getBoolProp(sclib.SETUP_WIZPROP_MusicLibrarySetup));
+                    new ShareManagerWrapper(manager, null).AddShare(false, folder, null, "", "", (endState, result, path) => { });
+                    library.SCLibUIThreadCallback();
+                    Assert.Contains(folder, paths());
+
+                    Assert.Equal(SCActionCompletionStatus.WAIT_FOR_CALLBACK, RowAction(page, i => i.getPrimaryTitle() == "Remove podcasts").perform());
+                    library.SCLibUIThreadCallback();
+                    Assert.DoesNotContain(folder, paths());
+                }
+                finally
+                {
+                    Listener.Singleton.UnregisterUser(Listener.Singleton.Root.HouseholdState);
+                    root.SetValue(Listener.Singleton, null);
+                    Listener.Singleton.Stop();
+                }
             });
         }
 
