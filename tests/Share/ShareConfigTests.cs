@@ -48,6 +48,10 @@ namespace Welratra.Tests.Share
                 wrapper.RemoveShareByPath(folder, (state, result, path) => { });
                 library.SCLibUIThreadCallback();
                 Assert.Equal(new[] { "Earlier" }, names());
+
+                // The earlier run's local share, taken out by its library path.
+                wrapper.RemoveShareByPath(ShareManagerWrapper.LocalUncPath("Earlier"), (state, result, path) => { });
+                Assert.Empty(names());
             }
             finally
             {

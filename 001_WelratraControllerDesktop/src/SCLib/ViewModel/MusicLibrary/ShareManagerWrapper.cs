@@ -136,6 +136,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary
                 ShareTracker.Singleton.RemoveShare(record);
                 WriteShareConfig(config => config.RemoveShare(record.NetName));
             }
+            else if (uncPath.StartsWith(LocalUncPath(""), StringComparison.OrdinalIgnoreCase))
+            {
+                // A local folder shared in an earlier run: its entry goes by its net name.
+                WriteShareConfig(config => config.RemoveShare(uncPath.Substring(LocalUncPath("").Length)));
+            }
 
             if (share == null)
             {

@@ -1,24 +1,26 @@
 using System.Collections.ObjectModel;
 using Welratra.Controller.Desktop.SCLib;
+using Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary;
 using Welratra.SCLib.Interop;
 
 namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
 {
     /// <summary>
     /// The music library's shares as a list on a generic wizard page. The selected share can be
-    /// removed (the wizard window's RemoveMusicFolder command); the list is busy until the share
-    /// manager has done so.
+    /// removed (the wizard window's RemoveMusicFolder command) through ShareManagerWrapper, which also
+    /// takes a local folder out of TalraVel's share list; the list is busy until that is done.
     /// </summary>
     public class WizardShareListComponent : WizardComponent
     {
         private readonly SCIShareManager shareManager;
         private SCIShare sharesListSelectedItem;
         private bool isBusy;
-        private readonly OperationWrapper<SCIOp> removeOperation = new OperationWrapper<SCIOp>();
+        private readonly ShareManagerWrapper shareManagerWrapper;
 
         public WizardShareListComponent(SCIShareManager shareManager)
         {
             this.shareManager = shareManager;
+            shareManagerWrapper = new ShareManagerWrapper(shareManager, null);
             Shares = new ObservableCollection<SCIShare>();
             UpdateShares();
         }
@@ -82,7 +84,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
 
             SCIShare share = SharesListSelectedItem;
             IsBusy = true;
-            removeOperation.Start(() => shareManager.createRemoveShareOp(share), (state, serialNumber, result) =>
+            shareManagerWrapper.RemoveShareByPath(share.getPath(), (endState, resultString, sharePath) =>
             {
                 SharesListSelectedItem = null;
                 IsBusy = false;
