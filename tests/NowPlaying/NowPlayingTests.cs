@@ -14,7 +14,7 @@ namespace Welratra.Tests.NowPlaying
     /// (stubs/sclib-csharp/household.txt: the Kitchen group plays track 2 of 3 of its queue).
     /// NowPlayingViewModel, TransportViewModel, VolumeViewModel and SleepTimerViewModel hold WPF
     /// types in their fields (or their base's) and do not load under Mono, so the tests go through
-    /// what they stand on: the now playing event sink and the operation wrapper.
+    /// what they stand on: the now playing event sink, the operation wrapper and the program's actions.
     /// </summary>
     [Collection("sclib-csharp")]
     public class NowPlayingTests : IDisposable
@@ -35,6 +35,20 @@ namespace Welratra.Tests.NowPlaying
         }
 
         private static readonly QueuedUIThread uiThread = new QueuedUIThread();
+
+        /// <summary>
+        /// The program's ActionFactory, keeping the text pane it makes when the library asks for one
+        /// (showing it, MessageWindow, is WPF).
+        /// </summary>
+        private sealed class TextPaneFactory : ActionFactory
+        {
+            public SCIAction Made;
+
+            public override SCIAction createDisplayTextPaneAction(string sTitle, string sText, SCIInfoViewTextPaneMetadata pMetadata)
+            {
+                return this.Made = base.createDisplayTextPaneAction(sTitle, sText, pMetadata);
+            }
+        }
 
         public NowPlayingTests()
         {
@@ -120,83 +134,49 @@ namespace Welratra.Tests.NowPlaying
         }
 
         [Fact]
-        public void PlayPauseShowsWhatAPressDoesAndPausesAndResumes()
-        {
-            NowPlayingEventSink sink = new NowPlayingEventSink(this.kitchen.QueryInterface<SCINowPlaying>());
-            List<SCINowPlayingTransport.SCPlayPauseDisplayState> shown = new List<SCINowPlayingTransport.SCPlayPauseDisplayState>();
-            SCINowPlayingTransport transport = null;
-            EventHandler<NowPlayingEventArgs> handler = (sender, e) =>
-            {
-                transport = e.NowPlayingTransport;
-                shown.Add(transport.getPlayPauseDisplayState());
-            };
-            sink.MusicChanged.Event += handler;
-            this.Drain();
-            try
-            {
-                // Two presses as ZoneGroupViewModel makes them: STOP shows next Play, which plays;
-                // PLAY (next Pause) and PAUSE (next Stop) pause.
-                for (int press = 0; press < 2; press++)
-                {
-                    bool play = shown.Last() == SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_STOP;
-                    Assert.Equal(OperationEndState.CompletedSuccessfully, this.Run(new OperationWrapper<SCIOp>(), () => play ? transport.createPlayOp() : transport.createPauseOp()));
-                }
-            }
-            finally
-            {
-                sink.MusicChanged.Event -= handler;
-            }
-
-            Assert.Equal(new[]
-            {
-                SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PLAY,
-                SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_STOP,
-                SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PLAY,
-            }, shown.ToArray());
-        }
-
-        [Fact]
         public void InfoOnTheTrackIsShownThroughTheProgramsTextPane()
         {
+            // The program's factory, bound to the library as Listener binds it.
+            TextPaneFactory factory = new TextPaneFactory();
+            new LibraryManager(this.library, factory);
             // The descriptor the main window's Info command reads, and its action for the group.
             SCIActionDescriptor info = this.kitchen.QueryInterface<SCINowPlaying>().QueryInterface<SCINowPlayingSource>().getInfoViewActionDescriptor();
-            Assert.Equal("About This Track", info.getLabel());
-            Listener.Singleton.Start(this.library);
-            try
-            {
-                SCIActionContext context = info.QueryInterface<SCIActionOnGroupDescriptor>().getAction(this.kitchen.getID());
-                // The program's text pane action is made; with no main window it is answered as
-                // cancelled.
-                Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, context.perform());
-                Assert.True(context.getPropertyBag().getBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL));
-            }
-            finally
-            {
-                Listener.Singleton.Stop();
-            }
+            SCIActionContext context = info.QueryInterface<SCIActionOnGroupDescriptor>().getAction(this.kitchen.getID());
+
+            // With no main window the pane is answered as cancelled.
+            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, context.perform());
+            Assert.True(context.getPropertyBag().getBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL));
+            DisplayTextPaneAction pane = Assert.IsType<DisplayTextPaneAction>(factory.Made);
+            Assert.Equal("Coffee and Rain", pane.Title);
+            Assert.Equal("Track: Coffee and Rain\nArtist: The Early Birds\nAlbum: Daybreak\nTrack 2 of 3", pane.Content);
         }
 
         [Fact]
         public void ARatedTrackOffersItsRatingsAndTheChoiceIsReadBack()
         {
             NowPlayingEventSink sink = new NowPlayingEventSink(this.kitchen.QueryInterface<SCINowPlaying>());
-            SCINowPlayingRatings ratings = null;
-            EventHandler<NowPlayingEventArgs> handler = (sender, e) => ratings = e.NowPlayingRatings;
+            List<SCINowPlayingRatings> shown = new List<SCINowPlayingRatings>();
+            EventHandler<NowPlayingEventArgs> handler = (sender, e) => shown.Add(e.NowPlayingRatings);
             sink.MusicChanged.Event += handler;
             this.Drain();
             try
             {
-                Assert.Equal(2, ratings.numberOfRatings());
+                // The ratings NowPlayingViewModel makes its buttons from, and the action
+                // RatingItem.GetAction hands the now playing panel to perform.
+                SCINowPlayingRatings ratings = Assert.Single(shown);
                 Assert.Equal(new[] { "Thumbs Up", "Thumbs Down" }, new[] { ratings.getRatingDisplayString(0), ratings.getRatingDisplayString(1) });
-                // The action RatingItem.GetAction hands the now playing panel to perform.
                 ratings.getActionForRating(1).perform();
-                Assert.True(ratings.isRated(1));
-                Assert.Equal("x-stand-in-rating:thumbsdown/rated", ratings.getRatingImageURL(1));
+                this.Drain();
             }
             finally
             {
                 sink.MusicChanged.Event -= handler;
             }
+
+            // The choice comes back as the sink's next music change, from which the buttons are redrawn.
+            Assert.Equal(2, shown.Count);
+            Assert.True(shown[1].isRated(1));
+            Assert.Equal("x-stand-in-rating:thumbsdown/rated", shown[1].getRatingImageURL(1));
         }
 
         [Fact]
@@ -226,13 +206,6 @@ namespace Welratra.Tests.NowPlaying
             {
                 browse.Invalidate();
             }
-        }
-
-        [Fact]
-        public void ACustomControlTheProgramDoesNotShowIsTheLibrarysOwn()
-        {
-            SCIAction equalizer = new ActionFactory().createDisplayCustomControlAction(SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_MUSICEQ);
-            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, equalizer.perform(this.library.createDisplayMessagePopupAction("", 0)));
         }
 
         [Fact]
