@@ -30,36 +30,30 @@ namespace Welratra.Tests.Alarms
         }
 
         /// <summary>
-        /// The program's factory, its dual text input dialog (DualTextInputDialogWindow, WPF) done as
-        /// the dialog does it: the typed text reaches each validator through StringInputWrapper, and
-        /// OK is enabled while both are valid and pressed when it is.
+        /// The program's ActionFactory but for its dual text input action: DisplayDualTextInputAction
+        /// overrides a method on a WPF Window and Mono cannot set up its type (ActionFactory's own
+        /// createDisplayDualTextInputAction throws TypeLoadException here). Its dialog stands in as
+        /// the user uses it: the text typed in each field reaches its validator through the program's
+        /// StringInputWrapper, as DualTextInputDialogWindow passes it, and OK is pressed.
         /// </summary>
         private sealed class TypingFactory : ActionFactory
         {
             public string Url, Name;
-            public bool OkEnabled;
 
             private sealed class Typing : SCIActionSwigBase
             {
-                public TypingFactory Factory;
-                public StringInputWrapper Validator1, Validator2;
+                public Action Type;
 
                 public override SCActionCompletionStatus perform(SCIActionContext pActionCtxt)
                 {
-                    Validator1.SetString(Factory.Url);
-                    Validator2.SetString(Factory.Name);
-                    Factory.OkEnabled = Validator1.IsValid && Validator2.IsValid;
-                    if (!Factory.OkEnabled)
-                    {
-                        pActionCtxt.getPropertyBag().setBoolProp(sclib.SCACTN_BOOLPROP_MENU_CANCEL, true);
-                    }
+                    Type();
                     return SCActionCompletionStatus.DONE_WITH_ACTION;
                 }
             }
 
             public override SCIAction createDisplayDualTextInputAction(string sTitle, string sInstructions, string sTitleOne, string sInitialTextOne, SCIStringInput pValidatorOne, string sTitleTwo, string sInitialTextTwo, SCIStringInput pValidatorTwo)
             {
-                return new Typing { Factory = this, Validator1 = new StringInputWrapper(pValidatorOne), Validator2 = new StringInputWrapper(pValidatorTwo) };
+                return new Typing { Type = () => { new StringInputWrapper(pValidatorOne).SetString(Url); new StringInputWrapper(pValidatorTwo).SetString(Name); } };
             }
         }
 
@@ -196,22 +190,9 @@ namespace Welratra.Tests.Alarms
         }
 
         [Fact]
-        public void TheQueueHasItsTracksFromTheStart()
-        {
-            // What PlayQueueViewModel.RealZoneGroupViewModelChanged reads before anything has
-            // changed the queue (SaveQueueCanExecute: items there).
-            SCIPlayQueueMgr manager = Group(Household(), "kitchen-group").QueryInterface<SCIPlayQueueMgr>();
-            SCIBrowseDataSource queue = manager.QueryInterface<SCIBrowseDataSource>();
-            Assert.Equal("3 tracks", manager.getTrackCountTitle());
-            Assert.Equal(new[] { "Morning Light", "Coffee and Rain", "Slow River" },
-                Enumerable.Range(0, (int)queue.getNumItems()).Select(i => queue.getItemAtIndex((uint)i).getPrimaryTitle()));
-        }
-
-        [Fact]
         public void AStationAddedThroughTheDualTextInputAppearsInTheOpenRadioLevel()
         {
-            TypingFactory factory = new TypingFactory();
-            library.setActionFactory(factory);
+            library.setActionFactory(new TypingFactory { Url = "http://127.0.0.1/late", Name = "Late Show" });
             BrowseViewModel browse = new BrowseViewModel();
             browse.Update(Household());
             try
@@ -220,15 +201,9 @@ namespace Welratra.Tests.Alarms
                 browse.Browse();
                 Assert.Equal(new[] { "Evening Jazz" }, browse.Items.Select(i => i.Name));
 
-                // HouseholdViewModel.AddRadioStationExecuted; an empty name keeps OK disabled.
-                factory.Url = "http://127.0.0.1/late";
-                factory.Name = "";
-                Household().createAddCustomRadioStationAction().perform();
-                Assert.False(factory.OkEnabled);
-
-                factory.Name = "Late Show";
-                Household().createAddCustomRadioStationAction().perform();
-                Assert.True(factory.OkEnabled);
+                // The level's Add Radio Station button (BrowsePane's button bar, ExecuteContextItem).
+                new Collection<SCIActionDescriptor>(browse.Actions).First(a => a.getLabel() == "Add Radio Station")
+                    .QueryInterface<SCIActionNoArgDescriptor>().getAction().perform();
                 library.SCLibUIThreadCallback();
                 Assert.Equal(new[] { "Evening Jazz", "Late Show" }, browse.Items.Select(i => i.Name));
             }

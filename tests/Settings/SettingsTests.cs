@@ -197,9 +197,9 @@ namespace Welratra.Tests.Settings
 
         /// <summary>
         /// ActionItem names a WPF Window in its method table and does not load under Mono: a row's
-        /// action is taken as ActionItem.OnButtonPressed takes it.
+        /// action is taken as ActionItem.OnButtonPressed takes it (also WizardRequestTests' row).
         /// </summary>
-        private sealed class ButtonRow : SettingsItem
+        internal sealed class ButtonRow : SettingsItem
         {
             public SCIActionContext NoArgsAction()
             {
