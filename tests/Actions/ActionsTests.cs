@@ -8,6 +8,7 @@ namespace Welratra.Tests.Actions
     using Welratra.Controller.Desktop.Actions;
     using Welratra.Controller.Desktop.SCLib;
     using Welratra.Controller.Desktop.SCLib.ViewModel;
+    using Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu;
     using Welratra.SCLib.Interop;
 
     using Xunit;
@@ -94,19 +95,63 @@ namespace Welratra.Tests.Actions
             Assert.Equal((int)SCRet.SC_RET_OK, context.getPropertyBag().getIntProp(sclib.SCACTN_INTPROP_OP_RESULT_CODE));
         }
 
-        [Fact]
-        public void TheDealerLockActionTogglesTheLibrarysDealerLock()
+        /// <summary>
+        /// The settings row's no-argument action, as ActionItem performs it when its button is
+        /// pressed (ActionItem names the WPF window in its method table).
+        /// </summary>
+        private sealed class ActionRow : SettingsItem
         {
-            SCIActionFactory factory = Listener.Singleton.Library.ActionFactory;
+            public SCIActionContext NoArgsAction()
+            {
+                return GetNoArgsAction();
+            }
+        }
+
+        /// <summary>
+        /// The program's ActionFactory, keeping the custom control it made. The reset is not handed
+        /// back to the library: it would restart the program (LaunchUtility.RestartWelratra).
+        /// </summary>
+        private sealed class CustomControlFactory : ActionFactory
+        {
+            public SCIAction Made { get; private set; }
+
+            public override SCIAction createDisplayCustomControlAction(SCDisplayCustomControlActionType type)
+            {
+                Made = base.createDisplayCustomControlAction(type);
+                return Made is ResetControllerAction ? null : Made;
+            }
+        }
+
+        private SCIActionContext AdvancedRow(string title)
+        {
+            SCIBrowseDataSource advanced = this.library.getHousehold()
+                .createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings_Advanced)).getTopDataSource();
+            ActionRow row = new ActionRow();
+            row.Update(Enumerable.Range(0, (int)advanced.getNumItems()).Select(i => advanced.getItemAtIndex((uint)i)).First(i => i.getPrimaryTitle() == title));
+            return row.NoArgsAction();
+        }
+
+        /// <summary>
+        /// The Advanced tab's rows for the program's custom controls: the library asks the program's
+        /// ActionFactory for the control. Dealer Mode toggles the library's dealer lock; Reset
+        /// Controller gets the program's ResetControllerAction, which is not run here.
+        /// </summary>
+        [Fact]
+        public void TheAdvancedTabsCustomControlRowsRunTheProgramsActions()
+        {
+            CustomControlFactory factory = new CustomControlFactory();
+            this.library.setActionFactory(factory);
             SCIDealerMode dealerMode = this.library.QueryInterface<SCIDealerMode>();
             bool before = dealerMode.isDealerLock();
 
-            SCIActionSwigBase action = Assert.IsType<ToggleDealerLockAction>(
-                factory.createDisplayCustomControlAction(SCDisplayCustomControlActionType.SCACTN_CUSTOMCTL_DEALERMODE));
-            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, action.perform(null));
+            Assert.Equal(SCActionCompletionStatus.DONE_WITH_ACTION, this.AdvancedRow("Dealer Mode").perform());
+            Assert.IsType<ToggleDealerLockAction>(factory.Made);
             Assert.Equal(!before, dealerMode.isDealerLock());
-            action.perform(null);
+            this.AdvancedRow("Dealer Mode").perform();
             Assert.Equal(before, dealerMode.isDealerLock());
+
+            this.AdvancedRow("Reset Controller").perform();
+            Assert.IsType<ResetControllerAction>(factory.Made);
         }
 
         [Fact]

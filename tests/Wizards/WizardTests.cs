@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using Welratra.Controller.Desktop.Debug;
+using Welratra.Controller.Desktop.Logging;
 using Welratra.Controller.Desktop.Properties;
 using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
@@ -354,21 +358,45 @@ namespace Welratra.Tests.Wizards
         /// <summary>
         /// The library hands the wizard to the program's createDisplayWizardAction; the main window
         /// takes it from the RunWizardAction as HouseholdViewModel.CreateWizard does. The last page
-        /// gives the number the report was recorded under.
+        /// gives the number the report was recorded under. The library is started as App starts
+        /// it, with the truncated-strings and console log callbacks, on a data file of its own,
+        /// beside which the submitted report is kept.
         /// </summary>
         [Fact]
-        public void TheSubmitDiagnosticsWizardRunThroughTheProgramGivesTheReportsNumber()
+        public void TheSubmitDiagnosticsWizardRunThroughTheProgramSubmitsItsTruncatedStringsAndLog()
         {
+            sclib.SCLibTerm(this.library);
+            string dataFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "welratra-diagnostics-" + Guid.NewGuid().ToString("N") + ".txt");
+            System.IO.File.WriteAllText(dataFile, "[household]\nid = HH_Diags\n");
+            Environment.SetEnvironmentVariable("SCLIB_STUB_DATA", dataFile);
+            var truncations = new TruncatedStringsCallback { GetHandler = () => Listener.Singleton.Library.GetTruncatedStrings() };
+            var log = new DiagnosticConsoleLogCallback
+            {
+                Handler = () =>
+                {
+                    var text = new StringBuilder();
+                    LogManager.ReadLogForDiagnostics(text);
+                    return text.ToString();
+                }
+            };
+            SCLibParameters parameters = new SCLibParameters();
+            parameters.m_pCallUIThreadCB = uiThread;
+            parameters.m_pTruncatedStringsCallback = truncations;
+            parameters.m_pDiagnosticConsoleLogCallback = log;
+            this.library = sclib.SCLibInit(parameters);
             Listener.Singleton.Start(this.library);
             root.SetValue(Listener.Singleton, new RootViewModel { ActionFactory = Listener.Singleton.Library.ActionFactory });
             SCIWizard shown = null;
             Listener.Singleton.Root.Action.RunWizard += (sender, e) => shown = e.Action.Wizard;
+            string id = Guid.NewGuid().ToString("N");
             try
             {
+                Listener.Singleton.Library.AddTruncatedString(new TextBlockTruncationError { Name = "title", Uid = "u1", Data = "Cut off " + id, Reason = TruncationReason.Clipped });
+                LogManager.Logger.LogInformation("Logged before the report " + id);
+
                 this.library.createDisplaySubmitDiagnosticsMessageDescriptor().QueryInterface<SCIActionNoArgDescriptor>().getAction().perform();
                 var sink = new SubmitDiagnosticsWizardEventSink(shown.QueryInterface<SCISubmitDiagsWizard>());
                 string number = null;
-
                 List<int> states = this.Step(sink, w =>
                 {
                     if (w.getState() == (int)SCISubmitDiagsWizard.SubmitDiagsWizardState.STATE_SUBMITDIAGS_DONE)
@@ -379,12 +407,22 @@ namespace Welratra.Tests.Wizards
 
                 Assert.Equal(SCIWizard.STATE_COMPLETE, states.Last());
                 Assert.Matches(@"^Your confirmation number is \d+\.$", number);
+                string report = System.IO.File.ReadAllText(dataFile + ".diagnostics-" + Regex.Match(number, @"\d+").Value + ".txt");
+                Assert.Contains("Cut off " + id, report);
+                Assert.Contains("Logged before the report " + id, report);
             }
             finally
             {
                 Listener.Singleton.UnregisterUser(Listener.Singleton.Root.HouseholdState);
                 root.SetValue(Listener.Singleton, null);
                 Listener.Singleton.Stop();
+                Environment.SetEnvironmentVariable("SCLIB_STUB_DATA", null);
+                foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), System.IO.Path.GetFileName(dataFile) + "*"))
+                {
+                    System.IO.File.Delete(file);
+                }
+                GC.KeepAlive(truncations);
+                GC.KeepAlive(log);
             }
         }
 

@@ -46,15 +46,21 @@ EXPORT Obj* CSharp_SCIActionFactory_createDisplayCustomControlAction(Obj*, int t
 }
 EXPORT int CSharp_SCIAction_perform(Obj*, Obj*) { return DONE_WITH_ACTION; }
 
-// Asks the program to run a wizard of a type (SCRunWizardActionType); the program makes the wizard
-// through the household.
-ActionCtx* run_wizard_action(int type) {
-    typedef void* (*FnRunWizard)(int type);
-    return make_action([type](ActionCtx* ctx) {
-        Obj* ui = from_factory(F_RUN_WIZARD, [type](void* fn) { return ((FnRunWizard)fn)(type); });
+// Asks the program's factory, through the slot of an action made by type, for its action and
+// performs it.
+static ActionCtx* typed_action(int slot, int type) {
+    typedef void* (*FnTyped)(int type);
+    return make_action([slot, type](ActionCtx* ctx) {
+        Obj* ui = from_factory(slot, [type](void* fn) { return ((FnTyped)fn)(type); });
         return perform_ui(ctx, ui, [](ActionCtx*) {});
     });
 }
+// Asks the program to run a wizard of a type (SCRunWizardActionType); the program makes the wizard
+// through the household.
+ActionCtx* run_wizard_action(int type) { return typed_action(F_RUN_WIZARD, type); }
+// Asks the program for a custom control of a type (SCDisplayCustomControlActionType): the program's
+// own action where it has one (resetting the controller, dealer mode), else the library's above.
+ActionCtx* custom_control_action(int type) { return typed_action(F_CUSTOM_CONTROL, type); }
 
 EXPORT Obj* CSharp_SCILibrary_createRunAsyncIOOperationAction(Obj*, Obj* op) {
     Op* o = dynamic_cast<Op*>(op);

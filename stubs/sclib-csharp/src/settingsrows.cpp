@@ -17,6 +17,7 @@ std::vector<std::string> time_zone_names();
 bool set_clock_format(const std::string& which, int v);
 void topology_changed();
 ActionCtx* run_wizard_action(int type);
+ActionCtx* custom_control_action(int type);
 EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self);
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*);
 EXPORT Obj* CSharp_SCILibrary_createDisplaySubmitDiagnosticsMessageDescriptor(Obj*);
@@ -195,7 +196,8 @@ static void date_time_rows(DataSource* ds) {
 }
 
 // The wizards the settings start: a music service account, the online update (the program makes
-// both by type) and submit diagnostics.
+// both by type) and submit diagnostics; and the program's custom controls for resetting the
+// controller and for dealer mode.
 static void advanced_rows(DataSource* ds) {
     const std::string f = "sc:fixed:";
     action_row(ds, f + "Settings_Accounts", "Add a Music Service Account", []() -> Obj* { return run_wizard_action(6); });   // SCACTN_RUNWIZ_MUSICSERVICE_ADD
@@ -206,6 +208,8 @@ static void advanced_rows(DataSource* ds) {
         release(descriptor);
         return a;
     });
+    action_row(ds, f + "AdvancedSettings_ResetController", "Reset Controller", []() -> Obj* { return custom_control_action(6); });   // SCACTN_CUSTOMCTL_RESETCONTROLLER
+    action_row(ds, "sc:advanced:dealermode", "Dealer Mode", []() -> Obj* { return custom_control_action(27); });   // SCACTN_CUSTOMCTL_DEALERMODE
 }
 
 // The music library's settings page: a row for each share, whose action takes it out of the

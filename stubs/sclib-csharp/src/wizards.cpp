@@ -5,6 +5,7 @@
 // does its work on the household.
 #include "model.h"
 #include <cctype>
+#include <fstream>
 
 StrArray* new_strarray();
 PropBag* new_propbag();
@@ -543,7 +544,17 @@ EXPORT Obj* CSharp_SCILibrary_createJoinAnotherHouseholdWizard(Obj*) { return se
 
 // Submit diagnostics: its pages are the interop's STATE_SUBMITDIAGS_INTRO, _SUBMITTING and _DONE.
 // A report is sent nowhere: reaching the submitting page records it in the household under the
-// next confirmation number, which the last page gives.
+// next confirmation number, which the last page gives. The report holds the strings the program
+// found truncated on screen and its log, read through the callbacks it set at SCLibInit, and is
+// kept beside the data file (<data file>.diagnostics-<number>.txt).
+static std::string from_program(const char* callback) {   // the callback's first slot: its getter
+    Director* cb = lib_director(callback);
+    wch* (*get)() = cb ? (wch* (*)())cb->fn(0) : nullptr;
+    wch* r = get ? get() : nullptr;
+    std::string v = u8(r);
+    if (r) free_managed_str(r);
+    return v;
+}
 static Wizard* submit_diags_wizard() {
     Wizard* w = make("SCISubmitDiagsWizard", "SCISUBMITDIAGSWIZARD",
                      {{"intro", "Submit Diagnostics", "A report of your system goes to support."},
@@ -555,6 +566,9 @@ static Wizard* submit_diags_wizard() {
         std::string n = std::to_string(atoi(g_hh->settings["diagnostics"].c_str()) + 1);
         g_hh->settings["diagnostics"] = n;
         w->props["confirmation"] = n;
+        std::ofstream(data_file_path() + ".diagnostics-" + n + ".txt")
+            << "[truncated strings]\n" << from_program("m_pTruncatedStringsCallback")
+            << "\n[log]\n" << from_program("m_pDiagnosticConsoleLogCallback") << "\n";
     };
     return w;
 }
