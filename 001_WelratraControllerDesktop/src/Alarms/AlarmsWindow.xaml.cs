@@ -34,7 +34,7 @@ namespace Welratra.Controller.Desktop.Alarms
             }
 
             AlarmWrapper alarm = new AlarmWrapper(vm.AlarmManager.createNewAlarm()) { AlertWindow = this };
-            vm.NewAlarm = alarm;
+            vm.NewAlarm = new AlarmWrapper(alarm.EditableAlarm);   // the clone the edit window edits and Save saves
             if (Edit(alarm))
             {
                 alarm.Save();

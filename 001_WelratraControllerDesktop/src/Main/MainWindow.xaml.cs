@@ -196,7 +196,7 @@ namespace Welratra.Controller.Desktop.Main
 
         /// <summary>
         /// Update runs the online update wizard through the household's action, while the household
-        /// reports an update.
+        /// reports a controller update or a player that is not fully compatible.
         /// </summary>
         private void UpdateControllerCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {

@@ -166,7 +166,12 @@ static std::string fmt_date(const struct tm& t) {
     else snprintf(b, sizeof b, "%02d/%02d/%04d", t.tm_mon + 1, t.tm_mday, t.tm_year + 1900);              // MDY
     return b;
 }
-static void time_changed(const char* ev) { if (g_hh) fire(g_hh->dateTimeMgr, ev); }
+void clock_rows_changed();   // settingsrows.cpp
+static void time_changed(const char* ev) {
+    if (!g_hh) return;
+    fire(g_hh->dateTimeMgr, ev);
+    clock_rows_changed();
+}
 
 EXPORT Obj* CSharp_SCIDateTimeManager_getCurrentLocalTime(Obj*) { return systime_of(local_now()); }
 EXPORT Obj* CSharp_SCIDateTimeManager_getCurrentTime(Obj*) { return systime_of(g_hh ? g_hh->now() : time(nullptr)); }

@@ -647,7 +647,7 @@ EXPORT Obj* CSharp_SCIPlayQueueMgr_createSaveToWelratraPlaylistOp(Obj* self, con
             tracks += (tracks.empty() ? "" : "\n") + it.title + " | " + it.artist + " | " + it.album + " | " + it.art;
         std::string key = existing.empty() ? name : existing;
         for (auto& p : g_hh->playlists)
-            if (p.first == key) { p.second = tracks; return SC_RET_OK; }
+            if (p.first == key) { p.second = tracks; browse_changed("sc:playlist:" + key); return SC_RET_OK; }
         g_hh->playlists.push_back({name, tracks});
         browse_changed("sc:fixed:Playlists");
         browse_changed("sc:fixed:MyPlaylists");

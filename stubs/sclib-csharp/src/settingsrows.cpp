@@ -36,9 +36,15 @@ struct RowDef {
 };
 typedef std::shared_ptr<RowDef> RowRef;
 
+struct Row;
+static std::set<Row*> g_clock_rows;   // the date and time rows: clock_rows_changed tells them
 struct Row : BItem {
     RowRef def;
-    explicit Row(RowRef d) : def(d) { also = {"SCISettingsBrowseItem"}; }
+    explicit Row(RowRef d) : def(d) {
+        also = {"SCISettingsBrowseItem"};
+        if (d->kind == "SCIDateTimeSettingsProperty" || d->kind == "SCITimeSettingsProperty") g_clock_rows.insert(this);
+    }
+    ~Row() { g_clock_rows.erase(this); }
 };
 struct Prop : Obj {
     RowRef def;
@@ -171,6 +177,16 @@ static void room_rows(DataSource* ds, Device* d, const std::string& base, const 
                [d](bool on) { d->fields["tvautoplay"] = on ? "1" : "0"; });
         toggle(ds, base + sub + "/Settings_TV_UngroupAutoplay", "Ungroup on Autoplay",
                [d]() { return flag_field(d, "tvungroup") == "1"; }, [d](bool on) { d->fields["tvungroup"] = on ? "1" : "0"; });
+    }
+}
+
+// The clock, its zone or its formats changed: the date and time rows' sinks hear that their value changed.
+void clock_rows_changed() {
+    std::vector<Row*> all(g_clock_rows.begin(), g_clock_rows.end());
+    for (Row* r : all) addref(r);
+    for (Row* r : all) {
+        fire(r, "SCIBROWSEITEM_ONITEMCHANGED_EVENT");
+        release(r);
     }
 }
 

@@ -280,6 +280,7 @@ EXPORT wch* CSharp_SCIWizard_getRecommendedPresentationText(Obj* self, int id) {
         std::string number = w->props["confirmation"];
         return ret_str(id == 1 ? p->body : id == 2 && !number.empty() ? "Your confirmation number is " + number + "." : "");
     }
+    if (w->cls == "SCIStereoPairWizard") return ret_str(id == 0 ? p->title : id == 1 ? p->body : "");   // STPAIR_STRID_TITLE 0, _BODY 1
     if (id == const_int("SC_STRID_PRESENTATION_TITLE")) return ret_str(p->title);
     if (id == const_int("SC_STRID_PRESENTATION_BODY")) return ret_str(p->body);
     if (id == const_int("SC_STRID_PRESENTATION_ERROR")) return ret_str(w->props["error"]);

@@ -85,15 +85,15 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 
         private void ItemChanged(object sender, BrowseItemEventArgs e)
         {
+            if (e != null)
+            {
+                Title = e.PrimaryTitle;
+            }
             OnItemChanged(e);
         }
 
         protected virtual void OnItemChanged(BrowseItemEventArgs e)
         {
-            if (e != null)
-            {
-                Title = e.PrimaryTitle;
-            }
         }
 
         /// <summary>
