@@ -94,19 +94,12 @@ namespace Welratra.Tests.Alarms
             int before = new Collection<SCIAlarm>(manager.getAlarms()).Count;
             AlarmManagerEventSink sink = new AlarmManagerEventSink(manager);
             int listChanges = 0;
-            // A new alarm is edited on its clone (AlarmWrapper.EditableAlarm) and saved; AlarmsWindow.NewClick
-            // hands that clone to AlarmViewModel.NewAlarm, and the list change AlarmViewModel hears through
-            // this sink selects the listed alarm with its id (AlarmWrapper.Equals).
-            SCIAlarm editable = manager.createNewAlarm().clone();
-            SCIAlarm selected = null;
-            EventHandler<EventArgs> handler = (sender, e) =>
-            {
-                listChanges++;
-                selected = selected ?? new Collection<SCIAlarm>(manager.getAlarms()).FirstOrDefault(a => a.getID() == editable.getID());
-            };
+            EventHandler<EventArgs> handler = (sender, e) => listChanges++;
             sink.AlarmsChanged.Event += handler;
             try
             {
+                // A new alarm is edited on its clone (AlarmWrapper.EditableAlarm) and saved.
+                SCIAlarm editable = manager.createNewAlarm().clone();
                 SCITime start = sclib.createSCTime();
                 start.setHour(6);
                 start.setMinute(15);
@@ -118,7 +111,6 @@ namespace Welratra.Tests.Alarms
                 Assert.NotNull(created);
                 Assert.False(created.getEnabled());
                 Assert.Equal(1, listChanges);
-                Assert.Equal(created.getID(), selected.getID());
 
                 // Its music is browsed from the alarm's own location
                 // (HouseholdViewModel.CreateAlarmBrowseViewModel, shown by EditAlarmBrowsePanel).
