@@ -81,8 +81,8 @@ namespace TalraVel
         }
 
         /// <summary>
-        /// The share list as the file stands: read again when its text has changed. A missing or
-        /// unreadable file serves no shares until the desktop writes it.
+        /// The share list as the file stands: read again when its text has changed. A missing file
+        /// serves no shares until the desktop writes it; text that does not parse keeps the list read last.
         /// </summary>
         Dictionary<string, string> ReadShares()
         {
@@ -93,13 +93,16 @@ namespace TalraVel
                     string text = File.Exists(configPath) ? File.ReadAllText(configPath) : null;
                     if (text != sharesText)
                     {
-                        sharesText = text;
-                        shares = new Dictionary<string, string>();
+                        // The list read last stays served until the new text parses: the desktop's
+                        // rewrite leaves the file empty for a moment.
+                        var read = new Dictionary<string, string>();
                         foreach (XElement shareElement in text == null ? Enumerable.Empty<XElement>() : XElement.Parse(text).Elements("share"))
                         {
                             // Names are matched without separators, as the first part of a request's path is.
-                            shares[WelratraLibraryUtils.StripDirectorySeparators((string)shareElement.Attribute("name"))] = (string)shareElement.Attribute("path");
+                            read[WelratraLibraryUtils.StripDirectorySeparators((string)shareElement.Attribute("name"))] = (string)shareElement.Attribute("path");
                         }
+                        sharesText = text;
+                        shares = read;
                         WriteToLog(text == null ? "The share list " + configPath + " is missing, serving no shares" : "Serving " + shares.Count + " shares from " + configPath);
                     }
                 }

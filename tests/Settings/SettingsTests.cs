@@ -5,6 +5,8 @@ using Welratra.Controller.Desktop.SCLib;
 using Welratra.Controller.Desktop.SCLib.ViewModel;
 using Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary;
 using Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu;
+using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard;
+using Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic;
 using Welratra.SCLib.Interop;
 using Xunit;
 
@@ -219,10 +221,10 @@ namespace Welratra.Tests.Settings
         /// <summary>
         /// The music library tab's page (Settings_MusicShares, pushed as the system settings' tab
         /// shows it): its add row hands the program's ActionFactory the music library setup, run
-        /// from the settings; a share's row takes the share out through the program's
-        /// RunAsyncIOOperationAction; the page shows the share added. The setup's sub-wizard holds
-        /// WPF types and does not load under Mono: a network share is added as its AddShare adds it
-        /// (ShareManagerWrapper).
+        /// from the settings; a share's row hands it the setup at its share list, whose list
+        /// (WizardShareListComponent) takes the share out through ShareManagerWrapper, so that a
+        /// local folder also leaves ShareTracker. The setup's sub-wizard holds WPF types and does
+        /// not load under Mono: the folder is added as its AddShare adds it (ShareManagerWrapper).
         /// </summary>
         [Fact]
         public void AShareIsAddedAndRemovedFromTheMusicLibraryTab()
@@ -233,6 +235,8 @@ namespace Welratra.Tests.Settings
                 root.SetValue(Listener.Singleton, new RootViewModel { ActionFactory = Listener.Singleton.Library.ActionFactory });
                 SCIWizard shown = null;
                 Listener.Singleton.Root.Action.RunWizard += (sender, e) => shown = e.Action.Wizard;
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "SettingsTestsMusic");
+                System.IO.Directory.CreateDirectory(folder);
                 try
                 {
                     SCIBrowseStackManager stack = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings));
@@ -240,20 +244,25 @@ namespace Welratra.Tests.Settings
                     SCIBrowseDataSource page = stack.getTopDataSource();
                     SCIShareManager manager = household.getShareManager();
                     Func<IEnumerable<string>> paths = () => new Collection<SCIShare>(manager.getShares()).Select(s => s.getPath());
-                    const string folder = @"\\nas\podcasts";
 
                     RowAction(page, i => i.getPrimaryTitle() == "Add a Music Folder").perform();
                     Assert.True(shown.getBoolProp(sclib.SETUP_WIZPROP_MusicLibrarySetup));
-                    new ShareManagerWrapper(manager, null).AddShare(false, folder, null, "", "", (endState, result, path) => { });
+                    new ShareManagerWrapper(manager, null).AddShare(true, folder, null, "", "", (endState, result, path) => { });
                     library.SCLibUIThreadCallback();
-                    Assert.Contains(folder, paths());
+                    Assert.Contains(ShareManagerWrapper.LocalUncPath("SettingsTestsMusic"), paths());
 
-                    Assert.Equal(SCActionCompletionStatus.WAIT_FOR_CALLBACK, RowAction(page, i => i.getPrimaryTitle() == "Remove podcasts").perform());
+                    RowAction(page, i => i.getPrimaryTitle() == "Remove SettingsTestsMusic").perform();
+                    Assert.True(shown.getBoolProp(MusicLibrarySetupSubWizard.WizShareList));
+                    var list = new WizardShareListComponent(manager);
+                    list.SharesListSelectedItem = list.Shares.First(s => s.getName() == "SettingsTestsMusic");
+                    list.RemoveSelectedShare();
                     library.SCLibUIThreadCallback();
-                    Assert.DoesNotContain(folder, paths());
+                    Assert.DoesNotContain(ShareManagerWrapper.LocalUncPath("SettingsTestsMusic"), paths());
+                    Assert.Null(ShareTracker.Singleton.ShareForPath(folder));
                 }
                 finally
                 {
+                    System.IO.Directory.Delete(folder);
                     Listener.Singleton.UnregisterUser(Listener.Singleton.Root.HouseholdState);
                     root.SetValue(Listener.Singleton, null);
                     Listener.Singleton.Stop();

@@ -45,6 +45,12 @@ namespace Welratra.Tests.Share
                 library.SCLibUIThreadCallback();
                 Assert.Equal(new[] { "Earlier", "ShareConfigTestsMusic" }, names());
 
+                // Another folder under the same net name: the library refuses it, and the list keeps the first.
+                wrapper.AddShare(true, folder + "2", "ShareConfigTestsMusic", null, null, null);
+                library.SCLibUIThreadCallback();
+                Assert.Equal(new[] { "Earlier", "ShareConfigTestsMusic" }, names());
+                Assert.Equal(folder, (string)XElement.Load(file).Elements("share").Last().Attribute("path"));
+
                 wrapper.RemoveShareByPath(folder, (state, result, path) => { });
                 library.SCLibUIThreadCallback();
                 Assert.Equal(new[] { "Earlier" }, names());

@@ -112,7 +112,8 @@ namespace Welratra.Tests.TalraVel
 
         /// <summary>
         /// Started before the desktop has written its share list, TalraVel serves nothing, then the
-        /// shares as the file stands after each change, without a restart.
+        /// shares as the file stands after each change, without a restart, and while the file is
+        /// emptied for a rewrite the shares it served.
         /// </summary>
         [Fact]
         public void ServesTheShareListAsTheFileStands()
@@ -128,6 +129,9 @@ namespace Welratra.Tests.TalraVel
                 {
                     Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(url).Result.StatusCode);
                     File.WriteAllText(config, "<shares><share name=\"Later\" path=\"" + Path.Combine(share.Root, "music") + "\"/></shares>");
+                    Assert.Equal("0123456789abcdefghij", client.GetStringAsync(url).Result);
+                    // Emptied for a moment while the desktop rewrites it: the list read last stays.
+                    File.WriteAllText(config, "");
                     Assert.Equal("0123456789abcdefghij", client.GetStringAsync(url).Result);
                     File.WriteAllText(config, "<shares />");
                     Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(url).Result.StatusCode);

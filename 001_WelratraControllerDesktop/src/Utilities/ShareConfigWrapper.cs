@@ -199,7 +199,8 @@ namespace Welratra.Controller.Desktop.Utilities
             XElement shareElement = new XElement("share");
             shareElement.SetAttributeValue("name", shareName);
             shareElement.SetAttributeValue("path", sharePath);
-            // Names are not checked for duplicates; a repeated name adds a second entry.
+            // A name already listed keeps one entry: the folder added last.
+            configFileElement.Elements("share").Where(s => (string)s.Attribute("name") == shareName).Remove();
             configFileElement.Add(shareElement);
         }
 

@@ -201,14 +201,14 @@ Obj* new_text_input(int maxChars, std::function<std::string(const std::string&)>
     return t;
 }
 
-// A music share's name: not empty, not too long, none of the characters a share name can't hold.
+// A music share as the music library setup enters it (a \\host\share path, or a drive path for a
+// local folder): not empty, not too long.
 EXPORT Obj* CSharp_createShareNameInput() {
     TextInput* t = new TextInput();
     t->maxChars = 80;
     t->check = [](const std::string& v) -> std::string {
-        if (v.empty()) return "Enter a name for the share.";
-        if (v.size() > 80) return "The name is too long.";
-        if (v.find_first_of("\\/:*?\"<>|") != std::string::npos) return "The name can't contain \\ / : * ? \" < > |";
+        if (v.empty()) return "Enter the path of the share.";
+        if (v.size() > 80) return "The path is too long.";
         return "";
     };
     return t;

@@ -20,9 +20,7 @@ ActionCtx* run_wizard_action(int type);
 EXPORT Obj* CSharp_SCIDevice_createStereoPairWizard(Obj* self);
 EXPORT Obj* CSharp_SCIHousehold_createOnlineUpdateWizardAction(Obj*);
 EXPORT Obj* CSharp_SCILibrary_createDisplaySubmitDiagnosticsMessageDescriptor(Obj*);
-Obj* music_library_setup_wizard();
-EXPORT Obj* CSharp_SCILibrary_createRunAsyncIOOperationAction(Obj*, Obj* op);
-EXPORT Obj* CSharp_SCIShareManager_createRemoveShareOp(Obj*, Obj* share);
+Obj* music_library_setup_wizard(bool shareList);
 
 // What a row holds: its property's interface, how its value is read, and how what the program
 // put in the action's property bag is stored.
@@ -208,25 +206,17 @@ static void advanced_rows(DataSource* ds) {
     });
 }
 
-// The music library's settings page: a row for each share, whose action takes it out of the
-// library as an operation the program runs (createRunAsyncIOOperationAction), and a row whose
-// action hands the program the music library setup, which adds a folder.
+// The music library's settings page: a row for each share, whose action hands the program the
+// music library setup at its share list, where the program takes the share out (and stops serving
+// a local folder), and a row whose action hands the program the music library setup, which adds a
+// folder.
 static void share_rows(DataSource* ds) {
-    for (Share* s : g_hh->shares) {
-        std::string path = s->path;
-        action_row(ds, "sc:share:" + path, "Remove " + s->name, [path]() -> Obj* {
-            for (Share* s : g_hh ? g_hh->shares : std::vector<Share*>())
-                if (s->path == path) {
-                    Obj* op = CSharp_SCIShareManager_createRemoveShareOp(g_hh->shareMgr, s);
-                    Obj* a = CSharp_SCILibrary_createRunAsyncIOOperationAction(nullptr, op);
-                    release(op);
-                    return a;
-                }
-            return nullptr;
+    for (Share* s : g_hh->shares)
+        action_row(ds, "sc:share:" + s->path, "Remove " + s->name, []() -> Obj* {
+            return make_action([](ActionCtx* ctx) { return display_wizard(ctx, music_library_setup_wizard(true)); });
         });
-    }
     action_row(ds, "sc:share-add", "Add a Music Folder", []() -> Obj* {
-        return make_action([](ActionCtx* ctx) { return display_wizard(ctx, music_library_setup_wizard()); });
+        return make_action([](ActionCtx* ctx) { return display_wizard(ctx, music_library_setup_wizard(false)); });
     });
 }
 

@@ -396,12 +396,14 @@ static Wizard* setup_wizard() {
 }
 
 // The music library setup from the settings: the setup wizard's music library page alone, its
-// custom sub-wizard told it runs from the settings (SETUP_WIZPROP_MusicLibrarySetup).
-Obj* music_library_setup_wizard() {
+// custom sub-wizard told it runs from the settings (SETUP_WIZPROP_MusicLibrarySetup), and to open
+// at its share list (the program's WizShareList) to take a share out.
+Obj* music_library_setup_wizard(bool shareList) {
     Wizard* w = make("SCISetupWizard", "SCISETUPWIZARD",
                      {{"library", "Music Library", "Add a folder to the music library.", "Next", "Back", {}, "CUSTOM_SUB_WIZARD_LIBRARY_SETUP"}});
     w->states = {24};   // STATE_MUSIC_LIBRARY_SETUP_SUBWIZ
     w->props["SETUP_WIZPROP_MusicLibrarySetup"] = "1";
+    w->props["WizShareList"] = shareList ? "1" : "0";
     return w;
 }
 

@@ -95,10 +95,21 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.MusicLibrary
 
                 sharePath = LocalUncPath(netName);
                 ShareTracker.Singleton.AddShare(new ShareRecord(path, netName, sharePath, userName, true));
-                WriteShareConfig(config => config.AddShare(netName, path));
             }
 
-            Run(() => shareManager.createAddShareOp(sharePath, userName ?? "", password ?? ""), isLocalShare ? path : sharePath, onOperationCompleted);
+            Run(() => shareManager.createAddShareOp(sharePath, userName ?? "", password ?? ""), isLocalShare ? path : sharePath, (endState, resultString, addedPath) =>
+            {
+                // TalraVel serves a local folder once the library holds it.
+                if (isLocalShare && endState == OperationEndState.CompletedSuccessfully)
+                {
+                    WriteShareConfig(config => config.AddShare(netName, path));
+                }
+
+                if (onOperationCompleted != null)
+                {
+                    onOperationCompleted(endState, resultString, addedPath);
+                }
+            });
         }
 
         /// <summary>

@@ -80,6 +80,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         public const string WizShareMusic = "WizShareMusic";
         public const string WizShareLocal = "WizShareLocal";
         public const string WizShareNetwork = "WizShareNetwork";
+        public const string WizShareList = "WizShareList";
 
         public static MusicLibrarySetupSubWizard CurrentSubWizard { get; set; }
 
@@ -309,7 +310,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             {
                 case (int)WizState.WizStateTopLevelStart:
                     ShouldUseInitialFolderSelection = true;
-                    if (settingsMode)
+                    if (settingsMode && parent.getBoolProp(WizShareList))
+                    {
+                        // A share's row in the settings opens the setup at its share list, where
+                        // the share is taken out.
+                        nextState = (int)WizState.WizStateCompleteAddShare;
+                        RequiresInput = true;
+                    }
+                    else if (settingsMode)
                     {
                         DetermineInitialFolderSelection();
                         nextState = (int)WizState.WizStateAddLocalFolderSelect;
