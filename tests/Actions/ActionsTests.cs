@@ -8,8 +8,8 @@ namespace Welratra.Tests.Actions
     using Welratra.Controller.Desktop.Actions;
     using Welratra.Controller.Desktop.SCLib;
     using Welratra.Controller.Desktop.SCLib.ViewModel;
-    using Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu;
     using Welratra.SCLib.Interop;
+    using Welratra.Tests.Settings;
 
     using Xunit;
 
@@ -96,18 +96,6 @@ namespace Welratra.Tests.Actions
         }
 
         /// <summary>
-        /// The settings row's no-argument action, as ActionItem performs it when its button is
-        /// pressed (ActionItem names the WPF window in its method table).
-        /// </summary>
-        private sealed class ActionRow : SettingsItem
-        {
-            public SCIActionContext NoArgsAction()
-            {
-                return GetNoArgsAction();
-            }
-        }
-
-        /// <summary>
         /// The program's ActionFactory, keeping the custom control it made. The reset is not handed
         /// back to the library: it would restart the program (LaunchUtility.RestartWelratra).
         /// </summary>
@@ -126,9 +114,7 @@ namespace Welratra.Tests.Actions
         {
             SCIBrowseDataSource advanced = this.library.getHousehold()
                 .createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings_Advanced)).getTopDataSource();
-            ActionRow row = new ActionRow();
-            row.Update(Enumerable.Range(0, (int)advanced.getNumItems()).Select(i => advanced.getItemAtIndex((uint)i)).First(i => i.getPrimaryTitle() == title));
-            return row.NoArgsAction();
+            return SettingsTests.RowAction(advanced, i => i.getPrimaryTitle() == title);
         }
 
         /// <summary>

@@ -156,31 +156,16 @@ namespace Welratra.Tests.Settings
             });
         }
 
-        /// <summary>
-        /// DateItem, TimeItem and ApplyCancelSettingsItem beneath them name the WPF window and
-        /// control they focus in their method table and do not load under Mono: the date row is
-        /// stored as DateItem.SaveCurrentItem stores it, through SettingsItem's no-argument action.
-        /// </summary>
-        private sealed class DateRow : SettingsItem
-        {
-            public SCIActionContext NoArgsAction()
-            {
-                return GetNoArgsAction();
-            }
-        }
-
         [Fact]
         public void ADateIsAppliedFromItsRow()
         {
             WithHousehold((library, household) =>
             {
                 SCIBrowseDataSource page = household.createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings_DateAndTime)).getTopDataSource();
-                SCIBrowseItem row = Enumerable.Range(0, (int)page.getNumItems()).Select(i => page.getItemAtIndex((uint)i))
-                    .First(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_DateAndTime_Date, false));
-                DateRow item = new DateRow();
-                item.Update(row);
-
-                SCIActionContext action = item.NoArgsAction();
+                // DateItem, TimeItem and ApplyCancelSettingsItem beneath them name the WPF window and
+                // control they focus in their method table: the date row is stored as
+                // DateItem.SaveCurrentItem stores it, through SettingsItem's no-argument action.
+                SCIActionContext action = RowAction(page, i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_DateAndTime_Date, false));
                 SCIPropertyBag pb = action.getPropertyBag();
                 pb.setIntProp(sclib.SCACTN_INTPROP_DATE_YEAR, 2027);
                 pb.setIntProp(sclib.SCACTN_INTPROP_DATE_MONTH, 2);
@@ -199,9 +184,10 @@ namespace Welratra.Tests.Settings
 
         /// <summary>
         /// ActionItem names a WPF Window in its method table and does not load under Mono: a row's
-        /// action is taken as ActionItem.OnButtonPressed takes it (also WizardRequestTests' row).
+        /// action is taken as ActionItem.OnButtonPressed takes it (also the rows of ActionsTests and
+        /// WizardRequestTests).
         /// </summary>
-        internal sealed class ButtonRow : SettingsItem
+        private sealed class ButtonRow : SettingsItem
         {
             public SCIActionContext NoArgsAction()
             {
@@ -211,7 +197,7 @@ namespace Welratra.Tests.Settings
 
         private static readonly System.Reflection.PropertyInfo root = typeof(Listener).GetProperty("Root");
 
-        private static SCIActionContext RowAction(SCIBrowseDataSource page, Func<SCIBrowseItem, bool> which)
+        internal static SCIActionContext RowAction(SCIBrowseDataSource page, Func<SCIBrowseItem, bool> which)
         {
             ButtonRow row = new ButtonRow();
             row.Update(Enumerable.Range(0, (int)page.getNumItems()).Select(i => page.getItemAtIndex((uint)i)).First(which));

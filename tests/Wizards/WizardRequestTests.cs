@@ -42,10 +42,7 @@ namespace Welratra.Tests.Wizards
             try
             {
                 SCIBrowseDataSource page = library.getHousehold().createBrowseStackWithRoot(sclib.SCLibGetFixedSCUri(SCFixedSCUriID.SC_FIXEDSCURI_Settings_Advanced)).getTopDataSource();
-                SettingsTests.ButtonRow row = new SettingsTests.ButtonRow();
-                row.Update(Enumerable.Range(0, (int)page.getNumItems()).Select(i => page.getItemAtIndex((uint)i))
-                    .First(i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_Settings_Accounts, false)));
-                SCIActionContext action = row.NoArgsAction();
+                SCIActionContext action = SettingsTests.RowAction(page, i => sclib.SCLibMatchesFixedSCUri(i.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_Settings_Accounts, false));
 
                 // ActionItem.OnButtonPressed; the library waits for the wizard the type names.
                 Assert.Equal(SCActionCompletionStatus.WAIT_FOR_CALLBACK, action.perform());
