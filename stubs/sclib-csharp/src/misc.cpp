@@ -201,14 +201,17 @@ Obj* new_text_input(int maxChars, std::function<std::string(const std::string&)>
     return t;
 }
 
-// A music share as the music library setup enters it (a \\host\share path, or a drive path for a
-// local folder): not empty, not too long.
+// A music share on the network as the music library setup enters it: a \\host\share path, not
+// too long. A drive path is refused, so that the program checks a local folder itself.
 EXPORT Obj* CSharp_createShareNameInput() {
     TextInput* t = new TextInput();
     t->maxChars = 80;
     t->check = [](const std::string& v) -> std::string {
         if (v.empty()) return "Enter the path of the share.";
         if (v.size() > 80) return "The path is too long.";
+        size_t host = v.find('\\', 2);
+        if (v.compare(0, 2, "\\\\") != 0 || host == std::string::npos || host == 2 || host + 1 == v.size())
+            return "Enter a network path such as \\\\host\\share.";
         return "";
     };
     return t;
