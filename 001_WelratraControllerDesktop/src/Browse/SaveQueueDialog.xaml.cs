@@ -83,7 +83,10 @@ namespace Welratra.Controller.Desktop.Browse
             CurrentPlaylist.Text = SuggestedName;
             // Stored even if validation rejected it, because TextChanged only records accepted
             // names.
-            ChosenPlaylistName = SuggestedName;
+            if (ExistingPlaylists.SelectedItem == null)
+            {
+                ChosenPlaylistName = SuggestedName;
+            }
 
             // Focus and select the suggestion once loaded, so typing replaces it.
             this.Loaded += (sender,e) => DoHighlighting();
