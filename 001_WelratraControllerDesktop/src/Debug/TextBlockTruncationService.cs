@@ -757,12 +757,17 @@ namespace Welratra.Controller.Desktop.Debug
 
                 bool found = false;
 
-                foreach( Trigger t in style.Triggers )
+                if( textBlock.Style != null )
                 {
-                    if( t != null && t.Property == TruncationTypeProperty )
+                    foreach( TriggerBase tb in textBlock.Style.Triggers )
                     {
-                        found = true;
-                        break;
+                        Trigger t = tb as Trigger;
+
+                        if( t != null && t.Property == TruncationTypeProperty )
+                        {
+                            found = true;
+                            break;
+                        }
                     }
                 }
 
@@ -783,9 +788,9 @@ namespace Welratra.Controller.Desktop.Debug
                     warningTrigger.Setters.Add( new Setter( TextBlock.ForegroundProperty, new SolidColorBrush( Colors.Orange ) ) );
 
                     style.Triggers.Add( warningTrigger );
-                }
 
-                textBlock.Style = style;
+                    textBlock.Style = style;
+                }
             }
         }
 
