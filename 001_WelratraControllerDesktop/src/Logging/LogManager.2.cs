@@ -217,7 +217,8 @@ namespace Welratra.Controller.Desktop.Logging
 					return silentNonLogger;
 				}
 
-				if (null == logger)
+				Logger currentLogger = logger;
+				if (null == currentLogger)
 				{
 					// The first logger ever created closes itself at once and prunes old files
 					// before any entries are written. The logger is then rebuilt on the next
@@ -269,10 +270,12 @@ namespace Welratra.Controller.Desktop.Logging
 
 					// The recursive Logger get builds a fresh logger, because FinishUp has cleared
 					// it, and replays entries the silent logger buffered meanwhile.
-					silentNonLogger.SendMissedEntriesToOtherLogger(Logger);
+					ILogger nextLogger = Logger;
+					silentNonLogger.SendMissedEntriesToOtherLogger(nextLogger);
+					return nextLogger;
 				}
 
-				return logger;
+				return currentLogger;
 			}
 		}
 
