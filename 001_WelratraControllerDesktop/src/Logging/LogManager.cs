@@ -94,7 +94,8 @@ namespace Welratra.Controller.Desktop.Logging
                     silentNonLogger.SendMissedEntriesToOtherLogger(Logger);
                 }
 
-                return logger;
+                var currentLogger = logger;
+                return currentLogger != null ? currentLogger : (ILogger)silentNonLogger;
             }
         }
 
