@@ -812,6 +812,11 @@ namespace Welratra.Controller.Desktop.Main
                 // Storyboard.SetTargetName resolves names in the scope passed to Begin, so the
                 // transform is registered on the border under this name before
                 // Begin(cancelUIVisibleBorder).
+                if (this.cancelUIVisibleBorder.FindName("TranslateTransform") != null)
+                {
+                    this.cancelUIVisibleBorder.UnregisterName("TranslateTransform");
+                }
+
                 this.cancelUIVisibleBorder.RegisterName("TranslateTransform", this.cancelUIVisibleBorder.RenderTransform);
                 DoubleAnimation doubleAnimationTY = new DoubleAnimation(translateY, fastAnimationDuration);
                 Storyboard.SetTargetName(doubleAnimationTY, "TranslateTransform");
