@@ -171,6 +171,8 @@ namespace Welratra.Controller.Desktop.Main
                     this.fadeOut = new Storyboard();
                     this.fadeOut.Children = children;
                     this.fadeOut.Completed += new EventHandler(this.fadeOut_Completed);
+                    // Each fade collapses its own popover, so several can close at once.
+                    this.fadeOut.Completed += (s, args) => control.Visibility = control.IsOpen ? Visibility.Visible : Visibility.Collapsed;
 
                     // Start fade-out, hide control when done
                     this.fadeOut.Begin();
