@@ -188,7 +188,19 @@ namespace Welratra.Controller.Desktop.Main
 
 						fadeOut.Children = timelineCollection;
 
-						fadeOut.Completed += fadeOut_Completed;
+						Storyboard storyboard = fadeOut;
+						PopoverControl closing = control;
+						fadeOut.Completed += (s, args) =>
+						{
+							// Re-checks IsOpen so a popover reopened during its fade stays visible.
+							closing.Visibility = closing.IsOpen ? Visibility.Visible : Visibility.Collapsed;
+							if (fadeOut == storyboard)
+							{
+								closingControl = null;
+								closingAnimatedControl = null;
+								fadeOut = null;
+							}
+						};
 
 						fadeOut.Begin();
 
