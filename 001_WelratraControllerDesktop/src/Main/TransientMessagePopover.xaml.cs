@@ -67,9 +67,9 @@ namespace Welratra.Controller.Desktop.Main
             // attached twice.
             this.StopTimer();
 
-            // Already open: restarts the countdown with the new timeout. Otherwise the countdown
-            // starts when the fade-in completes.
-            if (IsOpen)
+            // Already open and not fading out: restarts the countdown with the new timeout.
+            // Otherwise the countdown starts when the fade-in completes.
+            if (IsOpen && !alreadyClosing)
             {
                 this.StartTimer();
             }
@@ -112,6 +112,11 @@ namespace Welratra.Controller.Desktop.Main
 
         private void closingStoryboard_Completed(object sender, EventArgs e)
         {
+            // A message shown during the fade-out cleared alreadyClosing and stays open.
+            if (!alreadyClosing)
+            {
+                return;
+            }
             alreadyClosing = false;
             // IsOpen turns false only after the fade-out finishes. The resulting IsOpenChanged
             // then finds IsOpen false, and CloseIfShowing does nothing.
