@@ -150,7 +150,7 @@ namespace Welratra.Controller.Desktop.NowPlaying
             Adorner[] adorners = AdornerLayer.GetAdornerLayer(mainwindowContent).GetAdorners(mainwindowContent);
             // Only the first adorner is used, and only when it is a DragDropAdorner; otherwise the
             // position is not applied.
-            if (adorners.Length > 0 && adorners[0] != null)
+            if (adorners != null && adorners.Length > 0 && adorners[0] != null)
             {
                 adorner = adorners[0] as DragDropAdorner;
             }
@@ -182,14 +182,17 @@ namespace Welratra.Controller.Desktop.NowPlaying
                 DragDropAdorner adorner = null;
             
                 Adorner[] adorners = AdornerLayer.GetAdornerLayer(mainwindowContent).GetAdorners(mainwindowContent);
-                if (adorners.Length > 0 && adorners[0] != null)
+                if (adorners != null && adorners.Length > 0 && adorners[0] != null)
                 {
                     adorner = adorners[0] as DragDropAdorner;
                 }
                 // if is valid, enable the adorner
                 if (dragDropData.IsValidZoneItem)
                 {
-                    adorner.Enable();
+                    if (adorner != null)
+                    {
+                        adorner.Enable();
+                    }
                     ImageBrush imageBrush = backgroundGradient.Background as ImageBrush;
                     if (imageBrush != null)
                     {
