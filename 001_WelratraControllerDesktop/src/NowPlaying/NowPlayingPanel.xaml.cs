@@ -144,7 +144,7 @@ namespace Welratra.Controller.Desktop.NowPlaying
 			// The drag adorner is expected to be the first adorner on the main window's content;
 			// otherwise it stays null and is not moved.
 			Adorner[] adorners = AdornerLayer.GetAdornerLayer(mainWindow).GetAdorners(mainWindow);
-			if (adorners.Length > 0 && adorners[0] != null)
+			if (adorners != null && adorners.Length > 0 && adorners[0] != null)
 			{
 				adorner = adorners[0] as DragDropAdorner;
 			}
@@ -171,14 +171,15 @@ namespace Welratra.Controller.Desktop.NowPlaying
 				UIElement mainWindow = Application.Current.MainWindow.Content as UIElement;
 				DragDropAdorner adorner = null;
 				Adorner[] adorners = AdornerLayer.GetAdornerLayer(mainWindow).GetAdorners(mainWindow);
-				if (adorners.Length > 0 && adorners[0] != null)
+				if (adorners != null && adorners.Length > 0 && adorners[0] != null)
 				{
 					adorner = adorners[0] as DragDropAdorner;
 				}
 
 				if (dragData.IsValidZoneItem)
 				{
-					adorner.Enable();
+					if (adorner != null)
+						adorner.Enable();
 					// Highlighted while a valid item is over the panel; OnDragLeave puts np_back
 					// back.
 					var background = backgroundGradient.Background as ImageBrush;
