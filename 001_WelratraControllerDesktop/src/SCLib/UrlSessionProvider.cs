@@ -62,15 +62,15 @@ namespace Welratra.Controller.Desktop.SCLib
                         break;
                     case SCIUrlRequest.RequestMethod.RequestMethod_Post:
                         webClient.UploadDataCompleted += webClient_UploadDataCompleted;
-                        webClient.UploadDataAsync(uri, "POST", null, connection);
+                        webClient.UploadDataAsync(uri, "POST", new byte[0], connection);
                         break;
                     case SCIUrlRequest.RequestMethod.RequestMethod_Put:
                         webClient.UploadDataCompleted += webClient_UploadDataCompleted;
-                        webClient.UploadDataAsync(uri, "PUT", null, connection);
+                        webClient.UploadDataAsync(uri, "PUT", new byte[0], connection);
                         break;
                     case SCIUrlRequest.RequestMethod.RequestMethod_Delete:
                         webClient.UploadDataCompleted += webClient_UploadDataCompleted;
-                        webClient.UploadDataAsync(uri, "DELETE", null, connection);
+                        webClient.UploadDataAsync(uri, "DELETE", new byte[0], connection);
                         break;
                 }
             }
@@ -158,9 +158,9 @@ namespace Welratra.Controller.Desktop.SCLib
             }
             
             SCIPropertyBag headerPropBag = sclib.createPropertyBag();
-            for (int i = 0; i < webClient.Headers.Count; ++i)
+            for (int i = 0; webClient.ResponseHeaders != null && i < webClient.ResponseHeaders.Count; ++i)
             {
-                headerPropBag.setStrProp(webClient.Headers.Keys[i], webClient.Headers[i]);
+                headerPropBag.setStrProp(webClient.ResponseHeaders.Keys[i], webClient.ResponseHeaders[i]);
             }
             
             responsePropBag.setPropBagProp(sclib.URL_RESULT_HEADERS, headerPropBag);
@@ -195,9 +195,9 @@ namespace Welratra.Controller.Desktop.SCLib
                     responsePropBag.setIntProp(sclib.URL_RESULT_HTTP_RESULT, (int)response.StatusCode);
 
                     SCIPropertyBag headerPropBag = sclib.createPropertyBag();
-                    for (int i = 0; i < webClient.Headers.Count; ++i)
+                    for (int i = 0; i < response.Headers.Count; ++i)
                     {
-                        headerPropBag.setStrProp(webClient.Headers.Keys[i], webClient.Headers[i]);
+                        headerPropBag.setStrProp(response.Headers.Keys[i], response.Headers[i]);
                     }
 
                     responsePropBag.setPropBagProp(sclib.URL_RESULT_HEADERS, headerPropBag);
