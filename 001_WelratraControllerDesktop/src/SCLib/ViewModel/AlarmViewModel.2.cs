@@ -364,15 +364,20 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
 
             // The merge keeps the existing wrappers wherever they compare equal, so selectedAlarm
-            // may point to a new wrapper that has just been invalidated; SelectedAlarm below reads
+            // may point to a new wrapper that has just been invalidated; the selection is read
             // back from AlarmList by index.
             AlarmList = wrappedAlarms;
+
+            if (this.selectedAlarm != null)
+            {
+                this.selectedAlarm = AlarmList[wrappedAlarms.IndexOf(this.selectedAlarm)];
+            }
             
             if ( this.selectedAlarm == null )
             {
                 if (newSelection != null)
                 {
-                    SelectedAlarm = newSelection;
+                    SelectedAlarm = AlarmList[wrappedAlarms.IndexOf(newSelection)];
                 }
                 else
                 {
