@@ -390,6 +390,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
 
             AlarmList = newList;
+            if (selectedAlarm != null)
+            {
+                selectedAlarm = AlarmList[newList.IndexOf(selectedAlarm)];
+            }
+            if (resetSelectedAlarm != null)
+            {
+                resetSelectedAlarm = AlarmList[newList.IndexOf(resetSelectedAlarm)];
+            }
 
             if (selectedAlarm == null)
             {
