@@ -50,7 +50,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                 if (text != value)
                 {
                     text = value;
-                    OnPropertyChanged("Name");
+                    OnPropertyChanged("Text");
                 }
             }
         }
