@@ -113,6 +113,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                     if (DateTime.TryParseExact(value, DateFormat, null, DateTimeStyles.None, out newTextValue))
                     {
                         UpdateValue(newTextValue);
+                        textValue = newTextValue.ToString(DateFormat);
+                        OnPropertyChanged("TextValue");
                     }
                     updatingTextValue = false;
                     OnPropertyChanged("IsValid");
