@@ -51,6 +51,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                 eq.SetHousehold(household);
             if (subEQ != null)
                 subEQ.SetHousehold(household);
+            if (tvDialog != null)
+                tvDialog.SetHousehold(household);
+            if (surroundEQ != null)
+                surroundEQ.SetHousehold(household);
         }
         public string BaseBrowseSCUri
         {
@@ -260,6 +264,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
             // invalidated; reused singletons and Basic survive.
             ClearTabs(newTabs);  // Clear out all tabs not in the list now, these came and went.
             Tabs = newTabs;
+            if (this.currentTab != null && !newTabs.Contains(this.currentTab))
+                this.currentTab = null;
             EvaluateTabHint();  // Might actually be at a tab that needs to be shown
             // If no hint chose a tab and none was current, fall back to Basic so CurrentTab is
             // never null below.
@@ -447,7 +453,13 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
         {
             this.tabHint = tabHint;
             if (alreadyCurrentDevice)
+            {
+                TabViewModel oldTab = this.currentTab;
                 EvaluateTabHint();
+                TabViewModel newTab = this.currentTab;
+                this.currentTab = oldTab;
+                CurrentTab = newTab;
+            }
         }
         /// <summary>
         /// Returns null for Basic or no tab; otherwise a fixed tab name or the misc-settings item
