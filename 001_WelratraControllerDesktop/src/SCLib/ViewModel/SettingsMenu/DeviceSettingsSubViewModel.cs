@@ -48,6 +48,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                 this.eq.SetHousehold(household);
             if (this.subEQ != null)
                 this.subEQ.SetHousehold(household);
+            if (this.surroundEQ != null)
+                this.surroundEQ.SetHousehold(household);
         }
 
         public string BaseBrowseSCUri { get { return this.baseBrowseSCUri; } }
@@ -211,6 +213,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
             this.ClearTabs(newTabs);
 
             this.Tabs = newTabs;
+            if (this.currentTab != null && !newTabs.Contains(this.currentTab))
+                this.currentTab = null;
             // A pending hint overrides the current tab, and EQ is the fallback when nothing is
             // selected.
             this.EvaluateTabHint();
@@ -350,7 +354,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
             this.tabHint = tabHint;
             if (alreadyCurrentDevice)
             {
+                TabViewModel oldTab = this.currentTab;
                 this.EvaluateTabHint();
+                TabViewModel newTab = this.currentTab;
+                this.currentTab = oldTab;
+                this.CurrentTab = newTab;
             }
         }
 
