@@ -61,9 +61,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 			// The device is looked up by the id from the browse item; a null id or unknown device
 			// yields no EQ support.
 			SCIDevice device = m_household.lookupDevice(DeviceId);
-			// Items and subscriptions are rebuilt only when the device changes, so a same-device
-			// update keeps them.
-			if (m_device != device)
+			// Items and subscriptions are rebuilt only when the device changes or no sink is
+			// attached, so a same-device update keeps them.
+			if (m_device != device || deviceEQEventSink == null)
 			{
 				m_device = device;
 
@@ -97,8 +97,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 				}
 				else
 				{
-					// m_device is already set, so a later update for the same device returns true
-					// without retrying.
+					// No sink is attached, so a later update for the same device retries this check.
 					return false;
 				}
 			}
@@ -111,8 +110,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 		public override void Invalidate()
 		{
 			IsModelValid = false;
-			// m_device and the items are kept, so the same device seen again after this does not
-			// rebuild or resubscribe.
+			// m_device is cleared, so the same device seen again after this rebuilds and
+			// resubscribes.
+			m_device = null;
 			if (deviceEQEventSink != null)
 			{
 				deviceEQEventSink.SurroundLevelChanged.Event -= SurroundLevelChanged;
