@@ -29,9 +29,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
         {
             SCIDevice newDevice = m_household.lookupDevice(this.DeviceId);
 
-            // Work is done only when the looked-up device differs, so repeated selection updates
-            // for the same device neither rebuild the items nor subscribe twice.
-            if (m_device != newDevice)
+            // Work is done only when the looked-up device differs or no sink is attached, so repeated
+            // selection updates for the same subscribed device neither rebuild the items nor subscribe twice.
+            if (m_device != newDevice || deviceEQEventSink == null)
             {
                 m_device = newDevice;
 
@@ -46,8 +46,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                 SCIDeviceMusicEqualization deq = newDevice == null ? null : newDevice.QueryInterface<SCIDeviceMusicEqualization>();      // Not all speakers have EQ Support.
                 if (deq == null)
                 {
-                    // The device is already stored, so a later update for the same device returns
-                    // true without retrying this check.
+                    // No sink is attached, so a later update for the same device retries this check.
                     return false;
                 }
 
@@ -71,8 +70,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
         /// </summary>
         public override void Invalidate()
         {
-            // Marked invalid before unsubscribing; m_device stays set, so a later OnItemUpdated
-            // for the same device will not re-subscribe.
+            // Marked invalid before unsubscribing; m_device stays set, and a later OnItemUpdated
+            // for the same device re-subscribes because the sink is cleared.
             base.IsModelValid = false;
 
             if (deviceEQEventSink != null)
