@@ -43,7 +43,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 			// CancelUpdateOp runs before UpdateRemainingTime so a query against the previous model
 			// cannot finish and overwrite the new one.
 			timer = model;
-			SleepTimerButtonTitle = timer.getTitleString();
+			if (timer != null) SleepTimerButtonTitle = timer.getTitleString();
 
 			UpdateSleepTimerInstructions();
 			CancelUpdateOp();			
