@@ -666,6 +666,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 gvm.IsInGroup = true;
             }
             bulkSelectionChange = false;
+            updateProposedGroups();
             // Set directly to the list size, which makes AllZonesSelected true for a non-empty
             // list.
             SelectedZonePlayerCount = GroupingZonePlayerViewModels.Count;
@@ -679,6 +680,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 gvm.IsInGroup = false;
             }
             bulkSelectionChange = false;
+            updateProposedGroups();
             SelectedZonePlayerCount = 0;
         }
 
