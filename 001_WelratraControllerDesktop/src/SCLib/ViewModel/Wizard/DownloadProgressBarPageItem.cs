@@ -139,12 +139,19 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     System.Net.WebException webException = ex as System.Net.WebException;
                     if (webException != null && webException.Response != null)
                     {
-                        // A DNS failure here throws out of the handler before DownloadFailed is
-                        // set and End runs.
-                        System.Net.IPHostEntry entry = System.Net.Dns.GetHostEntry(webException.Response.ResponseUri.Host);
-                        foreach (System.Net.IPAddress address in entry.AddressList)
+                        // A DNS failure here is only logged, so DownloadFailed is still set and
+                        // End still runs.
+                        try
                         {
-                            LogManager.Logger.LogError("Download server IP address: " + address.ToString());
+                            System.Net.IPHostEntry entry = System.Net.Dns.GetHostEntry(webException.Response.ResponseUri.Host);
+                            foreach (System.Net.IPAddress address in entry.AddressList)
+                            {
+                                LogManager.Logger.LogError("Download server IP address: " + address.ToString());
+                            }
+                        }
+                        catch (Exception dnsException)
+                        {
+                            LogManager.Logger.LogError(dnsException, "Could not resolve the download server's IP addresses.");
                         }
                     }
                 }
