@@ -181,7 +181,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
             // Drive letter and colon, one or more backslashes, then zero or more segments of
             // allowed characters, each followed by any number of backslashes.
-            String regex = String.Format("^[A-Za-z]:\\\\+([^{0}]+\\\\*)*$", invalidCharStr);
+            String regex = String.Format("^[A-Za-z]:\\\\+([^{0}]+\\\\+)*[^{0}]*$", invalidCharStr);
             matcher = new Regex(regex);
 
             String driveLetterRegex = @"^[a-zA-Z]:\\*$";
@@ -1477,7 +1477,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         driveLetter = driveLetter.Substring(0, 2);
                     }
 
-                    IsPathValid = !sharePath.StartsWith(driveLetter);
+                    IsPathValid = !sharePath.StartsWith(driveLetter, StringComparison.OrdinalIgnoreCase);
                     return;
                 }
 
