@@ -135,6 +135,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                 case sclib.SC_WIZSTATE_SELF_ONLINE_UPDATE:
                     if (!this.installerIsDownloaded.HasValue)
                         throw new InvalidOperationException("Cannot get the next state for the self online update sub wizard because download completion was not recorded.");
+                    else if (this.installerIsDownloaded.Value)
+                        return sclib.SC_WIZSTATE_SUBWIZ_COMPLETE;
                     else
                         return sclib.SC_WIZSTATE_SELF_ONLINE_UPDATE_FAILED;
 
