@@ -22,9 +22,16 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // When the wizard needs no input, the opt-out is hidden and Yes is forced in the next
             // line whatever isDoRegister says.
             IsShowOptOut = wizard.requiresInput();
-            // Both fields start false, so this assignment always passes the change check, sets No
-            // to the opposite and sends the choice to the wizard.
-            IsDoRegistrationYes = !IsShowOptOut || isDoRegister;
+            // Both fields start false, so setting the chosen side to true always passes the change
+            // check, sets the other side to the opposite and sends the choice to the wizard.
+            if (!IsShowOptOut || isDoRegister)
+            {
+                IsDoRegistrationYes = true;
+            }
+            else
+            {
+                IsDoRegistrationNo = true;
+            }
         }
 
         private bool isShowOptOut;
