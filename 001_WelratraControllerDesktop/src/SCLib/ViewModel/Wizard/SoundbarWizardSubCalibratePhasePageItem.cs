@@ -34,7 +34,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                 isALouder = value;
                 // AreSame and IsALouder both tell the engine that B is not louder, so a same
                 // answer is stored like an A answer.
-                wizard.setSubPhaseBIsLouder(!value);
+                if (value)
+                {
+                    wizard.setSubPhaseBIsLouder(false);
+                }
                 OnPropertyChanged("IsALouder");
             }
         }
@@ -62,7 +65,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             set
             {
                 areSame = value;
-                wizard.setSubPhaseBIsLouder(!value);
+                if (value)
+                {
+                    wizard.setSubPhaseBIsLouder(false);
+                }
                 OnPropertyChanged("AreSame");
             }
         }
