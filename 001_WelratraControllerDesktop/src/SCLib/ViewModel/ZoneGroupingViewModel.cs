@@ -412,6 +412,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 
         private void SelectOriginalZoneGroup()
         {
+            if (this.groupingZonePlayerViewModels == null)
+            {
+                return;
+            }
+
             if (this.originalZoneGroupViewModel != null)
             {
                 this.bulkSelectionChange = true;
@@ -451,8 +456,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                 zpViewModel.IsInGroup = true;
             }
             this.bulkSelectionChange = false;
-            // Setting the count directly skips the proposal recompute that per-item changes would
-            // trigger.
+            // Proposals are recomputed once here and the count set directly, instead of per-item
+            // changes triggering them.
+            updateProposedGroups();
             this.SelectedZonePlayerCount = this.GroupingZonePlayerViewModels.Count;
         }
 
@@ -466,6 +472,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
 
             this.bulkSelectionChange = false;
+            updateProposedGroups();
             this.SelectedZonePlayerCount = 0;
         }
 
