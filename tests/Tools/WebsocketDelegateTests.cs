@@ -59,6 +59,53 @@ namespace Welratra.Tests.Tools
             public override void Post(SendOrPostCallback d, object state) { work.Add(() => d(state)); }
         }
 
+        /// <summary>
+        /// Keeps what is posted to it until the test runs it, as a UI thread busy with the caller.
+        /// </summary>
+        class HeldContext : SynchronizationContext
+        {
+            public readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+            public override void Post(SendOrPostCallback d, object state) { Work.Add(() => d(state)); }
+        }
+
+        [Fact]
+        public void ACloseStillQueuedWhenTheLibraryDestroysTheDelegateReachesNoCallback()
+        {
+            SynchronizationContext previous = SynchronizationContext.Current;
+            var ui = new HeldContext();
+            SynchronizationContext.SetSynchronizationContext(ui);
+            try
+            {
+                using (var server = new LoopbackEchoServer(TimeSpan.FromSeconds(30)))
+                {
+                    var recorder = new Recorder();
+                    var websocket = new WebsocketDelegate();
+                    websocket.setCallback(recorder);
+                    SCIPropertyBag properties = sclib.createPropertyBag();
+                    properties.setStrProp(sclib.SCI_WS_URL, server.Url);
+                    websocket.connect(properties, null);
+                    Action posted;
+                    Assert.True(ui.Work.TryTake(out posted, Wait));
+                    posted();
+                    Assert.Equal("connected", recorder.Next());
+
+                    // The library disconnects and destroys in one go; the close is posted between.
+                    websocket.disconnect();
+                    websocket.destroy();
+                    while (ui.Work.TryTake(out posted))
+                    {
+                        posted();
+                    }
+                    Assert.Empty(recorder.Events);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
         [Fact]
         public void DelegateConnectsWithProtocolsAndHeadersEchoesTextAndReportsTheClose()
         {

@@ -60,7 +60,7 @@ namespace Welratra.Controller.Desktop.SCLib
             // An empty protocol string selects the constructor without a subprotocol.
             socket = (String.IsNullOrEmpty(protocols)) 
                      ? new WebSocket(url) 
-                     : new WebSocket(url, protocols);
+                     : new WebSocket(url, protocols.Split(new[] { ", " }, StringSplitOptions.None));
             // Handlers and the certificate callback are attached before ConnectAsync so the first
             // open, error and TLS check all go through them.
             socket.OnOpen += websocket_Opened;
@@ -175,7 +175,7 @@ namespace Welratra.Controller.Desktop.SCLib
         {
             if (null != callback)
             {
-                syncContext.Post(o => callback.onWebsocketConnected(this), null);
+                syncContext.Post(o => { SCIWebsocketCallback cb = callback; if (null != cb) cb.onWebsocketConnected(this); }, null);
             }
         }
 
@@ -183,7 +183,7 @@ namespace Welratra.Controller.Desktop.SCLib
         {
             if (null != callback)
             {
-                syncContext.Post(o => callback.onWebsocketDisconnected(this), null);
+                syncContext.Post(o => { SCIWebsocketCallback cb = callback; if (null != cb) cb.onWebsocketDisconnected(this); }, null);
             }
         }
 
@@ -192,7 +192,7 @@ namespace Welratra.Controller.Desktop.SCLib
             LogManager.Logger.LogError(e.Exception);
             if (null != callback)
             {
-                syncContext.Post(o => callback.onWebsocketError(this), null);
+                syncContext.Post(o => { SCIWebsocketCallback cb = callback; if (null != cb) cb.onWebsocketError(this); }, null);
             }
         }
 
@@ -202,7 +202,7 @@ namespace Welratra.Controller.Desktop.SCLib
             {
                 if (e.IsText)
                 {
-                    syncContext.Post(o => callback.receivedString(e.Data, this), null);
+                    syncContext.Post(o => { SCIWebsocketCallback cb = callback; if (null != cb) cb.receivedString(e.Data, this); }, null);
                 }
                 else if (e.IsBinary)
                 {
@@ -213,7 +213,7 @@ namespace Welratra.Controller.Desktop.SCLib
                     Marshal.Copy(e.RawData, 0, dataBuffer.buffer, e.RawData.Length);
                     dataBuffer.bufferSize = (uint)e.RawData.Length;
 
-                    syncContext.Post(o => callback.receivedData(dataBuffer, this), null);
+                    syncContext.Post(o => { SCIWebsocketCallback cb = callback; if (null != cb) cb.receivedData(dataBuffer, this); }, null);
                     // The free is queued after receivedData on the same context so the memory
                     // outlives the callback; receivers must not keep the pointer once they return.
                     syncContext.Post(o => Marshal.FreeHGlobal(dataBuffer.buffer), null);
@@ -259,7 +259,7 @@ namespace Welratra.Controller.Desktop.SCLib
                     bool isValid = false;
                     if (connectionType == SCIWebsocketConnectionType.SCI_WS_CLOUDQ_CONNECTION)
                     {
-                        if (chain != null && sslPolicyErrors != SslPolicyErrors.None)
+                        if (chain != null && sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors)
                         {
                             isValid = certificateChainIsValid(chain, pSecurityContext);
                         }
@@ -296,7 +296,7 @@ namespace Welratra.Controller.Desktop.SCLib
         /// </summary>
         private bool certificateChainIsValid(X509Chain chain, SCISecurityContext pSecurityContext)
         {
-            // Exactly one status entry means no other problem, such as expiry or a name mismatch,
+            // Exactly one status entry means no other problem, such as expiry,
             // occurred alongside the root failure.
             if( chain.ChainElements.Count > 0 && chain.ChainStatus.Length == 1 )
             {
