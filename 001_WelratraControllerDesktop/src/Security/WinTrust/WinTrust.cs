@@ -31,6 +31,7 @@ namespace Security.WinTrust
             // INVALID_HANDLE_VALUE as the window handle together with UIChoice None means no
             // dialog is shown.
             var result = WinVerifyTrust(INVALID_HANDLE_VALUE, policyGUID, wTrustData);
+            GC.KeepAlive(wTrustData);
 
             var success = (result == WinVerifyTrustResult.Success);
 
@@ -70,7 +71,8 @@ namespace Security.WinTrust
             }
 
             /// <summary>
-            /// The path buffer lives until this object is finalized. The native copy in
+            /// The path buffer lives until this object is finalized, unless finalization is
+            /// suppressed and the owner of the native copy frees it. The native copy in
             /// WinTrustData points at it, so it has to stay alive while the check runs.
             /// </summary>
             ~WinTrustFileInfo()
@@ -146,10 +148,14 @@ namespace Security.WinTrust
                 // false means no old structure exists at this fresh allocation that would need
                 // destroying first.
                 Marshal.StructureToPtr(fileInfo, FileInfoPtr, false);
+                // The path buffer is now owned by this object and freed in its finalizer.
+                GC.SuppressFinalize(fileInfo);
             }
 
             ~WinTrustData()
             {
+                Marshal.FreeCoTaskMem(Marshal.ReadIntPtr(FileInfoPtr,
+                    Marshal.OffsetOf(typeof(WinTrustFileInfo), "pszFilePath").ToInt32()));
                 Marshal.FreeCoTaskMem(FileInfoPtr);
             }
 
