@@ -79,6 +79,7 @@ namespace Welratra.Controller.Desktop.Utilities
 
                 if (e.NewValue != null && e.NewValue is WizardTableComponent)
                 {
+                    MouseDoubleClick -= TableView_MouseDoubleClick;
                     MouseDoubleClick += TableView_MouseDoubleClick;
                 }
             }
