@@ -6,7 +6,7 @@ namespace Welratra.Controller.Desktop.Utilities
 {
     /// <summary>
     /// Attached property that selects all text in a TextBox on a triple click. The handlers are
-    /// removed when the box is unloaded.
+    /// removed when the box is unloaded and attached again when it is loaded again.
     /// </summary>
     public class TextBoxHelper
     {
@@ -46,6 +46,22 @@ namespace Welratra.Controller.Desktop.Utilities
             {
                 ((TextBox)sender).Unloaded -= box_Unloaded;
                 ((TextBox)sender).PreviewMouseDown -= box_PreviewMouseDown;
+                ((TextBox)sender).Loaded -= box_Loaded;
+                ((TextBox)sender).Loaded += box_Loaded;
+            }
+        }
+
+        private static void box_Loaded(object sender, RoutedEventArgs e)
+        {
+            var box = sender as TextBox;
+            if (box != null)
+            {
+                box.Loaded -= box_Loaded;
+                box.PreviewMouseDown -= box_PreviewMouseDown;
+                box.Unloaded -= box_Unloaded;
+
+                box.PreviewMouseDown += box_PreviewMouseDown;
+                box.Unloaded += box_Unloaded;
             }
         }
 
