@@ -178,7 +178,7 @@ namespace Welratra.Controller.Desktop.Zones
                 var mainWindow = System.Windows.Application.Current.MainWindow.Content as UIElement;
                 DragDropAdorner adorner = null;
                 Adorner[] adorners = AdornerLayer.GetAdornerLayer(mainWindow).GetAdorners(mainWindow);
-                if (adorners.Length > 0 && adorners[0] != null)
+                if (adorners != null && adorners.Length > 0 && adorners[0] != null)
                 {
                     adorner = adorners[0] as DragDropAdorner;
                 }
@@ -187,8 +187,8 @@ namespace Welratra.Controller.Desktop.Zones
                 // otherwise the adorner is shown disabled.
                 if (data.IsValidZoneItem && this.IsCompatibleVisible)
                 {
-                    // Unlike the branch below, this call has no null check on adorner.
-                    adorner.Enable();
+                    // As in the branch below, the adorner may be absent.
+                    if (adorner != null) adorner.Enable();
                     IsDragOver = true;
                 }
                 else if(adorner != null && !adorner.Disabled)
@@ -247,7 +247,7 @@ namespace Welratra.Controller.Desktop.Zones
                 var mainWindow = System.Windows.Application.Current.MainWindow.Content as UIElement;
                 DragDropAdorner adorner = null;
                 Adorner[] adorners = AdornerLayer.GetAdornerLayer(mainWindow).GetAdorners(mainWindow);
-                if (adorners.Length > 0 && adorners[0] != null)
+                if (adorners != null && adorners.Length > 0 && adorners[0] != null)
                 {
                     adorner = adorners[0] as DragDropAdorner;
                 }
