@@ -51,7 +51,7 @@ namespace Welratra.Controller.Desktop.Zones
 
                 DragDropAdorner adorner = null;
                 Adorner[] ads = AdornerLayer.GetAdornerLayer(adorned).GetAdorners(adorned);
-                if (ads.Length > 0 && ads[0] != null)
+                if (ads != null && ads.Length > 0 && ads[0] != null)
                 {
                     adorner = ads[0] as DragDropAdorner;
                 }
@@ -137,7 +137,7 @@ namespace Welratra.Controller.Desktop.Zones
                     UIElement adorned = Application.Current.MainWindow.Content as UIElement;
                     DragDropAdorner adorner = null;
                     Adorner[] ads = AdornerLayer.GetAdornerLayer(adorned).GetAdorners(adorned);
-                    if (ads.Length > 0 && ads[0] != null)
+                    if (ads != null && ads.Length > 0 && ads[0] != null)
                     {
                         adorner = ads[0] as DragDropAdorner;
                     }
