@@ -116,11 +116,11 @@ namespace TalraVel
             }
 
             // An end of -1 means the range was open ("500-"), so only a parsed end is compared; an
-            // equal end such as "5-5" is rejected too.
-            if (startByte >= endByte && endByte != -1)
+            // equal end such as "5-5" is a valid single-byte range.
+            if (startByte > endByte && endByte != -1)
             {
                 if (serviceContext != null)
-                    serviceContext.WriteToLog("Improperly formatted range request was rejected, start byte greater than or equal to end byte");
+                    serviceContext.WriteToLog("Improperly formatted range request was rejected, start byte greater than end byte");
                 return false;
             }
 

@@ -63,7 +63,7 @@ namespace Welratra.Tests.TalraVel
         [InlineData("bytes=x-3", false, 0, -1)]        // start not a number
         [InlineData("bytes=3-x", false, 3, 0)]         // end not a number
         [InlineData("bytes=9-3", false, 9, 3)]         // reversed
-        [InlineData("bytes=5-5", false, 5, 5)]         // equal ends
+        [InlineData("bytes=5-5", true, 5, 5)]          // one byte
         public void RangeHeaderRules(string header, bool valid, long start, long end)
         {
             Assert.Equal(valid, WelratraLibraryUtils.IsRangeHeaderValid(header, null, out long startByte, out long endByte));
