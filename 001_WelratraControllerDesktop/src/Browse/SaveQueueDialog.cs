@@ -60,7 +60,10 @@ namespace Welratra.Controller.Desktop.Browse
             this.CurrentPlaylist.Text = SuggestedName;
             // Keeps the suggestion even if validation left OK disabled and so skipped updating the
             // chosen name.
-            this.ChosenPlaylistName = SuggestedName;
+            if (this.ExistingPlaylists.SelectedItem == null)
+            {
+                this.ChosenPlaylistName = SuggestedName;
+            }
 
             this.Loaded += new RoutedEventHandler(SaveQueueDialog_Loaded);
         }
