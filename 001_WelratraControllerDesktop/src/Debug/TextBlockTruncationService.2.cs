@@ -749,13 +749,11 @@ namespace Welratra.Controller.Desktop.Debug
 
             if (ShowVisualCue)
             {
-                // A new Style based on the current one keeps its setters. Triggers declared on the
-                // base style are not in the new style's own Triggers, so foundTrigger only sees
-                // triggers from an earlier pass. Each pass still stacks one more Style on top of
-                // the previous one.
+                // A new Style based on the current one keeps its setters. The current style's own
+                // Triggers hold the ones from an earlier pass, so a checked block gets no new Style.
                 Style style = new Style(typeof(TextBlock), textBlock.Style);
                 bool foundTrigger = false;
-                foreach (TriggerBase triggerBase in style.Triggers)
+                foreach (TriggerBase triggerBase in textBlock.Style != null ? textBlock.Style.Triggers : style.Triggers)
                 {
                     Trigger trigger = triggerBase as Trigger;
                     if (trigger != null && trigger.Property == TruncationTypeProperty)
@@ -781,10 +779,9 @@ namespace Welratra.Controller.Desktop.Debug
                     warningTrigger.Setters.Add(new Setter(TextBlock.ForegroundProperty, new SolidColorBrush(Colors.Orange)));
                     style.Triggers.Add(warningTrigger);
 
+                    // Assigning the implicit style to the text block
+                    textBlock.Style = style;
                 }
-
-                // Assigning the implicit style to the text block
-                textBlock.Style = style;
             }
         }
 
