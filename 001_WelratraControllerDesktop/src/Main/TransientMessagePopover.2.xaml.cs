@@ -59,8 +59,9 @@ namespace Welratra.Controller.Desktop.Main
         }
 
         /// <summary>
-        /// If already open, only the countdown restarts, using the new timeout. Otherwise the
-        /// popover fades in, and the countdown starts when the opening storyboard completes.
+        /// If already open and not fading out, only the countdown restarts, using the new
+        /// timeout. Otherwise the popover fades in, and the countdown starts when the opening
+        /// storyboard completes.
         /// </summary>
         public void ShowMessage(string message, TimeSpan timeout)
         {
@@ -70,7 +71,7 @@ namespace Welratra.Controller.Desktop.Main
 
             this.StopTimer();
 
-            if (this.IsOpen)
+            if (this.IsOpen && !this.alreadyClosing)
             {
                 StartTimer();
             }
@@ -116,6 +117,11 @@ namespace Welratra.Controller.Desktop.Main
         /// </summary>
         private void closingStoryboard_Completed(object sender, EventArgs e)
         {
+            // A message shown during the fade-out cleared alreadyClosing and stays open.
+            if (!this.alreadyClosing)
+            {
+                return;
+            }
             this.alreadyClosing = false;
             this.IsOpen = false;
         }
