@@ -53,7 +53,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
         protected override bool OnItemUpdated()
         {
             SCIDevice device = m_household == null ? null : m_household.lookupDevice(DeviceId);
-            if (m_device != device)
+            if (m_device != device || deviceEQEventSink == null)
             {
                 m_device = device;
                 DetachSink();
