@@ -21,7 +21,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         public override void Update(SCINowPlayingSleepTimer model)
         {
             timer = model;
-            SleepTimerButtonTitle = timer.getTitleString();
+            if (timer != null) SleepTimerButtonTitle = timer.getTitleString();
             UpdateSleepTimerInstructions();
             // The query only starts when none is running, so any query still in flight is
             // cancelled first to let a fresh one start for the new model.
