@@ -138,7 +138,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // segments that contain no invalid file-name characters, each followed by any number
             // of backslashes. For example, "D:\Music\Rock" and "D:\Music\" match, while "D:" does
             // not.
-            string pattern = String.Format("^[A-Za-z]:\\\\+([^{0}]+\\\\*)*$", replacementString);
+            string pattern = String.Format("^[A-Za-z]:\\\\+([^{0}]+\\\\+)*[^{0}]*$", replacementString);
             matcher = new Regex(pattern);
 
             //Does not allow "C:\"
@@ -1581,7 +1581,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                             {
                                 driveLetter = driveLetter.Substring(0, DRIVE_LETTER_PLUS_COLON);
                             }
-                            if (!sharePath.StartsWith(driveLetter))
+                            if (!sharePath.StartsWith(driveLetter, StringComparison.OrdinalIgnoreCase))
                             {
                                 IsPathValid = true;
                             }
