@@ -75,7 +75,7 @@ namespace Welratra.Controller.Desktop.Main
             }
             else
             {
-                IsOpen = true; // FE-180
+                IsOpen = true;
                 if (openingStoryboard != null)
                 {
                     openingStoryboard.Begin(this);
@@ -120,7 +120,7 @@ namespace Welratra.Controller.Desktop.Main
             alreadyClosing = false;
             // IsOpen turns false only after the fade-out finishes. The resulting IsOpenChanged
             // then finds IsOpen false, and CloseIfShowing does nothing.
-            IsOpen = false; // FE-180
+            IsOpen = false;
         }
 
         private void transientPopupTimer_Tick(object sender, EventArgs e)

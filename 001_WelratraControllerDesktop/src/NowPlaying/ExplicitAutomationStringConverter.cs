@@ -11,7 +11,7 @@ namespace Welratra.Controller.Desktop.NowPlaying
         /// </summary>
         public override string Convert(Visibility badgeVisibility, string metadataValue, string explicitBadgeString, System.Globalization.CultureInfo culture)
         {
-            //NSNUR-12725 Hackery for Accessibility
+            // Hackery for Accessibility
             if (badgeVisibility == Visibility.Visible)
             {
                 return string.Format(explicitBadgeString, metadataValue);

@@ -68,7 +68,7 @@ namespace Welratra.Controller.Desktop.NowPlaying
         /// </summary>
         private void MuteVolumeControl_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
         {
-            //NSDE-7754 scrolling CPU spikes
+            // scrolling CPU spikes
             if (mainScrollView.ComputedVerticalScrollBarVisibility == Visibility.Visible)
             {
                 MouseWheelEventArgs args = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta);

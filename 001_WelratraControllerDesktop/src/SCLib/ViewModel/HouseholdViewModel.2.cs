@@ -115,7 +115,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             UpdateAbout(model);
             UpdateBrowse(model);
             UpdateSearch(model);
-            UpdateAlarms(model);	//(ZP_61) #526 - init Alarms for an SCLib event
+            UpdateAlarms(model);	// init Alarms for an SCLib event
             UpdateIndexManager(model);
         }
 
@@ -401,7 +401,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
         }
 
-        //(ZP_61) #526  UpdateAlarms invoked by HouseholdState updates
+        // UpdateAlarms invoked by HouseholdState updates
         public void UpdateAlarms(SCIHousehold model)
         {
             // Requires a non-null model when the alarm view model exists; the household is not
@@ -428,7 +428,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
         }
 
-        //(ZP_61) #435 - Update IndexManager
+        // Update IndexManager
         public void UpdateIndexManager(SCIHousehold model)
         {
             if (indexManager != null)
@@ -580,7 +580,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                     alarmViewModel = new AlarmViewModel();
                     // Unlike the other getters this calls the overload that checks the sink
                     // itself.
-                    UpdateAlarms();    	// (ZP_61) #526	- update alarms at launch / device launch event for an SCLib event
+                    UpdateAlarms();    	// update alarms at launch / device launch event for an SCLib event
                 }
                 return alarmViewModel;
             }
