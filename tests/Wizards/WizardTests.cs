@@ -123,7 +123,7 @@ namespace Welratra.Tests.Wizards
             components.reset();
             while (components.moveNext())
             {
-                SCIPropertyBag bag = ((SCIObj)components.getCurrent(typeof(SCIPropertyBag).Name)).QueryInterface<SCIPropertyBag>();
+                SCIPropertyBag bag = components.getCurrent(typeof(SCIPropertyBag).Name).QueryInterface<SCIPropertyBag>();
                 types.Add((WizardComponentType)bag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE));
             }
             return types;

@@ -91,7 +91,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
                 while (components.moveNext())
                 {
                     // Items that do not expose SCIPropertyBag are skipped.
-                    SCIObj objectInterface = (SCIObj)components.getCurrent(typeof(SCIPropertyBag).Name);
+                    SCIObj objectInterface = components.getCurrent(typeof(SCIPropertyBag).Name);
                     if (objectInterface != null)
                     {
                         SCIPropertyBag componentPropBag = objectInterface.QueryInterface<SCIPropertyBag>();
@@ -176,7 +176,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
 
                 while (components.moveNext())
                 {
-                    SCIObj objectInterface = (SCIObj)components.getCurrent(typeof(SCIPropertyBag).Name);
+                    SCIObj objectInterface = components.getCurrent(typeof(SCIPropertyBag).Name);
                     if (objectInterface != null)
                     {
                         SCIPropertyBag objectAsPropBag = objectInterface.QueryInterface<SCIPropertyBag>();

@@ -63,7 +63,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
                 shares.reset();
                 while (shares.moveNext())
                 {
-                    SCIObj share = (SCIObj)shares.getCurrent(typeof(SCIShare).Name);
+                    SCIObj share = shares.getCurrent(typeof(SCIShare).Name);
                     if (share != null)
                     {
                         Shares.Add(share.QueryInterface<SCIShare>());
