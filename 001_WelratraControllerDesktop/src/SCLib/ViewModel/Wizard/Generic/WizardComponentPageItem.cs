@@ -97,7 +97,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
                         SCIPropertyBag componentPropBag = objectInterface.QueryInterface<SCIPropertyBag>();
                         if (componentPropBag != null)
                         {
-                            int componentType = (int)componentPropBag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE);
+                            int componentType = componentPropBag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE);
                             if (componentType == (int)WizardComponentType.WIZARD_COMPONENT_TYPE_TITLETEXTANDVALIDITY)
                             {
                                 // This one has our attributes that we know how to apply.
@@ -182,7 +182,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
                         SCIPropertyBag objectAsPropBag = objectInterface.QueryInterface<SCIPropertyBag>();
                         if (objectAsPropBag != null)
                         {
-                            var type = (int)objectAsPropBag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE);
+                            var type = objectAsPropBag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE);
                             if( type == (int)WizardComponentType.WIZARD_COMPONENT_TYPE_TITLETEXTANDVALIDITY)
                             {
                                 state = objectAsPropBag.getBoolProp( sclib.WIZARD_COMPONENT_KEY_IS_BUSY );
