@@ -266,7 +266,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
             if (tab != null)
             {
-                ((AbstractViewModel<SCIBrowseItem>)tab).Update(bi);
+                tab.Update(bi);
             }
             return tab;
         }

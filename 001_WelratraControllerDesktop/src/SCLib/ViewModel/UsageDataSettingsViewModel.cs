@@ -36,7 +36,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         {
             if (sclib.SCLibMatchesFixedSCUri(bi.getSCUri(), SCFixedSCUriID.SC_FIXEDSCURI_Settings_UsageData, false))
             {
-                ((AbstractViewModel<SCIBrowseItem>)this.UsageData).Update(bi);
+                this.UsageData.Update(bi);
 
                 this.UsageData.FixedLabel = Welratra.Controller.Desktop.SCLib.Listener.Singleton.Library.Library.getRecommendedText(SCILibrary.SC_STRID_HDR_USAGE_DATA);
                 return this.UsageData;
