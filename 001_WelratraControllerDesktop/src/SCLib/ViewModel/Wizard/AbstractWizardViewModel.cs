@@ -656,8 +656,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // Live updates go only to an existing page. With no page, the update is dropped.
             if (CurrentPage != null)
             {
-                var sciWizard = (SCIWizard)WizardEventSink.Sender;
-                CurrentPage.StateUpdate(sciWizard);
+                CurrentPage.StateUpdate(WizardEventSink.Sender);
             }
         }
 
