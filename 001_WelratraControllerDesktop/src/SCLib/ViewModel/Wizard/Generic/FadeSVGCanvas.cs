@@ -7,8 +7,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
 {
     public class FadeSVGCanvas : DependencySvgCanvas
     {
-        public static readonly DependencyProperty FadeDurationProperty = DependencyProperty.Register("FadeDuration", typeof(int), typeof(FadeSVGCanvas), new UIPropertyMetadata((int)750));
-        public static readonly DependencyProperty FadeDelayProperty = DependencyProperty.Register("FadeDelay", typeof(int), typeof(FadeSVGCanvas), new UIPropertyMetadata((int)350));
+        public static readonly DependencyProperty FadeDurationProperty = DependencyProperty.Register("FadeDuration", typeof(int), typeof(FadeSVGCanvas), new UIPropertyMetadata(750));
+        public static readonly DependencyProperty FadeDelayProperty = DependencyProperty.Register("FadeDelay", typeof(int), typeof(FadeSVGCanvas), new UIPropertyMetadata(350));
 
         public int FadeDuration
         {
