@@ -135,8 +135,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
         /// </summary>
         public void updateComponent(SCIPropertyBag bag)
         {
-            var type = (WizardComponentType)bag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE);
-            switch (type)
+            switch ((WizardComponentType)bag.getIntProp(sclib.WIZARD_COMPONENT_KEY_TYPE))
             {
                 case WizardComponentType.WIZARD_COMPONENT_TYPE_TITLE:
                     foreach (var title in Components.OfType<WizardTitleComponent>().Take(1))
