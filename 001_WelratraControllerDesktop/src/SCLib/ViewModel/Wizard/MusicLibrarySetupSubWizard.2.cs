@@ -1159,9 +1159,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         private void AddShareOperationCompleted(OperationEndState endState, string resultString, string sharePath)
         {
-            bool success = (endState == OperationEndState.CompletedSuccessfully);
-
-            if (success)
+            if (endState == OperationEndState.CompletedSuccessfully)
             {
                 SharesAddedCount++;
                 // On success the count is raised first, then the wizard advances from
@@ -1702,8 +1700,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         public bool AddMusicFolderCanExecute()
         {
-            int state = parent.getState();
-            return (state == (int)WizState.WizStateCompleteAddShare);
+            return (parent.getState() == (int)WizState.WizStateCompleteAddShare);
         }
 
         public void AddMusicFolderExecuted()
