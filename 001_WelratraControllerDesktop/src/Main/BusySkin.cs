@@ -320,9 +320,7 @@ namespace Welratra.Controller.Desktop.Main
                 element.Focus();
             }
 
-            IInputElement result = oldFocus;
-
-            return result;
+            return oldFocus;
         }
         #endregion
 

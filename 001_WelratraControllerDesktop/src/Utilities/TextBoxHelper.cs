@@ -13,8 +13,7 @@ namespace Welratra.Controller.Desktop.Utilities
         public static readonly DependencyProperty TripleClickProperty = DependencyProperty.RegisterAttached("TripleClick", typeof(bool), typeof(TextBoxHelper), new PropertyMetadata(false, OnTripleClickChanged));
         public static bool GetTripleClick(DependencyObject d)
         {
-            var result = d.SafeGetValue<bool>(TripleClickProperty);
-            return result;
+            return d.SafeGetValue<bool>(TripleClickProperty);
         }
 
         public static void SetTripleClick(DependencyObject d, bool value)

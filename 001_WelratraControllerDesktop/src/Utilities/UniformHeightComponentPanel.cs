@@ -31,8 +31,7 @@ namespace Welratra.Controller.Desktop.Utilities
             }
 
             double maxHeight = childrenList.Count == 0 ? 0 : childrenList.Max(c => c.DesiredSize.Height);
-            Size size = new Size(finalSize.Width, maxHeight * childrenList.Count);
-            return size;
+            return new Size(finalSize.Width, maxHeight * childrenList.Count);
         }
 
         protected override Size ArrangeOverride(Size finalSize)

@@ -33,9 +33,7 @@ namespace Security.WinTrust
             var result = WinVerifyTrust(INVALID_HANDLE_VALUE, policyGUID, wTrustData);
             GC.KeepAlive(wTrustData);
 
-            var success = (result == WinVerifyTrustResult.Success);
-
-            return success;
+            return (result == WinVerifyTrustResult.Success);
         }
 
         #region Native structs

@@ -753,8 +753,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         public override bool MoveNext()
         {
-            bool didMove = base.MoveNext();
-            return didMove;
+            return base.MoveNext();
         }
 
         /// <summary>
