@@ -79,8 +79,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 				}
 
 				SCIDeviceMusicEqualization deviceEQ = (device == null ? null : device.QueryInterface<SCIDeviceMusicEqualization>());
-				bool isValid = (deviceEQ != null);
-				if (isValid)
+				if (deviceEQ != null)
 				{
 					// Items are built before subscribing, since the handlers write to them.
 					SetUpSurroundEQItems(deviceEQ);
