@@ -316,28 +316,22 @@ namespace Welratra.Controller.Desktop.Wizard
 				{
 					var cp = VisualTreeHelper.GetChild(currentPageContent, 0) as ContentPresenter;
 
-					var apl = currentPageContent.IsLoaded;
-					LogManager.Logger.LogDebug($"pageLoaded: {apl}");
+					LogManager.Logger.LogDebug($"pageLoaded: {currentPageContent.IsLoaded}");
 
 					if (cp != null)
 					{
-						var cpl = cp.IsLoaded;
-						var cpc0 = cp.Content == null;
-						LogManager.Logger.LogDebug($"presenterLoaded: {cpl}; contentNull: {cpc0}");
+						LogManager.Logger.LogDebug($"presenterLoaded: {cp.IsLoaded}; contentNull: {cp.Content == null}");
 
 						var fe = cp.Content as FrameworkElement;
 						if (fe != null)
 						{
-							var fel = fe.IsLoaded;
-							var ct = fe.GetType().Name;
-							LogManager.Logger.LogDebug($"content loaded: {fel}; content type: {ct}");
+							LogManager.Logger.LogDebug($"content loaded: {fe.IsLoaded}; content type: {fe.GetType().Name}");
 						}
 						else
 						{
 							if (cp.Content != null)
 							{
-								var ct = cp.Content.GetType().Name;
-								LogManager.Logger.LogDebug($"content type: {ct}");
+								LogManager.Logger.LogDebug($"content type: {cp.Content.GetType().Name}");
 							}
 						}
 					}
