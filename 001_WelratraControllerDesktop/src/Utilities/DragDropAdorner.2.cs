@@ -83,7 +83,7 @@ namespace Welratra.Controller.Desktop.Utilities
                 border.BorderThickness = new Thickness(1);
                 // The rotation centre (48, 0) is the card's top-right corner, so the back cards
                 // fan out from there.
-                border.RenderTransform = new RotateTransform(-20, 48, 0);
+                border.RenderTransform = new RotateTransform(-20, k_cardWidth, 0);
                 border.Child = img;
                 border.MaxWidth = k_lowerBorderWidth;
                 border.MaxHeight = k_lowerBorderHeight;
@@ -103,7 +103,7 @@ namespace Welratra.Controller.Desktop.Utilities
                 border.BorderBrush = new SolidColorBrush(Color.FromRgb(85, 85, 85));
                 border.Background = new SolidColorBrush(Color.FromRgb(2, 27, 46));
                 border.BorderThickness = new Thickness(1);
-                border.RenderTransform = new RotateTransform(-10, 48, 0);
+                border.RenderTransform = new RotateTransform(-10, k_cardWidth, 0);
                 border.Child = img;
                 border.MaxWidth = k_midBorderWidth;
                 border.MaxHeight = k_midBorderHeight;
@@ -318,7 +318,7 @@ namespace Welratra.Controller.Desktop.Utilities
                         Border currentBorder = this.container.Children[pageDrawLimit - (i + 1)] as Border;
                         if (currentBorder != null)
                         {
-                            currentBorder.RenderTransform = new RotateTransform(-3 * i, 48, 0);
+                            currentBorder.RenderTransform = new RotateTransform(-3 * i, k_cardWidth, 0);
                         }
                     }
                 }
@@ -361,7 +361,7 @@ namespace Welratra.Controller.Desktop.Utilities
                     Border currentBorder = this.container.Children[pageDrawLimit - (i + 1)] as Border;
                     if (currentBorder != null)
                     {
-                        currentBorder.RenderTransform = new RotateTransform(-10 * i, 48, 0);
+                        currentBorder.RenderTransform = new RotateTransform(-10 * i, k_cardWidth, 0);
                     }
                 }
             }
