@@ -53,7 +53,7 @@ namespace Welratra.Tests.NowPlaying
             Assert.Equal(40, main.getVolume());
             group.UIVolume = 140;
             group.EndVolumeChangeExecuted();
-            Assert.Equal(100, group.Volume);
+            Assert.Equal(DeviceVolumeItem.MaxVolume, group.Volume);
 
             SCIDeviceVolume officeVolume = new Collection<SCIDeviceVolume>(groupVolume.getDeviceVolumesEnum())
                 .First(v => this.household.lookupDevice(v.getDeviceID()).getTitle() == "Office");
