@@ -41,15 +41,13 @@ namespace Welratra.Controller.Desktop.Main
         /// </summary>
         public bool WindowPreviewingMouseDown(MouseButtonEventArgs e)
         {
-            bool anyPopoversOpen = false;
+            bool mouseOverAnyPopover = false;
             bool popoverOnClickOpen = false;
             foreach (PopoverControl control in this.controls)
             {
-                // Despite its name, this flag means the pointer is over some registered popover,
-                // open or not.
                 if (control.IsMouseOver)
                 {
-                    anyPopoversOpen = true;
+                    mouseOverAnyPopover = true;
                 }
 
                 if (control.IsOpen && control.ControlToFocusOnClose != null && control.ControlToFocusOnClose.IsMouseOver)
@@ -58,7 +56,7 @@ namespace Welratra.Controller.Desktop.Main
                 }
             }
 
-            if (!anyPopoversOpen)
+            if (!mouseOverAnyPopover)
             {
                 CloseAllPopovers();
             }
