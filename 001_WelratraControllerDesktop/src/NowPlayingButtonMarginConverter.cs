@@ -13,13 +13,12 @@ namespace Welratra.Controller.Desktop
     {
         public override Thickness Convert(double value1, double value2, System.Globalization.CultureInfo culture)
         {
-            double leftMargin = value1 - value2 - 220;
-            if (leftMargin < 10)
-                leftMargin = 10;
+            double rightMargin = value1 - value2 - 220;
+            if (rightMargin < 10)
+                rightMargin = 10;
 
-            // The computed value is used as the right margin, despite its name. The bottom margin
-            // is fixed at 42.
-            return new Thickness(0, 0, leftMargin, 42);
+            // The bottom margin is fixed at 42.
+            return new Thickness(0, 0, rightMargin, 42);
         }
     }
 }
