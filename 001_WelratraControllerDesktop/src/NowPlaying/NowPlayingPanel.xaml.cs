@@ -131,9 +131,9 @@ namespace Welratra.Controller.Desktop.NowPlaying
 			}
 			else
 			{
-				TVEqualizationItem soundsBetterWithBass = e.Parameter as TVEqualizationItem;
-				if (soundsBetterWithBass != null)
-					soundsBetterWithBass.Toggle();
+				TVEqualizationItem tvEqualizationItem = e.Parameter as TVEqualizationItem;
+				if (tvEqualizationItem != null)
+					tvEqualizationItem.Toggle();
 			}
 		}
 
