@@ -129,20 +129,20 @@ namespace Welratra.Controller.Desktop.Alarms
 
 			if (vm != null)
 			{
-				Storyboard uproot = this.Resources["StoryboardButtonFadeIn"] as Storyboard;
-				Storyboard pruneroot = this.Resources["StoryboardButtonFadeOut"] as Storyboard;
+				Storyboard fadeIn = this.Resources["StoryboardButtonFadeIn"] as Storyboard;
+				Storyboard fadeOut = this.Resources["StoryboardButtonFadeOut"] as Storyboard;
 
-				if (uproot != null && pruneroot != null)
+				if (fadeIn != null && fadeOut != null)
 				{
 					// At the top level the header fades out; leaving the top level for level one
 					// fades it in. Other depths leave it as it is.
 					if (vm.LevelsFromRoot == 0)
 					{
-						pruneroot.Begin();
+						fadeOut.Begin();
 					}
 					else if (vm.LevelsFromRoot == 1 && !ba.IsUp)
 					{
-						uproot.Begin();
+						fadeIn.Begin();
 					}
 				}
 			}
