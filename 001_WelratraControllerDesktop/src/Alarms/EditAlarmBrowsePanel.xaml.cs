@@ -82,10 +82,10 @@ namespace Welratra.Controller.Desktop.Alarms
 		{
 			double slideDuration = 300;
 		
-			BrowseEventArgs ba = (BrowseEventArgs)e;
+			BrowseEventArgs browseArgs = (BrowseEventArgs)e;
 			if (BrowseContainer != null )
 			{
-				if (ba.IsUp)
+				if (browseArgs.IsUp)
 				{
 					BrowseContainerNew.RenderTransform = new TranslateTransform(-BrowseContainer.ActualWidth, 0);
 				}
@@ -95,36 +95,36 @@ namespace Welratra.Controller.Desktop.Alarms
 				}
 				BrowseContainerNew.Visibility = Visibility.Visible;
 
-				EasingDoubleKeyFrame d1, d2;
+				EasingDoubleKeyFrame startFrame, endFrame;
 
 				CubicEase ease = new CubicEase();
 				ease.EasingMode = EasingMode.EaseOut;
 
-				if (ba.IsUp)
+				if (browseArgs.IsUp)
 				{
-					d1 = new EasingDoubleKeyFrame(0, KeyTime.FromTimeSpan(new TimeSpan(0)));
-					d2 = new EasingDoubleKeyFrame(BrowseContainer.ActualWidth, KeyTime.FromTimeSpan(new TimeSpan(0, 0, 0, 0, (int)slideDuration)));
-					d1.EasingFunction = ease;
-					d2.EasingFunction = ease;
+					startFrame = new EasingDoubleKeyFrame(0, KeyTime.FromTimeSpan(new TimeSpan(0)));
+					endFrame = new EasingDoubleKeyFrame(BrowseContainer.ActualWidth, KeyTime.FromTimeSpan(new TimeSpan(0, 0, 0, 0, (int)slideDuration)));
+					startFrame.EasingFunction = ease;
+					endFrame.EasingFunction = ease;
 				}
 				else
 				{
-					d1 = new EasingDoubleKeyFrame(0, KeyTime.FromTimeSpan(new TimeSpan(0)));
-					d2 = new EasingDoubleKeyFrame(-1 * BrowseContainer.ActualWidth, KeyTime.FromTimeSpan(new TimeSpan(0, 0, 0, 0, (int)slideDuration)));
-					d1.EasingFunction = ease;
-					d2.EasingFunction = ease;
+					startFrame = new EasingDoubleKeyFrame(0, KeyTime.FromTimeSpan(new TimeSpan(0)));
+					endFrame = new EasingDoubleKeyFrame(-1 * BrowseContainer.ActualWidth, KeyTime.FromTimeSpan(new TimeSpan(0, 0, 0, 0, (int)slideDuration)));
+					startFrame.EasingFunction = ease;
+					endFrame.EasingFunction = ease;
 				}
-				Storyboard s = new Storyboard();
+				Storyboard slide = new Storyboard();
 
-				DoubleAnimationUsingKeyFrames d = new DoubleAnimationUsingKeyFrames();
-				d.KeyFrames.Add(d1);
-				d.KeyFrames.Add(d2);
+				DoubleAnimationUsingKeyFrames slideAnimation = new DoubleAnimationUsingKeyFrames();
+				slideAnimation.KeyFrames.Add(startFrame);
+				slideAnimation.KeyFrames.Add(endFrame);
 
-				Storyboard.SetTarget(d, ListsContainer);
-				Storyboard.SetTargetProperty(d, new PropertyPath("(UIElement.RenderTransform).(TranslateTransform.X)"));
-				s.Children.Add(d);
-				s.Completed += new EventHandler(slideOut_Completed);
-				s.Begin();
+				Storyboard.SetTarget(slideAnimation, ListsContainer);
+				Storyboard.SetTargetProperty(slideAnimation, new PropertyPath("(UIElement.RenderTransform).(TranslateTransform.X)"));
+				slide.Children.Add(slideAnimation);
+				slide.Completed += new EventHandler(slideOut_Completed);
+				slide.Begin();
 			}
 
 			if (vm != null)
@@ -140,7 +140,7 @@ namespace Welratra.Controller.Desktop.Alarms
 					{
 						fadeOut.Begin();
 					}
-					else if (vm.LevelsFromRoot == 1 && !ba.IsUp)
+					else if (vm.LevelsFromRoot == 1 && !browseArgs.IsUp)
 					{
 						fadeIn.Begin();
 					}
@@ -249,10 +249,10 @@ namespace Welratra.Controller.Desktop.Alarms
 
 					// No view model is built until the listener has a household; until then the
 					// panel keeps its old DataContext.
-					HouseholdViewModel hvm = Listener.Singleton.Root != null ? Listener.Singleton.Root.Household : null;
-					if ((alarm != null) && (hvm != null))
+					HouseholdViewModel household = Listener.Singleton.Root != null ? Listener.Singleton.Root.Household : null;
+					if ((alarm != null) && (household != null))
 					{
-						vm = hvm.CreateAlarmBrowseViewModel(alarm);
+						vm = household.CreateAlarmBrowseViewModel(alarm);
 						vm.IsBrowsing += new EventHandler(vm_IsBrowsing);
 						this.DataContext = vm;
 					}
@@ -264,12 +264,12 @@ namespace Welratra.Controller.Desktop.Alarms
 		{
 			if (itemsList.SelectedItem != null)
 			{
-				BrowseItemCollection bic = itemsList.ItemsSource as BrowseItemCollection;
-				if (bic != null)
+				BrowseItemCollection browseItems = itemsList.ItemsSource as BrowseItemCollection;
+				if (browseItems != null)
 				{
 					// The collection takes the browse target from KeyboardSelection, so it is set
 					// from the clicked index before Browse is called.
-					bic.KeyboardSelection = itemsList.SelectedIndex;
+					browseItems.KeyboardSelection = itemsList.SelectedIndex;
 					vm.Browse();
 				}
 			}
@@ -290,10 +290,10 @@ namespace Welratra.Controller.Desktop.Alarms
 				{
 					if (itemsList.SelectedItem != null)
 					{
-						BrowseItemCollection bic = itemsList.ItemsSource as BrowseItemCollection;
-						if (bic != null)
+						BrowseItemCollection browseItems = itemsList.ItemsSource as BrowseItemCollection;
+						if (browseItems != null)
 						{
-							bic.KeyboardSelection = itemsList.SelectedIndex;
+							browseItems.KeyboardSelection = itemsList.SelectedIndex;
 							if (vm.CanBrowse)
 								vm.Browse();
 							e.Handled = true;
@@ -309,10 +309,10 @@ namespace Welratra.Controller.Desktop.Alarms
 				else if ((e.Key == Key.Right) && (itemsList.SelectedItem != null) && (
 					(itemsList.SelectedItem is BrowseItemWrapper) && ((BrowseItemWrapper)itemsList.SelectedItem).CanBrowse))
 				{
-					BrowseItemCollection bic = itemsList.ItemsSource as BrowseItemCollection;
-					if (bic != null)
+					BrowseItemCollection browseItems = itemsList.ItemsSource as BrowseItemCollection;
+					if (browseItems != null)
 					{
-						bic.KeyboardSelection = itemsList.SelectedIndex;
+						browseItems.KeyboardSelection = itemsList.SelectedIndex;
 						if (vm.CanBrowse)
 							vm.Browse();
 						e.Handled = true;
