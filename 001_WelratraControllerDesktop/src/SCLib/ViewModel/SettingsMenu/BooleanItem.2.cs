@@ -227,38 +227,38 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
         /// compare-and-swap loop, so handlers added or removed from different threads at the same
         /// time are not lost.
         /// </summary>
-        private System.ComponentModel.PropertyChangedEventHandler pt;
+        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
         {
             add
             {
                 System.ComponentModel.PropertyChangedEventHandler propertyChanged;
-                System.ComponentModel.PropertyChangedEventHandler value2;
-                propertyChanged = this.pt;
+                System.ComponentModel.PropertyChangedEventHandler expected;
+                propertyChanged = this.propertyChangedHandler;
                 // Retry until no other thread replaced the delegate between reading it and
                 // swapping in the combined one.
                 do
                 {
-                    value2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler value3 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(value2, value);
-                    propertyChanged = System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.pt, value3, value2);
+                    expected = propertyChanged;
+                    System.ComponentModel.PropertyChangedEventHandler updated = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(expected, value);
+                    propertyChanged = System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, updated, expected);
                 }
-                while ((object)propertyChanged != (object)value2);
+                while ((object)propertyChanged != (object)expected);
             }
             remove
             {
                 System.ComponentModel.PropertyChangedEventHandler propertyChanged;
-                System.ComponentModel.PropertyChangedEventHandler value2;
-                propertyChanged = this.pt;
+                System.ComponentModel.PropertyChangedEventHandler expected;
+                propertyChanged = this.propertyChangedHandler;
                 // Same retry loop as in add, but it removes the handler from the last delegate
                 // read.
                 do
                 {
-                    value2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler value3 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(value2, value);
-                    propertyChanged = System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.pt, value3, value2);
+                    expected = propertyChanged;
+                    System.ComponentModel.PropertyChangedEventHandler updated = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(expected, value);
+                    propertyChanged = System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, updated, expected);
                 }
-                while ((object)propertyChanged != (object)value2);
+                while ((object)propertyChanged != (object)expected);
             }
         }
 
@@ -266,9 +266,9 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
         {
             // The field is read twice, once to test for null and once to invoke, so this relies on
             // handlers being removed on the same thread that raises the event.
-            if (this.pt != null)
+            if (this.propertyChangedHandler != null)
             {
-                this.pt(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+                this.propertyChangedHandler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
         }
 
