@@ -1491,8 +1491,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         private string ShareNameForITunesPath(string localPath)
         {
             string netname = null;
-            const int fiftySharesTooLittle = 50;
-            int ix = 1;
+            const int maximumITunesAppendNumber = 50;
+            int appendNum = 1;
             if (localPath.Contains("iTunes"))
             {
                 // A trailing backslash would make GetFileName return an empty string, so the last
@@ -1518,21 +1518,21 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             // at the next check count every tracked share with that name, ignoring case.
             IEnumerable<ShareRecord> collidingProspects =
                 ShareTracker.Singleton.Shares.Cast<ShareRecord>().Where(rec => rec.NetName.Equals(netname, StringComparison.CurrentCultureIgnoreCase) && !IsSubdirOf(rec.LocalPath, localPath));
-            while (collidingProspects.Count() > 0 && ix < fiftySharesTooLittle)
+            while (collidingProspects.Count() > 0 && appendNum < maximumITunesAppendNumber)
             {
                 // Each retry appends the counter to the name already built, so the suffixes pile
                 // up. "iTunes Music" becomes "iTunes Music1", then "iTunes Music12", then "iTunes
                 // Music123". It does not become "iTunes Music2".
-                netname = string.Format("{0}{1}", netname, ix);
+                netname = string.Format("{0}{1}", netname, appendNum);
 
                 collidingProspects = ShareTracker.Singleton.Shares.Cast<ShareRecord>().Where(rec => rec.NetName.Equals(netname, StringComparison.CurrentCultureIgnoreCase));
 
-                ix++;
+                appendNum++;
             }
 
-            // ix counts attempts. Once it reaches fiftySharesTooLittle the loop stops and the
-            // method returns null. The caller then leaves the iTunes folder out.
-            if (ix >= fiftySharesTooLittle)
+            // appendNum counts attempts. Once it reaches maximumITunesAppendNumber the loop stops
+            // and the method returns null. The caller then leaves the iTunes folder out.
+            if (appendNum >= maximumITunesAppendNumber)
             {
                 // iTunes captured its folder some name that always seems to be taken
                 netname = null; // a null share name will make us skip the share addition
