@@ -152,10 +152,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
         {
             // Start must be paired with StopListeningForIndexing, which detaches the handler
             // before dropping the sink.
-            SCIIndexManager im = Listener.Singleton.Library.Library.getHousehold().getIndexManager();
-            if (im != null)
+            SCIIndexManager indexManager = Listener.Singleton.Library.Library.getHousehold().getIndexManager();
+            if (indexManager != null)
             {
-                indexManagerEventSink = new IndexManagerEventSink(im);
+                indexManagerEventSink = new IndexManagerEventSink(indexManager);
                 indexManagerEventSink.Index.Event += Index_Event;
             }
             else
@@ -244,15 +244,15 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                         throw new InvalidOperationException("Can't get household");
                     }
 
-                    SCIShareManager sm = household.getShareManager();
-                    if (sm == null)
+                    SCIShareManager shareManager = household.getShareManager();
+                    if (shareManager == null)
                     {
                         throw new InvalidOperationException("Can't get share manager");
                     }
 
                     // Adding runs asynchronously. AddShareOperationCompleted moves the wizard
                     // forward on success, or back after showing an error.
-                    AddShare(sm, AddShareOperationCompleted);
+                    AddShare(shareManager, AddShareOperationCompleted);
                     break;
 
                 case (int)WizState.WizStateAddShareAdmin:
@@ -1676,24 +1676,24 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
         public void BrowseForShareExecuted()
         {
-            System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog();
-            fbd.ShowNewFolderButton = false;
-            fbd.RootFolder = Environment.SpecialFolder.Desktop;
+            System.Windows.Forms.FolderBrowserDialog folderBrowser = new System.Windows.Forms.FolderBrowserDialog();
+            folderBrowser.ShowNewFolderButton = false;
+            folderBrowser.RootFolder = Environment.SpecialFolder.Desktop;
             if (ShareTypeToAdd == ShareListItemType.Local)
             {
-                fbd.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                folderBrowser.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
             else if (ShareTypeToAdd == ShareListItemType.Remote)
             {
-                fbd.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.NetworkShortcuts);
+                folderBrowser.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.NetworkShortcuts);
             }
             // The chosen folder goes into the text field, not into SharePath. Cancelling leaves
             // the field unchanged.
-            if (fbd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (folderBrowser.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 if (BrowseTextComponent != null)
                 {
-                    BrowseTextComponent.InputText = fbd.SelectedPath;
+                    BrowseTextComponent.InputText = folderBrowser.SelectedPath;
                 }
             }
         }
