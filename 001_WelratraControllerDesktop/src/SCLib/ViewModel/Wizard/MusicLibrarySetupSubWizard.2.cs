@@ -975,13 +975,13 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibraryAdminFirewallText") as string;
 
-                        SCIPropertyBag FirewallPropertyBag = builder.addCheckboxComponent(localizedString, WizInputSelection.WIZ_INPUT_1);
-                        FirewallPropertyBag.setStrProp(sclib.WIZARD_COMPONENT_KEY_INPUT_EVENT, "FirewallSetting");                        
+                        SCIPropertyBag firewallPropertyBag = builder.addCheckboxComponent(localizedString, WizInputSelection.WIZ_INPUT_1);
+                        firewallPropertyBag.setStrProp(sclib.WIZARD_COMPONENT_KEY_INPUT_EVENT, "FirewallSetting");                        
 
                         localizedString = ResourceFinder.TryFindResource("MusicLibraryAdminSleepText") as string;
                         
-                        SCIPropertyBag SleepPropertyBag = builder.addCheckboxComponent(localizedString, WizInputSelection.WIZ_INPUT_2);
-                        SleepPropertyBag.setStrProp(sclib.WIZARD_COMPONENT_KEY_INPUT_EVENT, "SleepSetting"); 
+                        SCIPropertyBag sleepPropertyBag = builder.addCheckboxComponent(localizedString, WizInputSelection.WIZ_INPUT_2);
+                        sleepPropertyBag.setStrProp(sclib.WIZARD_COMPONENT_KEY_INPUT_EVENT, "SleepSetting"); 
 
                         return builder.getEnumerator();
                     }
