@@ -364,7 +364,7 @@ namespace Welratra.Controller.Desktop.Logging
                     while (logCollection.Count > 0)
                     {
                         var timestamp = System.DateTime.MaxValue;
-                        Log obsoletestLog = null;
+                        Log oldestLog = null;
                         foreach (var log in logCollection)
                         {
                             // The strict comparison sends ties to the log added earlier. An entry
@@ -372,26 +372,26 @@ namespace Welratra.Controller.Desktop.Logging
                             // the loop through the null check below.
                             if (log != null && log.TopDateTime < timestamp)
                             {
-                                obsoletestLog = log;
+                                oldestLog = log;
                                 timestamp = log.TopDateTime;
                             }
                         }
 
                         // If we can't compare dates, we want to break out of this (or we might be in an infinite loop)
-                        if (obsoletestLog == null)
+                        if (oldestLog == null)
                         {
                             break;
                         }
 
-                        if (obsoletestLog.Current == null)
+                        if (oldestLog.Current == null)
                         {
                             break;
                         }
 
-                        WriteAnacapaStyleLine(diagnosticsOutput, obsoletestLog, timestamp);
-                        if (!obsoletestLog.MoveNext())
+                        WriteAnacapaStyleLine(diagnosticsOutput, oldestLog, timestamp);
+                        if (!oldestLog.MoveNext())
                         {
-                            logCollection.Remove(obsoletestLog);
+                            logCollection.Remove(oldestLog);
                         }
                     }
                 }
