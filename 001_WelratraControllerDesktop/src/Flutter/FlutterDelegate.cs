@@ -51,7 +51,7 @@ namespace Welratra.Controller.Desktop.Flutter
         /// callback. An entry is removed when its callback runs, and any entries still left are
         /// dropped in CleanUp.
         /// </summary>
-        private readonly Dictionary<object, Delegate> unmanagedResonseHandlers = new Dictionary<object, Delegate>();
+        private readonly Dictionary<object, Delegate> unmanagedResponseHandlers = new Dictionary<object, Delegate>();
 
         public static bool IsFlutterAvailable()
         {
@@ -221,10 +221,10 @@ namespace Welratra.Controller.Desktop.Flutter
                         LogManager.Logger.LogError($"SendMessage: Exception thrown while parsing json reply: {reply}\n {ex.Message}");
                     }
 
-                    unmanagedResonseHandlers.Remove(replyOwner);
+                    unmanagedResponseHandlers.Remove(replyOwner);
                 };
                 FlutterNative.sendMessage(channel, message.ToString(), unmanagedReply);
-                unmanagedResonseHandlers.Add(replyOwner, unmanagedReply);
+                unmanagedResponseHandlers.Add(replyOwner, unmanagedReply);
             }
         }
 
@@ -385,7 +385,7 @@ namespace Welratra.Controller.Desktop.Flutter
                     }
                 }
 
-                unmanagedResonseHandlers.Remove(successOwner);
+                unmanagedResponseHandlers.Remove(successOwner);
             };
 
             object errorOwner = new object();
@@ -413,7 +413,7 @@ namespace Welratra.Controller.Desktop.Flutter
                     }
                 }
 
-                unmanagedResonseHandlers.Remove(errorOwner);
+                unmanagedResponseHandlers.Remove(errorOwner);
             };
 
             object notImplementedOwner = new object();
@@ -421,15 +421,15 @@ namespace Welratra.Controller.Desktop.Flutter
             {
                 notImplementedHandler?.Invoke();
 
-                unmanagedResonseHandlers.Remove(notImplementedOwner);
+                unmanagedResponseHandlers.Remove(notImplementedOwner);
             };
 
             // Whichever of the three callbacks runs removes only its own entry. The other two stay
             // registered until CleanUp clears the dictionary.
             FlutterNative.invokeMethod(channel, "method_in_args", formattedMethod, unmanagedSuccess, unmanagedError, unmanagedNotImplemented);
-            unmanagedResonseHandlers.Add(successOwner, unmanagedSuccess);
-            unmanagedResonseHandlers.Add(errorOwner, unmanagedError);
-            unmanagedResonseHandlers.Add(notImplementedOwner, unmanagedNotImplemented);
+            unmanagedResponseHandlers.Add(successOwner, unmanagedSuccess);
+            unmanagedResponseHandlers.Add(errorOwner, unmanagedError);
+            unmanagedResponseHandlers.Add(notImplementedOwner, unmanagedNotImplemented);
         }
 
         public void ReleaseMethodChannel(IntPtr channel)
@@ -579,7 +579,7 @@ namespace Welratra.Controller.Desktop.Flutter
             }
 
             unmanagedChannelHandlers.Clear();
-            unmanagedResonseHandlers.Clear();
+            unmanagedResponseHandlers.Clear();
         }
 
         /// <summary>
