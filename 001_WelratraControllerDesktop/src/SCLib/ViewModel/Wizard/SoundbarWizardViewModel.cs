@@ -110,7 +110,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
                     break;
 
                 case SCISoundbarWizard.STATE__STATE_SETUP_SOUNDBAR_TEST_SATELLITES:
-                    CurrentPage = CreateSurrroundCalibrationPage(WizardEventSink.Sender);
+                    CurrentPage = CreateSurroundCalibrationPage(WizardEventSink.Sender);
                     break;
                 case SCISoundbarWizard.STATE__STATE_SETUP_SOUNDBAR_CHOOSE_SUB_ONLY_OR_BOTH_DONE:
                 case SCISoundbarWizard.STATE__STATE_SETUP_SOUNDBAR_CHOOSE_LEFT_OR_RIGHT:
@@ -166,7 +166,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             }
         }
 
-        private AbstractWizardPageItem CreateSurrroundCalibrationPage(SCISoundbarWizard soundbarWizard)
+        private AbstractWizardPageItem CreateSurroundCalibrationPage(SCISoundbarWizard soundbarWizard)
         {
             var page = new SoundbarWizardSatelliteCalibrationPageItem(soundbarWizard);
             // The recommended-text slots are reused as button labels. The subprodnum, serialnum
