@@ -203,18 +203,18 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                 string uri = item.getSCUri();
                 if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_LineInSettings))
                 {
-                    BrowseBuiltTabViewModel bbtvm = null;
+                    BrowseBuiltTabViewModel lineInTab = null;
                     if (oldLineInTabs != null)  // Optimization
-                        oldLineInTabs.TryGetValue(uri, out bbtvm);
-                    if (bbtvm == null)
-                        bbtvm = new BrowseBuiltTabViewModel();
+                        oldLineInTabs.TryGetValue(uri, out lineInTab);
+                    if (lineInTab == null)
+                        lineInTab = new BrowseBuiltTabViewModel();
                     if (oldLineInTabs != null)  // Optimization
                         oldLineInTabs.Remove(uri);
-                    bbtvm.Update(item);
-                    tab = bbtvm;
+                    lineInTab.Update(item);
+                    tab = lineInTab;
                     // An item URI that repeats overwrites the earlier map entry, though both
                     // passes add the same tab object to newTabs.
-                    this.lineInTabs[uri] = bbtvm;
+                    this.lineInTabs[uri] = lineInTab;
                 }
                 else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_Naming))
                 {
