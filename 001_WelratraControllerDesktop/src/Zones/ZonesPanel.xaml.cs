@@ -49,13 +49,13 @@ namespace Welratra.Controller.Desktop.Zones
 
 		private void ChangeCurrentZoneGroupCanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
-			ZoneGroupViewModel zpg = e.Parameter as ZoneGroupViewModel;
+			ZoneGroupViewModel zoneGroup = e.Parameter as ZoneGroupViewModel;
 
 			// An invalid model, no household, or a parameter that is not a ZoneGroupViewModel all
 			// disable selection.
-			if (UsableHousehold != null && UsableHousehold.IsModelValid && zpg != null)
+			if (UsableHousehold != null && UsableHousehold.IsModelValid && zoneGroup != null)
 			{
-				if (zpg.IsCompatibleVisible && !zpg.IsUnregistered)
+				if (zoneGroup.IsCompatibleVisible && !zoneGroup.IsUnregistered)
 				{
 					e.CanExecute = true;
 				}
@@ -78,30 +78,30 @@ namespace Welratra.Controller.Desktop.Zones
 		{
 			// Handled is set before the type check, so a wrong parameter is consumed silently.
 			e.Handled = true;
-			ZoneGroupViewModel zpg = e.Parameter as ZoneGroupViewModel;
-			if (zpg != null)
+			ZoneGroupViewModel zoneGroup = e.Parameter as ZoneGroupViewModel;
+			if (zoneGroup != null)
 			{
-				if (zpg.IsCompatibleVisible && !zpg.IsUnregistered)
+				if (zoneGroup.IsCompatibleVisible && !zoneGroup.IsUnregistered)
 				{
 					// Picking the group that is already current does nothing.
-					if (!zpg.IsCurrentZoneGroup)
+					if (!zoneGroup.IsCurrentZoneGroup)
 					{
-						Household.SetCurrentZoneGroup(zpg.Id, sclib.ZONEGORUP_CHANGE_REASON_USER_SELECTED);
+						Household.SetCurrentZoneGroup(zoneGroup.Id, sclib.ZONEGORUP_CHANGE_REASON_USER_SELECTED);
 					}
 				}
 				else
 				{
 					// The current group is reset before the group's own action runs.
 					Household.ReSetCurrentZoneGroup();
-					Household.GetActionForGroup(zpg.Id).perform();
+					Household.GetActionForGroup(zoneGroup.Id).perform();
 				}
 			}
 		}
 
 		private void GroupCanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
-			ZoneGroupViewModel zpg = e.Parameter as ZoneGroupViewModel;
-			e.CanExecute = GroupCanExecute(zpg);
+			ZoneGroupViewModel zoneGroup = e.Parameter as ZoneGroupViewModel;
+			e.CanExecute = GroupCanExecute(zoneGroup);
 			e.Handled = true;
 		}
 
@@ -119,8 +119,8 @@ namespace Welratra.Controller.Desktop.Zones
 		private void GroupExecuted(object sender, ExecutedRoutedEventArgs e)
 		{
 			e.Handled = true;
-			ZoneGroupViewModel zpg = e.Parameter as ZoneGroupViewModel;
-			GroupExecuted(zpg);
+			ZoneGroupViewModel zoneGroup = e.Parameter as ZoneGroupViewModel;
+			GroupExecuted(zoneGroup);
 		}
 
 		/// <summary>
@@ -135,16 +135,16 @@ namespace Welratra.Controller.Desktop.Zones
 			}
 			else
 			{
-				GroupingDialog gd = new GroupingDialog(UsableHousehold.ZoneGroupingViewModel, zoneGroup);
-				if (ShowDialog.CanExecute(gd, this))
+				GroupingDialog groupingDialog = new GroupingDialog(UsableHousehold.ZoneGroupingViewModel, zoneGroup);
+				if (ShowDialog.CanExecute(groupingDialog, this))
 				{
-					ShowDialog.Execute(gd, this);
+					ShowDialog.Execute(groupingDialog, this);
 				}
 				else
 				{
 					// The dialog built above is closed when it cannot be shown, so it is not left
 					// open.
-					gd.Close();
+					groupingDialog.Close();
 				}
 			}
 		}
