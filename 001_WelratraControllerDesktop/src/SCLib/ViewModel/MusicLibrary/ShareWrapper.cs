@@ -21,13 +21,13 @@ public class ShareWrapper : IShareListItem {
 		if (obj == null) {
 			return false;
 		}
-		ShareWrapper sw2 = obj as ShareWrapper;
-		if (sw2 == null) {
+		ShareWrapper other = obj as ShareWrapper;
+		if (other == null) {
 			return false;
 		}
 		// Equality uses only Name and Path, never Share, so two wrappers around different share
 		// objects with the same name and path are equal.
-		return sw2.Name == Name && sw2.Path == Path;
+		return other.Name == Name && other.Path == Path;
 	}
 
 	/// <summary>
