@@ -43,23 +43,23 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                     deviceEQEventSink = null;
                 }
 
-                SCIDeviceMusicEqualization deq = newDevice == null ? null : newDevice.QueryInterface<SCIDeviceMusicEqualization>();      // Not all speakers have EQ Support.
-                if (deq == null)
+                SCIDeviceMusicEqualization deviceEQ = newDevice == null ? null : newDevice.QueryInterface<SCIDeviceMusicEqualization>();      // Not all speakers have EQ Support.
+                if (deviceEQ == null)
                 {
                     // No sink is attached, so a later update for the same device retries this check.
                     return false;
                 }
 
-                SetUpSubEQItems(deq);
+                SetUpSubEQItems(deviceEQ);
 
                 // The sink is created after the items so that an early AudioDelayChanged event
                 // finds audioDelayItem set.
-                deviceEQEventSink = new EQEventSink(deq);
+                deviceEQEventSink = new EQEventSink(deviceEQ);
                 deviceEQEventSink.AudioDelayChanged.Event += AudioDelayChanged;
 
                 // Seed the slider from the device's current delay, because the sink only reports
                 // later changes.
-                this.audioDelayItem.SetValueFromSCLib(deq.getTVAudioDelay());
+                this.audioDelayItem.SetValueFromSCLib(deviceEQ.getTVAudioDelay());
             }
 
             return true;
