@@ -50,10 +50,10 @@ namespace Welratra.Controller.Desktop.Zones
                 UIElement adorned = Application.Current.MainWindow.Content as UIElement;
 
                 DragDropAdorner adorner = null;
-                Adorner[] ads = AdornerLayer.GetAdornerLayer(adorned).GetAdorners(adorned);
-                if (ads != null && ads.Length > 0 && ads[0] != null)
+                Adorner[] adorners = AdornerLayer.GetAdornerLayer(adorned).GetAdorners(adorned);
+                if (adorners != null && adorners.Length > 0 && adorners[0] != null)
                 {
-                    adorner = ads[0] as DragDropAdorner;
+                    adorner = adorners[0] as DragDropAdorner;
                 }
 
                 // A drop is accepted only for a valid zone item on a control with
@@ -136,10 +136,10 @@ namespace Welratra.Controller.Desktop.Zones
 
                     UIElement adorned = Application.Current.MainWindow.Content as UIElement;
                     DragDropAdorner adorner = null;
-                    Adorner[] ads = AdornerLayer.GetAdornerLayer(adorned).GetAdorners(adorned);
-                    if (ads != null && ads.Length > 0 && ads[0] != null)
+                    Adorner[] adorners = AdornerLayer.GetAdornerLayer(adorned).GetAdorners(adorned);
+                    if (adorners != null && adorners.Length > 0 && adorners[0] != null)
                     {
-                        adorner = ads[0] as DragDropAdorner;
+                        adorner = adorners[0] as DragDropAdorner;
                     }
 
                     // The position is taken relative to the same element the adorner decorates, so
