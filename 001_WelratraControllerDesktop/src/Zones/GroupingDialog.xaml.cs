@@ -131,9 +131,9 @@ namespace Welratra.Controller.Desktop.Zones
             ZoneGroupingViewModel vm = this.DataContext as ZoneGroupingViewModel;
             if (vm != null)
             {
-                foreach (var _zoneplayervm in vm.GroupingZonePlayerViewModels)
+                foreach (var zonePlayer in vm.GroupingZonePlayerViewModels)
                 {
-                    _zoneplayervm.IsInGroup = false;
+                    zonePlayer.IsInGroup = false;
                 }
             }
 
@@ -145,9 +145,9 @@ namespace Welratra.Controller.Desktop.Zones
             ZoneGroupingViewModel vm = this.DataContext as ZoneGroupingViewModel;
             if (vm != null)
             {
-                foreach (var _zoneplayervm in vm.GroupingZonePlayerViewModels)
+                foreach (var zonePlayer in vm.GroupingZonePlayerViewModels)
                 {
-                    _zoneplayervm.IsInGroup = true;
+                    zonePlayer.IsInGroup = true;
                 }
             }
 
