@@ -84,9 +84,9 @@ namespace Welratra.Controller.Desktop.SCLib
         {
             get
             {
-                foreach (IEventWrapper<TSender> evnt in eventWrappers.Values)
+                foreach (IEventWrapper<TSender> eventWrapper in eventWrappers.Values)
                 {
-                    if (evnt != null && evnt.HasSubscribers)
+                    if (eventWrapper != null && eventWrapper.HasSubscribers)
                     {
                         return true;
                     }
