@@ -531,15 +531,15 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             {
                 if( ResourceFinder != null )
                 {
-                    PresentationStringHelper pres = new PresentationStringHelper( ResourceFinder );
+                    PresentationStringHelper strings = new PresentationStringHelper( ResourceFinder );
 
                     if (CancelIsExit)
                     {
-                        return pres[ "ExitButtonLabel" ];
+                        return strings[ "ExitButtonLabel" ];
                     }
                     else
                     {
-                        return pres[ "CancelButtonLabel" ];
+                        return strings[ "CancelButtonLabel" ];
                     }
                 }
 
@@ -838,10 +838,10 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             {
                 if (ResourceFinder != null)
                 {
-                    PresentationStringHelper pres = new PresentationStringHelper(ResourceFinder);
+                    PresentationStringHelper strings = new PresentationStringHelper(ResourceFinder);
                     // The last string found is cached. If ResourceFinder is later null or the key
                     // is missing, the cached value is returned, or null if nothing was ever found.
-                    var s = pres["ConfirmCancelSetupMessage"];
+                    var s = strings["ConfirmCancelSetupMessage"];
                     if (s != null)
                     {
                         confirmCancelMessage = s;
@@ -858,8 +858,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard
             {
                 if (ResourceFinder != null)
                 {
-                    PresentationStringHelper pres = new PresentationStringHelper(ResourceFinder);
-                    var s = pres["ConfirmCancelSetupTitle"];
+                    PresentationStringHelper strings = new PresentationStringHelper(ResourceFinder);
+                    var s = strings["ConfirmCancelSetupTitle"];
                     if (s != null)
                     {
                         confirmCancelTitle = s;
