@@ -1436,17 +1436,17 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
                     if ((householdEventSink == null) || (householdEventSink.Sender == null))
                         return null;
 
-                    SCIOnlineUpdateWizard iouUpdateWizard = householdEventSink.Sender.createOnlineUpdateWizard(false);
+                    SCIOnlineUpdateWizard onlineUpdateWizard = householdEventSink.Sender.createOnlineUpdateWizard(false);
 
-                    return iouUpdateWizard != null ? new OnlineUpdateWizardViewModel(iouUpdateWizard) : null;
+                    return onlineUpdateWizard != null ? new OnlineUpdateWizardViewModel(onlineUpdateWizard) : null;
 
                 case SCRunWizardActionType.SCACTN_RUNWIZ_ONLINEUPDATE_POSTUPDATE_CHECKS:
                     if ((householdEventSink == null) || (householdEventSink.Sender == null))
                         return null;
 
-                    SCIOnlineUpdateWizard iouWizardIntroOnly = householdEventSink.Sender.createOnlineUpdateIntroOnlyWizard(propertyBag);
+                    SCIOnlineUpdateWizard introOnlyWizard = householdEventSink.Sender.createOnlineUpdateIntroOnlyWizard(propertyBag);
 
-                    return iouWizardIntroOnly != null ? new OnlineUpdateWizardViewModel(iouWizardIntroOnly) : null;
+                    return introOnlyWizard != null ? new OnlineUpdateWizardViewModel(introOnlyWizard) : null;
 
 
                 case SCRunWizardActionType.SCACTN_RUNWIZ_CONFIGURE_SUB:
