@@ -27,7 +27,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
     public class HouseholdViewModel : AbstractViewModel<SCIHousehold>
     {
         private HouseholdEventSink householdEventSink;
-        private DateTimeManagerEventSink dtmSink;
+        private DateTimeManagerEventSink dateTimeManagerEventSink;
         private ObservableCollectionWithIsValid<ZoneGroupViewModel> zoneGroupViewModels = new ObservableCollectionWithIsValid<ZoneGroupViewModel>();
         private string dateFormat;
         private bool is24HourTime;
@@ -98,16 +98,16 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             SCIDateTimeManager dateTimeMgr = model.getDateTimeManager();
 
             // get rid of existing event sink (for how long?)
-            if (dtmSink != null)
+            if (dateTimeManagerEventSink != null)
             {
-                dtmSink.DateFormatChanged.Event -= DateFormatChanged_Event;
-                dtmSink.TimeFormatChanged.Event -= TimeFormatChanged_Event;
+                dateTimeManagerEventSink.DateFormatChanged.Event -= DateFormatChanged_Event;
+                dateTimeManagerEventSink.TimeFormatChanged.Event -= TimeFormatChanged_Event;
             }
 
             // create new eventSink
-            dtmSink = new DateTimeManagerEventSink(dateTimeMgr);
-            dtmSink.DateFormatChanged.Event += DateFormatChanged_Event;
-            dtmSink.TimeFormatChanged.Event += TimeFormatChanged_Event;
+            dateTimeManagerEventSink = new DateTimeManagerEventSink(dateTimeMgr);
+            dateTimeManagerEventSink.DateFormatChanged.Event += DateFormatChanged_Event;
+            dateTimeManagerEventSink.TimeFormatChanged.Event += TimeFormatChanged_Event;
 
             // Each child is only updated if it already exists; children that were never opened are
             // created later by their property getters, which pull from the sink set up above.
@@ -217,7 +217,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         {
             // Sender may be null once the household is gone; the handler then leaves the current
             // format in place.
-            SCIDateTimeManager dateTimeMgr = dtmSink.Sender;
+            SCIDateTimeManager dateTimeMgr = dateTimeManagerEventSink.Sender;
             if (dateTimeMgr != null)
             {
                 switch (dateTimeMgr.getDateFormat())
@@ -241,7 +241,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
 
         private void TimeFormatChanged_Event(object sender, EventArgs e)
         {
-            SCIDateTimeManager dateTimeMgr = dtmSink.Sender;
+            SCIDateTimeManager dateTimeMgr = dateTimeManagerEventSink.Sender;
             if (dateTimeMgr != null)
             {
                 // Every format other than 24 hour is shown as 12 hour.
@@ -301,11 +301,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             householdEventSink = null;
 
             // get rid of event sink
-            if (dtmSink != null)
+            if (dateTimeManagerEventSink != null)
             {
-                dtmSink.DateFormatChanged.Event -= DateFormatChanged_Event;
-                dtmSink.TimeFormatChanged.Event -= TimeFormatChanged_Event;
-                dtmSink = null;
+                dateTimeManagerEventSink.DateFormatChanged.Event -= DateFormatChanged_Event;
+                dateTimeManagerEventSink.TimeFormatChanged.Event -= TimeFormatChanged_Event;
+                dateTimeManagerEventSink = null;
             }
 
             // Invalidate Zone Player to group mapping

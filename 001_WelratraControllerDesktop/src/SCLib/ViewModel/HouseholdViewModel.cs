@@ -38,7 +38,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
     public class HouseholdViewModel : AbstractViewModel<SCIHousehold>
     {
         private HouseholdEventSink householdEventSink;
-        private DateTimeManagerEventSink dtmSink;
+        private DateTimeManagerEventSink dateTimeManagerEventSink;
         private string dateFormat;
         private bool is24HourTime;
         private NowPlayingViewModel currentZoneGroupViewModel;
@@ -94,14 +94,14 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             householdEventSink.SoftwareUpdateAvailableChanged.Event += SoftwareUpdateAvailableChanged;
 
             SCIDateTimeManager dateTimeManager = model.getDateTimeManager();
-            if (dtmSink != null)
+            if (dateTimeManagerEventSink != null)
             {
-                dtmSink.DateFormatChanged.Event -= DateFormatChanged_Event;
-                dtmSink.TimeFormatChanged.Event -= TimeFormatChanged_Event;
+                dateTimeManagerEventSink.DateFormatChanged.Event -= DateFormatChanged_Event;
+                dateTimeManagerEventSink.TimeFormatChanged.Event -= TimeFormatChanged_Event;
             }
-            dtmSink = new DateTimeManagerEventSink(dateTimeManager);
-            dtmSink.DateFormatChanged.Event += DateFormatChanged_Event;
-            dtmSink.TimeFormatChanged.Event += TimeFormatChanged_Event;
+            dateTimeManagerEventSink = new DateTimeManagerEventSink(dateTimeManager);
+            dateTimeManagerEventSink.DateFormatChanged.Event += DateFormatChanged_Event;
+            dateTimeManagerEventSink.TimeFormatChanged.Event += TimeFormatChanged_Event;
 
             // These only refresh child view models that already exist. Ones not yet created are
             // filled from the sink when their getter first builds them.
@@ -228,7 +228,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         {
             // Events can arrive after the manager is gone. A null sender leaves the format
             // unchanged.
-            SCIDateTimeManager dateTimeManager = dtmSink.Sender;
+            SCIDateTimeManager dateTimeManager = dateTimeManagerEventSink.Sender;
             if (dateTimeManager != null)
             {
                 switch (dateTimeManager.getDateFormat())
@@ -267,7 +267,7 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
         /// </summary>
         private void TimeFormatChanged_Event(object sender, EventArgs e)
         {
-            SCIDateTimeManager dateTimeManager = dtmSink.Sender;
+            SCIDateTimeManager dateTimeManager = dateTimeManagerEventSink.Sender;
             if (dateTimeManager != null)
             {
                 if (dateTimeManager.getTimeFormat() == SCTimeFormat.SCTIMEFORMAT_24HOUR)
@@ -310,11 +310,11 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             }
             householdEventSink = null;
 
-            if (dtmSink != null)
+            if (dateTimeManagerEventSink != null)
             {
-                dtmSink.DateFormatChanged.Event -= DateFormatChanged_Event;
-                dtmSink.TimeFormatChanged.Event -= TimeFormatChanged_Event;
-                dtmSink = null;
+                dateTimeManagerEventSink.DateFormatChanged.Event -= DateFormatChanged_Event;
+                dateTimeManagerEventSink.TimeFormatChanged.Event -= TimeFormatChanged_Event;
+                dateTimeManagerEventSink = null;
             }
 
             zonePlayersWithGroupId = null;
