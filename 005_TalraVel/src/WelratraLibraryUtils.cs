@@ -18,16 +18,16 @@ namespace TalraVel
             return Convert.ToInt64((date - epoch).TotalSeconds);
         }
 
-        public static string StripDirectorySeparators(string p)
+        public static string StripDirectorySeparators(string name)
         {
-            return p.Replace("\\", "").Replace("/", "");
+            return name.Replace("\\", "").Replace("/", "");
         }
 
-        public static string HexStringFromBytes(byte[] b)
+        public static string HexStringFromBytes(byte[] bytes)
         {
             var sb = new StringBuilder();
             // Each byte becomes two lowercase hex digits, so 10 becomes "0a".
-            foreach (var t in b) sb.AppendFormat("{0:x2}", t);
+            foreach (var value in bytes) sb.AppendFormat("{0:x2}", value);
             return sb.ToString();
         }
 
