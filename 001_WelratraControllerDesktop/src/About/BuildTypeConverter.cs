@@ -1,31 +1,29 @@
 using System;
-using System.Globalization;
-using Welratra.Controller.Common;
+using System.Windows;
+
 using Welratra.Controller.Desktop.Utilities;
-using Version = Welratra.Controller.Common.Version;
+using Welratra.Controller.Common;
 
 namespace Welratra.Controller.Desktop.About
 {
-    public class BuildTypeConverter : GenericThreeValueConverter<object, object, object, object>
-    {
-        /// <summary>
-        /// Picks one of three bound values by build type: the first for Alpha, the second for Beta,
-        /// the third for Release. Culture is ignored.
-        /// </summary>
-        public override object Convert(object value1, object value2, object value3, CultureInfo culture)
-        {
-            switch (Version.BuildType)
-            {
-                case BuildType.Alpha:
-                    return value1;
-                case BuildType.Beta:
-                    return value2;
-                case BuildType.Release:
-                    return value3;
-                default:
-                    // Reached only when BuildType has a member with no case above.
-                    throw new InvalidOperationException("Impossible enum value");
-            }
-        }
-    }
+	public class BuildTypeConverter : GenericThreeValueConverter<object, object, object, object>
+	{
+		public override object Convert(object value1, object value2, object value3, System.Globalization.CultureInfo culture)
+		{
+			// The chosen value depends only on the build type, never on the inputs themselves;
+			// e.g. a Beta build always yields value2.
+			switch (Common.Version.BuildType)
+			{
+				case Common.BuildType.Alpha:
+					return value1;
+				case Common.BuildType.Beta:
+					return value2;
+				case Common.BuildType.Release:
+					return value3;
+				default:
+					// Reached only if BuildType gains a value not listed here.
+					throw new InvalidOperationException("Impossible enum value");
+			}
+		}
+	}
 }
