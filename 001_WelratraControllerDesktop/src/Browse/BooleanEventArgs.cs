@@ -3,22 +3,14 @@ using System;
 namespace Welratra.Controller.Desktop.Browse
 {
     /// <summary>
-    /// Event arguments for a boolean variable.
+    /// Event arguments that carry a single boolean value.
     /// </summary>
     public class BooleanEventArgs : EventArgs
     {
-        /// <summary>
-        /// BooleanEventArgs constructor.
-        /// </summary>
-        public BooleanEventArgs()
+        public bool Value
         {
-            // A new instance always carries false until Value is set.
-            Value = false;
+            get;
+            set;
         }
-
-        /// <summary>
-        /// The boolean value.
-        /// </summary>
-        public Boolean Value { get; set; }
     }
 }
