@@ -4,12 +4,12 @@ using System.Windows.Input;
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
 {
     /// <summary>
-    /// Change notification lets IsCurrent updates reach bindings.
+    /// Extends INotifyPropertyChanged, so bindings can observe changes such as IsCurrent.
     /// </summary>
     public interface ISearchCommandItem : INotifyPropertyChanged
     {
-        ICommand Command { get; }
         string Label { get; }
-        bool IsCurrent { get; set;}
+        bool IsCurrent { get; set; }
+        ICommand Command { get; }
     }
 }

@@ -1,14 +1,12 @@
-using Welratra.Controller.Desktop.SCLib.Wrappers.Collections;
-
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
 {
     /// <summary>
-    /// Each value is the native nextItemState constant, so raw values cast directly.
+    /// Same members as PlayState, in the same order and with the same values.
     /// </summary>
     public enum NextPlayState
     {
-        Play = nextItemState.ENextItemState_Play,
-        Pause = nextItemState.ENextItemState_Pause,
-        Stop = nextItemState.ENextItemState_Stop
+        Play,
+        Pause,
+        Stop
     }
 }

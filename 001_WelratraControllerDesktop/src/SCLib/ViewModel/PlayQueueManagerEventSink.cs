@@ -1,98 +1,116 @@
-using System;
-using System.Diagnostics.Contracts;
-using Welratra.SCLib.Interop;
-using Welratra.SCLib.Interop.Wrappers;
-
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
 {
+    using System;
+    using Welratra.SCLib.Interop;
+
+    #region Events
+
     /// <summary>
-    /// Publishes the queue-in-use and current-item changes of one browse data source, each also
-    /// sent on subscribe.
+    /// Event sources that send PlayQueueManagerEventArgs.
     /// </summary>
     public class PlayQueueManagerEventSink : BrowseDataSourceEventSink
     {
-        #region Attributes
+        #region Fields
 
         private SCIPlayQueueMgr queueManager;
+        private EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource> isInUse;
+        private EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource> currentItem;
 
-        #endregion /* Attributes */
+        #endregion
 
-        #region Constructor
+        #region Constructors
 
+        /// <summary>
+        /// Creates a PlayQueueManagerEventSink.
+        /// </summary>
+        /// <param name="sender">The browse data source that owns the play queue.</param>
         public PlayQueueManagerEventSink(SCIBrowseDataSource sender)
             : base(sender)
         {
-            queueManager = sender.QueryInterface<SCIPlayQueueMgr>();
-
-            // Fail at construction so that no sink exists for a source without a queue manager.
-            if (queueManager == null)
+            // Resolved once so construction fails immediately for a data source without a play
+            // queue, instead of wiring events that could never produce arguments.
+            this.queueManager = sender.QueryInterface<SCIPlayQueueMgr>();
+            if (this.queueManager == null)
             {
-                throw new InvalidOperationException("Cannot make a PlayQueueManagerEventSink for a browse data source that has no queue manager.");
+                throw new System.InvalidOperationException("Cannot make a PlayQueueManagerEventSink for a browse data source that has no queue manager.");
             }
 
-            QueueInUseChanged = new EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource>(this)
-            {
-                EventId = sclib.SCIBROWSEDATASOURCE_ONQUEUEINUSECHANGED_EVENT,
-                GenerateEventArgs = GeneratePlayQueueManagerEventArgs,
-                ShouldSendOnSubscribe = true        // We want to know what the state is now.
-            };
-            AddEventWrapper(QueueInUseChanged);
+            // set up event for when the "in use" flag changes
+            this.QueueInUseChanged = new EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource>(this);
+            this.QueueInUseChanged.EventId = sclib.SCIBROWSEDATASOURCE_ONQUEUEINUSECHANGED_EVENT;
+            this.QueueInUseChanged.GenerateEventArgs = this.GeneratePlayQueueManagerEventArgs;
+            // Sends the current in-use state to each new subscriber at once, so the interface can
+            // show it without waiting for the next change.
+            this.QueueInUseChanged.ShouldSendOnSubscribe = true;
+            this.AddEventWrapper(this.QueueInUseChanged);
 
-            // Both events share one generator, so either event carries both the current item index
-            // and the in-use state.
-            QueueCurrentItemChanged = new EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource>(this)
-            {
-                EventId = sclib.SCIBROWSEDATASOURCE_ONQUEUECURRENTITEMCHANGED_EVENT,
-                GenerateEventArgs = GeneratePlayQueueManagerEventArgs,
-                ShouldSendOnSubscribe = true        // We want to know what the state is now.
-            };
-            AddEventWrapper(QueueCurrentItemChanged);
+            // set up event for when the current item changes
+            this.QueueCurrentItemChanged = new EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource>(this);
+            this.QueueCurrentItemChanged.EventId = sclib.SCIBROWSEDATASOURCE_ONQUEUECURRENTITEMCHANGED_EVENT;
+            // Both events share one generator, so either notification carries the full snapshot:
+            // manager, current item index and in-use flag.
+            this.QueueCurrentItemChanged.GenerateEventArgs = this.GeneratePlayQueueManagerEventArgs;
+            this.QueueCurrentItemChanged.ShouldSendOnSubscribe = true;
+            this.AddEventWrapper(this.QueueCurrentItemChanged);
         }
 
-        #endregion /* Constructor */
+        #endregion
 
-        [ContractInvariantMethod]
-        private void ContractInvariants()
+        #region Public Properties
+
+        /// <summary>
+        /// If this source has a playqueue manager, send events when the playqueue becomes in use or not.
+        /// </summary>
+        public EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource> QueueInUseChanged
         {
+            get { return this.isInUse; }
+            private set { this.isInUse = value; }
         }
 
-        #region Contractual properties
+        /// <summary>
+        /// If this source has a playqueue manager, send events when the playqueue's current item changes.
+        /// </summary>
+        public EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource> QueueCurrentItemChanged
+        {
+            get { return this.currentItem; }
+            private set { this.currentItem = value; }
+        }
 
-        public EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource> QueueInUseChanged { get; private set; }
+        #endregion
 
-        public EventWrapper<PlayQueueManagerEventArgs, SCIBrowseDataSource> QueueCurrentItemChanged { get; private set; }
-
-        #endregion /* Contractual properties */
-
-        #region Methods
-
+        #region Protected Methods
+        
+        /// <summary>
+        /// Generate PlayQueueManagerEventArgs.
+        /// </summary>
+        /// <param name="sender">The event sender.</param>
+        /// <returns>If this browse data source has a play queue, a PlayQueueManagerEventArgs
+        /// for that play queue. Otherwise, null.</returns>
         protected PlayQueueManagerEventArgs GeneratePlayQueueManagerEventArgs(SCIBrowseDataSource sender)
         {
-            // The sender is queried again here instead of using the field, which Unsubscribe
-            // clears. A sender without a queue manager yields null args.
-            SCIPlayQueueMgr queueManager = sender.QueryInterface<SCIPlayQueueMgr>();
-            if (queueManager == null)
-            {
-                return null;
-            }
-            else
-            {
-                return new PlayQueueManagerEventArgs
-                {
-                    PlayQueueManager = queueManager,
-                    CurrentItemIndex = queueManager.getCurrentItemIndex(),
-                    IsInUse = queueManager.isInUse()
-                };
-            }
+            // Queried again from the event's sender rather than using the cached field, which is
+            // cleared on unsubscribe.
+            SCIPlayQueueMgr mgr = sender.QueryInterface<SCIPlayQueueMgr>();
+            // Returns null when the sender has no queue manager; callers of this generator must
+            // allow for that.
+            return mgr != null ? new PlayQueueManagerEventArgs { PlayQueueManager = mgr, CurrentItemIndex = mgr.getCurrentItemIndex(), IsInUse = mgr.isInUse() } : null;
         }
 
+        /// <summary>
+        /// Unsubscribe from events generated by a given sender and clean up references.
+        /// </summary>
+        /// <param name="sender">The current sender.</param>
         protected override void Unsubscribe(SCIBrowseDataSource sender)
         {
+            // The base class detaches from the sender first; only then is the cached manager
+            // reference dropped.
             base.Unsubscribe(sender);
-            // Drop the reference after unsubscribing. The field is only set in the constructor.
-            queueManager = null;
+            // Clearing the reference lets the queue manager be released once this sink no longer
+            // listens to its source.
+            this.queueManager = null;
         }
-
-        #endregion /* Methods */
+        #endregion
     }
+
+    #endregion
 }

@@ -4,12 +4,12 @@ using System.Windows.Input;
 namespace Welratra.Controller.Desktop.SCLib.ViewModel
 {
     /// <summary>
-    /// Extends INotifyPropertyChanged, so bindings can observe changes such as IsCurrent.
+    /// Change notification lets IsCurrent updates reach bindings.
     /// </summary>
     public interface ISearchCommandItem : INotifyPropertyChanged
     {
-        string Label { get; }
-        bool IsCurrent { get; set; }
         ICommand Command { get; }
+        string Label { get; }
+        bool IsCurrent { get; set;}
     }
 }
