@@ -1,31 +1,34 @@
-namespace Welratra.Controller.Desktop.SCLib.ViewModel.Artwork {
 using System;
 using System.Windows.Media.Imaging;
 
-/// <summary>
-/// Null AlbumArt with StillWorking set means wait for another event; null AlbumArt without it is
-/// final.
-/// </summary>
-public class ArtworkDataEventArgs : EventArgs {
-	/// <summary>
-	/// May be null.
-	/// </summary>
-	public BitmapImage AlbumArt { get; set; }
+namespace Welratra.Controller.Desktop.SCLib.ViewModel.Artwork
+{ 
+    /// <summary>
+    /// StillWorking false means the result is final; AlbumArt null with it means failure.
+    /// </summary>
+    public class ArtworkDataEventArgs : EventArgs
+    {
+        public BitmapImage AlbumArt
+        {
+            get; set;
+        }
 
-	/// <summary>
-	/// If true, <see cref="AlbumArt"/> is null because the image is
-	/// still building.
-	/// </summary>
-	public bool StillWorking { get; set; }
+        public bool StillWorking
+        {
+            get; set;
+        }
 
-	/// <summary>
-	/// Indicates if this request resulted in a cache miss. When true, <see cref="AlbumArt"/> should be null.
-	/// </summary>
-	public bool CacheMiss { get; set; }
+        public bool CacheMiss
+        {
+            // Set from whether the sink had to subscribe, that is, whether data was not ready at
+            // subscription.
+            get; set;
+        }
 
-	/// <summary>
-	/// The URL associated with this ArtworkData
-	/// </summary>
-	public string Url { get; set; }
-}
+        public string Url
+        {
+            get;
+            set;
+        }
+    }
 }
