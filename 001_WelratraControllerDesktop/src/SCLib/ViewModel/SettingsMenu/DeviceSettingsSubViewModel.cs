@@ -2,154 +2,164 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows;
+
 using Welratra.SCLib.Interop;
-using Welratra.Controller.Desktop.SCLib.Misc;
+using Welratra.Controller.Desktop.SCLib;
+
 namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 {
     /// <summary>
-    /// Holds the EQ, sub-gain and surround-level tabs for one device's settings browse, and keeps
-    /// the browse stack at the base SCUri when the visible tab changes.
+    /// View model for one device's settings: builds the tab list from the device's browse data and
+    /// tracks which tab is shown, restoring it after rebuilds.
     /// </summary>
     public class DeviceSettingsSubViewModel : AbstractViewModel<SCIBrowseDataSource>
     {
-        private SettingsViewModel settingsVM;
-        private SCIHousehold household;
-        private SCIBrowseStackManager browseStack;
-        private string tabHint;
+        private SettingsViewModel settingsVM = null;
+        private SCIHousehold        household;              // The current household as pushed in by DeviceSettingsViewModel
+        private SCIBrowseStackManager browseStack = null;   // The current browse stack as pushed in by DevceSettingsViewModel
+        private string              tabHint = null;
+        private string              baseBrowseSCUri = null; // This point in the browse stack is where we'll pay attention to tabs
+        private BrowseDataSourceEventSink      dataSourceSink = null;  // This reads browse data from the browse stack.
+        private ObservableCollection<TabViewModel> tabs = null;  // Tabs for this item
 
-        private string baseBrowseSCUri;
+		private BasicTabViewModel basic = null;  // Always have a 'basic' tab at the start that contains the device name.
+        private Dictionary<string, BrowseBuiltTabViewModel> lineInTabs = null;
+        // The following tabs are singleton tabs, and don't really hug the frame well
+        private EQTabViewModel eq = null;
+        private SubEQTabViewModel subEQ = null;
+        private BrowseBuiltTabViewModel tvSetup = null;
+        private TVDialogTabViewModel tvDialog = null;
+        private SurroundEQTabViewModel surroundEQ = null;
 
-        private BrowseDataSourceEventSink dataSourceSink;
+        private TabViewModel currentTab = null;  // The tab that will be supplied on view requests.
 
-        public DeviceSettingsSubViewModel(SCIBrowseStackManager browseStack, SCIHousehold household, SettingsViewModel settingsVM)
+		public DeviceSettingsSubViewModel(SCIBrowseStackManager browseStack, SCIHousehold household, SettingsViewModel settingsVM)
         {
             this.browseStack = browseStack;
             this.household = household;
-            this.settingsVM = settingsVM;
+            this.settingsVM = settingsVM;			
         }
-
-        private void ContractInvariants()
-        {
-        }
-
         public void SetBrowseStack(SCIBrowseStackManager browseStack)
         {
             this.browseStack = browseStack;
         }
-
-        /// <summary>
-        /// Only tabs that already exist are updated; tabs created later get the household through
-        /// their getters.
-        /// </summary>
         public void SetHousehold(SCIHousehold household)
         {
             this.household = household;
-            if (this.eq != null)
-                this.eq.SetHousehold(household);
-            if (this.subEQ != null)
-                this.subEQ.SetHousehold(household);
-            if (this.surroundEQ != null)
-                this.surroundEQ.SetHousehold(household);
+            if (eq != null)
+                eq.SetHousehold(household);
+            if (subEQ != null)
+                subEQ.SetHousehold(household);
+            if (tvDialog != null)
+                tvDialog.SetHousehold(household);
+            if (surroundEQ != null)
+                surroundEQ.SetHousehold(household);
         }
-
-        public string BaseBrowseSCUri { get { return this.baseBrowseSCUri; } }
-
-        /// <summary>Updates the payload data of the view model.</summary>
+        public string BaseBrowseSCUri
+        {
+            get { return this.baseBrowseSCUri; }
+        }
+        /// <summary>
+        /// Rebinds to a new device browse source; a change of base URI means a different device, so
+        /// the view returns to the Basic tab.
+        /// </summary>
         public override void Update(SCIBrowseDataSource model)
         {
             if (model == null)
                 throw new ViewModelStateException();
-
+            // Held false while rebinding so the CurrentTab setter below does not pop the stack or
+            // show the tab mid-update.
             this.IsModelValid = false;
-            // The old sink is unhooked first so that a previous data source can no longer rebuild
-            // these tabs.
+            // Remove an existing event sink
             if (this.dataSourceSink != null)
-                this.dataSourceSink.BrowseChanged.Event -= BrowseChanged;
-            this.dataSourceSink = new BrowseDataSourceEventSink(model);
-            this.dataSourceSink.BrowseChanged.Event += BrowseChanged;
-            string newBaseScUri = model.getSCUri();
-            // Only a different base SCUri resets the view to EQ; the same SCUri keeps the current
-            // tab. Because IsModelValid is false here, the setter hides the old tab but neither
-            // pops the stack nor shows EQ.
-            if (this.baseBrowseSCUri != newBaseScUri)
+                this.dataSourceSink.BrowseChanged.Event -= new EventHandler<BrowseDataSourceEventArgs>(BrowseChanged);
+            // The old sink is unhooked first so a stale data source can no longer raise
+            // BrowseChanged into this view model.
+            this.dataSourceSink = new BrowseDataSourceEventSink(model);  // Make the new one active
+            // Hook up our event sink
+            this.dataSourceSink.BrowseChanged.Event += new EventHandler<BrowseDataSourceEventArgs>(BrowseChanged);
+			// Check for a change to the base browse (which means a new device entirely)
+            string newBaseBrowseSCUri = model.getSCUri();
+            if (this.baseBrowseSCUri != newBaseBrowseSCUri)
             {
-                this.baseBrowseSCUri = newBaseScUri;
-                this.CurrentTab = this.EQ;
-                this.OnPropertyChanged("CurrentTab");
+                this.baseBrowseSCUri = newBaseBrowseSCUri;
+                CurrentTab = Basic;  // Make sure we see the first tab on every device switch event
+                OnPropertyChanged("CurrentTab");
             }
+            // Update the top model on all extant tabs
+            foreach (TabViewModel vm in Tabs)
+                vm.SetTopDataSource(model);
 
-            // Existing tabs are pointed at the new data source even if the SCUri is unchanged.
-            foreach (TabViewModel tab in this.Tabs)
-            {
-                tab.SetTopDataSource(model);
-            }
-            this.IsModelValid = true;
+            this.IsModelValid = true;  // We're working off the model
         }
-
+        /// <summary>
+        /// Drops the current tab and all tabs and detaches from the data source; Update must be
+        /// called again before the tabs are usable.
+        /// </summary>
         public override void Invalidate()
         {
             this.IsModelValid = false;
-            // Cleared through the field, which bypasses the setter's hide, stack pop and reopen
-            // stash.
-            this.currentTab = null;
-            this.OnPropertyChanged("CurrentTab");
-            this.ClearTabs();
+            currentTab = null;
+            OnPropertyChanged("CurrentTab");
+            ClearTabs();
             if (this.dataSourceSink != null)
-                this.dataSourceSink.BrowseChanged.Event -= BrowseChanged;
+                this.dataSourceSink.BrowseChanged.Event -= new EventHandler<BrowseDataSourceEventArgs>(BrowseChanged);
             this.dataSourceSink = null;
         }
-
         private void ClearTabs(Func<TabViewModel, bool> test)
         {
-            ClearTabs(this.Tabs, test);
+            ClearTabs(Tabs, test);
         }
-
         /// <summary>
-        /// Walks backwards so that RemoveAt does not shift items that have not been visited yet.
-        /// Each removed tab is invalidated first.
+        /// Walks backwards from the end so RemoveAt does not shift the indexes still to be visited;
+        /// each removed tab is invalidated before removal.
         /// </summary>
         private static void ClearTabs(ObservableCollection<TabViewModel> tabs, Func<TabViewModel, bool> test)
         {
-            int i = tabs.Count();
-            while (i > 0)
+            int cnt = tabs.Count();
+            while (cnt > 0)
             {
-                TabViewModel vm = tabs.ElementAt(--i);
-                if (test(vm))
+                TabViewModel tab = tabs.ElementAt(--cnt);
+                if (test(tab))
                 {
-                    vm.Invalidate();
-                    tabs.RemoveAt(i);
+                    tab.Invalidate();
+                    tabs.RemoveAt(cnt);
                 }
             }
         }
-
         private void ClearTabs(ObservableCollection<TabViewModel> newTabs)
         {
-            ClearTabs(this.Tabs, newTabs);
+            ClearTabs(Tabs, newTabs);
         }
-
         private static void ClearTabs(ObservableCollection<TabViewModel> tabs, ObservableCollection<TabViewModel> newTabs)
         {
-            ClearTabs(tabs, new HashSet<TabViewModel>(newTabs));
+            HashSet<TabViewModel> set = new HashSet<TabViewModel>(newTabs);
+            ClearTabs(tabs, set);
         }
-
         private void ClearTabs(HashSet<TabViewModel> newTabs)
         {
-            ClearTabs(this.Tabs, newTabs);
+            ClearTabs(Tabs, newTabs);
         }
-
+        /// <summary>
+        /// Removes and invalidates every tab that is absent from newTabs; tabs that are kept are
+        /// left untouched.
+        /// </summary>
         private static void ClearTabs(ObservableCollection<TabViewModel> tabs, HashSet<TabViewModel> newTabs)
         {
-            // Only tabs missing from the new set are invalidated; shared tab instances survive.
-            ClearTabs(tabs, delegate(TabViewModel tab) { return !newTabs.Contains(tab); });
+            ClearTabs(tabs, 
+                (TabViewModel tab) =>
+                {
+                    return !newTabs.Contains(tab);
+                }
+                );
         }
-
         private void ClearTabs()
         {
-            this.ClearTabs(delegate(TabViewModel tab) { return true; });
+            ClearTabs(
+                (TabViewModel tab) => { return true; }
+                );
         }
-
-        private ObservableCollection<TabViewModel> tabs;
-
         public ObservableCollection<TabViewModel> Tabs
         {
             get
@@ -160,194 +170,284 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
                 }
                 return this.tabs;
             }
-            // Replacing the instance raises "Tabs" only when it is a different collection.
             private set
             {
                 if (this.tabs != value)
                 {
                     this.tabs = value;
-                    this.OnPropertyChanged("Tabs");
+                    OnPropertyChanged("Tabs");
                 }
             }
         }
-
+        /// <summary>
+        /// Rebuilds the tab list from the device's browse items: Basic always comes first, then one
+        /// tab per recognised category in item order. Items of any other category get no tab.
+        /// </summary>
         public void BrowseChanged(object sender, BrowseDataSourceEventArgs e)
         {
             if (e.Sender == null)
+            {
                 throw new InvalidOperationException("No sender on the browse changed event.");
-
+            }
             this.IsModelValid = false;
-            // Built in browse order from the lazily created tab instances; items that match none
-            // of the three categories get no tab.
             ObservableCollection<TabViewModel> newTabs = new ObservableCollection<TabViewModel>();
+            // There can only be one of each tab EQ thru SurroundEQ built here.
+            Dictionary<string, BrowseBuiltTabViewModel> oldLineInTabs = this.lineInTabs;
+            this.lineInTabs = new Dictionary<string, BrowseBuiltTabViewModel>();
+            Basic.SetTopDataSource(e.Sender);
+            newTabs.Add(Basic);
             for (uint i = 0; i < e.NumberOfItems; ++i)
             {
-                TabViewModel tabVM = null;
-
+                TabViewModel tab = null;
                 SCIBrowseItem item = e.Sender.getItemAtIndex(i);
-                var scuri = item.getSCUri();
-                if (sclib.SCLibMatchesFixedSCUriCategory(scuri, SCFixedSCUriCategory.SCFixedSCUriCategoryEQ))
+                string uri = item.getSCUri();
+                if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_LineInSettings))
                 {
-                    this.EQ.Update(item);
-                    tabVM = this.EQ;
+                    BrowseBuiltTabViewModel lineInTab = null;
+                    if (oldLineInTabs != null)  // Optimization
+                        oldLineInTabs.TryGetValue(uri, out lineInTab);
+                    if (lineInTab == null)
+                        lineInTab = new BrowseBuiltTabViewModel();
+                    if (oldLineInTabs != null)  // Optimization
+                        oldLineInTabs.Remove(uri);
+                    lineInTab.Update(item);
+                    tab = lineInTab;
+                    // An item URI that repeats overwrites the earlier map entry, though both
+                    // passes add the same tab object to newTabs.
+                    this.lineInTabs[uri] = lineInTab;
                 }
-                else if (sclib.SCLibMatchesFixedSCUriCategory(scuri, SCFixedSCUriCategory.SCFixedSCUriCategorySubGain))
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_Naming))
                 {
-                    this.SubEQ.Update(item);
-                    tabVM = this.SubEQ;
+                    Basic.Update(item);  // The device name's item gives the Basic tab its label; the tab is already in the list.
                 }
-                else if (sclib.SCLibMatchesFixedSCUriCategory(scuri, SCFixedSCUriCategory.SCFixedSCUriCategorySurroundLevel))
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_EQ))
                 {
-                    this.SurroundEQ.Update(item);
-                    tabVM = this.SurroundEQ;
+                    EQ.Update(item);
+                    tab = EQ;
                 }
-
-                if (tabVM != null)
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_SUBEQ))
                 {
-                    tabVM.SetTopDataSource(e.Sender);
-
-                    newTabs.Add(tabVM);
+                    SubEQ.Update(item);
+                    tab = SubEQ;
+                }
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_HTSetup))
+                {
+                    TVSetup.Update(item);
+                    tab = TVSetup;
+                }
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_TVDialogEQ))
+                {
+                    TVDialog.Update(item);
+                    tab = TVDialog;
+                }
+                else if (Welratra.SCLib.Interop.sclib.SCLibMatchesFixedSCUriCategory(uri, SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_SurroundEQ))
+                {
+                    SurroundEQ.Update(item);
+                    tab = SurroundEQ;
+                }
+                if (tab != null)
+                {
+                    tab.SetTopDataSource(e.Sender);
+                    newTabs.Add(tab);
                 }
             }
-            // Tabs dropped from the browse are invalidated before the collection is swapped.
-            this.ClearTabs(newTabs);
-
-            this.Tabs = newTabs;
+            // Clean up any abandoned BrowseItems, this is not optional,
+            // the whole system fails abominably without this.
+            if (oldLineInTabs != null)
+                foreach (BrowseBuiltTabViewModel miscSettingsTab in oldLineInTabs.Values)
+                {
+                    miscSettingsTab.Invalidate();
+                }
+            if (oldLineInTabs != null)
+                oldLineInTabs.Clear();            
+            // Runs against the old Tabs before the swap, so only tabs that were dropped are
+            // invalidated; reused singletons and Basic survive.
+            ClearTabs(newTabs);  // Clear out all tabs not in the list now, these came and went.
+            Tabs = newTabs;
             if (this.currentTab != null && !newTabs.Contains(this.currentTab))
                 this.currentTab = null;
-            // A pending hint overrides the current tab, and EQ is the fallback when nothing is
-            // selected.
-            this.EvaluateTabHint();
+            EvaluateTabHint();  // Might actually be at a tab that needs to be shown
+            // If no hint chose a tab and none was current, fall back to Basic so CurrentTab is
+            // never null below.
             if (this.currentTab == null)
             {
-                this.currentTab = this.EQ;
-                this.OnPropertyChanged("CurrentTab");
+                currentTab = Basic;
+                OnPropertyChanged("CurrentTab");
             }
-            if (this.settingsVM != null)
-                this.settingsVM.StashReopenParameter();
-
-            // The current tab is always hidden, the stack is popped to the base SCUri, and the tab
-            // is shown again, even when the tab did not change.
-            this.CurrentTab.OnTabHidden();
-            this.PopStackToRoot();
-            this.CurrentTab.OnTabShown(this.browseStack);
+            if (settingsVM != null)
+                settingsVM.StashReopenParameter();
+            // Now stop evaluating the shown tab, and fire it up again to force any deep dives
+            // it might want to make.  Just in case this is a household return.
+            CurrentTab.OnTabHidden();
+            PopStackToRoot();
+            CurrentTab.OnTabShown(browseStack);
             this.IsModelValid = true;
         }
-
         /// <summary>
-        /// Applies a pending hint once and then discards it; unknown hints are ignored. The tab is
-        /// set through the field, so there is no hide, show or stack pop here.
+        /// Consumes the hint once. Fixed names pick the singleton tabs; any other value is treated
+        /// as a misc-settings item URI. An unknown URI leaves the current tab unchanged.
         /// </summary>
         private void EvaluateTabHint()
         {
-            if (this.tabHint != null)
+            // Check the hint to see if we need to jump to an alternate tab
+            if (tabHint != null)
             {
-                switch (this.tabHint)
+                if (tabHint.CompareTo("EQ") == 0)
                 {
-                    case "EQ":
-                        this.currentTab = this.EQ;
-                        this.OnPropertyChanged("CurrentTab");
-                        break;
-                    case "SubEQ":
-                        this.currentTab = this.SubEQ;
-                        this.OnPropertyChanged("CurrentTab");
-                        break;
-                    case "SurroundEQ":
-                        this.currentTab = this.SurroundEQ;
-                        this.OnPropertyChanged("CurrentTab");
-                        break;
+                    this.currentTab = EQ;
+                    OnPropertyChanged("CurrentTab");
                 }
+                else if (tabHint.CompareTo("SubEQ") == 0)
+                {
+                    this.currentTab = SubEQ;
+                    OnPropertyChanged("CurrentTab");
+                }
+                else if (tabHint.CompareTo("TVSetup") == 0)
+                {
+                    this.currentTab = TVSetup;
+                    OnPropertyChanged("CurrentTab");
+                }
+                else if (tabHint.CompareTo("TVDialog") == 0)
+                {
+                    this.currentTab = TVDialog;
+                    OnPropertyChanged("CurrentTab");
+                }
+                else if (tabHint.CompareTo("SurroundEQ") == 0)
+                {
+                    this.currentTab = SurroundEQ;
+                    OnPropertyChanged("CurrentTab");
+                }
+                else
+                {
+                    BrowseBuiltTabViewModel tab = null;
+                    if (lineInTabs != null)
+                        lineInTabs.TryGetValue(tabHint, out tab);
+                    if (tab != null)
+                        this.currentTab = tab;
+                    OnPropertyChanged("CurrentTab");
+                }
+                tabHint = null;
             }
-            this.tabHint = null;
         }
-
+        /// <summary>
+        /// Pops back to this device's base URI instead of the household root, so the device's own
+        /// level stays on the stack.
+        /// </summary>
         private void PopStackToRoot()
         {
-            BrowseStackHelper.PopStackToSCUri(this.browseStack, this.baseBrowseSCUri);
+            BrowseStackHelper.PopStackToSCUri(browseStack, this.baseBrowseSCUri);
         }
-
-        private EQTabViewModel eq;
-
-        /// <summary>
-        /// Created lazily with the household that is current on first access.
-        /// </summary>
+		/// <summary>
+		/// Basic is created on first use and excludes every category that has its own tab, so those
+		/// items are not shown twice.
+		/// </summary>
+		public BasicTabViewModel Basic
+		{
+			get
+			{
+				if (basic == null)
+				{
+					basic = new BasicTabViewModel();
+					basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_LineInSettings);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_EQ);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_SUBEQ);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_HTSetup);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_TVDialogEQ);
+                    basic.ExclusionCategories.Add(SCFixedSCUriCategory.SC_SCURICATEGORY_Settings_ZP_SurroundEQ);
+				}
+				return basic;
+			}
+		}
         public EQTabViewModel EQ
         {
             get
             {
-                if (this.eq == null)
+                if (eq == null)
                 {
-                    this.eq = new EQTabViewModel(this.household);
+                    eq = new EQTabViewModel(household);
                 }
-                return this.eq;
+                return eq;
             }
         }
-
-        private SubEQTabViewModel subEQ;
-
         public SubEQTabViewModel SubEQ
         {
             get
             {
-                if (this.subEQ == null)
+                if (subEQ == null)
                 {
-                    this.subEQ = new SubEQTabViewModel(this.household);
+                    subEQ = new SubEQTabViewModel(household);
                 }
-                return this.subEQ;
+                return subEQ;
             }
         }
-
-        private SurroundEQTabViewModel surroundEQ;
-
+        public BrowseBuiltTabViewModel TVSetup
+        {
+            get
+            {
+                if (tvSetup == null)
+                {
+                    tvSetup = new BrowseBuiltTabViewModel();
+                }
+                return tvSetup;
+            }
+        }
+        public TVDialogTabViewModel TVDialog
+        {
+            get
+            {
+                if (tvDialog == null)
+                {
+                        tvDialog = new TVDialogTabViewModel(household);
+                }
+                return tvDialog;
+            }
+        }
         public SurroundEQTabViewModel SurroundEQ
         {
             get
             {
-                if (this.surroundEQ == null)
+                if (surroundEQ == null)
                 {
-                    this.surroundEQ = new SurroundEQTabViewModel(this.household);
+                    surroundEQ = new SurroundEQTabViewModel(household);
                 }
-                return this.surroundEQ;
+                return surroundEQ;
             }
         }
-
-        private TabViewModel currentTab;
-
-        public TabViewModel CurrentTab
-        {
-            get
-            {
-                return this.currentTab;
-            }
-            set
-            {
-                if (this.currentTab != value)
-                {
-                    // While the model is invalid, the old tab is hidden but the new one is not
-                    // shown and the stack is left as it is. The previous validity is restored
-                    // afterwards.
-                    bool valid = this.IsModelValid;
-                    this.IsModelValid = false;
-                    if (this.currentTab != null)
-                        this.currentTab.OnTabHidden();
-                    this.currentTab = value;
-                    if (this.currentTab != null && valid)
-                    {
-                        this.PopStackToRoot();
-                        this.currentTab.OnTabShown(this.browseStack);
-                    }
-                    this.IsModelValid = valid;
-                    this.OnPropertyChanged("CurrentTab");
-                }
-                // Stashed on every assignment of a non-null tab, even when the tab is unchanged.
-                if (this.currentTab != null && this.settingsVM != null)
-                    this.settingsVM.StashReopenParameter();
-            }
-        }
-
+		public TabViewModel CurrentTab
+		{
+			get
+			{
+				return this.currentTab;
+			}
+			// The old tab is hidden before the switch. The new tab is only shown, after the stack
+			// is popped to the device base, when the model was valid on entry. Validity is held
+			// false during the switch and then restored.
+			set
+			{
+				if (this.currentTab != value)
+				{
+                    bool isModelValid = IsModelValid;
+                    IsModelValid = false;
+                    if (currentTab != null)
+                        currentTab.OnTabHidden();
+					this.currentTab = value;
+                    if (currentTab != null)
+                        if (isModelValid)
+                        {
+                            PopStackToRoot();
+                            currentTab.OnTabShown(browseStack);
+                        }
+                    IsModelValid = isModelValid;
+					OnPropertyChanged("CurrentTab");
+				}
+                // The reopen parameter is stashed even when the value is unchanged.
+                if (currentTab != null && settingsVM != null)
+                    settingsVM.StashReopenParameter();
+			}
+		}
         /// <summary>
-        /// For the current device the hint is applied at once; otherwise it waits for the next
-        /// BrowseChanged.
+        /// If the device is not current yet, the hint waits until the next BrowseChanged applies it
+        /// once the tabs exist.
         /// </summary>
         public void SetTabHint(string tabHint, bool alreadyCurrentDevice)
         {
@@ -355,28 +455,45 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
             if (alreadyCurrentDevice)
             {
                 TabViewModel oldTab = this.currentTab;
-                this.EvaluateTabHint();
+                EvaluateTabHint();
                 TabViewModel newTab = this.currentTab;
                 this.currentTab = oldTab;
-                this.CurrentTab = newTab;
+                CurrentTab = newTab;
             }
         }
-
         /// <summary>
-        /// Returns the same strings that EvaluateTabHint accepts, so a reopen lands on the same
-        /// tab.
+        /// Returns null for Basic or no tab; otherwise a fixed tab name or the misc-settings item
+        /// URI, which EvaluateTabHint accepts back.
         /// </summary>
         public string GetReopenTabHint()
         {
-            if (this.currentTab == null)
+            if (currentTab == null || currentTab == Basic)
                 return null;
-            if (this.currentTab == this.EQ)
+            if (currentTab == EQ)
                 return "EQ";
-            if (this.currentTab == this.SubEQ)
+            else if (currentTab == SubEQ)
                 return "SubEQ";
-            if (this.currentTab == this.SurroundEQ)
+            else if (currentTab == TVSetup)
+                return "TVSetup";
+            else if (currentTab == TVDialog)
+                return "TVDialog";
+            else if (currentTab == SurroundEQ)
                 return "SurroundEQ";
+            else if (lineInTabs != null)
+            {
+                // This is an extremely expensive linear search for something we easily knew locally.
+                BrowseBuiltTabViewModel tab = currentTab as BrowseBuiltTabViewModel;
+                foreach (KeyValuePair<string, BrowseBuiltTabViewModel> entry in lineInTabs)
+                {
+                    if (entry.Value == tab)
+                    {
+                        return entry.Key;
+                    }
+                }
+                return null;
+            }
             return null;
         }
     }
+
 }
