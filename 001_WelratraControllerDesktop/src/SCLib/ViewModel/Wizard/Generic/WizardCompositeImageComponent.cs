@@ -1,45 +1,53 @@
 using System.Collections.ObjectModel;
-using Welratra.Controller.Desktop.SCLib.Resources;
 
 namespace Welratra.Controller.Desktop.SCLib.ViewModel.Wizard.Generic
 {
+    /// <summary>
+    /// Stack of images that share one scale factor.
+    /// </summary>
     class WizardCompositeImageComponent : WizardComponent
     {
+        public ObservableCollection<WizardImageComponent> Images { get; private set; }
+
+        private double scaleFactor = 1.0;
+        public double ScaleFactor
+        {
+            get
+            {
+                return scaleFactor;
+            }
+            // Setting the scale here pushes it into every child image; this component raises no
+            // change event of its own for it.
+            set
+            {
+                if (scaleFactor != value)
+                {
+                    scaleFactor = value;
+                    foreach (var image in Images)
+                    {
+                        image.ScaleFactor = scaleFactor;
+                    }
+                }
+            }
+        }
+
         public WizardCompositeImageComponent()
         {
             Images = new ObservableCollection<WizardImageComponent>();
         }
 
-        public ObservableCollection<WizardImageComponent> Images { get; private set; }
-
+        /// <summary>
+        /// New images take the current scale factor so they match the existing ones.
+        /// </summary>
         public void addImageKey(string imageKey)
         {
-            // Each new image takes the current scale factor, so images added later match those
-            // already present.
             Images.Add(new WizardImageComponent()
             {
-                Image = AssetHelper.GetAssetForKey(imageKey),
+                ImageKey = imageKey,
                 ScaleFactor = scaleFactor
             });
-        }
-
-        private double scaleFactor = 1;
-        public double ScaleFactor
-        {
-            get { return scaleFactor; }
-            set
-            {
-                // Pushes the new factor to every image but raises no ScaleFactor change on this
-                // component.
-                if (scaleFactor != value)
-                {
-                    scaleFactor = value;
-                    foreach (WizardImageComponent imageComponent in Images)
-                    {
-                        imageComponent.ScaleFactor = scaleFactor;
-                    }
-                }
-            }
+            // Raises the change for the name ImageKeys, which is not a property of this class.
+            OnPropertyChanged("ImageKeys");
         }
     }
 }
