@@ -1,28 +1,34 @@
 using System;
-using System.Linq;
+using System.Windows;
 
-namespace Welratra.Controller.Desktop.Utilities {
-    //BusyFocusPreserver 
-    public class BusyFocusPreserver {
-        //<summary>
-        //  Gets or sets the System.Windows.FrameworkElement that needs to acquire back focus.
-        //</summary>
-        public System.Windows.FrameworkElement RequestingElement { get; set; }
-
-        //<summary>
-        //  Fired when focus from browse or queue is switched away from that zone.
-        //</summary>
+namespace Welratra.Controller.Desktop.Utilities
+{
+    public class BusyFocusPreserver
+    {
+        /// <summary>
+        /// This the a event which is triggered when the library view
+        /// should respond to a focus switch to the queue. Specifically, load up the selected
+        /// container within the library, so the container contents become the focus. This
+        /// allows the container user control to control the focus state.
+        /// </summary>
         public event EventHandler BrowseQueueFocusSwitched;
 
         /// <summary>
-        /// Raises the event with this instance as sender. The null check covers the case where
-        /// nothing has subscribed yet.
+        /// Raises the event to notify subscribers of the switch. It does nothing when no handler is
+        /// attached.
         /// </summary>
-        public void OnBrowseQueueFocusSwitched() 
+        public void OnBrowseQueueFocusSwitched()
         {
-            if( BrowseQueueFocusSwitched != null ) {
-                BrowseQueueFocusSwitched( this, new EventArgs() );
+            // The null check avoids invoking a delegate with no handlers.
+            if (BrowseQueueFocusSwitched != null)
+            {
+                BrowseQueueFocusSwitched(this, new EventArgs());
             }
         }
+
+        /// <summary>
+        /// The element that requested the busy alert.
+        /// </summary>
+        public FrameworkElement RequestingElement { get; set; }
     }
 }

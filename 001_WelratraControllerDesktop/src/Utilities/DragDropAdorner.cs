@@ -1,308 +1,414 @@
 using System;
-using System.Linq;
-
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media;
-using System.Windows.Controls;
-using System.Windows.Threading;
 using System.Windows.Media.Effects;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
 
 using Welratra.Controller.Desktop.SCLib;
 
-namespace Welratra.Controller.Desktop.Utilities {
-    //DragDropAdorner 
-    public class DragDropAdorner : Adorner {
-        /* Invariants
-        
-        container != null
-        originalElement != null
-        */
-    
-        Grid container;
-        UIElement originalElement;
-        
-        Point center;
-        int count;
 
-        private double horizontalOffset, verticalOffset;
-
-        DispatcherTimer disableTimer;
-        bool disabled;
-
-        /// <summary>
-        /// Builds up to three stacked covers and an optional count badge. Children are added back
-        /// to front because a Grid draws later children on top, and Disable/Enable depend on this
-        /// order (covers first, badge last).
-        /// </summary>
-        public DragDropAdorner( UIElement element, ImageSource imageSource1, ImageSource imageSource2, ImageSource imageSource3, int count, bool showCount )
-            : base( element ) 
+namespace Welratra.Controller.Desktop.Utilities
+{
+    /// <summary>
+    /// DragDropAdorner implements the ghost images used in the drag-drop operations (i.e. the "on canvas" representation of the nascent
+    /// drag-drop event).
+    /// </summary>
+    public class DragDropAdorner : Adorner
+    {
+        // the constructor assumes 3 (possibly identical) images are being supplied, even if count = 2 or 1
+        public DragDropAdorner(UIElement element, ImageSource imageSource1, ImageSource imageSource2, ImageSource imageSource3, int count,
+            bool showCount)
+            : base(element)
         {
             this.count = count;
 
-            disableTimer = new DispatcherTimer();
-            // The greyed look appears only after this 300 ms delay. Calling Enable before the
-            // timer fires cancels it.
-            disableTimer.Interval = new TimeSpan( 0, 0, 0, 0, 300 );
-            disableTimer.IsEnabled = false;
-            disableTimer.Tick += new EventHandler( disableTimer_Tick );
-            
+            // initialize the timer used to switch to the "disabled" state
+            this.disableTimer = new DispatcherTimer();
+            this.disableTimer.Interval = new TimeSpan(0, 0, 0, 0, k_timerDelay);
+            this.disableTimer.IsEnabled = false;
+            this.disableTimer.Tick += new EventHandler(disableTimer_Tick);
+
             container = new Grid();
+            // Hit testing is turned off so the ghost under the cursor never becomes the drop
+            // target.
             container.IsHitTestVisible = false;
-            DropShadowEffect dse = new DropShadowEffect();
-            dse.Direction = 0;
-            dse.Color = System.Windows.Media.Color.FromRgb( 26, 26, 26 );
-            dse.ShadowDepth = 0;
-            dse.BlurRadius = 4;
 
-            ImageSource ph = null;
+            // define a dropshadow effect for the cards
+            var shadow = new DropShadowEffect
+            {
+                Direction = 0,
+                Color = Color.FromRgb(26, 26, 26),
+                ShadowDepth = 0,
+                BlurRadius = 4,
+            };
 
-            // If there is no root or ArtworkFinder, the placeholder stays null, and so do any null
-            // cover sources. When a finder exists, element must be a FrameworkElement or the cast
-            // throws.
+            // This stays null when no root or artwork finder is present. In that case a missing
+            // cover leaves its Image with no source.
+            ImageSource placeHolderImageSource = null;
+
             if (Listener.Singleton.Root != null && Listener.Singleton.Root.ArtworkFinder != null)
             {
-                ph = Listener.Singleton.Root.ArtworkFinder.FindPlaceholderImageSource((FrameworkElement)element);
+                // The cast throws if the adorned element is not a FrameworkElement.
+                placeHolderImageSource = Listener.Singleton.Root.ArtworkFinder.FindPlaceholderImageSource((FrameworkElement)element);
             }
 
-            if (imageSource1 == null) { imageSource1 = ph; }
-            if (imageSource2 == null) { imageSource2 = ph; }
-            if (imageSource3 == null) { imageSource3 = ph; }
-
-            // The back cover exists only for three or more items, and the middle cover only for
-            // two or more. A single item shows just the top cover.
-            if( count > 2 ) {
-                Image backCover = new Image();
-                backCover.Source = imageSource3;
-                backCover.Width = 48;
-                backCover.Height = 48;
-                Border borderPanelBack = new Border();
-                borderPanelBack.BorderBrush = new SolidColorBrush( Color.FromRgb( 85, 85, 85 ) );
-                borderPanelBack.Background = new SolidColorBrush( Color.FromRgb( 2, 27, 46 ) );
-                borderPanelBack.BorderThickness = new Thickness( 1 );
-                // The pivot (48, 0) is the top-right corner of a 48-wide cover, so the covers fan
-                // out from that corner: back at -20 degrees, middle at -10.
-                borderPanelBack.RenderTransform = new RotateTransform( -20, 48.0, 0.0 );
-                borderPanelBack.Child = backCover;
-                borderPanelBack.MaxWidth = 50;
-                borderPanelBack.MaxHeight = 50;
-                borderPanelBack.Effect = dse;
-                container.Children.Add( borderPanelBack );
+            if (imageSource1 == null)
+            {
+                imageSource1 = placeHolderImageSource;
+            }
+            if (imageSource2 == null)
+            {
+                imageSource2 = placeHolderImageSource;
+            }
+            if (imageSource3 == null)
+            {
+                imageSource3 = placeHolderImageSource;
             }
 
-            if( count > 1 ) {
-                Image middleCover = new Image();
-                middleCover.Source = imageSource2;
-                middleCover.Width = 50;
-                middleCover.Height = 50;
-                Border borderPanelMiddle = new Border();
-                borderPanelMiddle.BorderBrush = new SolidColorBrush( Color.FromRgb( 85, 85, 85 ) );
-                borderPanelMiddle.Background = new SolidColorBrush( Color.FromRgb( 2, 27, 46 ) );
-                borderPanelMiddle.BorderThickness = new Thickness( 1 );
-                borderPanelMiddle.RenderTransform = new RotateTransform( -10, 48.0, 0.0 );
-                borderPanelMiddle.Child = middleCover;
-                borderPanelMiddle.MaxWidth = 48;
-                borderPanelMiddle.MaxHeight = 48;
-                borderPanelMiddle.Effect = dse;
-                container.Children.Add( borderPanelMiddle );
+            // create back cards on down cascade (i.e. lowest in back)
+            if (count > 2)
+            {
+                Image img = new Image();
+                img.Source = imageSource3;
+                img.Width = k_cardWidth;
+                img.Height = k_cardHeight;
+
+                var border = new Border();
+                border.BorderBrush = new SolidColorBrush(Color.FromRgb(85, 85, 85));
+                border.Background = new SolidColorBrush(Color.FromRgb(2, 27, 46));
+                border.BorderThickness = new Thickness(1);
+                // The rotation centre (48, 0) is the card's top-right corner, so the back cards
+                // fan out from there.
+                border.RenderTransform = new RotateTransform(-20, k_cardWidth, 0);
+                border.Child = img;
+                border.MaxWidth = k_lowerBorderWidth;
+                border.MaxHeight = k_lowerBorderHeight;
+                border.Effect = shadow;
+
+                container.Children.Add(border);
             }
+            if (count > 1)
+            {
 
-            Image cover = new Image();
-            cover.Source = imageSource1;
-            cover.Width = 48;
-            cover.Height = 48;
-            Border borderPanelTop = new Border();
-            borderPanelTop.BorderBrush = new SolidColorBrush( Color.FromRgb( 85, 85, 85 ) );
-            borderPanelTop.Background = new SolidColorBrush( Color.FromRgb( 2, 27, 46 ) );
-            borderPanelTop.BorderThickness = new Thickness( 1 );
-            borderPanelTop.Child = cover;
-            borderPanelTop.MaxWidth = 50;
-            borderPanelTop.MaxHeight = 50;
-            borderPanelTop.Effect = dse;
-            container.Children.Add( borderPanelTop );
+                Image img = new Image();
+                img.Source = imageSource2;
+                img.Width = k_midCardWidth;
+                img.Height = k_midCardHeight;
 
-            // The badge is added after the covers, so it sits at index min(count, 3) and is never
-            // touched by the rotation loops.
-            if( showCount && count > 1 ) {
-                Border countBorder = new Border();
-                countBorder.MinWidth = 18;
-                countBorder.Height = 15;
-                countBorder.Padding = new Thickness( 1, 0, 1, 0 );
-                countBorder.CornerRadius = new CornerRadius( 4 );
+                var border = new Border();
+                border.BorderBrush = new SolidColorBrush(Color.FromRgb(85, 85, 85));
+                border.Background = new SolidColorBrush(Color.FromRgb(2, 27, 46));
+                border.BorderThickness = new Thickness(1);
+                border.RenderTransform = new RotateTransform(-10, k_cardWidth, 0);
+                border.Child = img;
+                border.MaxWidth = k_midBorderWidth;
+                border.MaxHeight = k_midBorderHeight;
+                border.Effect = shadow;
 
-                GradientStopCollection gcs = new GradientStopCollection();
-                gcs.Add( new GradientStop( Colors.White, 0 ) );
-                gcs.Add( new GradientStop( Color.FromRgb( 217, 217, 217 ), 1 ) );
-                countBorder.Background = new LinearGradientBrush( gcs );
-
-                countBorder.BorderThickness = new Thickness( 1 );
-                countBorder.BorderBrush = new SolidColorBrush( Color.FromRgb( 36, 36, 36 ) );
-
-                DropShadowEffect textBackAndBorderDropShadowEffect = new DropShadowEffect();
-                textBackAndBorderDropShadowEffect.BlurRadius = 2;
-                textBackAndBorderDropShadowEffect.Color = Colors.Black;
-                textBackAndBorderDropShadowEffect.Direction = -90;
-                textBackAndBorderDropShadowEffect.ShadowDepth = 2;
-                textBackAndBorderDropShadowEffect.Opacity = 0.95;
-                countBorder.Effect = textBackAndBorderDropShadowEffect;
-
-                TextBlock tb = new TextBlock();
-                tb.Text = count.ToString();
-                tb.FontSize = 12;
-                tb.LineHeight = 14;
-                tb.LineStackingStrategy = LineStackingStrategy.BlockLineHeight;
-                tb.FontWeight = FontWeights.Bold;
-                tb.HorizontalAlignment = HorizontalAlignment.Center;
-
-                DropShadowEffect textDropShadowEffect = new DropShadowEffect();
-                textDropShadowEffect.BlurRadius = 1;
-                textDropShadowEffect.Color = Color.FromRgb( 242, 242, 242 );
-                textDropShadowEffect.Direction = 0;
-                textDropShadowEffect.ShadowDepth = 1;
-                textDropShadowEffect.Opacity = 1;
-                tb.Effect = textDropShadowEffect;
-
-                countBorder.Child = tb;
-                countBorder.HorizontalAlignment = HorizontalAlignment.Center;
-                countBorder.VerticalAlignment = VerticalAlignment.Top;
-                // The 48 left margin pushes the badge toward the covers' right edge, and the -3
-                // top margin lifts it slightly above them.
-                countBorder.Margin = new Thickness( 48, -3, 0, 0 );
-                container.Children.Add( countBorder );
+                container.Children.Add(border);
 
             }
 
-            // Half of a 48-pixel cover. The offset setters subtract it so the cursor ends up at
-            // the middle of the top cover.
-            center = new Point( 24, 24 );
+            // last (i.e. forward) card doesn't cascade
+            Image img2 = new Image();
+            img2.Source = imageSource1;
+            img2.Width = k_cardWidth;
+            img2.Height = k_cardHeight;
+
+            var border2 = new Border();
+            border2.BorderBrush = new SolidColorBrush(Color.FromRgb(85, 85, 85));
+            border2.Background = new SolidColorBrush(Color.FromRgb(2, 27, 46));
+            border2.BorderThickness = new Thickness(1);
+            border2.Child = img2;
+            border2.MaxWidth = k_lowerBorderWidth;
+            border2.MaxHeight = k_lowerBorderHeight;
+            border2.Effect = shadow;
+
+            container.Children.Add(border2);
+
+            // the count badge visual
+            // NOTE: we decided to only show the count label if there are 2+ cards
+            if (showCount && (count > 1))
+            {
+                var border3 = new Border();
+                border3.MinWidth = 18;
+                border3.Height = 15;
+                border3.Padding = new Thickness(1, 0, 1, 0);
+                border3.CornerRadius = new CornerRadius(4);
+                GradientStopCollection gsc = new GradientStopCollection();
+                gsc.Add(new GradientStop(Colors.White, 0));
+                gsc.Add(new GradientStop(Color.FromRgb(217, 217, 217), 1));
+                border3.Background = new LinearGradientBrush(gsc);
+                border3.BorderThickness = new Thickness(1);
+                border3.BorderBrush = new SolidColorBrush(Color.FromRgb(36, 36, 36));
+
+                // add shadow
+                var border3Effect = new DropShadowEffect();
+                border3Effect.BlurRadius = 2;
+                border3Effect.Color = Colors.Black;
+                border3Effect.Direction = -90;
+                border3Effect.ShadowDepth = 2;
+                border3Effect.Opacity = 0.95;
+                border3.Effect = border3Effect;
+
+                var textBlock = new TextBlock();
+                textBlock.Text = count.ToString();
+                textBlock.FontSize = 12;
+                textBlock.LineHeight = 14;
+                textBlock.LineStackingStrategy = LineStackingStrategy.BlockLineHeight;
+                textBlock.FontWeight = FontWeights.Bold;
+                textBlock.HorizontalAlignment = HorizontalAlignment.Center;
+
+                var textBlockEffect = new DropShadowEffect();
+                textBlockEffect.BlurRadius = 1;
+                textBlockEffect.Color = Color.FromRgb(242, 242, 242);
+                textBlockEffect.Direction = 0;
+                textBlockEffect.ShadowDepth = 1;
+                textBlockEffect.Opacity = 1;
+                textBlock.Effect = textBlockEffect;
+
+                border3.Child = textBlock;
+                border3.HorizontalAlignment = HorizontalAlignment.Center;
+                border3.VerticalAlignment = VerticalAlignment.Top;
+                // The left margin of 48 pushes the centred badge toward the top-right of the
+                // stack.
+                border3.Margin = new Thickness(48, -3, 0, 0);
+
+                container.Children.Add(border3);
+
+            }
+
+            // set center of ghost image
+            center = new System.Windows.Point(24, 24);
             originalElement = element;
+
             disabled = false;
         }
 
-        private void ContractInvariants() 
-        {
-        }
+        #region Visual Stuff
 
-        /// <summary>
-        /// There is exactly one visual child, so index is ignored.
-        /// </summary>
-        protected override Visual GetVisualChild( int index ) { return container; }
-        
-        protected override Size MeasureOverride( Size constraint ) {
-            container.Measure( constraint );
+        // Override the VisualChildrenCount and GetVisualChild properties to interface with 
+        // the adorner's visual collection.
+        protected override Visual GetVisualChild(int index) { return container; }
+
+        protected override Size MeasureOverride(Size constraint)
+        {
+            container.Measure(constraint);// Desired Size is the base visual's desired size
             return container.DesiredSize;
         }
 
-        protected override Size ArrangeOverride( Size finalSize ) {
-            container.Arrange( new Rect( finalSize ) );
+        protected override Size ArrangeOverride(Size finalSize)
+        {
+            container.Arrange(new Rect(finalSize));
             return finalSize;
         }
+        #endregion // Visual Stuff
 
-        /// <summary>
-        /// The offset translation is applied after the layer's own transform, moving the image
-        /// relative to the adorned element.
-        /// </summary>
-        public override GeneralTransform GetDesiredTransform( GeneralTransform transform ) {
-            return new GeneralTransformGroup() {
-                Children = { 
-                    base.GetDesiredTransform( transform ),
-                    new TranslateTransform( this.HorizontalOffset, this.VerticalOffset ) } };
-        }
+        #region Calculation Stuff
 
-        public double HorizontalOffset {
-            get { return this.horizontalOffset; }
-            set {
-                // For example, setting 100 stores 76. The getter returns the stored value, so
-                // reading it back gives 24 less than what was set.
-                this.horizontalOffset = value - this.center.X;
-                UpdateAdorner();
-            }
-        }
-
-        public double VerticalOffset {
-            get { return this.verticalOffset; }
-            set {
-                this.verticalOffset = value - this.center.Y;
-                UpdateAdorner();
-            }
-        }
-
-        private void UpdateAdorner() 
+        public override GeneralTransform GetDesiredTransform(GeneralTransform transform)
         {
-            // The refresh happens only while the adorner is attached to an AdornerLayer. The new
-            // offsets take effect on the next layout update.
-            AdornerLayer parent = this.Parent as AdornerLayer;
-            if( parent != null && originalElement != null ) {
-                parent.Update( originalElement );
+            GeneralTransformGroup result = new GeneralTransformGroup();
+
+            result.Children.Add(base.GetDesiredTransform(transform));
+            // The translation is applied after the base transform, so the ghost moves by the
+            // offsets within the adorned element's coordinate space.
+            result.Children.Add(new TranslateTransform(HorizontalOffset, VerticalOffset));
+
+            return result;
+        }
+
+        public double HorizontalOffset
+        {
+            get { return horizontalOffset; }
+            set
+            {
+                // The stored offset is shifted by the ghost's centre, so the 48x48 card sits
+                // centred on the cursor. A value of 100 is stored as 76.
+                horizontalOffset = value - center.X;
+                UpdateAdorner();
             }
         }
-        
+
+
+        public double VerticalOffset
+        {
+            get { return verticalOffset; }
+            set
+            {
+                verticalOffset = value - center.Y;
+                UpdateAdorner();
+            }
+        }
+
+        private void UpdateAdorner()
+        {
+            // ask the parent adorner layer to update the adorners of the original element
+            AdornerLayer layer = this.Parent as AdornerLayer;
+
+            if (layer != null && this.originalElement != null)
+            {
+                // Update re-runs GetDesiredTransform, which is how a changed offset moves the
+                // ghost.
+                layer.Update(this.originalElement);
+            }
+        }
+
         protected override int VisualChildrenCount { get { return 1; } }
 
-        public bool Disabled {
+        #endregion // Calculation Stuff
+
+        // whether the ghost image shows the "ok to drop" state or the "no drop" state
+        public bool Disabled
+        { 
             get { return disabled; }
         }
 
-        /// <summary>
-        /// Disabled becomes true at once, but the visuals change only when the timer ticks.
-        /// </summary>
-        public void Disable() {
-            if( disableTimer != null ) {
-                disableTimer.IsEnabled = true;
-                disableTimer.Start();
+        public void Disable()
+        {
+            if (this.disableTimer != null)
+            {
+                // The visual switch is deferred to the timer tick, but the flag is set at once.
+                // Drop logic that reads Disabled sees the new state before the ghost dims.
+                this.disableTimer.IsEnabled = true;
+                this.disableTimer.Start();
             }
-            disabled = true;
+
+            this.disabled = true;
         }
 
-        void disableTimer_Tick( object sender, EventArgs e ) {
-            // This re-checks the flag, so the greyed look is applied only if the state is still
-            // disabled when the tick runs.
-            if( disabled ) {
-                container.Effect = new DesaturateEffect();
-                container.Opacity = 0.6;
-                if( container.Children != null ) {
-                    int max = Math.Min( this.count, 3 );
-                    for( int i = 0; i < max; i++ ) {
-                        // Walks from the top cover down. With count 3, index 2 (top) gets 0
-                        // degrees, index 1 gets -3 and index 0 gets -6. With count 0 or less,
-                        // nothing is rotated.
-                        Border b = container.Children[ max - ( i + 1 ) ] as Border;
-                        if( b != null ) {
-                            b.RenderTransform = new RotateTransform( -3 * i, 48.0, 0.0 );
+        /// <summary>
+        /// This timer delay gives us time to confirm when an operation cannot be disabled.  We should still redraw
+        /// the dragadorner to be disabled if the operation has been disabled.  We wait to render the disabled states
+        /// so that the "normal" high velocity dragging appears to remain the same as when it it not disabled.  This
+        /// renderize disabled tends to appear about .3 seconds after the drag has slowed down or disappeared behind
+        /// another window.
+        /// </summary>
+        private const int k_timerDelay = 300;
+
+        private void disableTimer_Tick(object sender, EventArgs e)
+        {
+
+            // Enable may run before the tick fires. In that case the flag is false again and the
+            // tick only stops the timer, leaving the enabled look in place.
+            if (this.disabled)
+            {
+                // disabled objects are drawn with:
+                //    1) decreased opacity
+                //    2) a tighter rotation than the fanned look
+                //    3) a desaturation effect applied
+                this.container.Effect = new DesaturateEffect();
+                this.container.Opacity = 0.60;
+                if (this.container.Children != null)
+                {
+                    // The badge is the last child when present. Capping at count keeps the loop on
+                    // the cards below it, because a drag of n cards adds n borders before the
+                    // badge.
+                    int pageDrawLimit = Math.Min(this.count, DragDropAdorner.k_layerLimit);
+
+                    for (int i = 0; i < pageDrawLimit; ++i)
+                    {
+                        // Children are indexed in reverse, so i = 0 reaches the front card, which
+                        // is added last among the cards. With count 3 and no badge, i = 0, 1, 2
+                        // hits children 2, 1, 0 and gives angles 0, -3 and -6 degrees.
+                        Border currentBorder = this.container.Children[pageDrawLimit - (i + 1)] as Border;
+                        if (currentBorder != null)
+                        {
+                            currentBorder.RenderTransform = new RotateTransform(-3 * i, k_cardWidth, 0);
                         }
                     }
                 }
-                UpdateAdorner();
+                this.UpdateAdorner(); // Force update of adorner's visual
             }
-            if( disableTimer != null ) {
-                disableTimer.Stop();
-                disableTimer.IsEnabled = false;
+
+            if (this.disableTimer != null)
+            {
+                // This is a one-shot timer. Stopping it here means one Disable call produces at
+                // most one restyle.
+                this.disableTimer.Stop();
+                this.disableTimer.IsEnabled = false;
             }
         }
-
-        public void Enable() {
-            // Stopping the timer first keeps a pending tick from greying the image after it has
-            // been enabled again.
-            if( disableTimer != null ) {
-                disableTimer.Stop();
-                disableTimer.IsEnabled = false;
+        
+        public void Enable()
+        {
+            // stop and turn off the disable timer
+            if (this.disableTimer != null)
+            {
+                // Stopping the timer first keeps a pending tick from dimming the ghost after it
+                // has been re-enabled.
+                this.disableTimer.Stop();
+                this.disableTimer.IsEnabled = false;
             }
-            container.Effect = null;
-            if( container.Children != null ) {
-                int max = Math.Min( this.count, 3 );
-                for( int i = 0; i < max; i++ ) {
-                    Border b = container.Children[ max - ( i + 1 ) ] as Border;
-                    if( b != null ) {
-                        // Restores the constructor angles: 0 for the top cover, -10 for the middle
-                        // and -20 for the back.
-                        b.RenderTransform = new RotateTransform( -10 * i, 48.0, 0.0 );
+
+            // enabled objects are drawn as a fanned set of cards where the topmost is clearly defined
+            this.container.Effect = null;
+            if (this.container.Children != null)
+            {
+                // Math.Min with k_layerLimit keeps the index inside the three cards the
+                // constructor can create, even when count is larger.
+                int pageDrawLimit = Math.Min(this.count, DragDropAdorner.k_layerLimit);
+
+                for (int i = 0; i < pageDrawLimit; ++i)
+                {
+                    // Same reverse walk as the disabled tick, but fanned at -10 degrees per step.
+                    // With count 3 the back card ends at -20 and the middle at -10, matching the
+                    // constructor.
+                    Border currentBorder = this.container.Children[pageDrawLimit - (i + 1)] as Border;
+                    if (currentBorder != null)
+                    {
+                        currentBorder.RenderTransform = new RotateTransform(-10 * i, k_cardWidth, 0);
                     }
                 }
             }
-            container.Opacity = 1;
-            UpdateAdorner();
-            disabled = false;
+            this.container.Opacity = 1.0;
+            this.UpdateAdorner(); // Force update of adorner's visual
+
+            // The flag is cleared last, after the visuals are restored.
+            this.disabled = false;
         }
+
+        private const double k_cardWidth = 48;
+        private const double k_cardHeight = 48;
+        private const double k_lowerBorderHeight = 50;
+        private const double k_lowerBorderWidth = 50;
+        private const double k_midBorderHeight = 48;
+        private const double k_midBorderWidth = 48;
+        private const double k_midCardHeight = 50;
+        private const double k_midCardWidth = 50;
+
+        // the underlying Grid container used to hold all the visual elements (cards and/or count label)
+        private Grid container;
+
+        // the center of the ghost image
+        private System.Windows.Point center = new System.Windows.Point();
+
+        // the original element which is now being ghosted
+        private UIElement originalElement;
+
+        // the layer limit when rendering the ghosted cards is 3
+        public const int k_layerLimit = 3;
+
+        // the number of items being dragged, displayed to the user when _more_ than 1 card is being dragged
+        private int count;
+
+        /// <summary>
+        /// This DispatcherTimer is used to delay showing the appearance of a disabled drop adorner.  When the drop monitor
+        /// does _not_ disable the operation, but the mouse pops off quickly (because of momentain velocity) we do not want
+        /// the drop adorner to flash to the disabled state on the way but to be fully engaged.  We only deactivate the drop
+        /// adorner if the mouse comes to a pause and lingers in an undroppable area for a certain period of time.
+        /// </summary>
+        DispatcherTimer disableTimer;
+
+        // the adorner position values
+        private double horizontalOffset;private double verticalOffset;
+
+        // this is the drag-drop enablement state of the drop adorner; note that is separate from how the drop adorner physically appears which is effected by the disableTimer
+        private bool disabled = false;
 
     }
 }

@@ -1,26 +1,53 @@
-namespace Welratra.Controller.Desktop.Utilities {
+using System;
+
+namespace Welratra.Controller.Desktop.Utilities
+{
     /// <summary>
-    /// Handles tracking drag-and-drop.
+    /// This class is used to hold references to DropInfo that may not be directly in the data object
+    /// for the database drag-drop operations.  This is especially so when dragging items already in
+    /// the queue as the drop info does not come from a view model directly and we need the "insert at
+    /// index" information to move the item.
     /// </summary>
-    public class DragDropDataHolder {
+    public class DragDropDataHolder
+    {
         /// <summary>
-        /// The flags start false and the descriptors start null until set. SelectedItemIndex
-        /// defaults to 0, which is also a valid index.
+        /// Whether the dragged objects came directly from the queue view, so we know that they should process an internal queue move. 
         /// </summary>
-        public bool IsFromQueue { get; set; }
+        public Boolean IsFromQueue { get; set; }
 
-        public bool IsValidQueueItem { get; set; }
+        /// <summary>
+        /// Whether this is a valid queue item as opposed to a drag of an artist/album/playlist.
+        /// </summary>
+        public Boolean IsValidQueueItem { get; set; }
 
-        public bool IsValidZoneItem { get; set; }
+        /// <summary>
+        /// Whether this is a valid zone item to be dragged and dropped
+        /// </summary>
+        public Boolean IsValidZoneItem { get; set; }
 
-        public bool IsValidBrowseReorderItem { get; set; }
+        /// <summary>
+        /// Whether this is a valid item for browse reordering (as opposed to regularly adding things to the queue)
+        /// </summary>
+        public Boolean IsValidBrowseReorderItem { get; set; }
 
+        /// <summary>
+        /// The SCIActionDescriptor describing the action of adding the dragged item to the end of the queue (i.e. tail add).
+        /// </summary>
         public Welratra.SCLib.Interop.SCIActionDescriptor AddToQueueDescriptor { get; set; }
 
+        /// <summary>
+        /// The SCIActionDescriptor describing the action of adding the dragged item at the end of the queue (i.e. explicit append).
+        /// </summary>
         public Welratra.SCLib.Interop.SCIActionDescriptor AddToQueueEndDescriptor { get; set; }
 
+        /// <summary>
+        /// The SCIActionDescriptor describing the action of adding the dragged item to the beginning of the queue.
+        /// </summary>
         public Welratra.SCLib.Interop.SCIActionDescriptor PlayNowDescriptor { get; set; }
 
+        /// <summary>
+        /// The 0-based index of the first item in the dragdrop selection in the collection in the queue.
+        /// </summary>
         public int SelectedItemIndex { get; set; }
     }
 }

@@ -1,94 +1,96 @@
-using System;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.IO;
-using System.Windows;
-
-using Welratra.Controller.Desktop.Logging;
-
 namespace Welratra.Controller.Desktop.Utilities
 {
+    using System;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Windows;
+
+    using Welratra.Controller.Desktop.Logging;
+
     public class HyperlinkLaunchHelper
     {
         /// <summary>
-        /// Tries the shell, then explorer.exe, then shows a message. True means only that a process
-        /// start returned without throwing, not that a page opened.
+        /// Returns true once either launch attempt starts without throwing. On false, the user has
+        /// already seen a message box, if the resources were found.
         /// </summary>
         public static bool OpenURL(string url)
         {
-            Exception e = null;
-
-            // In .NET 4, Process.Start in Elevated mode causes exceptions
-            // We instead call the Explorer process to open the URL as a 
-            // failsafe - this opens the browser in Elevated mode. 
+            Exception exception = null;
             try
             {
-                // Only the four caught exception types fall through to the next attempt. Any other
-                // exception propagates to the caller.
+                // Hands the URL to the shell so the default handler opens it.
                 Process.Start(new ProcessStartInfo(url));
                 return true;
             }
-            catch (InvalidOperationException err)
+            catch (InvalidOperationException e)
             {
-                e = err;
+                exception = e;
             }
-            catch (Win32Exception err)
+            catch (Win32Exception e)
             {
-                e = err;
+                exception = e;
             }
-            catch (ArgumentNullException err)
+            catch (ArgumentNullException e)
             {
-                e = err;
+                exception = e;
             }
-            catch (FileNotFoundException err)
+            catch (FileNotFoundException e)
             {
-                e = err;
+                exception = e;
             }
 
-            // e is always set here, because this point is reached only through one of the catches.
-            LogManager.Logger.LogError(e, $"Error opening URL {url}, falling back to explorer.exe");
+            // We possibly failed to launch because the process was elevated, and we aren't
+            // This can happen if we launch a URL after installing an update. Start the URL
+            // with explorer.exe, who will fix the elevation for us
+            LogManager.Logger.LogError(exception, string.Format("Error opening URL {0}, falling back to explorer.exe", url));
 
-            // Failsafe for .NET 4.0 Process class
+            // Second attempt passes the URL as an argument to explorer.exe instead of opening it
+            // directly.
             try
             {
                 Process.Start(new ProcessStartInfo("explorer.exe", url));
                 return true;
             }
-            catch (InvalidOperationException err)
+            catch (InvalidOperationException e)
             {
-                e = err;
+                exception = e;
             }
-            catch (Win32Exception err)
+            catch (Win32Exception e)
             {
-                e = err;
+                exception = e;
             }
-            catch (ArgumentNullException err)
+            catch (ArgumentNullException e)
             {
-                e = err;
+                exception = e;
             }
-            catch (FileNotFoundException err)
+            catch (FileNotFoundException e)
             {
-                e = err;
+                exception = e;
             }
-            
-            LogManager.Logger.LogError(e, $"Error opening URL {url}, explorer.exe failed to launch");
 
-            // Pop up an error message
-            Window window = Application.Current.MainWindow;
-            // Without a main window no message is shown, and the method still returns false.
-            if (window != null)
-            {
-                var baseMessage = window.TryFindResource("BrowserErrorMessage") as string;
-                var messageTitle = window.TryFindResource("BrowserErrorTitle") as string;
+            // By this point exception holds the failure from the explorer.exe attempt; the first
+            // failure was logged above.
+            LogManager.Logger.LogError(exception, string.Format("Error opening URL {0}, explorer.exe failed to launch", url));
 
-                // If either resource is missing or not a string, the failure is only logged.
-                if ((baseMessage != null) && (messageTitle != null))
+            // There may be no main window, for example during startup or shutdown. In that case
+            // the failure is only logged.
+            var mainWindow = Application.Current.MainWindow;
+
+            if (mainWindow != null)
+            {
+                var errorMessage = mainWindow.TryFindResource("BrowserErrorMessage") as string;
+                var errorTitle = mainWindow.TryFindResource("BrowserErrorTitle") as string;
+
+                // Both strings must exist as string resources, otherwise no message is shown.
+                if ((errorMessage != null) && (errorTitle != null))
                 {
-                    // The url fills placeholder {0} of the BrowserErrorMessage resource.
-                    MessageWindow.Show(string.Format(baseMessage, url), messageTitle,
-                        MessageBoxButton.OK, MessageBoxImage.Error);
+                    // BrowserErrorMessage is a format string whose {0} receives the URL.
+                    MessageWindow.Show(string.Format(errorMessage, url), errorTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             }
+
+            // Neither process succeeded
             return false;
         }
     }

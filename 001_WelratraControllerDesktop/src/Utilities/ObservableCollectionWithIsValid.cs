@@ -4,66 +4,71 @@ using System.ComponentModel;
 
 namespace Welratra.Controller.Desktop.Utilities
 {
-    /// <summary>
-    /// While IsValid is false, change notices are held back and only recorded. Setting it back to
-    /// true sends one summary in their place, however many changes were made.
-    /// </summary>
-    public class ObservableCollectionWithIsValid<T> : ObservableCollection<T>
-    {
-        public bool IsValid {
-            get { 
-                return isValid;
-            }
-            set {
-                if (isValid != value) {
-                    // The field must be set before re-firing, or the overrides below would swallow
-                    // these notices again and just re-set the flags.
-                    isValid=value;
-                    // Because most Collection bound controls (e.g. ListBox, ComboBox) are IsSynchronized, they will
-                    // not respond to notifications while the Collection is being updated.  If one or more
-                    // notifications have been fired while the Collection is updating, re-fire those notifications
-                    // here when 'releasing' the update lock.
-                    if (isValid) {
-                        if (propertyChangedHasFiredWhileInvalid) {
-                            this.OnPropertyChanged(new PropertyChangedEventArgs("Count"));
-                            this.OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
-                            propertyChangedHasFiredWhileInvalid=false;
-                        }
-                        if (collectionChangeHasFiredWhileInvalid) {
-                            // The held-back notices were dropped, so listeners get a Reset and
-                            // must re-read the whole list.
-                            this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-                            collectionChangeHasFiredWhileInvalid=false;
-                        }
-                    }
-                }
-            }
-        }
+   /// <summary>
+   /// While IsValid is false, change notices are held back and only recorded as pending.
+   /// </summary>
+   public class ObservableCollectionWithIsValid<T> : ObservableCollection<T>
+   {
+      #region IsValid
 
-        private bool isValid=true;
+      public bool IsValid
+      {
+         get { return this.isValid; }
+         set
+         {
+            if (isValid != value)
+            {
+               isValid = value;
+               // Pending notices are replayed only on the change from invalid to valid; setting
+               // the same value does nothing.
+               if (isValid)
+               {
+                  if (this.propertyChangedHasFiredWhileInvalid)
+                  {
+                     // Count and Item[] are raised generically, since the exact properties that
+                     // changed while invalid are not kept.
+                     this.OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+                     this.OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+                     this.propertyChangedHasFiredWhileInvalid = false;
+                  }
 
-        override protected void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
-        {
-            if (IsValid) {
-                base.OnCollectionChanged(e);
-            } else {
-                // Set flag so that when IsValid is reset, relevant events can be fired
-                collectionChangeHasFiredWhileInvalid=true;
-                return;
+                  if (this.collectionChangeHasFiredWhileInvalid)
+                  {
+                     // Several changes are merged into one Reset, because the individual changes
+                     // were not recorded.
+                     this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+                     this.collectionChangeHasFiredWhileInvalid = false;
+                  }
+               }
             }
-        }
-        private bool collectionChangeHasFiredWhileInvalid;
+         }
+      }
+      /// <summary>
+      /// Starts valid, so a new collection raises notices normally.
+      /// </summary>
+      private bool isValid = true;
 
-        override protected void OnPropertyChanged(PropertyChangedEventArgs e)
-        {
-            if (IsValid) {
-                base.OnPropertyChanged(e);
-            } else {
-                // Set flag so that when IsValid is reset, relevant events can be fired
-                propertyChangedHasFiredWhileInvalid=true;
-                return;
-            }
-        }
-        private bool propertyChangedHasFiredWhileInvalid;
-    }
+      protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
+      {
+         // Only a flag is set while invalid, so the event arguments of suppressed changes are
+         // lost.
+         if (this.IsValid)
+            base.OnCollectionChanged(e);
+         else
+            this.collectionChangeHasFiredWhileInvalid = true;
+      }
+
+      protected override void OnPropertyChanged(PropertyChangedEventArgs e)
+      {
+         if (this.IsValid)
+            base.OnPropertyChanged(e);
+         else
+            this.propertyChangedHasFiredWhileInvalid = true;
+      }
+
+      private bool collectionChangeHasFiredWhileInvalid = false;
+      private bool propertyChangedHasFiredWhileInvalid = false;
+
+      #endregion
+   }
 }
