@@ -1,7 +1,7 @@
 namespace Welratra.Controller.Common
 {
     /// <summary>
-    /// A new member here makes BuildTypeConverter throw until it gets its own case.
+    /// Values follow declaration order: Alpha 0, Beta 1, Release 2.
     /// </summary>
     public enum BuildType
     {
@@ -9,4 +9,7 @@ namespace Welratra.Controller.Common
         Beta,
         Release
     }
+
+
+
 }

@@ -1,7 +1,7 @@
 namespace Welratra.Controller.Common
 {
     /// <summary>
-    /// Values follow declaration order: Alpha 0, Beta 1, Release 2.
+    /// A new member here makes BuildTypeConverter throw until it gets its own case.
     /// </summary>
     public enum BuildType
     {
@@ -9,7 +9,4 @@ namespace Welratra.Controller.Common
         Beta,
         Release
     }
-
-
-
 }
