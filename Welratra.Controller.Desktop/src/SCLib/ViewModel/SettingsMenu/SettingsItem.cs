@@ -1,168 +1,257 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using Welratra.SCLib.Interop;
 
-namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu {
+namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
+{
+    /// <summary>
+    /// One row of a settings tab, built from a settings browse item. It follows the item's titles
+    /// and runs the item's no-argument action to store what the user chose.
+    /// </summary>
+    public abstract class SettingsItem : INotifyPropertyChanged
+    {
+        private SCIBrowseItem browseItem;
+        private BrowseItemEventSink browseItemEventSink;
+        private GroupedSettingsHeader header;
+        private string title;
 
-	/// <summary>
-	/// Keeps a UI value that is pushed to the device when the user changes it and set quietly when
-	/// the device reports a change.
-	/// </summary>
-	public class EQItem<T> : EQItem, System.ComponentModel.INotifyPropertyChanged where T : IEquatable<T> {
-		private T uiValue;
-		private Action<T> setValueToSCLib;
+        public event PropertyChangedEventHandler PropertyChanged;
 
-		public EQItem(string headerStringId, bool isFirstInGroup, Action<T> methodToCallToSetValueToSCLib)
-			: base(headerStringId, isFirstInGroup) {
-			setValueToSCLib = methodToCallToSetValueToSCLib;
-		}
-		public T UIValue {
-			get {
-				return uiValue;
-			}
-			set {
-				// Equal values are ignored, so setting the current value sends nothing to the
-				// device.
-				if (!EqualityComparer<T>.Default.Equals(uiValue, value)) {
-					uiValue = value;
-					OnPropertyChanged("UIValue");
-					// The callback runs after the UI is notified; a device echo of the same value
-					// is then dropped by SetValueFromSCLib.
-					setValueToSCLib(value);
-				}
-			}
-		}
+        public SCIBrowseItem BrowseItem
+        {
+            get { return browseItem; }
+        }
 
-		/// <summary>
-		/// This path never calls the setter callback, so device updates are not echoed back.
-		/// </summary>
-		public virtual void SetValueFromSCLib(T value) {
-			if (!EqualityComparer<T>.Default.Equals(uiValue, value)) {
-				uiValue = value;
-				OnPropertyChanged("UIValue");
-			}
-		}
-	}
+        /// <summary>
+        /// The group header shown above this row; null when the row starts no group.
+        /// </summary>
+        public GroupedSettingsHeader Header
+        {
+            get { return header; }
+            set
+            {
+                if (header != value)
+                {
+                    header = value;
+                    OnPropertyChanged("Header");
+                }
+            }
+        }
 
-	public class EQSliderItem : EQItem<int> {
+        /// <summary>
+        /// The item's primary title, the row's label.
+        /// </summary>
+        public string Title
+        {
+            get { return title; }
+            protected set
+            {
+                if (title != value)
+                {
+                    title = value;
+                    OnPropertyChanged("Title");
+                }
+            }
+        }
 
-		public EQSliderItem(string headerStringId, bool isFirstInGroup, Action<int> methodToCallToSetValueToSCLib, int minLevel, int maxLevel,
-			string automationStringId = null, string leftLabelStringId = null, string rightLabelStringId = null)
-			: base(headerStringId, isFirstInGroup, methodToCallToSetValueToSCLib) {
-			// The range is set only here; values outside it are not clamped by this class.
-			this.MinLevel = minLevel;
-			this.MaxLevel = maxLevel;
+        public void Update(SCIBrowseItem item)
+        {
+            DetachSink();
+            browseItem = item;
+            if (item != null)
+            {
+                browseItemEventSink = new BrowseItemEventSink(item);
+                browseItemEventSink.ItemChanged.Event += ItemChanged;
+            }
+        }
 
-			OnPropertyChanged("MaxLevel");
-			OnPropertyChanged("MinLevel");
+        public virtual void Invalidate()
+        {
+            DetachSink();
+            browseItem = null;
+        }
 
-			// Any missing link in the chain leaves the labels null rather than throwing during
-			// construction.
-			System.Windows.FrameworkElement resourceFinder = null;
-			if (Listener.Singleton.Root != null
-					&& Listener.Singleton.Root.Household != null
-					&& Listener.Singleton.Root.Household.SettingsViewModel != null) {
-				resourceFinder = Listener.Singleton.Root.Household.SettingsViewModel.ResourceFinder;
-			}
-			if (resourceFinder != null) {
-				if (automationStringId != null) {
-					AutomationText = resourceFinder.TryFindResource(automationStringId) as string;
-				}
-				// Notified even when no id was given, so bound views read the current null.
-				OnPropertyChanged("AutomationText");
-				if (leftLabelStringId != null) {
-					LeftLabel = resourceFinder.TryFindResource(leftLabelStringId) as string;
-				}
-				OnPropertyChanged("LeftLabel");
-				if (rightLabelStringId != null) {
-					RightLabel = resourceFinder.TryFindResource(rightLabelStringId) as string;
-				}
-				OnPropertyChanged("RightLabel");
-			}
-		}
+        private void DetachSink()
+        {
+            if (browseItemEventSink != null)
+            {
+                browseItemEventSink.ItemChanged.Event -= ItemChanged;
+                browseItemEventSink = null;
+            }
+        }
 
-		/// <summary>
-		/// MinLevel is the minimum slider value supported.
-		/// </summary>
-		public int MinLevel {
-			get;
-			protected set;
-		}
+        private void ItemChanged(object sender, BrowseItemEventArgs e)
+        {
+            if (e != null)
+            {
+                Title = e.PrimaryTitle;
+            }
+            OnItemChanged(e);
+        }
 
-		/// <summary>
-		/// MaxLevel is the maximum slider value supported.
-		/// </summary>
-		public int MaxLevel {
-			get;
-			protected set;
-		}
+        protected virtual void OnItemChanged(BrowseItemEventArgs e)
+        {
+        }
 
-		/// <summary>
-		/// AutomationText is string used by automation to identify other controls
-		/// </summary>
-		public string AutomationText {
-			get;
-			protected set;
-		}
+        /// <summary>
+        /// The action of the browse item's no-argument descriptor: performing it stores the value
+        /// put in its property bag. Null when the item has none.
+        /// </summary>
+        protected SCIActionContext GetNoArgsAction()
+        {
+            if (browseItem == null)
+            {
+                return null;
+            }
+            SCIEnumerator actions = browseItem.getActions();
+            while (actions != null && actions.moveNext())
+            {
+                SCIObj current = actions.getCurrent(sclib.SCIACTION_NOARG_DESCRIPTOR_INTERFACE);
+                SCIActionNoArgDescriptor descriptor = current != null ? current.QueryInterface<SCIActionNoArgDescriptor>() : null;
+                if (descriptor != null)
+                {
+                    return descriptor.getAction();
+                }
+            }
+            return null;
+        }
 
-		/// <summary>
-		/// LeftLabel is string appearing at the left end of the slider
-		/// </summary>
-		public string LeftLabel {
-			get;
-			protected set;
-		}
+        /// <summary>
+        /// The first property of the item when it is a settings browse item.
+        /// </summary>
+        protected SCISettingsProperty GetSettingsProperty()
+        {
+            SCISettingsBrowseItem settingsItem = browseItem != null ? browseItem.QueryInterface<SCISettingsBrowseItem>() : null;
+            return settingsItem != null ? settingsItem.getProperty(0) : null;
+        }
 
-		/// <summary>
-		/// RightLabel is string appearing at the right end of the slider
-		/// </summary>
-		public string RightLabel {
-			get;
-			protected set;
-		}
-	}
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
 
-	/// <summary>
-	/// Same as EQSliderItem, but has ticks
-	/// </summary>
-	public class EQSliderTickedItem : EQSliderItem {
-		private int tickCount;
+    /// <summary>
+    /// A settings row with a value: read from the item's settings property when the item changes,
+    /// stored through StoreValueFromUI when the user sets Value.
+    /// </summary>
+    public abstract class SettingsItem<T> : SettingsItem
+    {
+        private T value;
 
-		public int TickCount {
-			get { return tickCount; }
-			set {
-				tickCount = value;
-				OnPropertyChanged("TickCount");
-			}
-		}
+        protected abstract T ExtractValueFromBrowse(SCISettingsProperty sp);
 
-		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
-		public EQSliderTickedItem(string headerStringId, bool isFirstInGroup, Action<int> methodToCallToSetValueToSCLib, int minLevel, int maxLevel,
-			string automationStringId = null, string leftLabelStringId = null, string rightLabelStringId = null, int ticks = 0)
-			: base(headerStringId, isFirstInGroup, methodToCallToSetValueToSCLib, minLevel, maxLevel, automationStringId, leftLabelStringId, rightLabelStringId) {
-			// The setter raises a property change, which the suppressed rule warns about for
-			// constructors.
-			this.TickCount = ticks;
-		}
-	}
-	
-	public class EQTextItem : EQItem {
-		public EQTextItem(string headerStringId, bool isFirstInGroup, string textStringId)
-			: base(headerStringId, isFirstInGroup) {
-			// Without the settings view the text stays null.
-			System.Windows.FrameworkElement resourceFinder = null;
-			if (Listener.Singleton.Root != null
-					&& Listener.Singleton.Root.Household != null
-					&& Listener.Singleton.Root.Household.SettingsViewModel != null) {
-				resourceFinder = Listener.Singleton.Root.Household.SettingsViewModel.ResourceFinder;
-			}
-			if (resourceFinder != null) {
-				if (textStringId != null) {
-					TextString = resourceFinder.TryFindResource(textStringId) as string;
-				}
-				OnPropertyChanged("TextString");
-			}
-		}
+        protected virtual void StoreValueFromUI(T value)
+        {
+        }
 
-		public string TextString { get; set; }
-	}
+        public virtual T Value
+        {
+            get { return value; }
+            set
+            {
+                if (!EqualityComparer<T>.Default.Equals(this.value, value))
+                {
+                    this.value = value;
+                    OnPropertyChanged("Value");
+                    StoreValueFromUI(value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the value as the library reports it, without storing it back.
+        /// </summary>
+        protected virtual void UpdateValue(T newVal)
+        {
+            if (!EqualityComparer<T>.Default.Equals(value, newVal))
+            {
+                value = newVal;
+                OnPropertyChanged("Value");
+            }
+        }
+
+        protected override void OnItemChanged(BrowseItemEventArgs e)
+        {
+            base.OnItemChanged(e);
+            SCISettingsProperty sp = GetSettingsProperty();
+            if (sp != null)
+            {
+                UpdateValue(ExtractValueFromBrowse(sp));
+            }
+        }
+    }
+
+    /// <summary>
+    /// A settings row edited first and stored on Apply: Cancel goes back to the value the library
+    /// holds. SaveCurrentItem stores the value through the item's action.
+    /// </summary>
+    public abstract class ApplyCancelSettingsItem<T> : SettingsItem<T>
+    {
+        private ActionContextWrapper runningAction;
+        private T savedValue;
+
+        protected abstract void SaveCurrentItem();
+
+        protected abstract bool IsLegal(T value);
+
+        public abstract bool IsValid { get; }
+
+        /// <summary>
+        /// Gives the control that edits this row the focus it needs when the row is applied.
+        /// </summary>
+        protected virtual void FocusControl(Window sender, Control control)
+        {
+        }
+
+        public void Apply(Window sender, Control control)
+        {
+            FocusControl(sender, control);
+            if (IsValid)
+            {
+                SaveCurrentItem();
+            }
+        }
+
+        public void Cancel()
+        {
+            UpdateValue(savedValue);
+            OnPropertyChanged("IsValid");
+        }
+
+        protected override void UpdateValue(T newVal)
+        {
+            savedValue = newVal;
+            base.UpdateValue(newVal);
+        }
+
+        /// <summary>
+        /// Performs the action; IsActionRunning holds until it reports completion.
+        /// </summary>
+        protected void PerformAction(SCIActionContext action)
+        {
+            ActionContextWrapper wrapper = new ActionContextWrapper(action);
+            runningAction = wrapper;
+            wrapper.ActionCompleted += (sender, e) =>
+            {
+                if (runningAction == wrapper)
+                {
+                    runningAction = null;
+                }
+            };
+            wrapper.Perform();
+        }
+
+        protected bool IsActionRunning()
+        {
+            return runningAction != null;
+        }
+    }
 }
