@@ -109,9 +109,8 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel.SettingsMenu
 		public override void Invalidate()
 		{
 			IsModelValid = false;
-			// m_device is cleared, so the same device seen again after this rebuilds and
-			// resubscribes.
-			m_device = null;
+			// m_device stays set; a later update for the same device resubscribes because the sink
+			// is cleared.
 			if (deviceEQEventSink != null)
 			{
 				deviceEQEventSink.SurroundLevelChanged.Event -= SurroundLevelChanged;
