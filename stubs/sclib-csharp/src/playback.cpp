@@ -293,13 +293,13 @@ EXPORT sbool CSharp_SCINowPlayingTransport_isShuffleEnabled(Obj* self) { return 
 EXPORT sbool CSharp_SCINowPlayingTransport_isRepeatEnabled(Obj* self) { return current_item(npg(self)) != nullptr; }
 EXPORT sbool CSharp_SCINowPlayingTransport_isCrossfadeEnabled(Obj* self) { return current_item(npg(self)) != nullptr; }
 EXPORT sbool CSharp_SCINowPlayingTransport_isSeekEnabled(Obj* self) { return current_item(npg(self)) != nullptr; }
-// The state the play/pause button shows: PLAY while the group plays (a press pauses), PAUSE while
-// a live source that can only be stopped plays (radio, line-in, TV: a press stops), STOP when the
-// group is paused or stopped (a press plays).
+// The state the play/pause button shows, which a press leads to: PLAY when the group is paused or
+// stopped, PAUSE while it plays, STOP while a live source that can only be stopped plays (radio,
+// line-in, TV).
 EXPORT int CSharp_SCINowPlayingTransport_getPlayPauseDisplayState(Obj* self) {
     Group* g = npg(self);
-    if (playback_state(g) != PLAYING) return DISPLAY_STOP;
-    return g->source == "radio" || g->source == "linein" || g->source == "tv" ? DISPLAY_PAUSE : DISPLAY_PLAY;
+    if (playback_state(g) != PLAYING) return DISPLAY_PLAY;
+    return g->source == "radio" || g->source == "linein" || g->source == "tv" ? DISPLAY_STOP : DISPLAY_PAUSE;
 }
 EXPORT int CSharp_SCINowPlayingTransport_getPlaybackState(Obj* self) { return playback_state(npg(self)); }
 EXPORT sbool CSharp_SCINowPlayingTransport_getShuffleMode(Obj* self) { return npg(self) && npg(self)->shuffle; }

@@ -1139,24 +1139,24 @@ namespace Welratra.Controller.Desktop.SCLib.ViewModel
             this.PlayIconKey = "indicator_" + Enum.GetName(typeof(PlaybackState), this.CurrentPlaybackState).ToLowerInvariant() + "_enable";
 
             this.IsPlayPauseEnabled = this.Transport.isPlayPauseEnabled();
-            // Each display state maps to the state a press would lead to: PLAY gives Pause, PAUSE
-            // gives Stop and STOP gives Play. NextPlayStateKey and TogglePlayExecuted both depend
-            // on this mapping.
+            // The display state is what the button shows, so it is the state a press leads to:
+            // PLAY gives Play, PAUSE gives Pause and STOP gives Stop. NextPlayStateKey and
+            // TogglePlayExecuted both depend on this mapping.
             switch (this.Transport.getPlayPauseDisplayState())
             {
                 default:
                     throw new ViewModelStateException("The play/pause display state is not an expected value.");
 
                 case SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PLAY:
-                    this.NextPlayState = Desktop.SCLib.ViewModel.NextPlayState.Pause;
+                    this.NextPlayState = Desktop.SCLib.ViewModel.NextPlayState.Play;
                     break;
 
                 case SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_PAUSE:
-                    this.NextPlayState = Desktop.SCLib.ViewModel.NextPlayState.Stop;
+                    this.NextPlayState = Desktop.SCLib.ViewModel.NextPlayState.Pause;
                     break;
 
                 case SCINowPlayingTransport.SCPlayPauseDisplayState.SC_PLAYPAUSE_DISPLAYSTATE_STOP:
-                    this.NextPlayState = Desktop.SCLib.ViewModel.NextPlayState.Play;
+                    this.NextPlayState = Desktop.SCLib.ViewModel.NextPlayState.Stop;
                     break;
             }
 
