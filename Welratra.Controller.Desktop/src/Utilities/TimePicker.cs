@@ -636,10 +636,10 @@ namespace Welratra.Controller.Desktop.Utilities
 				tpk.UpdateControl(tpk.tbMinutes, ts.Minutes, false);
 			}
 
+			// eAMPM is kept even without the combo, as later hour entries use it as their half-day.
+			tpk.eAMPM = (ts.Hours < max12Hour) ? AMPM.AM : AMPM.PM;
 			if (tpk.cbAMPM != null)
 			{
-				// This also fixes eAMPM, which later hour entries use as their half-day.
-				tpk.eAMPM = (ts.Hours < max12Hour) ? AMPM.AM : AMPM.PM;
 				tpk.cbAMPM.SelectedIndex = (int)tpk.eAMPM;
 			}
 		}
