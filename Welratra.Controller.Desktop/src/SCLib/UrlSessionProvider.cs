@@ -3,6 +3,7 @@ using System;
 using System.Net;
 using System.Runtime.CompilerServices;
 using System.Security.Authentication;
+using System.Threading;
 
 using Welratra.Controller.Desktop.Logging;
 
@@ -202,7 +203,7 @@ namespace Welratra.Controller.Desktop.SCLib
 
                     responsePropBag.setPropBagProp(sclib.URL_RESULT_HEADERS, headerPropBag);
                 }
-                else if(webException.Status == WebExceptionStatus.Timeout)
+                else if(webException.Status == WebExceptionStatus.Timeout || webClient.TimedOut)
                 {
                     // Need to return UrlRequest_Timeout so that ABI doesn't automatically retry
                     // the request (which could result in the user entering the same credentials again)
@@ -222,12 +223,19 @@ namespace Welratra.Controller.Desktop.SCLib
         private class UrlSessionWebClient : WebClient
         {
             private HttpWebRequest webRequest = null;
+            private Timer timeoutTimer = null;
 
             /// <summary>
             /// Nullable so that an unset value leaves the HttpWebRequest defaults in place.
             /// </summary>
             public int? Timeout { get; set; }
             public bool? AllowRedirects { get; set; }
+
+            /// <summary>
+            /// Set when the request was aborted because Timeout passed, which the abort itself
+            /// reports only as RequestCanceled.
+            /// </summary>
+            public bool TimedOut { get; private set; }
 
             protected override WebRequest GetWebRequest(Uri uri)
             {
@@ -236,10 +244,21 @@ namespace Welratra.Controller.Desktop.SCLib
                 {
                     webRequest.Timeout = (int)Timeout;
                     webRequest.ReadWriteTimeout = (int)Timeout;
+
+                    // HttpWebRequest.Timeout does not apply to BeginGetResponse/BeginGetRequestStream,
+                    // which the async WebClient calls use.
+                    var request = webRequest;
+                    timeoutTimer = new Timer(state => { TimedOut = true; request.Abort(); }, null, (int)Timeout, System.Threading.Timeout.Infinite);
                 }
                 if (AllowRedirects != null) webRequest.AllowAutoRedirect = (bool)AllowRedirects;
 
                 return webRequest;
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing && timeoutTimer != null) timeoutTimer.Dispose();
+                base.Dispose(disposing);
             }
 
             public int GetHttpStatusCode()
