@@ -51,9 +51,9 @@ namespace Welratra.SCLib.Interop {
 
   public virtual SCIObj getCurrent(string sIfcID) {
     IntPtr cPtr = sclibPINVOKE.SCIEnumerator_getCurrent(swigCPtr, sIfcID);
-    // The returned wrapper takes ownership of the native object, and a zero pointer yields null
-    // rather than throwing.
-    SCIObj ret = (cPtr == IntPtr.Zero) ? null : new SCIObj(cPtr, true);
+    // The returned wrapper, of the class sIfcID names, takes ownership of the native object, and a
+    // zero pointer yields null rather than throwing.
+    SCIObj ret = (cPtr == IntPtr.Zero) ? null : sclibPINVOKE.instantiateWrapperObjForCPtrOfType(cPtr, sIfcID);
     // Native code may record a managed exception while running; it is rethrown here after the
     // wrapper is built.
     if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();

@@ -50,8 +50,8 @@ public class SCIEnumerator : SCIObj {
   /// </summary>
   public virtual SCIObj getCurrent(string sIfcID) {
     IntPtr cPtr = sclibPINVOKE.SCIEnumerator_getCurrent(swigCPtr, sIfcID);
-    // The item is wrapped as a plain SCIObj that owns its pointer; a zero pointer gives null.
-    SCIObj ret = (cPtr == IntPtr.Zero) ? null : new SCIObj(cPtr, true);
+    // The item is wrapped in the wrapper class of sIfcID, which owns its pointer; a zero pointer gives null.
+    SCIObj ret = (cPtr == IntPtr.Zero) ? null : sclibPINVOKE.instantiateWrapperObjForCPtrOfType(cPtr, sIfcID);
     // Native errors are queued during the call and rethrown here, after the result has been
     // wrapped.
     if (sclibPINVOKE.SWIGPendingException.Pending) throw sclibPINVOKE.SWIGPendingException.Retrieve();

@@ -65,5 +65,22 @@ namespace Welratra.Tests.Stub
                 Stop(library, dataFile);
             }
         }
+
+        [Fact]
+        public void TheCurrentItemComesWrappedAsTheInterfaceAskedFor()
+        {
+            string dataFile;
+            SCILibrary library = Start(out dataFile);
+            try
+            {
+                SCIEnumerator devices = library.getHousehold().getDevices(SCIHousehold.DevFilterOpt.DEVICEFILTER_MAINROOM);
+                Assert.True(devices.moveNext());
+                Assert.Equal("Kitchen", ((SCIDevice)devices.getCurrent(sclib.SCIDEVICE_INTERFACE)).getTitle());
+            }
+            finally
+            {
+                Stop(library, dataFile);
+            }
+        }
     }
 }
