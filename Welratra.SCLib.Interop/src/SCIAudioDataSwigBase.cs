@@ -78,7 +78,7 @@ public class SCIAudioDataSwigBase : SCIAudioData {
   public delegate bool SwigDelegateSCIAudioDataSwigBase_0();
   public delegate void SwigDelegateSCIAudioDataSwigBase_1();
   public delegate uint SwigDelegateSCIAudioDataSwigBase_2();
-  public delegate int SwigDelegateSCIAudioDataSwigBase_3(uint cbOffset, string pszBuffer, uint cbBuffer);
+  public delegate int SwigDelegateSCIAudioDataSwigBase_3(uint cbOffset, [In, Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] byte[] pszBuffer, uint cbBuffer);
   /// <summary>
   /// The MIME type crosses to native code as a UTF-16 string.
   /// </summary>
@@ -106,7 +106,7 @@ public class SCIAudioDataSwigBase : SCIAudioData {
   /// These type lists must match the overridable methods' parameter types exactly, or the override
   /// is not found.
   /// </summary>
-  private static Type[] swigMethodTypes3 = new Type[] { typeof(uint), typeof(string), typeof(uint) };
+  private static Type[] swigMethodTypes3 = new Type[] { typeof(uint), typeof(byte[]), typeof(uint) };
   private static Type[] swigMethodTypes4 = new Type[] {  };
   private static Type[] swigMethodTypes5 = new Type[] { typeof(uint) };
   private static Type[] swigMethodTypes6 = new Type[] {  };
@@ -122,7 +122,7 @@ public class SCIAudioDataSwigBase : SCIAudioData {
     return totalBytes();
   }
 
-  private int SwigDirectorgetBytes(uint cbOffset, string pszBuffer, uint cbBuffer) {
+  private int SwigDirectorgetBytes(uint cbOffset, byte[] pszBuffer, uint cbBuffer) {
     return getBytes(cbOffset, pszBuffer, cbBuffer);
   }
 

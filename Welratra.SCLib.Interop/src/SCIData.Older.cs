@@ -52,10 +52,10 @@ public class SCIData : SCIObj {
   }
 
   /// <summary>
-  /// Returns an int count or status from native code; the string parameter is marshalled like the
-  /// other string arguments in this wrapper.
+  /// Returns an int count or status from native code, which copies the data from cbOffset into
+  /// pszBuffer, up to cbBuffer bytes.
   /// </summary>
-  public virtual int getBytes(uint cbOffset, string pszBuffer, uint cbBuffer) {
+  public virtual int getBytes(uint cbOffset, byte[] pszBuffer, uint cbBuffer) {
     int ret = sclibPINVOKE.SCIData_getBytes(swigCPtr, cbOffset, pszBuffer, cbBuffer);
     return ret;
   }

@@ -48,10 +48,9 @@ public class SCIData : SCIObj {
   }
 
   /// <summary>
-  /// The buffer is a string parameter here, so the bytes are marshalled by the P/Invoke
-  /// declaration.
+  /// Native code copies the data from cbOffset into pszBuffer, up to cbBuffer bytes.
   /// </summary>
-  public virtual int getBytes(uint cbOffset, string pszBuffer, uint cbBuffer) {
+  public virtual int getBytes(uint cbOffset, byte[] pszBuffer, uint cbBuffer) {
     int ret = sclibPINVOKE.SCIData_getBytes(swigCPtr, cbOffset, pszBuffer, cbBuffer);
     return ret;
   }

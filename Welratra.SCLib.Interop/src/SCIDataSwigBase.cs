@@ -93,7 +93,7 @@ SwigObjectConnect();
     return totalBytes();
   }
 
-  private int SwigDirectorgetBytes(uint cbOffset, string pszBuffer, uint cbBuffer) {
+  private int SwigDirectorgetBytes(uint cbOffset, byte[] pszBuffer, uint cbBuffer) {
     return getBytes(cbOffset, pszBuffer, cbBuffer);
   }
 
@@ -108,7 +108,7 @@ SwigObjectConnect();
   public delegate bool SwigDelegateSCIDataSwigBase_0();
   public delegate void SwigDelegateSCIDataSwigBase_1();
   public delegate uint SwigDelegateSCIDataSwigBase_2();
-  public delegate int SwigDelegateSCIDataSwigBase_3(uint cbOffset, string pszBuffer, uint cbBuffer);
+  public delegate int SwigDelegateSCIDataSwigBase_3(uint cbOffset, [In, Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] byte[] pszBuffer, uint cbBuffer);
   [return: MarshalAs(UnmanagedType.LPWStr)]
   public delegate string SwigDelegateSCIDataSwigBase_4();
 
@@ -119,7 +119,7 @@ SwigObjectConnect();
   /// These types must match the getBytes signature exactly, or the reflection lookup will not find
   /// the override.
   /// </summary>
-  private static Type[] swigMethodTypes3 = new Type[] { typeof(uint), typeof(string), typeof(uint) };
+  private static Type[] swigMethodTypes3 = new Type[] { typeof(uint), typeof(byte[]), typeof(uint) };
   private static Type[] swigMethodTypes4 = new Type[] { };
 }
 

@@ -3001,7 +3001,7 @@ internal partial class sclibPINVOKE {
   public static extern void SCIData_endReading(HandleRef jarg1);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIData_getBytes")]
-  public static extern int SCIData_getBytes(HandleRef jarg1, uint jarg2, [MarshalAs(UnmanagedType.LPWStr)] string jarg3, uint jarg4);
+  public static extern int SCIData_getBytes(HandleRef jarg1, uint jarg2, [Out] byte[] jarg3, uint jarg4);
 
   [DllImport("sclib-csharp", EntryPoint="CSharp_SCIData_getMimeType")]
   [return: MarshalAs(UnmanagedType.LPWStr)]
